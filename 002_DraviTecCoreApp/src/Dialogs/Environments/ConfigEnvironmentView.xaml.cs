@@ -1,0 +1,20 @@
+using Microsoft.Practices.Unity;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+
+namespace DraviTec.CoreApp.Dialogs.Environments
+{
+    /// <summary>
+    /// Interaction logic for ConfigEnvironmentView.xaml
+    /// </summary>
+    public partial class ConfigEnvironmentView : QiaViewBase, IConfigEnvironmentView
+    {
+        /// <summary>
+        /// Must run before the view touches any element named in the markup.
+        /// </summary>
+        public ConfigEnvironmentView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,54 @@
+namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
+{
+    /// <summary>
+    /// Represents the available categories of log entries.
+    /// </summary>
+    public enum CoreEngineLogCategory
+    {
+        /// <summary>
+        /// A log entry about the use case "Plan Runs  Instrument Components" 
+        /// </summary>
+        RunPlanning,
+
+        /// <summary>
+        /// A log entry about the use case "Process Samples"
+        /// </summary>
+        RunProcessing,
+
+        /// <summary>
+        /// A log entry about the use case "Monitor Liquids"
+        /// </summary>
+        LiquidHandling,
+
+        /// <summary>
+        /// A log entry about the use cases "Manage inventory Items" and "Validate Labware"
+        /// </summary>
+        Inventory,
+
+        /// <summary>
+        /// A log entry about the use cases "Control Robot" and "Control Pipettor"
+        /// </summary>
+        RobotControl,
+
+        /// <summary>
+        /// A log entry about the use cases "Save Runs" and "Store Inventory Items"
+        /// </summary>
+        Persistence,
+
+        /// <summary>
+        /// A log entry about the use case "Configure Instrument"
+        /// </summary>
+        InstrumentConfiguration,
+
+        /// <summary>
+        /// A log entry about the use cases "Test Instrument", "Administer Filters and others Service Tasks"
+        /// and "Administer Pipettor Head"
+        /// </summary>
+        Service,
+
+        /// <summary>
+        /// A log entry about the use case "Monitor Instrument"
+        /// </summary>
+        Monitoring
+    }
+}

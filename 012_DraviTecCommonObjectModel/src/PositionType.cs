@@ -1,0 +1,21 @@
+namespace DraviTec.Common.ObjectModel
+{
+    /// <summary>
+    ///  Represents the type of positions
+    /// </summary>
+    public enum PositionType
+    {
+        /// <summary>
+        /// Switch of position is waste position
+        /// </summary>
+        Waste,
+        /// <summary>
+        /// Switch of position is home position
+        /// </summary>
+        Home,
+        /// <summary>
+        /// Switch of position is elution position
+        /// </summary>
+        Elution
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace DraviTec.Common.ObjectModel.Worktable
+{
+    /// <summary>
+    /// Represents the type of an adapter socket.
+    /// </summary>
+    [Serializable,
+    DataContract]
+    public enum SocketType
+    {
+        /// <summary>
+        /// None (for future extensions)
+        /// </summary>
+        [EnumMember]
+        None,
+
+        /// <summary>
+        /// An adapter socket where reagent tubes can be placed in.
+        /// </summary>
+        [EnumMember]
+        Input,
+
+        /// <summary>
+        /// An adapter socket where new tips will be placed in.
+        /// </summary>
+        [EnumMember]
+        Output,
+
+        /// <summary>
+        /// An adapter socket to be filled with a filter.
+        /// </summary>
+        [EnumMember]
+        Filter,
+
+        /// <summary>
+        /// An adapter socket to be filled with a reagent plate.
+        /// </summary>
+        [EnumMember]
+        Reagent,
+
+        /// <summary>
+        /// An adapter socket to be filled with a tip rack.
+        /// </summary>
+        [EnumMember]
+        TipRack,
+
+        /// <summary>
+        /// An adapter socket where tip rack (output) and reagent tubes (input) can be placed in.
+        /// </summary>
+        [EnumMember]
+        InputOutput,
+
+        /// <summary>
+        /// An adapter socket where filter (output) can be placed in.
+        /// </summary>
+        [EnumMember]
+        FilterOutput
+    }
+}

@@ -1,0 +1,20 @@
+namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
+{
+  /// <summary>
+  /// UV lamp workflow states. Initial is zero and is the default value.
+  /// </summary>
+  public enum UVLampState
+  {
+    Initial = 0,
+    SwitchedOn,
+    Finished,
+    FinishedAndShuttingDown,
+    Stopped,
+    InstrumentDisconnected,
+    LidOpen,
+    LidOpenError,
+    Error,
+    MoreStatesAhead,
+    ConnectionFailure
+  }
+}

@@ -1,0 +1,35 @@
+namespace DraviTec.CoreEngine.Infrastructure
+{
+    /// <summary>
+    /// Values 32 to 41 are the motor axes. The Min and Max members reuse those numbers as range
+    /// bounds, so an axis is internal when 32 &lt;= value &lt;= 41.
+    /// </summary>
+    public enum Axis
+    {
+        None = 0,
+        XAxis = 32,
+        YAxis = 33,
+        ZAxis = 34,
+        PAxis = 35,
+        /// <summary>
+        /// Slave axes 36 to 41 form the external range. Each slave has an A and a B axis, so slave
+        /// 2 maps to 38 and 39.
+        /// </summary>
+        Slave1A = 36,
+        Slave1B = 37,
+        Slave2A = 38,
+        Slave2B = 39,
+        Slave3A = 40,
+        Slave3B = 41,
+        /// <summary>
+        /// UVLight and HEPAFan lie outside both axis ranges, so range checks never treat them as
+        /// motors.
+        /// </summary>
+        UVLight = 11,
+        HEPAFan = 13,
+        MinInternalAxis = 32,
+        MaxInternalAxis = 41,
+        MinExternalAxis = 36,
+        MaxExternalAxis = 41
+    }
+}

@@ -1,0 +1,14 @@
+namespace DraviTec.CoreEngine.Infrastructure
+{
+    /// <summary>
+    /// Unknown = 0 is the default. PossiblyConnectionLost sits between Connected and Disconnected
+    /// as an unconfirmed loss.
+    /// </summary>
+    public enum ConnectionState
+    {
+        Unknown,
+        Connected,
+        PossiblyConnectionLost,
+        Disconnected
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
+using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+
+
+namespace DraviTec.CoreEngine.Infrastructure.Exceptions
+{
+    [Serializable]
+    public class ConnectionLostException : DraviTecException
+    {
+        /// <summary>
+        /// Error id 202 is set in both constructors; a change must be made in both.
+        /// </summary>
+        public ConnectionLostException()
+            : base()
+        {
+            ErrorId = 202;
+        }
+
+        public ConnectionLostException(List<string> captionParameters, List<string> messageParameters, List<string> helpParameters)
+            : base(captionParameters, messageParameters, helpParameters)
+        {
+            ErrorId = 202;
+        }
+
+        /// <summary>
+        /// Mandatory message with OK as the only response; message, help and caption each take
+        /// their matching parameter list.
+        /// </summary>
+        public override StatusMessage GetStatusMessage()
+        {
+            StatusMessage message = new StatusMessage();
+            message.IsUserInterventionMessage = true;
+            message.AddAvailableOption(new OkOption());
+            message.MessageClass = MessageClass.MandatoryMessage;
+
+
+            message.Message = new DraviTecMessage(MessageKeys.CoreEngine_ConnectionLost.Id, MessageParameters);
+            message.HelpMessage = new DraviTecMessage(MessageKeys.CoreEngine_ConnectionLost_Help.Id, HelpParameters);
+            message.CaptionMessage = new DraviTecMessage(MessageKeys.CoreEngine_ConnectionLost_Caption.Id, CaptionParameters);
+            return message;
+        }
+    }
+}

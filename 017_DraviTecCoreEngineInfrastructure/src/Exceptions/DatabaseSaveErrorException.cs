@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
+using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+
+namespace DraviTec.CoreEngine.Infrastructure.Exceptions
+{
+    [Serializable]
+    public class DatabaseSaveErrorException : DraviTecException
+    {
+        /// <summary>
+        /// Error id 450 is set in both constructors; a change must be made in both.
+        /// </summary>
+        public DatabaseSaveErrorException()
+            : base()
+        {
+            ErrorId = 450;
+        }
+
+        public DatabaseSaveErrorException(List<string> captionParameters, List<string> messageParameters, List<string> helpParameters)
+            : base(captionParameters, messageParameters, helpParameters)
+        {
+            ErrorId = 450;
+        }
+
+        /// <summary>
+        /// Mandatory message with OK as the only response; message, help and caption each take
+        /// their matching parameter list.
+        /// </summary>
+        public override StatusMessage GetStatusMessage()
+        {
+            StatusMessage message = new StatusMessage();
+            message.IsUserInterventionMessage = true;
+            message.AddAvailableOption(new OkOption());
+            message.MessageClass = MessageClass.MandatoryMessage;
+
+            message.Message = new DraviTecMessage(MessageKeys.CoreEngine_DatabaseSaveError.Id, MessageParameters);
+            message.HelpMessage = new DraviTecMessage(MessageKeys.CoreEngine_DatabaseSaveError_Help.Id, HelpParameters);
+            message.CaptionMessage = new DraviTecMessage(MessageKeys.CoreEngine_DatabaseSaveError_Caption.Id, CaptionParameters);
+            return message;
+        }
+    }
+}

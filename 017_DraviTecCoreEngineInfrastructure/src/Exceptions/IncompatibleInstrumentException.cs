@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using DraviTec.CoreEngine.Infrastructure.Resources;
+
+namespace DraviTec.CoreEngine.Infrastructure.Exceptions
+{
+    /// <summary>
+    /// Error 203, shown as an error that the operator acknowledges with OK.
+    /// </summary>
+    [System.Serializable]
+    public class IncompatibleInstrumentException : DraviTecException
+    {
+        public IncompatibleInstrumentException()
+            : base()
+        {
+            // Both constructors set 203, so the number does not depend on which one was used.
+            this.ErrorId = 203;
+        }
+
+        public IncompatibleInstrumentException(List<string> captionParameters, List<string> messageParameters, List<string> helpParameters)
+            : base(captionParameters, messageParameters, helpParameters)
+        {
+            this.ErrorId = 203;
+        }
+
+        public override DraviTec.Common.ObjectModel.DataModel.Monitoring.StatusMessage GetStatusMessage()
+        {
+            var statusMessage = new DraviTec.Common.ObjectModel.DataModel.Monitoring.StatusMessage();
+
+            // Intervention with OK as the only option; caption, message and help each take their
+            // own parameter list.
+            statusMessage.IsUserInterventionMessage = true;
+            statusMessage.AddAvailableOption(new DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption.OkOption());
+            statusMessage.MessageClass = Common.ObjectModel.DataModel.Monitoring.MessageClass.Error;
+            statusMessage.Message = new DraviTec.Common.ObjectModel.DataModel.Monitoring.DraviTecMessage(DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys.CoreEngine_IncompatibleInstrument.Id, this.MessageParameters);
+            statusMessage.HelpMessage = new DraviTec.Common.ObjectModel.DataModel.Monitoring.DraviTecMessage(DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys.CoreEngine_IncompatibleInstrument_Help.Id, this.HelpParameters);
+            statusMessage.CaptionMessage = new DraviTec.Common.ObjectModel.DataModel.Monitoring.DraviTecMessage(DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys.CoreEngine_IncompatibleInstrument_Caption.Id, this.CaptionParameters);
+
+            return statusMessage;
+        }
+    }
+}

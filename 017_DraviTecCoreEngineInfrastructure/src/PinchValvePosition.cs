@@ -1,0 +1,16 @@
+namespace DraviTec.CoreEngine.Infrastructure
+{
+    public enum PinchValvePosition
+    {
+        /// <summary>
+        /// Unknown = -1 keeps the zero value for Home, so a default PinchValvePosition reads as
+        /// Home.
+        /// </summary>
+        Unknown = -1,
+        Home = 0,
+        WasteOpen = 1, // 2 outputs are active;Pinch valve connects eluate waste and elution
+        // viscous Pipetting
+        ElutionOpen = 2, // 3 outputs are active. Pinch valve connects elution tube and elution
+        // normal Pipetting
+    }
+}

@@ -1,0 +1,30 @@
+using System.Diagnostics.CodeAnalysis;
+using Microsoft.Practices.Composite.Events;
+using DraviTec.CoreApp.Controls;
+using DraviTec.CoreApp.Infrastructure.Unity;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
+using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
+{
+    /// <summary>
+    /// Interface for Plate Selection View
+    /// </summary>
+    public interface IPlateSelectionViewModel : IFlexiblePageViewModel
+    {
+        /// <summary>
+        /// Gets or sets the controller that this plate selection page works with.
+        /// </summary>
+        IQIACubeHTController Controller { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the plate selection view is enabled.
+        /// </summary>
+        bool IsViewEnabled { get; set; }
+    }
+}

@@ -1,0 +1,358 @@
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Configuration;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Drawing;
+    using System.IO;
+    using System.Linq;
+    using System.ServiceModel;
+    using System.Threading.Tasks;
+
+    using Microsoft.Practices.Composite.Events;
+    using Microsoft.Practices.Unity;
+
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog;
+    using DraviTec.CoreApp.CommonDialogs.TransferObject;
+    using DraviTec.CoreApp.CommonDialogs.ViewModels;
+    using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
+    using DraviTec.CoreApp.Infrastructure.Events;
+    using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
+    using DraviTec.CoreApp.Infrastructure.Services;
+    using DraviTec.CoreApp.Infrastructure.Utility;
+    using DraviTec.CoreApp.ObjectModel.DataType;
+    using DraviTec.CoreApp.ObjectModel.Settings;
+    using DraviTec.CoreApp.ObjectModel.Settings.PluginSetting;
+    using DraviTec.QCHTCorePlugins.ObjectModel.Settings;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
+    using Ralsatra.ApplicationFramework.Foundation.API;
+    using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
+    using Ralsatra.ApplicationFramework.Foundation.Logging;
+    using Ralsatra.ApplicationFramework.Internationalization;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+    using Ralsatra.ApplicationFramework.Presentation.Logging;
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
+    using DraviTec.CoreApp.Infrastructure;
+
+    using MessageClass = DraviTec.Common.ObjectModel.DataModel.Monitoring.MessageClass;
+
+    public partial class RunViewModel : FlexiblePageViewModelBase, IRunViewModel
+    {
+        private void OnCompleteExecuteRun(ExecuteRunCompletedEventArgs args)
+        {
+            // StartRun is called on every completion, failed or not, before the outcome is
+            // examined.
+            this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.StartRun();
+
+            // When the run neither failed nor produced validation messages, nothing else happens
+            // here.
+            if (args.IsFailed)
+            {
+                this.HandleWcfException(args.Exception);
+
+                ////notifying validation error after closing the BusyDialog
+                if (this.BusyDialogViewModel is ViewModelBase &&
+                    (this.BusyDialogViewModel as ViewModelBase).IsActive)
+                {
+                    this.BusyDialogViewModel.Close();
+                    this.GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.UserInterface, new RalsatraMessage(LogMessages.MessageKeys.RunValidationCompletedMessage));
+                }
+            }
+            else if (this.RunTasksAndResults.ValidationMessageList.Count > 0)
+            {
+                // All validation messages are merged so that one dialog and one log entry carry
+                // them together.
+                var composite = new CompositeRalsatraMessage();
+                var errorDialogViewModel = this.Container.Resolve<IErrorDialogViewModel>();
+
+                foreach (var validationMessage in this.RunTasksAndResults.ValidationMessageList)
+                {
+                    composite.AppendMessage(validationMessage.GetRalsatraMessage());
+                }
+
+                // Subscribers to this event receive a null payload.
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunValidationErrorEvent>().Publish(null);
+                this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, composite);
+
+                // The error dialog is shown only when this dialog field is a ViewModelBase that is
+                // not already active. Otherwise the errors are only logged.
+                if (this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH is ViewModelBase && !(this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH as ViewModelBase).IsActive)
+                {
+                    errorDialogViewModel.ShowError(composite, Messages.Error);
+                }
+
+                if ((this.BusyDialogViewModel as BusyDialogViewModel).IsActive)
+                {
+                    (this.BusyDialogViewModel as BusyDialogViewModel).CaptionText = Messages.RunProgress_msg.ToString();
+                }
+
+                // Status is copied only after StopTimer, so the controller receives whatever
+                // status that call leaves.
+                this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.StopTimer(CoreApp.Infrastructure.Resources.Labels.RunProgress_RunFailed_lbl, false);
+                this.RunInformation.Status = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus;
+                this.Controller.UpdateRunInformation(this.RunInformation);
+
+                this.IsEnabled = true;
+
+                ////notifying validation and process error after closing the BusyDialog
+                if (this.BusyDialogViewModel is ViewModelBase &&
+                    (this.BusyDialogViewModel as ViewModelBase).IsActive)
+                {
+                    this.BusyDialogViewModel.Close();
+                    this.GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.UserInterface, new RalsatraMessage(LogMessages.MessageKeys.RunValidationCompletedMessage));
+                }
+            }
+        }
+
+        private void ShowStartTime()
+        {
+            var dateTime = DateTime.Now;
+            // Only tasks that are Completed or report progress 100 count. Others keep their
+            // DisplayTime.
+            var tasks =
+                this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(taskTO => (taskTO.State == TaskStateTO.Completed ||
+                                                                             taskTO.Progress == 100))
+                    .ToList();
+            foreach (var task in tasks)
+            {
+                var myTask = task;
+                // Durations are summed in milliseconds over entries whose Name equals the task's
+                // LocalizedName. For example, 60000 + 30000 at 2:00:00 PM gives "02:01:30 PM".
+                // With no match the sum is 0, so the current time is shown. The format is 12-hour
+                // with an invariant AM/PM.
+                task.DisplayTime = dateTime.AddMilliseconds(
+                    this.HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.Where(o => o.Name.Equals(myTask.LocalizedName))
+                        .Sum(t => t.TaskDuration)).ToString("hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+
+        [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling,",
+            Justification = "test")]
+        private void SubscribeEvents()
+        {
+            try
+            {
+                // These Subscribe calls may throw the WCF exceptions caught below. If one throws,
+                // every subscription after it is skipped, including the event-aggregator ones.
+                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.E2Error);
+                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.KernelError);
+                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.SystemException);
+                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.FatalError);
+                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.DebugMessage);
+                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.Debug3);
+
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeEvent>().Subscribe(this.UnSubscribeEvents);
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<CoreEngineSynchronousMessageEvent>().Subscribe(this.ShowMessage);
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<CoreEngineAsynchronousMessageEvent>().Subscribe(this.ShowStatusMessage);
+                // RunCompletedEvent gets two handlers, EnableSaveFile here and OnRunCompleted
+                // below, so both run on every completion.
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Subscribe(this.EnableSaveFile);
+
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ExecuteRunCompletedEvent>().Subscribe(this.OnCompleteExecuteRun);
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ProgressBarEvent>().Subscribe(this.UpdateRuntime);
+
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Subscribe(this.OnRunCompleted);
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<LiquidStateChangedEvent>().Subscribe(this.OnLiquidStateChanged);
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<LidStateChangedEvent>().Subscribe(this.OnLidStateChanged);
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ShowCloggingWellDialogCallbackEvent>().Subscribe(this.OnShowCloggingWellDialogCallbackEvent);
+
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunFailedEvent>().Subscribe(this.OnRunFailedEvent);
+
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<StepChangedEvent>().Subscribe(this.OnStepChanged);
+            }
+            catch (EndpointNotFoundException endpointNotFoundException)
+            {
+                this.GetLogger().Log(RalsatraLogCategory.Exception, endpointNotFoundException);
+                this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, new RalsatraMessage(ErrorMessages.MessageKeys.CoreEngine_Connection_Failed_msg));
+            }
+            catch (CommunicationException communicationException)
+            {
+                this.GetLogger().Log(RalsatraLogCategory.Exception, communicationException);
+                this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, new RalsatraMessage(ErrorMessages.MessageKeys.CoreEngine_Connection_Failed_msg));
+            }
+            catch (TimeoutException timeoutException)
+            {
+                this.GetLogger().Log(RalsatraLogCategory.Exception, timeoutException);
+                this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, new RalsatraMessage(ErrorMessages.MessageKeys.CoreEngine_Connection_Failed_msg));
+            }
+        }
+
+        private void InstrumentStatusUpdate(InstrumentStatusEventArgs args)
+        {
+            if (args.InstrumentState == InstrumentState.DisConnected)
+            {
+                var message = new RalsatraMessage(ErrorMessages.MessageKeys.InstrumentDisconnected_wrn);
+
+                // Unlike the validation path, ShowError is also called when the field is not a
+                // ViewModelBase at all. It is skipped only when that dialog is already active.
+                if (!(this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH is ViewModelBase) || !(this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH as ViewModelBase).IsActive)
+                {
+                    this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH.ShowError(message, Labels.ErrorDialog_HeaderName_lbl);
+                    this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, message);
+                    // RunFailedEvent is published only when the disconnect arrives before the run
+                    // has started.
+                    if (this.Controller.RunStatus == CoreApp.ObjectModel.SupportPackage.RunStatus.NOT_STARTED)
+                    {
+                        this.JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD = true;
+                        if (this.JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD)
+                        {
+                            this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunFailedEvent>().Publish(new RunFailedEventArgs());
+                        }
+                    }
+                }
+
+                // The busy dialog is closed whether or not the error was shown.
+                if (this.BusyDialogViewModel is ViewModelBase && (this.BusyDialogViewModel as ViewModelBase).IsActive)
+                {
+                    this.BusyDialogViewModel.Close();
+                }
+            }
+        }
+
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes",
+            Justification = "KM: Behavior is same for all exceptions.")]
+        private void OnRemoteStateMonitorTimer(object state)
+        {
+            try
+            {
+                // A heartbeat is sent only with a non-empty id, a controller and a running
+                // experiment. On any other tick it is a no-op.
+                if (this.OKPINBNBMHKNEAJGBIJJNOFOHPPKDDEOLGPA != Guid.Empty && this.Controller != null && this.Controller.ExperimentStatus == ExperimentStatus.Running)
+                {
+                    this.PKHMIOHMNEPNHLIEDOEFKHHBKGMMLCJCKEAM.SendHeartbeat(this.OKPINBNBMHKNEAJGBIJJNOFOHPPKDDEOLGPA.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                this.GetLogger().Log(RalsatraLogCategory.Exception, e);
+            }
+        }
+
+        /// <summary>
+        /// Leaving the step clears both completion flags that OnRunCompleted sets.
+        /// </summary>
+        private void OnStepChanged(EmptyEventArgument argument)
+        {
+            this.IsRunCompletedVisible = false;
+            this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.RunCompleted = false;
+        }
+
+        private void OnRunCompleted(EmptyEventArgument argument)
+        {
+            this.LLDJIEDLCEKBLMKLPEOCLMHJEBMODFNEMFJJ = true;
+            this.IsRunCompletedVisible = true;
+            this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.RunCompleted = true;
+
+            this.RunInformation.Status = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus;
+            this.RunInformation.CompletionTime = DateTime.Now;
+            this.RunInformation.OverallProgressValue = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.OverallProgressValue;
+            // Each entry must have a task with the same LocalizedName. FirstOrDefault yields null
+            // when none matches, and the chained .Service access then fails.
+            this.HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.ForEach(t1 =>
+            {
+                t1.Progress =
+                    this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(task => task.LocalizedName == t1.Name)
+                        .FirstOrDefault()
+                        .Service.ProgressBarObj.CurrentValue;
+            });
+            // Clearing first replaces the task list instead of appending to it, so a repeated
+            // completion does not duplicate entries.
+            this.RunInformation.TaskList.Clear();
+            this.RunInformation.TaskList.AddRange(this.HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC);
+
+            // The controller gets the final run information before notifications start. The flag
+            // is set only after everything else has succeeded.
+            this.Controller.UpdateRunInformation(this.RunInformation);
+            this.SendNotificationsOnRunCompleted();
+            this.GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.UserInterface, new RalsatraMessage(LogMessages.MessageKeys.RunCompletedMessage));
+            this.PJDPJFPIACKDIMNGDFAELJLEOLAJNMCELOGE = true;
+        }
+
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes",
+            Justification = " JD : required for notification exceptions.")]
+        private void SendNotificationsOnRunCompleted()
+        {
+            // Without mail settings no mail, notification or sound is sent. The mail and sound
+            // flags are checked independently.
+            if (this.Controller.PluginSettings.MailNotificationSettings != null)
+            {
+                if (this.Controller.PluginSettings.MailNotificationSettings.IsRunCompletedMail)
+                {
+                    try
+                    {
+                        // Mail goes out on a background task, so this method does not wait for it.
+                        // The empty catch covers only starting the task, not failures inside
+                        // SendMail.
+                        Task.Factory.StartNew(() =>
+                        {
+                            this.Container.Resolve<IEmailNotification>().SendMail(
+                                    this.CDEJOMJDFIBFOFJBKGPEKIMIBGNMJPIHHAIP,
+                                    InstrumentType.QIACubeHT.ToString(),
+                                    ExperimentStatusForEmail.KeyWordCompleted,
+                                    Path.GetFileNameWithoutExtension(this.Controller.ExperimentPath),
+                                    Messages.Email_Subject_RunCompleted,
+                                    string.Empty);
+                        });
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                if (this.Controller.PluginSettings.MailNotificationSettings.IsRunCompletedSend)
+                {
+                    // A rooted setting locates runcompleted.wav directly, e.g. C:\App gives
+                    // C:\App\runcompleted.wav. A relative or missing setting falls back to the
+                    // Configuration folder under the current working directory, which need not be
+                    // the executable's folder.
+                    var appRoot = ConfigurationManager.AppSettings["Global_Setting_Key"];
+                    var soundFilePath = string.Empty;
+
+                    if (Path.IsPathRooted(appRoot))
+                    {
+                        soundFilePath = Path.Combine(
+                            appRoot,
+                            "runcompleted.wav");
+                    }
+                    else
+                    {
+                        soundFilePath =
+                            Path.Combine(
+                                Directory.GetCurrentDirectory(),
+                                "Configuration",
+                                "runcompleted.wav");
+                    }
+
+                    try
+                    {
+                        // The && short-circuits, so the sound plays only when ShowNotification
+                        // returns true; both run on a background task, off the calling thread.
+                        Task.Factory.StartNew(() =>
+                                this.Controller.ShowNotification(this.Controller.DisplayName, Messages.NotificationsMessageBox_Body_RunCompleted, SystemIcons.Information, null) &&
+                                this.Container.Resolve<ISoundNotification>().PlaySound(soundFilePath));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+        }
+
+        private void OnLiquidStateChanged(LiquidStateChangedEventArgs args)
+        {
+            this.Controller.UpdateContentState(args.LiquidInformation);
+        }
+
+        private void OnLidStateChanged(LidStateChangedEventArgs args)
+        {
+            this.Controller.UpdateLidState(args.LidException);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Diagnostics.CodeAnalysis;
+using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
+using DraviTec.CoreApp.Infrastructure.Unity;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
+{
+    /// <summary>
+    /// View Model Interface for WasteBottle View.
+    /// </summary>
+    public interface IWasteBottleViewModel : IViewModel
+    {
+        /// <summary>
+        /// Gets or sets the worktable.
+        /// </summary>
+        /// <value>
+        /// The worktable.
+        /// </value>
+        WorkTableTO Worktable { get; set; }
+    }
+}

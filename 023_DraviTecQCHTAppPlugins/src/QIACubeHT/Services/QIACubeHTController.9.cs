@@ -1,0 +1,545 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Microsoft.Practices.ServiceLocation;
+using Microsoft.Practices.Unity.InterceptionExtension;
+using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
+using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
+using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
+using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
+using DraviTec.CoreApp.ObjectModel.DataType;
+using DraviTec.Common.Infrastructure;
+using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+using DraviTec.Common.ObjectModel.Worktable;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
+using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
+
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
+{
+    public partial class QIACubeHTController : ServiceBase, IQIACubeHTController
+    {
+        #region Interfaces
+
+        /// <summary>
+        /// Returns true only when the free output-plate columns can hold the distinct collection
+        /// tube plates, one column per plate. An empty sample list always passes.
+        /// </summary>
+        public bool CheckPositionAvailability(OutputPlateAssignmentTO outputPlateTO, List<SampleTO> samples)
+        {
+            // Samples that share a CollectionTubePlateNumber count once, so this is the number of
+            // plates, not the number of samples.
+            var distinctPlates = samples.Select(s => s.CollectionTubePlateNumber).Distinct();
+            // The column list comes from the kit's runscript entry whose name matches the run's
+            // runscript.
+            var totalColumns = KitConfiguration.Runscript.Where(x => x.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript)
+                                .FirstOrDefault().OutputPlateColumnOrder;
+            var availablePlateColumns = new RalsatraObservableList<string>();
+            availablePlateColumns.AddRange(totalColumns.ToList());
+            // Only items with an OriginColumn are assigned, so only their columns count as used.
+            // Distinct keeps a column with several assigned wells from being counted more than
+            // once.
+            var outputplate = outputPlateTO.OutputPlateItemLists.Where(o => o.OriginColumn != null)
+                .Select(o => o.WellPosition.Column).Distinct().ToList();
+            foreach (var column in outputplate)
+            {
+                // Columns are removed by their invariant-culture string, so the values in
+                // OutputPlateColumnOrder must match that text exactly or the column stays counted
+                // as free.
+                availablePlateColumns.Remove(column.ToString(CultureInfo.InvariantCulture));
+            }
+            // Example: 12 columns with 3 in use leaves 9 free; 10 distinct plates gives false, 9
+            // gives true.
+            if (distinctPlates.Count() > availablePlateColumns.Count())
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Chooses blocked positions from the first source present: the plate file, then the
+        /// assay's blocked sample list, then whatever BlockedPositions already holds. Matching
+        /// output items are then set to CannotTransfer.
+        /// </summary>
+        void PopulateBlockedPositions(OutputPlateAssignmentTO outputPlateTO)
+        {
+            List<Position> unTransferredPositions = new List<Position>();
+            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateFile != null)
+            {
+                List<Position> blockedPositions = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateFile.PlateContent.Positions;
+                // A position whose first component has concentration 1 is taken as not
+                // transferred. Only Components[0] is read.
+                unTransferredPositions = blockedPositions.Where(s => s.Content.Composition.Components[0].Concentration.Value == 1).ToList();
+                // Clearing before AddRange replaces the stored set, so repeated calls do not add
+                // the same positions twice.
+                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.Clear();
+                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.AddRange(unTransferredPositions);
+            }
+            else if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.BlockedSampleList.Count > 0)
+            {
+                // Only used when no plate file is loaded and at least one sample is blocked.
+                var blockedSampleList = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.BlockedSampleList;
+                unTransferredPositions = blockedSampleList.Select(s => s.Position).ToList();
+                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.Clear();
+                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.AddRange(unTransferredPositions);
+            }
+            else
+            {
+                // Neither source is present, so the positions stored earlier are reused unchanged.
+                unTransferredPositions = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions;
+            }
+            // mark the final positions blocked in the list as not transferable
+            foreach (var blocked in unTransferredPositions)
+            {
+                // Only the first output item matching a blocked position is marked. Positions with
+                // no matching item are skipped.
+                var outputItem = outputPlateTO.OutputPlateItemLists.Where(
+                  p => p.FinalColumn == blocked.Row && p.FinalRow == blocked.Column.ToString()).FirstOrDefault();
+                if (outputItem != null)
+                {
+                    // Items are only ever set to CannotTransfer here and never reset. An item
+                    // marked by an earlier call stays blocked.
+                    outputItem.OrderType = OrderType.CannotTransfer;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets IsPlateAssignmentWarning and returns true as soon as one assigned item sits in a
+        /// column other than its origin. Returns false, clearing the flag, when none do or nothing
+        /// is assigned.
+        /// </summary>
+        public bool DisableWarning(OutputPlateAssignmentTO outputPlateTO)
+        {
+            // Items without an OriginColumn have no source column and cannot count as reordered.
+            var assignedSource = outputPlateTO.OutputPlateItemLists.Where(p => p.OriginColumn != null);
+            foreach (var assigned in assignedSource)
+            {
+                // compare the origin column with the displayed final column
+                if (assigned.OriginColumn != assigned.WellPosition.Column)
+                {
+                    // Stops at the first mismatch because one reordered column is enough to raise
+                    // the warning.
+                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsPlateAssignmentWarning = true;
+                    return true;
+                }
+            }
+            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsPlateAssignmentWarning = false;
+            return false;
+        }
+
+        /// <summary>
+        ///  Check whether to Run the PageUpdating Logic or not
+        /// </summary>
+        public Boolean IsPageUpdatingRequired
+        {
+            get
+            {
+                return LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH;
+            }
+            set
+            {
+                if (LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH != value)
+                {
+                    LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH = value;
+                }
+            }
+        }
+
+        /// <summary>
+        ///   Checks whether Waste Container is Empty
+        /// </summary>
+        public Boolean IsWasteEmpty
+        {
+            get
+            {
+                return CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO;
+            }
+            set
+            {
+                this.CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO = value;
+            }
+        }
+
+        /// <summary>
+        ///   Checks whether Waste Container is Non-empty
+        /// </summary>
+        public Boolean IsWasteNonempty
+        {
+            get
+            {
+                return DBFILHIAGGPCPDFAENMMNCPPCNPFKKKAHBJE;
+            }
+            set
+            {
+                this.DBFILHIAGGPCPDFAENMMNCPPCNPFKKKAHBJE = value;
+            }
+        }
+
+        /// <summary>
+        ///   Checks empty container status
+        /// </summary>
+        public WasteBottleStatus WasteStatus
+        {
+            get
+            {
+                return DAGODDLNEAOGIAHPFFLPLEDOPLMDNEDPDLKO;
+            }
+            set
+            {
+                this.DAGODDLNEAOGIAHPFFLPLEDOPLMDNEDPDLKO = value;
+            }
+        }
+
+        /// <summary>
+        ///   Checks tip chute filled status
+        /// </summary>
+        public Boolean TipChuteStatus
+        {
+            get
+            {
+                return NEHBHAPBFMEGALAIDOFHEJDKEGLNGFFIOMMC;
+            }
+            set
+            {
+                this.NEHBHAPBFMEGALAIDOFHEJDKEGLNGFFIOMMC = value;
+            }
+        }
+
+        /// <summary>
+        /// Loads the worktable.
+        /// </summary>
+        public WorkTableTO LoadWorkTable()
+        {
+            return WorkTableTO;
+        }
+
+        /// <summary>
+        /// Loads the saved and executed worktable.
+        /// </summary>
+        public WorkTableTO LoadSavedAndExecutedWorkTable()
+        {
+            // Builds a new worktable holding only the waste socket. This field backs WorkTableTO,
+            // so later LoadWorkTable calls return this table until SaveOrUpdateWorkTable replaces
+            // it.
+            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK = new WorkTableTO();
+            MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM = new RalsatraObservableList<SocketTO>();
+            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE = new SocketTO();
+
+            var wasteBottle = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle;
+            // Volumes are copied from the assay's waste bottle as they are when the method runs.
+            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.WasteBottleTO.Add(new WasteTO
+            {
+                RequiredVolume = wasteBottle.RequiredVolume.Value,
+                CurrentWasteVolume = wasteBottle.LiquidVolume.Value,
+                WasteBottleCapacity = wasteBottle.TotalCapacity.Value
+            });
+            // Example: capacity 1000 with 250 already in the bottle leaves 750 available.
+            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.WasteBottleTO.FirstOrDefault().AvailableVolume = wasteBottle.TotalCapacity.Value - wasteBottle.LiquidVolume.Value;
+
+            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.IsLoaded = true;
+            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.IsAvailable = true;
+            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.SocketName.Add(SocketName.Waste);
+            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.SocketType = SocketType.Waste;
+            MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM.Add(FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE);
+
+            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK.Sockets.AddRange(MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM);
+            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK.WasteBottleStatus = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteStatus;
+
+            return HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
+        }
+
+        /// <summary>
+        /// Get the new status of the worktable when it is changed.
+        /// </summary>
+        public Boolean IsWorktableInvalid
+        {
+            get
+            {
+                return FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK;
+            }
+            set
+            {
+                if (FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK != value)
+                {
+                    FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves the worktable.
+        /// </summary>
+        /// <param name="worktable">The worktable.</param>
+        public void SaveOrUpdateWorkTable(WorkTableTO worktable)
+        {
+            // Clears the stored images of every adapter and compatible adapter on the worktable
+            // before the new worktable is kept. Only socket content that is an Adapter or a Plate
+            // is touched.
+            foreach (WorktableSocket worktableSocket in this.RunConfiguration.WorktableSetup.GetAllSockets())
+            {
+                Adapter adapter = worktableSocket.SocketContent as Adapter;
+
+                if (adapter != null)
+                {
+                    if (adapter.Plate != null)
+                    {
+                        // The adapter's plate is cast to Plate so its compatible adapters can be
+                        // reached.
+                        Plate adapterPlate = adapter.Plate as Plate;
+
+                        foreach (Adapter compatibleAdapter in adapterPlate.CompatibleAdapter)
+                        {
+                            compatibleAdapter.Image.Clear();
+                        }
+                    }
+
+                    adapter.Image.Clear();
+                }
+
+                Plate plate = worktableSocket.SocketContent as Plate;
+
+                if (plate != null)
+                {
+                    foreach (Adapter compatibleAdapter in plate.CompatibleAdapter)
+                    {
+                        compatibleAdapter.Image.Clear();
+                    }
+                }
+            }
+
+            // Replaces the cached worktable without copying it. Later changes to the passed object
+            // show through WorkTableTO.
+            WorkTableTO = worktable;
+        }
+
+        /// <summary>
+        /// Saves the worktable
+        /// </summary>
+        public void SaveOrUpdateWorkTable()
+        {
+            // Pushes the controller's waste, worktable and tip chute state into the assay. Only
+            // socket A1 has its plate image cleared here.
+            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteStatus = this.WasteStatus;
+            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle = this.RunConfiguration.WasteBottle;
+            // Socket A1 may hold an adapter carrying a plate or a bare plate. Both casts are tried
+            // and at most one of them is non-null.
+            Adapter adapter = this.RunConfiguration.WorktableSetup.SocketA1.SocketContent as Adapter;
+            Plate plate = this.RunConfiguration.WorktableSetup.SocketA1.SocketContent as Plate;
+
+            if (adapter != null)
+            {
+                ((Plate)adapter.Plate).Image.Clear();
+            }
+
+            if (plate != null)
+            {
+                plate.Image.Clear();
+            }
+
+            // The assay gets the same WorktableSetup instance, so later edits to the run
+            // configuration are also seen through the assay.
+            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup = this.RunConfiguration.WorktableSetup;
+            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.TipChuteStatus = this.TipChuteStatus;
+
+        }
+
+        /// <summary>
+        /// Loads the saved runs.
+        /// </summary>
+        public List<Task> LoadSavedRun()
+        {
+            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.TaskList;
+        }
+
+        /// <summary>
+        /// Gets or sets the worktable load to.
+        /// </summary>
+        public WorkTableTO WorkTableTO
+        {
+            get
+            {
+                return this.HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
+            }
+            set
+            {
+                this.HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the Total number of Tips.
+        /// </summary>
+        public Int32 AvailableTips
+        {
+            get
+            {
+                return this.JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA;
+            }
+            set
+            {
+                if (JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA != value)
+                {
+                    this.JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the Required number of Tips.
+        /// </summary>
+        public Int32 RequiredTips
+        {
+            get
+            {
+                return this.JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO;
+            }
+            set
+            {
+                if (JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO != value)
+                {
+                    this.JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the core engine instrument configuration proxy.
+        /// </summary>
+        /// <value>The core engine instrument configuration proxy.</value>
+        public ICoreEngineLabwareManagementProxy CoreEngineInstrumentConfigurationProxy
+        {
+            get
+            {
+                // Resolved once from the service locator on first use and cached for later calls.
+                if (this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD == null)
+                {
+                    this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD = ServiceLocator.Current.GetInstance<ICoreEngineLabwareManagementProxy>();
+                }
+                return this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD;
+            }
+        }
+
+        /// <summary>
+        /// Gets the run control proxy
+        /// </summary>
+        /// <value>Core Engine Run Control Proxy.</value>
+        ICoreEngineRunControlProxy CoreEngineTraceabilityProxy
+        {
+            get
+            {
+                // Resolved lazily and cached like the labware proxy.
+                if (this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN == null)
+                {
+                    this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN = ServiceLocator.Current.GetInstance<ICoreEngineRunControlProxy>();
+                }
+                return this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN;
+            }
+        }
+
+        /// <summary>
+        /// Loads the input plate.
+        /// </summary>
+        /// <returns>Input plate using in QIACube HT.</returns>
+        [Tag("ServiceCall")]
+        public Plate LoadInputPlate()
+        {
+            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate;
+        }
+
+        /// <summary>
+        /// The tag lets Unity interception policies that match on "ServiceCall" apply to this
+        /// method.
+        /// </summary>
+        [Tag("ServiceCall")]
+        public Adapter LoadInputPlateWithAdapter()
+        {
+             return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateAdapter;
+        }
+
+        /// <summary>
+        /// Loads the output plate.
+        /// </summary>
+        /// <returns> Output plate using in QIACube HT.</returns>
+        [Tag("ServiceCall")]
+        public Plate LoadOutputPlate()
+        {
+             // The output plate is rebuilt from the reaction list on every call, so the returned
+             // plate reflects the current reactions.
+             PopulateOutputPlateFromReactionList();
+             return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate;
+        }
+
+        /// <summary>
+        /// Loads the output plate with adapter.
+        /// </summary>
+        /// <returns>Output plate with adapter.</returns>
+        [Tag("ServiceCall")]
+        public Adapter LoadOutputPlateWithAdapter()
+        {
+            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateAdapter;
+        }
+
+        /// <summary>
+        /// Loads the filter adapter.
+        /// </summary>
+        /// <returns>Adapter with filter plate. </returns>
+        [Tag("ServiceCall")]
+        public Adapter LoadFilterAdapter()
+        {
+            //Get the Filter plate
+            PopulateFilterPlateFromReactionList();
+            // Returns null when no filter adapter exists. Otherwise the freshly populated filter
+            // plate is attached and the adapter's image cleared on every call.
+            if (HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB != null)
+            {
+                //Assign it to the Adapter 
+                HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB.Plate = NHCDKOIFIENEEAPMDPKEMINFEPAOPMLKJBHH;
+                HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB.Image.Clear();
+                return HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB;
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Loads the filter plate.
+        /// </summary>
+        /// <returns>Filter plate.</returns>
+        [Tag("ServiceCall")]
+        public Plate LoadFilterPlate()
+        {
+            // Repopulated on every call, as in LoadFilterAdapter.
+            PopulateFilterPlateFromReactionList();
+            return NHCDKOIFIENEEAPMDPKEMINFEPAOPMLKJBHH;
+        }
+
+        /// <summary>
+        /// Samples the count.
+        /// </summary>
+        /// <returns>Number of samples.</returns>
+        [Tag("ServiceCall")]
+        public Int32 SamplesCount()
+        {
+            // Counts reactions in the assay, not distinct input wells.
+            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Count;
+        }
+
+        /// <summary>
+        /// Gets the list of input sample TO.
+        /// </summary>
+        /// <returns>The input sample TO list.</returns>
+        public IRalsatraObservableList<SampleTO> WorklistSampleList()
+        {
+            // Built from the input plate each time it is called.
+            return LoadSampleTOList(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate);
+        }
+        
+        #endregion
+    }
+}

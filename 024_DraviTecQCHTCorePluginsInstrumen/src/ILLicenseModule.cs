@@ -1,0 +1,14 @@
+using DraviTec.CoreApp.Infrastructure.Interfaces;
+using System.ServiceModel;
+using DraviTec.CoreApp.Infrastructure;
+using Ralsatra.GalteLin.Services;
+using System.ServiceModel.Description;
+using Ralsatra.GalteLin.Models;
+using DraviTec.Common.Infrastructure;
+
+/// <summary>
+/// Empty internal type; nothing in it is called or instantiated.
+/// </summary>
+internal class ILLicenseModule
+{
+}

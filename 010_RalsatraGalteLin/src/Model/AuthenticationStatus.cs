@@ -26,6 +26,28 @@ namespace Ralsatra.GalteLin.Model
         RalsatraServiceFileNotFound,
         SignatureNotFound,
         InvalidSignature,
-        InvalidXmlData
+        InvalidXmlData,
+        NoApplicationModesAssigned,
+
+        // The names below are the ones the callers use; each stands for the status above that
+        // means the same, so a status set under one name is read under the other.
+        Successful = Success,
+        Successfull = Success,
+        Authenticated = Success,
+        AuthenticationWasSuccessful = ChangePasswordSuccessful,
+        InvalidCredentials = InvalidUserNameOrPassword,
+        WrongPassword = InvalidUserNameOrPassword,
+        AccessDenied = InvalidUserNameOrPassword,
+        PasswordChangeRequired = PasswordExpired,
+        InactiveUser = AccountDeactivated,
+        UserDeactivated = AccountDeactivated,
+        AccountLocked = PasswordWrongTooManyTimes,
+        PasswordAlreadyUsed = NewPasswordAlreadyUsedBefore,
+        PasswordHistoryMatch = NewPasswordPartOfPasswordHistory,
+        RalsatraServiceFileUnauthorizedError = RalsatraServiceFileUnauthorizedAccess,
+        RalsatraServiceFileNotFoundError = RalsatraServiceFileNotFound,
+        SignatureNotFoundError = SignatureNotFound,
+        TalritroSignatureFailed = InvalidSignature,
+        InvalidXMLDataError = InvalidXmlData
     }
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
-using Microsoft.Practices.Unity;
+using Unity;
 using ErrorMessages = Ralsatra.GalteLin.Resources.ErrorMessages;
 
 #endregion

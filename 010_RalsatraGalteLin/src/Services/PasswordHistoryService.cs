@@ -3,7 +3,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.GalteLin.Model;
 using Ralsatra.GalteLin.Resources;
 using Ralsatra.GalteLin.Wrapper;

@@ -5,7 +5,7 @@ using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.NH.Persistence.Resources.Messages;
+using static Ralsatra.ApplicationFramework.NH.Persistence.Resources.Messages;
 
 namespace Ralsatra.ApplicationFramework.NH.Persistence
 {

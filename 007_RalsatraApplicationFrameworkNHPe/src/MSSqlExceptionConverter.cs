@@ -1,9 +1,10 @@
 using System;
 using System.Data.SqlClient;
+using NHibernate;
 using NHibernate.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.NH.Persistence.Resources.Messages;
+using static Ralsatra.ApplicationFramework.NH.Persistence.Resources.Messages;
 
 namespace Ralsatra.ApplicationFramework.NH.Persistence
 {

@@ -55,7 +55,7 @@ namespace Ralsatra.ApplicationFramework.NH.Persistence
 
             // Called after the base so it subscribes to the list the base set up for this load;
             // subscribing earlier would attach to a different or absent list.
-            this.SubscribeToChangedEvents(this.glist);
+            this.SubscribeToChangedEvents(this.WrappedList);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using NHibernate.Linq;
 using NHibernate.Criterion;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Query;
 
 namespace Ralsatra.ApplicationFramework.NH.Persistence
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-using Ralsatra.ApplicationFramework.Exceptions;
+using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using NHibernate;
 
 namespace Ralsatra.ApplicationFramework.NH.Persistence

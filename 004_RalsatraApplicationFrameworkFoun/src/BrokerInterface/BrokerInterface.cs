@@ -32,6 +32,9 @@ namespace BrokerInterface
 
 		[EnumMember()]
 		Other = 6,
+
+		[EnumMember()]
+		VersionB = 7,
 	}
 
 	[GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
@@ -56,5 +59,23 @@ namespace BrokerInterface
 
 		[EnumMember()]
 		Stopped = 5,
+
+		[EnumMember()]
+		Started = 6,
+
+		[EnumMember()]
+		ActiveConnected = 7,
+
+		[EnumMember()]
+		PAUSE = 8,
+
+		[EnumMember()]
+		Succeeded = 9,
+
+		[EnumMember()]
+		Failed = 10,
+
+		[EnumMember()]
+		Aborted = 11,
 	}
 }

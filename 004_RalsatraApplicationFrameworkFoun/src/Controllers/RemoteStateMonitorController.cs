@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using Ralsatra.ApplicationFramework.Foundation.Controllers.Interfaces;
+
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Resources;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Settings;
-using Ralsatra.MitavikAuth.Services;
+using Ralsatra.GalteLin.Services;
 using BrokerInterface;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -136,7 +136,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Controllers
 
             var users = userManagementService.AllUsers;
             
-            var usersArr = users as MitavikAuth.Model.UserInfo[] ?? users.ToArray();
+            var usersArr = users.ToArray();
 
             var userTypeArr = new UserType[usersArr.Count()];
 

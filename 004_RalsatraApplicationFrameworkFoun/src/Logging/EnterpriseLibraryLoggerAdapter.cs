@@ -7,7 +7,7 @@ using System.Linq;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-using Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
+using static Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Settings;
 using Ralsatra.ApplicationFramework.Internationalization;
 

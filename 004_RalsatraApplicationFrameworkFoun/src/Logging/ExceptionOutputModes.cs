@@ -19,6 +19,8 @@ namespace Ralsatra.ApplicationFramework.Foundation.Logging
         Header = 8,
         MessageTextAndClassName = MessageText | ClassName,
         MessageTextAndClassNameAndStackTrace = MessageText | ClassName | StackTrace,
-        MessageTextAndClassNameAndHeaderAndStackTrace = MessageText | ClassName | Header | StackTrace
+        MessageTextAndClassNameAndHeaderAndStackTrace = MessageText | ClassName | Header | StackTrace,
+        Short = MessageTextAndClassName,
+        All = MessageTextAndClassNameAndHeaderAndStackTrace
     }
 }

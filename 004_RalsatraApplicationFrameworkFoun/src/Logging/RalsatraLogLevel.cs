@@ -13,6 +13,31 @@ namespace Ralsatra.ApplicationFramework.Foundation.Logging
         Error, 
         Warning, 
         Information, 
-        Verbose
+        Verbose,
+
+        // Members used by callers. Plain synonyms of the levels above share their values, so the
+        // numeric threshold test treats them alike; the others rank as more verbose than Verbose.
+        Info = Information,
+        INFO = Information,
+        Inform = Information,
+        Informational = Information,
+        Warn = Warning,
+        ERROR = Error,
+        Exception = Error,
+        Alert = Critical,
+        Emergency = Critical,
+        Debug = Verbose + 1,
+        DEBUG = Debug,
+        Trace,
+        Diagnostic,
+        Detailed,
+        Traceability,
+        Status,
+        Notice,
+        Notification,
+        Log,
+        High,
+        Advanced,
+        ScriptData
     }
 }

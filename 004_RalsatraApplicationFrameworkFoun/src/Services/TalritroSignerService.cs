@@ -5,7 +5,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-using Ralsatra.ApplicationFramework.Foundation.Resources.Messages;
+using static Ralsatra.ApplicationFramework.Foundation.Resources.Messages;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Ralsatra.ApplicationFramework.Foundation.Services

@@ -47,5 +47,28 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
             PropertyInfo propertyInfo = (PropertyInfo)memberExpression.Member;
             return propertyInfo.Name;
         }
+
+        /// <summary>
+        /// Gets the name of the property a parameterless expression reads, e.g. <c>() => this.Name</c>.
+        /// </summary>
+        /// <typeparam name="TProperty">The type of the property.</typeparam>
+        /// <param name="expression">The expression fetching the property.</param>
+        /// <returns>The name of the property.</returns>
+        public static String GetPropertyName<TProperty>(Expression<Func<TProperty>> expression)
+        {
+            if (expression == null)
+            {
+                throw new ArgumentNullException("expression");
+            }
+
+            UnaryExpression unaryExpression = expression.Body as UnaryExpression;
+            MemberExpression memberExpression = (unaryExpression != null ? unaryExpression.Operand : expression.Body) as MemberExpression;
+            if (memberExpression == null || !(memberExpression.Member is PropertyInfo))
+            {
+                throw new ArgumentException(TechnicalMessages.PropertyHelper_InvalidPropertyExpressionException, "expression");
+            }
+
+            return memberExpression.Member.Name;
+        }
     }
 }

@@ -10,6 +10,7 @@ using NHibernate;
 using System.Data.SqlServerCe;
 using NHibernate.Cfg;
 using NHibernate.Tool.hbm2ddl;
+using Environment = System.Environment;
 
 namespace Ralsatra.ApplicationFramework.NH.Persistence.Utils
 {
@@ -154,7 +155,7 @@ namespace Ralsatra.ApplicationFramework.NH.Persistence.Utils
       // http://nhibernate.info/blog/2009/04/08/sqlce-part-2-nhibernate-with-sql-server-ce.html
       conf.SetProperty("connection.release_mode", "on_close");
       conf.SetProperty("connection.provider", "NHibernate.Connection.DriverConnectionProvider");
-      conf.SetProperty("dialect", "NHibernate.Dialect.MsSqlCeDialect");
+      conf.SetProperty("dialect", "NHibernate.Dialect.SQLiteDialect");
       conf.SetProperty("connection.driver_class", "NHibernate.Driver.SqlServerCeDriver");
       conf.SetProperty("connection.connection_string", this.ConnectionString);
       conf.SetProperty("proxyfactory.factory_class", "NHibernate.Bytecode.DefaultProxyFactoryFactory, NHibernate");

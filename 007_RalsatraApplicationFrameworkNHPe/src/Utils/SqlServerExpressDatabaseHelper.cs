@@ -6,11 +6,12 @@ using System.Threading;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
+using Configuration = NHibernate.Cfg.Configuration;
 using NHibernate;
 using NHibernate.Cfg;
 using NHibernate.Tool.hbm2ddl;
 
-using SqlConnection = System.Data.SqlClient.SqlConnection;
+using SqlConnection = Microsoft.Data.SqlClient.SqlConnection;
 using SqlConnectionStringBuilder = System.Data.SqlClient.SqlConnectionStringBuilder;
 
 namespace Ralsatra.ApplicationFramework.NH.Persistence.Utils

@@ -7,6 +7,18 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
     {
         ByColumn,
         ByRow,
-        Linear
+        Linear,
+
+        /// <summary>
+        /// Names callers use for the schemes above; they share their values.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        ColumnWise = ByColumn,
+
+        [System.Xml.Serialization.XmlIgnore]
+        RowWise = ByRow,
+
+        [System.Xml.Serialization.XmlIgnore]
+        ByIndex = Linear
     }
 }

@@ -7,6 +7,15 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
         /// </summary>
         Unknown = 0,
         Ok,
-        Failed
+        Failed,
+
+        /// <summary>
+        /// Names callers use for a step that ended well or not; they share the values above.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        Completed = Ok,
+
+        [System.Xml.Serialization.XmlIgnore]
+        Aborted = Failed
     }
 }

@@ -22,6 +22,12 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
         [XmlEnum(Name = "invalid")]
         Invalid,
         [XmlEnum(Name = "removed")]
-        Removed
+        Removed,
+        [XmlEnum(Name = "processed")]
+        Processed,
+        [XmlEnum(Name = "unprocessed")]
+        Unprocessed,
+        [XmlEnum(Name = "carrier")]
+        Carrier
     }
 }

@@ -23,7 +23,17 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
         /// Alignment where rows have a different number of columns. Hence, the rack as a whole 
         /// has an irregular shape.
         /// </summary>
-        Irregular = 2
+        Irregular = 2,
+
+        /// <summary>
+        /// Names callers use for the alignments above: a column-major layout has rows and columns
+        /// like a rectangular one, a row-major one only a number of positions like an irregular one.
+        /// </summary>
+        [XmlIgnore]
+        ColumnMajor = Rectangular,
+
+        [XmlIgnore]
+        RowMajor = Irregular
     }
 
     /// <summary>

@@ -15,11 +15,11 @@ using System.Xml.Serialization;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Ralsatra.ApplicationFramework.DataExchange.Interfaces;
 using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
-using Ralsatra.ApplicationFramework.DataExchange.Resources.Messages;
+using static Ralsatra.ApplicationFramework.DataExchange.Resources.Messages;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;

@@ -44,6 +44,60 @@ namespace DraviTec.Common.ObjectModel
         /// Liquid imaging has not still ended.
         /// </summary>
         [System.Runtime.Serialization.EnumMember]
-        InProgress_Unclear = 5
+        InProgress_Unclear = 5,
+
+        [System.Runtime.Serialization.EnumMember]
+        Final_Unclear,
+
+        [System.Runtime.Serialization.EnumMember]
+        Final_Invalid,
+
+        [System.Runtime.Serialization.EnumMember]
+        Final_Valid,
+
+        [System.Runtime.Serialization.EnumMember]
+        Input,
+
+        [System.Runtime.Serialization.EnumMember]
+        InvalidData,
+
+        [System.Runtime.Serialization.EnumMember]
+        Spilt,
+
+        [System.Runtime.Serialization.EnumMember]
+        InCarriage,
+
+        [System.Runtime.Serialization.EnumMember]
+        Returned,
+
+        [System.Runtime.Serialization.EnumMember]
+        BIOSAMPLE_LYSED,
+
+        [System.Runtime.Serialization.EnumMember]
+        BIOSAMPLE,
+
+        [System.Runtime.Serialization.EnumMember]
+        CARRIER,
+
+        [System.Runtime.Serialization.EnumMember]
+        None,
+
+        [System.Runtime.Serialization.EnumMember]
+        PostRunSuccess,
+
+        [System.Runtime.Serialization.EnumMember]
+        PostRunFailed,
+
+        [System.Runtime.Serialization.EnumMember]
+        Unknown,
+
+        [System.Runtime.Serialization.EnumMember]
+        OK,
+
+        [System.Runtime.Serialization.EnumMember]
+        Error,
+
+        [System.Runtime.Serialization.EnumMember]
+        InProcessing
     }
 }

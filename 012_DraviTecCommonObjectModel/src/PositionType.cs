@@ -16,6 +16,15 @@ namespace DraviTec.Common.ObjectModel
         /// <summary>
         /// Switch of position is elution position
         /// </summary>
-        Elution
+        Elution,
+
+        [System.Runtime.Serialization.EnumMember]
+        RC,
+
+        [System.Runtime.Serialization.EnumMember]
+        PreAnchor,
+
+        [System.Runtime.Serialization.EnumMember]
+        PostAnchor
     }
 }

@@ -49,6 +49,48 @@ namespace DraviTec.Common.ObjectModel
         /// The Z axis counter service task.
         /// </summary>
         [EnumMember]
-        ZCounter
+        ZCounter,
+
+        [EnumMember]
+        X,
+
+        [EnumMember]
+        Y,
+
+        [EnumMember]
+        Z,
+
+        [EnumMember]
+        PipettorHeadService,
+
+        [EnumMember]
+        PinchValveService,
+
+        [EnumMember]
+        HepaFilterChange,
+
+        [EnumMember]
+        VacuumFilterChange,
+
+        [EnumMember]
+        XAxis,
+
+        [EnumMember]
+        YAxis,
+
+        [EnumMember]
+        ZAxis,
+
+        [EnumMember]
+        HEPAFilterReplacement,
+
+        [EnumMember]
+        WastePump,
+
+        [EnumMember]
+        NormalPostRunServices,
+
+        [EnumMember]
+        ReplaceVacuumFilter
     }
 }

@@ -30,6 +30,21 @@ namespace DraviTec.Common.ObjectModel
         /// Due day expired and counter exceeded.
         /// </summary>
         [EnumMember]
-        DueAndCounterExceeded
+        DueAndCounterExceeded,
+
+        [EnumMember]
+        NotDue,
+
+        [EnumMember]
+        DaysOverdue,
+
+        [EnumMember]
+        BothDaysCyclesOverdue,
+
+        [EnumMember]
+        CyclesOverdue,
+
+        [EnumMember]
+        DueDate
     }
 }

@@ -30,6 +30,12 @@ namespace DraviTec.Common.ObjectModel.Inventory
         /// <summary>
         /// The cast holds only while Clone returns the runtime type of this instance.
         /// </summary>
+        public string SocketName { get; set; }
+
+        public string AdapterId { get; set; }
+
+        public string PlateId { get; set; }
+
         public Position2D DeepClone()
         {
             return (Position2D)Clone();

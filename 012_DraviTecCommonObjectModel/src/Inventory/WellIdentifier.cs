@@ -90,6 +90,12 @@ namespace DraviTec.Common.ObjectModel.Inventory
         public string AccessoryId { get => strAccessoryId; set => strAccessoryId = value; }
 
         /// <summary>
+        /// Gets or sets the index of the segment of the adapter that holds the well.
+        /// </summary>
+        [DataMember(Name = "SegmentId")]
+        public int SegmentId { get; set; }
+
+        /// <summary>
         /// To the position string.
         /// </summary>
         public string ToPositionString()

@@ -18,6 +18,24 @@ namespace DraviTec.Common.ObjectModel.Labware
         /// <summary>
         /// Reagent is placed in a tube.
         /// </summary>
-        Tube
+        Tube,
+
+        [System.Runtime.Serialization.EnumMember]
+        plate,
+
+        [System.Runtime.Serialization.EnumMember]
+        None,
+
+        [System.Runtime.Serialization.EnumMember]
+        LatestUsed,
+
+        [System.Runtime.Serialization.EnumMember]
+        AdaptersTubes,
+
+        [System.Runtime.Serialization.EnumMember]
+        Plates,
+
+        [System.Runtime.Serialization.EnumMember]
+        Tubes
     }
 }

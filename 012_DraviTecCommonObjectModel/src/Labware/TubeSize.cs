@@ -35,6 +35,39 @@ namespace DraviTec.Common.ObjectModel.Labware
         /// Take all tubes into account that have a size from 2ml and higher.
         /// </summary>
         [Description(">2ml")]
-        GreaterThan2000µl
+        GreaterThan2000µl,
+
+        [System.Runtime.Serialization.EnumMember]
+        All,
+
+        [System.Runtime.Serialization.EnumMember]
+        Small,
+
+        [System.Runtime.Serialization.EnumMember]
+        Regular,
+
+        [System.Runtime.Serialization.EnumMember]
+        Large,
+
+        [System.Runtime.Serialization.EnumMember]
+        ExtraLarge,
+
+        [System.Runtime.Serialization.EnumMember]
+        Mlt250,
+
+        [System.Runtime.Serialization.EnumMember]
+        Mlt500,
+
+        [System.Runtime.Serialization.EnumMember]
+        Mlt1000,
+
+        [System.Runtime.Serialization.EnumMember]
+        Mlt2000,
+
+        [System.Runtime.Serialization.EnumMember]
+        AllMlt,
+
+        [System.Runtime.Serialization.EnumMember]
+        None
     }
 }

@@ -9,8 +9,6 @@ namespace DraviTec.Common.ObjectModel.Resources {
     // z opcją /str lub ponownie wygenerować projekt programu Visual Studio.
     // Aby bez problemów uaktualnić to okno, należy je ponownie wygenerować z projektu programu Visual Studio.
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public partial class ErrorMessages {
         
         private static global::System.Resources.ResourceManager _resourceManager;

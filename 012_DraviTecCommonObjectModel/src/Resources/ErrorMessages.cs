@@ -6,8 +6,6 @@ namespace DraviTec.Common.ObjectModel.Resources
     /// This is a strongly typed message key access class for the "ErrorMessages" resource binary data file.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public partial class ErrorMessages
     {
         /// <summary>

@@ -12,8 +12,6 @@ namespace DraviTec.Common.ObjectModel.Resources {
   /// <summary>
   /// A strongly-typed resource class, for looking up localized strings, etc.
   /// </summary>
-  [DebuggerNonUserCode]
-  [global::System.CodeDom.Compiler.GeneratedCode("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
   [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
   public partial class Messages {
     public partial class ResourceNames {

@@ -152,6 +152,9 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// Flag to enable/disable to refill tips screen.
         /// Note: This property is used to increase refill tips notification if any error occurred at SM.
         /// </summary>
+        [DataMember(Name = "CurrentProtocolName")]
+        public string CurrentProtocolName { get; set; }
+
         [DataMember(Name = "ShowUserWarningMessageForTipRefill")]
         public bool ShowUserWarningMessageForTipRefill { get; set; }        
     }

@@ -5,13 +5,11 @@ using System.Linq;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
-using Ralsatra.ApplicationFramework.Foundation.Types;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
-using DraviTec.Common.ObjectModel.Test;
 #endregion
 
 namespace DraviTec.Common.ObjectModel.Worktable

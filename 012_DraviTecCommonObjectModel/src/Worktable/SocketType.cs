@@ -56,6 +56,120 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// An adapter socket where filter (output) can be placed in.
         /// </summary>
         [EnumMember]
-        FilterOutput
+        FilterOutput,
+
+        [EnumMember]
+        PlateAdaptor,
+
+        [EnumMember]
+        FilterHolder,
+
+        [EnumMember]
+        InputPlate,
+
+        [EnumMember]
+        OutputPlate,
+
+        [EnumMember]
+        Waste,
+
+        [EnumMember]
+        Shared,
+
+        [EnumMember]
+        Tube,
+
+        [EnumMember]
+        Tip,
+
+        [EnumMember]
+        SampleRack,
+
+        [EnumMember]
+        Inout,
+
+        [EnumMember]
+        Level2Socket,
+
+        [EnumMember]
+        Plate,
+
+        [EnumMember]
+        Level1Socket,
+
+        [EnumMember]
+        PlateHolder,
+
+        [EnumMember]
+        NoType,
+
+        [EnumMember]
+        PlateTubeHolder,
+
+        [EnumMember]
+        FilterOutputPlate,
+
+        [EnumMember]
+        Sa28,
+
+        [EnumMember]
+        AfterChillingBlock,
+
+        [EnumMember]
+        Adapter,
+
+        [EnumMember]
+        Multitube,
+
+        [EnumMember]
+        ReagentOrSampleRack,
+
+        [EnumMember]
+        PLATE_WASTE_SOCKET,
+
+        [EnumMember]
+        ONEWELL_INPUTASSEMBLY_SOCKET,
+
+        [EnumMember]
+        ADAPTER_SOCKET_TYPE,
+
+        [EnumMember]
+        ReactionStripPlatform,
+
+        [EnumMember]
+        Huber,
+
+        [EnumMember]
+        SampleAdapterWithTube,
+
+        [EnumMember]
+        Default,
+
+        [EnumMember]
+        SampleAssay,
+
+        [EnumMember]
+        Carriage,
+
+        [EnumMember]
+        WashStationLinearPickup,
+
+        [EnumMember]
+        EppendorfTubesAdapter,
+
+        [EnumMember]
+        PlateContainer0,
+
+        [EnumMember]
+        PlateContainer1,
+
+        [EnumMember]
+        MixPlate,
+
+        [EnumMember]
+        General,
+
+        [EnumMember]
+        QT12
     }
 }

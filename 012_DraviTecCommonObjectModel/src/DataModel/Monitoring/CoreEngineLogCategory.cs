@@ -49,6 +49,66 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         /// <summary>
         /// A log entry about the use case "Monitor Instrument"
         /// </summary>
-        Monitoring
+        Monitoring,
+
+        [System.Runtime.Serialization.EnumMember]
+        Exception,
+
+        [System.Runtime.Serialization.EnumMember]
+        HardwareError,
+
+        [System.Runtime.Serialization.EnumMember]
+        DeviceInformation,
+
+        [System.Runtime.Serialization.EnumMember]
+        Hardware,
+
+        [System.Runtime.Serialization.EnumMember]
+        CoreEngine,
+
+        [System.Runtime.Serialization.EnumMember]
+        Serious,
+
+        [System.Runtime.Serialization.EnumMember]
+        Robot,
+
+        [System.Runtime.Serialization.EnumMember]
+        Protocol,
+
+        [System.Runtime.Serialization.EnumMember]
+        Common,
+
+        [System.Runtime.Serialization.EnumMember]
+        Pipetting,
+
+        [System.Runtime.Serialization.EnumMember]
+        PEX,
+
+        [System.Runtime.Serialization.EnumMember]
+        Instrument,
+
+        [System.Runtime.Serialization.EnumMember]
+        Diagnostics,
+
+        [System.Runtime.Serialization.EnumMember]
+        RobotRunLogic,
+
+        [System.Runtime.Serialization.EnumMember]
+        System,
+
+        [System.Runtime.Serialization.EnumMember]
+        AppLogic,
+
+        [System.Runtime.Serialization.EnumMember]
+        Troubleshooting,
+
+        [System.Runtime.Serialization.EnumMember]
+        Miscellaneous,
+
+        [System.Runtime.Serialization.EnumMember]
+        ProcessLogic,
+
+        [System.Runtime.Serialization.EnumMember]
+        UserInfo
     }
 }

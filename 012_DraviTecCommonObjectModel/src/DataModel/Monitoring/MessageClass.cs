@@ -59,8 +59,144 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         ///  Represents status of troubleshooting
         /// </summary>
         [EnumMember]
-        TroubleshootingStatus
-        
-        
+        TroubleshootingStatus,
+
+        [EnumMember]
+        UserInteraction,
+
+        [EnumMember]
+        InstrumentInState,
+
+        [EnumMember]
+        MandatoryMessage,
+
+        [EnumMember]
+        USER_INTERVENTION_REQUIRED,
+
+        [EnumMember]
+        InstrumentError,
+
+        [EnumMember]
+        SoftwareError,
+
+        [EnumMember]
+        Alert,
+
+        [EnumMember]
+        ERROR,
+
+        [EnumMember]
+        OptionalMessage,
+
+        [EnumMember]
+        AVAILABLE_INSTRUMENT_MISSING,
+
+        [EnumMember]
+        Info,
+
+        [EnumMember]
+        E2Error,
+
+        [EnumMember]
+        KernelError,
+
+        [EnumMember]
+        SystemException,
+
+        [EnumMember]
+        FatalError,
+
+        [EnumMember]
+        DebugMessage,
+
+        [EnumMember]
+        Debug3,
+
+        [EnumMember]
+        CoreEngine,
+
+        [EnumMember]
+        MaintenanceSchedule,
+
+        [EnumMember]
+        LossOfStep,
+
+        [EnumMember]
+        EstimatedTimeForSystemCheck,
+
+        [EnumMember]
+        AsynchronousMessage,
+
+        [EnumMember]
+        SystemCheckTestResult,
+
+        [EnumMember]
+        Service,
+
+        [EnumMember]
+        SubscribeAxis,
+
+        [EnumMember]
+        SubscribeErrArgInfo,
+
+        [EnumMember]
+        SubscribeSensor,
+
+        [EnumMember]
+        SubscribeInfo,
+
+        [EnumMember]
+        UserIntervention,
+
+        [EnumMember]
+        Finished,
+
+        [EnumMember]
+        MaintenanceMonitoring,
+
+        [EnumMember]
+        User,
+
+        [EnumMember]
+        Validation,
+
+        [EnumMember]
+        Share,
+
+        [EnumMember]
+        Experimental,
+
+        [EnumMember]
+        WarningState,
+
+        [EnumMember]
+        SystemState,
+
+        [EnumMember]
+        FaultState,
+
+        [EnumMember]
+        HostComputerControl,
+
+        [EnumMember]
+        ApplicationWarning,
+
+        [EnumMember]
+        SeriousHardwareWarning,
+
+        [EnumMember]
+        System,
+
+        [EnumMember]
+        OperatingSystem,
+
+        [EnumMember]
+        LabwareStatus,
+
+        [EnumMember]
+        WorktableStatus,
+
+        [EnumMember]
+        Instrument
     }
 }

@@ -24,6 +24,24 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         /// Task has been completed sucessfully.
         /// </summary>
         [EnumMember]
-        Completed
+        Completed,
+
+        [EnumMember]
+        Running,
+
+        [EnumMember]
+        Cycle,
+
+        [EnumMember]
+        Active,
+
+        [EnumMember]
+        Pending,
+
+        [EnumMember]
+        Started,
+
+        [EnumMember]
+        Success
     }
 }

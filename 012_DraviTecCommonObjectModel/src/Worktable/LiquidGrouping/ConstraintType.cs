@@ -30,6 +30,21 @@ namespace DraviTec.Common.ObjectModel.Worktable.LiquidGrouping
         /// All the tubes should be of the same type
         /// </summary>
         [EnumMember]
-        WithSameTubeType
+        WithSameTubeType,
+
+        [EnumMember]
+        SameAdapter,
+
+        [EnumMember]
+        SameSegment,
+
+        [EnumMember]
+        UserOrder,
+
+        [EnumMember]
+        SameBlock,
+
+        [EnumMember]
+        SameAdapterAndSameBlock
     }
 }

@@ -18,6 +18,15 @@ namespace DraviTec.Common.ObjectModel.Worktable.LiquidGrouping
         /// Liquid grouping conditions doesnt need to be met
         /// </summary>
         [EnumMember]
-        Optional
+        Optional,
+
+        [EnumMember]
+        ConstraintIsMandatory,
+
+        [EnumMember]
+        ConstraintIsOptional,
+
+        [EnumMember]
+        None
     }
 }

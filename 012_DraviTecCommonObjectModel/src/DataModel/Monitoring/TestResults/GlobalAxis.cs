@@ -65,6 +65,57 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults
         /// HEPA filter.
         /// </summary>
         [EnumMember]
-        HEPAFilter = 12
+        HEPAFilter = 12,
+
+        [EnumMember]
+        X,
+
+        [EnumMember]
+        Y,
+
+        [EnumMember]
+        Z,
+
+        [EnumMember]
+        M,
+
+        [EnumMember]
+        RoboticArm,
+
+        [EnumMember]
+        Pump,
+
+        [EnumMember]
+        Picker,
+
+        [EnumMember]
+        Scara,
+
+        [EnumMember]
+        VerticalAxis,
+
+        [EnumMember]
+        TwistAxis,
+
+        [EnumMember]
+        GripperXAxis,
+
+        [EnumMember]
+        GripperYAxis,
+
+        [EnumMember]
+        GripperZAxis,
+
+        [EnumMember]
+        TipZAxis,
+
+        [EnumMember]
+        LeftChannelAxis,
+
+        [EnumMember]
+        RightChannelAxis,
+
+        [EnumMember]
+        PlungerAxis
     }
 }

@@ -25,6 +25,15 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults
         /// The test has been stopped
         /// </summary>
         [EnumMember]
-        Stopped
+        Stopped,
+
+        [EnumMember]
+        Pass,
+
+        [EnumMember]
+        Fail,
+
+        [EnumMember]
+        Error
     }
 }

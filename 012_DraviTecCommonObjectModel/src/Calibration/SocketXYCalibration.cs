@@ -1,0 +1,26 @@
+namespace DraviTec.Common.ObjectModel.Calibration
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// One entry of the SocketXYCalibration list of a <see cref="CalibratedInstrument"/> as it is exported and
+    /// imported.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class SocketXYCalibration
+    {
+        [DataMember(Name = "Id")]
+        public int Id { get; set; }
+
+        [DataMember(Name = "UserId")]
+        public string UserId { get; set; }
+
+        [DataMember(Name = "UpdatedOn")]
+        public DateTime UpdatedOn { get; set; }
+
+        [DataMember(Name = "CalibratedInstrumentId")]
+        public int CalibratedInstrumentId { get; set; }
+    }
+}

@@ -1,0 +1,67 @@
+namespace DraviTec.Common.ObjectModel.Worktable
+{
+    using System;
+    using System.Runtime.Serialization;
+    using Ralsatra.ApplicationFramework.Foundation.Model;
+    using DraviTec.Common.ObjectModel.DataTypes;
+
+    /// <summary>
+    /// A place on the worktable that holds liquid: a well of a plate or a tube in an adapter.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    [KnownType(typeof(Tube))]
+    [KnownType(typeof(Well))]
+    public class LiquidContainer : ObjectModelBase
+    {
+        [DataMember(Name = "Position")]
+        public Position Position { get; set; }
+
+        [DataMember(Name = "Liquid")]
+        public Liquid Liquid { get; set; }
+
+        /// <summary>
+        /// The liquid planned for the container.
+        /// </summary>
+        [DataMember(Name = "Content")]
+        public Liquid Content { get; set; }
+
+        [DataMember(Name = "LiquidTypeSymbolName")]
+        public string LiquidTypeSymbolName { get; set; }
+
+        [DataMember(Name = "Capacity")]
+        public QGVolume Capacity { get; set; }
+
+        [DataMember(Name = "DeadVolume")]
+        public QGVolume DeadVolume { get; set; }
+
+        [DataMember(Name = "Diameter")]
+        public double Diameter { get; set; }
+
+        /// <summary>
+        /// The liquid id read from a plate file for this container.
+        /// </summary>
+        [DataMember(Name = "File")]
+        public string File { get; set; }
+
+        [DataMember(Name = "IsSample")]
+        public bool IsSample { get; set; }
+
+        [DataMember(Name = "SampleState")]
+        public string SampleState { get; set; }
+
+        [DataMember(Name = "Liq")]
+        public Liquid Liq { get; set; }
+
+        [DataMember(Name = "LiquidID")]
+        public string LiquidID { get; set; }
+
+        /// <summary>
+        /// Marks the container as a sample when it holds a liquid.
+        /// </summary>
+        public void ActivateSample()
+        {
+            IsSample = Liquid != null;
+        }
+    }
+}

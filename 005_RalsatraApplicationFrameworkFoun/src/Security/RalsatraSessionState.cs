@@ -8,6 +8,13 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Security
         SessionStarted,
         SessionEnded,
         SessionLocked,
-        SessionUnlocked
+        SessionUnlocked,
+
+        // The names the subscribers use for the same transitions.
+        Authenticated = SessionStarted,
+        Terminated = SessionEnded,
+        LoggedOff = SessionEnded,
+        Locked = SessionLocked,
+        UnLocked = SessionUnlocked
     }
 }

@@ -7,14 +7,14 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Security
     using System.Security;
     using System.Xml.Serialization;
 
-    using Ralsatra.ApplicationFramework.Foundation.Composite.Resources.Messages;
+    using static Ralsatra.ApplicationFramework.Foundation.Composite.Resources.Messages;
     using Ralsatra.ApplicationFramework.Foundation.Exceptions;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.GalteLin.Model;
     using Ralsatra.GalteLin.Services;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// The service user authentication service will retrieve the username based on the entered pin, specified file and signature check. 

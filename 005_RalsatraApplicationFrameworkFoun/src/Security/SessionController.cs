@@ -7,7 +7,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Security
 
     using global::Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using global::Ralsatra.ApplicationFramework.Foundation.Composite.Resources;
-    using global::Ralsatra.ApplicationFramework.Foundation.Composite.Resources.LogMessages;
+    using static global::Ralsatra.ApplicationFramework.Foundation.Composite.Resources.LogMessages;
     using global::Ralsatra.ApplicationFramework.Foundation.Logging;
     using global::Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using global::Ralsatra.ApplicationFramework.Internationalization;

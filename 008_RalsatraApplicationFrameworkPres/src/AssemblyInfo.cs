@@ -2,12 +2,10 @@ using System;
 using System.Windows;
 using System.Diagnostics.CodeAnalysis;
 
-[assembly: ThemeInfo(
-    ResourceDictionaryLocation.None, //where theme specific resource dictionaries are located (used if a resource is not found in the page, 
-                                     // or application resource dictionaries)
-    ResourceDictionaryLocation.SourceAssembly //where the generic resource dictionary is located (used if a resource is not found in the page, 
-                                              // app, or any theme specific resource dictionaries)
-)]
+// No ThemeInfo attribute: this assembly has no theme dictionaries (Themes/Generic.xaml), and
+// the attribute's type lives in PresentationFramework, which every read of the assembly's
+// attributes (e.g. by ResourceManager) would have to load; the view-model logic and the
+// resources must stay usable where PresentationFramework is not available (the tests under Mono).
 [assembly: CLSCompliant(false)]
 [assembly: SuppressMessage("Microsoft.Design", "CA1014:MarkAssembliesWithClsCompliant")]
 [assembly: SuppressMessage("Microsoft.Naming", "CA1715:IdentifiersShouldHaveCorrectPrefix")]

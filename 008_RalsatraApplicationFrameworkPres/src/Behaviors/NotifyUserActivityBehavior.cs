@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interactivity;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Behaviors

@@ -1,11 +1,11 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Interactivity;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.Resources.TechnicalMessages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.TechnicalMessages;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Behaviors
 {

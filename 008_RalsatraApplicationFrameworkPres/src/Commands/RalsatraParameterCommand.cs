@@ -6,12 +6,12 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Windows.Input;
 using Microsoft.Practices.Composite;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
-using Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Commands

@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Microsoft.Practices.Composite.Regions;
 using Ralsatra.ApplicationFramework.Internationalization;

@@ -1,6 +1,6 @@
 using System.Windows;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 
 namespace Ralsatra.ApplicationFramework.Presentation.MVVM

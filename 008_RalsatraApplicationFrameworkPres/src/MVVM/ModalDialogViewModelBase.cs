@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Threading;
 
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Resources;

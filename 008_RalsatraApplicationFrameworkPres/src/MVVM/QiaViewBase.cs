@@ -11,10 +11,10 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
     using System.Windows.Input;
     using ApplicationFramework.Foundation.Logging;
     using ApplicationFramework.Internationalization;
-    using ApplicationFramework.Presentation.Resources.LogMessages;
-    using ApplicationFramework.Presentation.Resources.TechnicalMessages;
+    using ApplicationFramework.Presentation.Resources;
+    using static ApplicationFramework.Presentation.Resources.LogMessages;
     using ApplicationFramework.Presentation.Utility;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Theme.AttachedProperties;
     using Theme.Bindings;
 
@@ -290,11 +290,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                 RalsatraMessageBase message;
                 if (this.IsVisible)
                 {
-                    message = new RalsatraMessage(MessageKeys.QiaViewBase_ViewIsVisibleMessage, this.GetType().FullName);
+                    message = new RalsatraMessage(MessageKeys.MitavikViewBase_ViewIsVisibleMessage, this.GetType().FullName);
                 }
                 else
                 {
-                    message = new RalsatraMessage(MessageKeys.QiaViewBase_ViewIsInvisibleMessage, this.GetType().FullName);
+                    message = new RalsatraMessage(MessageKeys.MitavikViewBase_ViewIsInvisibleMessage, this.GetType().FullName);
                 }
 
                 this.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.View, message);
@@ -311,7 +311,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             if (this.Logger != null)
             {
-                this.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.View, new RalsatraMessage(MessageKeys.QiaViewBase_ViewLoadedMessage, this.GetType().FullName));
+                this.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.View, new RalsatraMessage(MessageKeys.MitavikViewBase_ViewLoadedMessage, this.GetType().FullName));
             }
 
             // Loaded can fire again after Unloaded, for example when the view is re-added to the
@@ -358,7 +358,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             if (this.Logger != null)
             {
-                this.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.View, new RalsatraMessage(MessageKeys.QiaViewBase_ViewUnloadedMessage, this.GetType().FullName));
+                this.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.View, new RalsatraMessage(MessageKeys.MitavikViewBase_ViewUnloadedMessage, this.GetType().FullName));
             }
 
             // Only the routed handlers are removed here. Subscriptions to view model events stay
@@ -416,7 +416,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                     {
                         var message = StringFormatter.Format(
                             CultureInfo.InvariantCulture,
-                            TechnicalMessages.QiaViewBase_UnexpectedValidationActionException,
+                            TechnicalMessages.MitavikViewBase_UnexpectedValidationActionException,
                             errorEventArgs.Action.ToString());
 
                         // ValidationErrorEventAction defines only Added and Removed, so this is

@@ -17,8 +17,9 @@ using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Composite.Presentation.Regions;
 using Microsoft.Practices.Composite.UnityExtensions;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration.Unity;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using Unity.Lifetime;
+using CommonServiceLocator;
 
 using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Logging;
@@ -145,6 +146,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 
             application = app;
             application.DispatcherUnhandledException += Application_DispatcherUnhandledException;
+            AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
             TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
             // The subscriptions come last, so an exception from the setup steps above leaves the
             // constructor before any handler is attached.

@@ -1,6 +1,6 @@
 namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.ContextHelp;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Model;
@@ -494,7 +494,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 
         protected void LogState()
         {
-            var message = new RalsatraMessage(LogMessageKeys.ViewModelStateLogMessage, this.DisplayName, this.State);
+            var message = new RalsatraMessage(LogMessageKeys.ViewModelStateLogMessage, this.DisplayName, this.GetType().Name, this.State);
             this.GetLogger().Log(RalsatraLogLevel.Diagnostic, RalsatraLogCategory.Application, message);
         }
 

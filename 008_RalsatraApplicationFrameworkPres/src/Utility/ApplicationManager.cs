@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.AuditTrailLogging;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -13,7 +13,7 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Events;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
-using Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Utility
 {

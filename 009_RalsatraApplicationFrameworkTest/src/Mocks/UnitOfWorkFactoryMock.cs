@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 
 namespace Ralsatra.ApplicationFramework.TestSupport.Mocks

@@ -9,7 +9,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Utility
     using System.Linq.Expressions;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
+    using static Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
 
     /// <summary>
     /// This class is used to validate raising the PropertyChanged event for observable objects in unit tests.

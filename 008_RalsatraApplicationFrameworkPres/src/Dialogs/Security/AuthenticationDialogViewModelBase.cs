@@ -2,14 +2,14 @@ using System;
 using System.Collections.ObjectModel;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
-using Ralsatra.MitavikAuth.Model;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
+using Ralsatra.GalteLin.Model;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Foundation.AuditTrailLogging;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;

@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.AuditTrailLogging;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Data;

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Ralsatra.ApplicationFramework.Foundation.AuditTrailLogging;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.UserControls;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Xceed.Wpf.DataGrid;
 // ReSharper disable InconsistentNaming

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -12,7 +12,7 @@ using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.GalteLin.Services;
 using Ralsatra.GalteLin.Model;
 using System.Collections.Generic;
-using Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
 using MessageBoxResult = System.Windows.MessageBoxResult;
 
@@ -264,7 +264,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                                     UserName = ur.UserName,
                                     FirstName = ur.FirstName,
                                     LastName = ur.LastName,
-                                    LastModified = ur.LastModified,
+                                    LastModified = ur.LastLoginDate,
                                     IsActivated = ur.IsActivated,
                                     Email = ur.Email
 

@@ -1,7 +1,7 @@
 using System;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.ObjectModel;
 using System.Linq;
 

@@ -1,7 +1,7 @@
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
-using Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Services.ObjectNameValidation
 {

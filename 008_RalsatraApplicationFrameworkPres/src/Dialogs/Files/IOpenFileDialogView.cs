@@ -1,0 +1,11 @@
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
+{
+    /// <summary>
+    /// The view of the dialog, as it is registered in the container.
+    /// </summary>
+    public interface IOpenFileDialogView : IView
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsatra.ApplicationFramework.Presentation.Environments
+{
+    /// <summary>
+    /// The default environment preview.
+    /// </summary>
+    public interface IDefaultEnvironmentPreviewViewModel : IEnvironmentPreviewViewModel
+    {
+    }
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.ServiceModel;
+using DraviTec.Common.ObjectModel.Labware;
+using DraviTec.Common.ObjectModel.QIAcubeHT;
+using DraviTec.Common.ObjectModel.Worktable;
+
+namespace DraviTec.Common.Infrastructure
+{
+    /// <summary>
+    /// Labware operations of the engine: the labware library, labware availability and the
+    /// waste bottle.
+    /// </summary>
+    [ServiceContract]
+    public interface ICoreEngineLabwareManagementProxy : ICommunicationObject
+    {
+        [OperationContract]
+        void EmptyWasteBottle();
+
+        [OperationContract]
+        LabwareManagerFilterValues FetchFilterValuesForLabwareManager(FilterOption filterOptions);
+
+        [OperationContract]
+        Adapter GetAdapterFromDB(string adapterId);
+
+        [OperationContract]
+        List<Position> GetAdapterPositions(string adapterId);
+
+        [OperationContract]
+        List<AdapterCombination> GetAdapterTroughCombinationsForQIAcubeHT(string socketName);
+
+        [OperationContract]
+        IList<Adapter> GetAllAdapterForLabwareManager(LabwareManagerFilterOption filterOptions);
+
+        [OperationContract]
+        IList<Plate> GetAllPlateForLabwareManager(LabwareManagerFilterOption filterOptions, bool isPlateImage);
+
+        [OperationContract]
+        IList<TipRack> GetAllTipRacksFromDBForConnectedInstrument();
+
+        [OperationContract]
+        IList<Tube> GetAllTubeForLabwareManager(LabwareManagerFilterOption filterOptions, bool showTubeImage);
+
+        [OperationContract]
+        IList<LabwareAvailability> GetAvailableLabware(FilterOption labwareType);
+
+        [OperationContract]
+        Plate GetPlateFromDB(string plateId);
+
+        [OperationContract]
+        TipRack GetTipRackFromDB(string tipRackId);
+
+        [OperationContract]
+        Tube GetTubeFromDB(string tubeId, string ralsatraMaterialNumber);
+
+        [OperationContract]
+        WasteBottle GetWasteBottle();
+
+        [OperationContract]
+        List<Position> GetXYCalibrationPosition(string plateId, string tubeId, string adapterId, string tipRackId);
+
+        [OperationContract]
+        bool IsLabwareAvailable();
+
+        [OperationContract]
+        bool SaveLabwareAvailability(IList<LabwareAvailability> labwareList, FilterOption filterOption);
+    }
+}

@@ -51,7 +51,7 @@ namespace DraviTec.Common.ObjectModel.Calibration
         /// Gets or sets the instrument
         /// </summary>
         [DataMember(Name = "Instrument")]
-        public virtual Instrument Instrument { get; set; }
+        public virtual Worktable.Instrument Instrument { get; set; }
 
         /// <summary>
         /// Gets or sets the serial number for this instrument

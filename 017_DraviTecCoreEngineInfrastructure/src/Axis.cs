@@ -30,6 +30,44 @@ namespace DraviTec.CoreEngine.Infrastructure
         MinInternalAxis = 32,
         MaxInternalAxis = 41,
         MinExternalAxis = 36,
-        MaxExternalAxis = 41
+        MaxExternalAxis = 41,
+        /// <summary>
+        /// Other names callers use for the four motor axes: they share the numbers above, so they
+        /// find the same entries in the per-axis tables of RobotConstants and RobotState.
+        /// </summary>
+        X = XAxis,
+        X1 = XAxis,
+        Master = XAxis,
+        Y = YAxis,
+        Yt = YAxis,
+        Yb = YAxis,
+        Slave1 = YAxis,
+        Z = ZAxis,
+        LiquidLevelSensing = ZAxis,
+        Slave2 = ZAxis,
+        P = PAxis,
+        Pipette = PAxis,
+        TipHeadP = PAxis,
+        PipettingAxis = PAxis,
+        Slave3 = PAxis,
+        /// <summary>
+        /// Devices of their own, numbered after the slave axes.
+        /// </summary>
+        LateralCarriage = XAxis,
+        EjectorX = XAxis,
+        GripperXAxis = XAxis,
+        EjectorY = YAxis,
+        GripperYAxis = YAxis,
+        VerticalCarriageLeft = ZAxis,
+        EjectorZ = ZAxis,
+        GripperZAxis = ZAxis,
+        TipZAxis = PAxis,
+        PseudoOriginP = PAxis,
+        LeftChannelAxis = Slave1A,
+        RightChannelAxis = Slave1B,
+        Accessory1 = Slave2A,
+        Accessory3 = Slave3A,
+        SerialAcc1 = Slave2B,
+        SerialAcc2 = Slave3B
     }
 }

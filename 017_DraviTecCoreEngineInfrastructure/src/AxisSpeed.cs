@@ -32,6 +32,31 @@ namespace DraviTec.CoreEngine.Infrastructure
         /// <summary>
         /// None is last here, not zero, so a default AxisSpeed is Normal.
         /// </summary>
-        None
+        None,
+        /// <summary>
+        /// Further speed settings callers use, numbered after None so the values above stay.
+        /// </summary>
+        Default,
+        Fast,
+        FastSpeed,
+        FastStrip,
+        Set_Speed_Fast,
+        MediumSpeed,
+        NormalSpeed,
+        Low,
+        IdleSpeed,
+        Very_Slow,
+        SampleSlow,
+        WipeSlow,
+        Tip_Pickup,
+        SafetyPositionMove,
+        Maintenance,
+        PCalibration,
+        PVol,
+        ExplicitSpeedSetting,
+        DisengageMagnets,
+        Drips,
+        DripsShake,
+        XtoVacuumCarriage
     }
 }

@@ -10,6 +10,12 @@ namespace DraviTec.CoreEngine.Infrastructure
     public enum CarriagePosition
     {
         Left,
-        Right
+        Right,
+        /// <summary>
+        /// Further positions callers set, numbered after Right.
+        /// </summary>
+        LeftHopper,
+        Locked,
+        Moved
     }
 }

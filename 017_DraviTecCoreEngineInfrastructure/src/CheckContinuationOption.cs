@@ -22,5 +22,11 @@ namespace DraviTec.CoreEngine.Infrastructure
         /// Stop interval.
         /// </summary>
         Stop, // 3
+        /// <summary>
+        /// Further answers callers use, numbered after Stop.
+        /// </summary>
+        Abort,
+        Continue,
+        Retry,
     }
 }

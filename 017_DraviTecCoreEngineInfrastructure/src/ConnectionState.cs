@@ -9,6 +9,14 @@ namespace DraviTec.CoreEngine.Infrastructure
         Unknown,
         Connected,
         PossiblyConnectionLost,
-        Disconnected
+        Disconnected,
+        /// <summary>
+        /// Further states callers report, numbered after Disconnected.
+        /// </summary>
+        Connecting,
+        NotConnected,
+        Established,
+        LostSinceStartOfRun,
+        RejectedDueToUnknownIssue
     }
 }

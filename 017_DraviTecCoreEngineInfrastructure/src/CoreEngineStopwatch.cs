@@ -1,4 +1,3 @@
-using global::DraviTec.Common.ObjectModel.Logging;
 
 namespace DraviTec.CoreEngine.Infrastructure
 {

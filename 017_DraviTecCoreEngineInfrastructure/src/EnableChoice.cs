@@ -9,5 +9,10 @@ namespace DraviTec.CoreEngine.Infrastructure
         TurnOn = 0x01,
         Turnoff = 0x00,
         None = 0x01,
+        /// <summary>
+        /// The names callers use for switching an axis on and off.
+        /// </summary>
+        Enable = TurnOn,
+        Disable = Turnoff,
     }
 }

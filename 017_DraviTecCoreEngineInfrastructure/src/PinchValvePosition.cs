@@ -12,5 +12,13 @@ namespace DraviTec.CoreEngine.Infrastructure
         // viscous Pipetting
         ElutionOpen = 2, // 3 outputs are active. Pinch valve connects elution tube and elution
         // normal Pipetting
+        /// <summary>
+        /// Further positions callers move the valve to, numbered after ElutionOpen.
+        /// </summary>
+        Open = 3,
+        Closed = 4,
+        FullyClosed = 5,
+        Ready = 6,
+        Op1 = 7,
     }
 }

@@ -1,13 +1,13 @@
 using System.Xml.Serialization;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.Infrastructure.InstrumentConstantTO;
-using DraviTec.CoreEngine.ObjectModel.Resources.LogMessages;
+using static DraviTec.CoreEngine.ObjectModel.Resources.LogMessages;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics.CodeAnalysis;

@@ -8,5 +8,13 @@ namespace DraviTec.CoreEngine.Infrastructure
         HalfStep = 0,
         FullStep = 1,
         None = 2,
+        /// <summary>
+        /// Further modes callers use: Full is full-step mode; Constant and Variable come from the
+        /// step modes of the robot constants file.
+        /// </summary>
+        Full = FullStep,
+        One = 3,
+        Constant = 4,
+        Variable = 5,
     }
 }

@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Ralsatra.ApplicationFramework.Foundation;
 using DraviTec.CoreEngine.Infrastructure;
@@ -49,12 +50,8 @@ namespace DraviTec.CoreEngine.PersistenceAccess
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Globalization", "CA1303:Do not pass literals as localized parameters", MessageId = "System.Diagnostics.EventLog.WriteEntry(System.String,System.String)", Justification = "rs:Needed.")]
         public void Initialize()
         {
-            // The condition is the constant false, so nothing in this block ever runs and
-            // Initialize leaves the container as it found it; resolving any of these interfaces
-            // depends on registrations made elsewhere. If the block were live, each service would
-            // be a single container-owned instance behind a transparent proxy, so the
-            // policy-injection handlers would run around every call to it.
-            if (false)
+            // Each service is a single container-owned instance behind a transparent proxy, so the
+            // policy-injection handlers run around every call to it.
             {
                 // Register PersistenceInitializationService
                 Container.RegisterType<IPersistenceInitializationService, PersistenceInitializationService>(new ContainerControlledLifetimeManager(),
@@ -99,7 +96,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess
                     <Microsoft.Practices.Unity.InterceptionExtension.PolicyInjectionBehavior>());
 
                 // Register AuditTrailRepositoryProxy
-                Container.RegisterType<IAuditTrailRepositoryProxy, AuditTrailRepositoryProxy>(new ContainerControlledLifetimeManager(),
+                Container.RegisterType<IAuditTrailProxy, AuditTrailRepositoryProxy>(new ContainerControlledLifetimeManager(),
                 new Microsoft.Practices.Unity.InterceptionExtension.Interceptor
                     <Microsoft.Practices.Unity.InterceptionExtension.TransparentProxyInterceptor>(),
                 new Microsoft.Practices.Unity.InterceptionExtension.InterceptionBehavior

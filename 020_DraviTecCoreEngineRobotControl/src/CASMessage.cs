@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using Ralsatra.ApplicationFramework.Internationalization;
-using DraviTec.CoreEngine.Infrastructure.RobotState;
+using static DraviTec.CoreEngine.Infrastructure.RobotState;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 

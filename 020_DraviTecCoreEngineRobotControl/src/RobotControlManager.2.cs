@@ -1,7 +1,6 @@
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
-using DraviTec.CoreEngine.Infrastructure.Requests;
 using DraviTec.CoreEngine.Infrastructure.Utility;
 using MessageKeys = DraviTec.CoreEngine.RobotControl.Resources.LogMessages.MessageKeys;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
@@ -10,7 +9,6 @@ using Microsoft.Practices.Unity.InterceptionExtension;
 using System.Diagnostics.CodeAnalysis;
 using DraviTec.Common.Infrastructure;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
-using Ralsatra.ApplicationFramework.Foundation.Tasking;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace DraviTec.CoreEngine.RobotControl

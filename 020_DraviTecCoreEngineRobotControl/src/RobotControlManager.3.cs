@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
@@ -17,9 +17,11 @@ using DraviTec.CoreEngine.RobotControl.Resources;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+using AvailableOption = DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Worktable;
+using Adapter = DraviTec.Common.ObjectModel.Worktable.Adapter; using Plate = DraviTec.Common.ObjectModel.Worktable.Plate; using Tip = DraviTec.Common.ObjectModel.Worktable.Tip;
 
 namespace DraviTec.CoreEngine.RobotControl
 {
@@ -236,7 +238,7 @@ namespace DraviTec.CoreEngine.RobotControl
 
           // Throws when socket A1 is missing or holds no Adapter, because rightAdapter is then
           // null or has no plate.
-          well.PlateId = rightAdapter.Plate.PlateId;
+          well.PlateId = (rightAdapter.Plate as Plate).PlateId;
           well.AdapterId = rightAdapter.AdapterId;
 
           this.MoveOnAxis(Axis.EjectorY, RobotState.RobotConstants.InhibitA1.YSocketOffset, RobotState.SlaveAxisParameters[Axis.EjectorY].MovePower);

@@ -1,15 +1,7 @@
 using DraviTec.CoreEngine.Infrastructure;
-using DraviTec.CoreEngine.Infrastructure.Autosampler;
-using DraviTec.CoreEngine.Infrastructure.ElutionFilter;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
-using DraviTec.CoreEngine.Infrastructure.Extensions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
-using DraviTec.CoreEngine.Infrastructure.Physical;
-using DraviTec.CoreEngine.Infrastructure.Pipettor;
-using DraviTec.CoreEngine.Infrastructure.Property;
-using DraviTec.CoreEngine.Infrastructure.Test;
 using DraviTec.CoreEngine.Infrastructure.Utility;
-using DraviTec.CoreEngine.ObjectModel.BusinessObjects.Instrument;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.Common.Infrastructure;
@@ -22,9 +14,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Management;
 using System.Threading;
-using DraviTec.CoreEngine.Infrastructure.Logging;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using DraviTec.CoreEngine.Infrastructure.Pipettor.Validation;
 
 
 namespace DraviTec.CoreEngine.RobotControl

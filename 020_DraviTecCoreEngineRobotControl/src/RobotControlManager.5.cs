@@ -1,14 +1,11 @@
 namespace DraviTec.CoreEngine.RobotControl
 {
-    using CommandArguments;
-    using CommandHandlers;
     using Common.ObjectModel.DataTypes;
     using CoreEngine.ObjectModel;
     using Infrastructure;
     using Infrastructure.Exceptions;
     using Infrastructure.Interfaces;
-    using Infrastructure.ValueDisplay;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;

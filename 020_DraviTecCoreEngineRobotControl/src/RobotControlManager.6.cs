@@ -1,4 +1,5 @@
 #define CODE_ANALYSIS
+using Unity;
 
 namespace DraviTec.CoreEngine.RobotControl
 {

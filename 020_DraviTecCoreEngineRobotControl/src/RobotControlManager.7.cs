@@ -5,19 +5,20 @@ namespace DraviTec.CoreEngine.RobotControl
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.Threading;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using AvailableOption = DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
     using DraviTec.Common.ObjectModel.Inventory;
     using DraviTec.Common.ObjectModel.Worktable;
+    using Adapter = DraviTec.Common.ObjectModel.Worktable.Adapter; using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
     using DraviTec.CoreEngine.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
     using DraviTec.CoreEngine.ObjectModel;
     using DraviTec.CoreEngine.RobotControl.Resources;
-    using Ralsatra.ApplicationFramework.Foundation.Extensions;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
 
@@ -126,7 +127,7 @@ namespace DraviTec.CoreEngine.RobotControl
 
             wellIdentifier.SocketName = socket.SocketName;
             wellIdentifier.AdapterId = adapter.AdapterId;
-            wellIdentifier.PlateId = adapter.Plate.PlateId;
+            wellIdentifier.PlateId = (adapter.Plate as Plate).PlateId;
             Position2D position = RobotState.InventoryManager.GetPositionForWellIdentifier(wellIdentifier);
             // The socket offsets shift well A01 to the carriage reference point.
             position.XPosition += RobotState.RobotConstants.Vacuum.SocketOffsetX;

@@ -8,6 +8,7 @@ namespace DraviTec.CoreEngine.RobotControl
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
+    using Task = System.Threading.Tasks.Task;
 
     using CoreEngine.Infrastructure;
     using CoreEngine.Infrastructure.Exceptions;
@@ -18,9 +19,10 @@ namespace DraviTec.CoreEngine.RobotControl
     using Common.Infrastructure;
     using Common.ObjectModel;
     using Common.ObjectModel.DataModel.Monitoring;
+    using AvailableOption = Common.ObjectModel.DataModel.Monitoring.AvailableOption;
     using Common.ObjectModel.DataTypes;
     using Common.ObjectModel.Inventory;
-    using Common.ObjectModel.Resources.Messages;
+    using static Common.ObjectModel.Resources.Messages;
     using Common.ObjectModel.Worktable;
 
     using Microsoft.Practices.Unity.InterceptionExtension;

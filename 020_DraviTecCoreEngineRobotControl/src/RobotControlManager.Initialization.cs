@@ -10,7 +10,7 @@ namespace DraviTec.CoreEngine.RobotControl
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
     using DraviTec.CoreEngine.Infrastructure.Utility;
-    using DraviTec.CoreEngine.RobotControl.Resources.LogMessages;
+    using static DraviTec.CoreEngine.RobotControl.Resources.LogMessages;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.Infrastructure.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Logging;

@@ -1,6 +1,6 @@
 namespace DraviTec.CoreEngine.RobotControl
 {
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime;
     using Microsoft.Practices.Unity.InterceptionExtension;
 
     using CoreEngine.Infrastructure.Interfaces;

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;

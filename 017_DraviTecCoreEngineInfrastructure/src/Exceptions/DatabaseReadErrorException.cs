@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions
 {

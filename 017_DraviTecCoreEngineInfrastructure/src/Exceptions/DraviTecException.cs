@@ -49,6 +49,12 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
 
         public int ErrorId { get; set; }
 
+        /// <summary>
+        /// The kind of run the exception arose in; the status messages of several subclasses
+        /// depend on it.
+        /// </summary>
+        public DraviTec.Common.ObjectModel.Enumerations.RunType RunType { get; set; }
+
         public List<string> CaptionParameters { get; private set; }
         public List<string> MessageParameters { get; private set; }
         public List<string> HelpParameters { get; private set; }

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
 using DraviTec.Common.ObjectModel.Enums;
-using DraviTec.Common.ObjectModel.Enums.Messages;
 using DraviTec.Common.ObjectModel.Interfaces;
-using DraviTec.Common.ObjectModel.Resources.Messages;
+using static DraviTec.Common.ObjectModel.Resources.Messages;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions
 {

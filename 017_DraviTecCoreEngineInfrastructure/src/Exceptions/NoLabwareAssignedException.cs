@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using DraviTec.Common.Infrastructure.Exceptions;
 using DraviTec.Common.ObjectModel.Properties;
 
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using AvailableOption = DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
 
-using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions
 {

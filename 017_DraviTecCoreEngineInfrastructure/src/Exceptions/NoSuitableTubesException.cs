@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-using DraviTec.Common.ObjectModel.Resources.Messages;
+using static DraviTec.Common.ObjectModel.Resources.Messages;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions
 {

@@ -4,7 +4,7 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
     using System.Collections.Generic;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-    using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+    using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
 
     /// <summary>
     /// Exception if there is not enough liquid in the inventory to perform a specific action.

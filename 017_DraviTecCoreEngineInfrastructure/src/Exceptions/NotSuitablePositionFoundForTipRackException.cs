@@ -4,7 +4,7 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
     using System.Collections.Generic;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-    using DraviTec.Common.ObjectModel.Resources.Messages;
+    using static DraviTec.Common.ObjectModel.Resources.Messages;
 
     /// <summary>
     /// Exception if there is no suitable position found for at least one tip rack.

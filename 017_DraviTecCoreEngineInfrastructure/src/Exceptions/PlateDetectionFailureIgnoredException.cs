@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-using DraviTec.Common.ObjectModel.Resources.Messages;
-using DraviTec.Common.Infrastructure.Exceptions;
+using static DraviTec.Common.ObjectModel.Resources.Messages;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions

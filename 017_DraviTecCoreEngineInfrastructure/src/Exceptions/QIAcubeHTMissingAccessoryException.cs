@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
 using DraviTec.Common.ObjectModel.Interfaces;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions

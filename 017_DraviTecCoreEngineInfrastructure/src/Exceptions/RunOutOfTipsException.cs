@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-using DraviTec.Common.ObjectModel.Resources.Messages;
+using static DraviTec.Common.ObjectModel.Resources.Messages;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions
 {

@@ -6,7 +6,7 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
     using System.Globalization;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-    using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+    using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
 
     /// <summary>
     /// Exception if the serial communication is interrupted.

@@ -6,7 +6,7 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
     using System.Runtime.Serialization;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-    using DraviTec.Common.ObjectModel.Resources.Messages;
+    using static DraviTec.Common.ObjectModel.Resources.Messages;
 
     /// <summary>
     /// Represent the exception when tip is not picked up from tip rack.

@@ -4,7 +4,7 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
     using System.Collections.Generic;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-    using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+    using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
 
     /// <summary>
     /// Represent the exception when tip type is not available.

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-using Microsoft.Practices.Unity;
-using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+using Unity;
+using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions

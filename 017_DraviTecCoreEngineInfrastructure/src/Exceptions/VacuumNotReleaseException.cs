@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 
-using DraviTec.Common.ObjectModel.ComponentCollaboration.Interfaces;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
-using DraviTec.Common.ObjectModel.Resources.Messages;
+using static DraviTec.Common.ObjectModel.Resources.Messages;
 using DraviTec.CoreEngine.Infrastructure.Properties;
 
 namespace DraviTec.CoreEngine.Infrastructure.Exceptions

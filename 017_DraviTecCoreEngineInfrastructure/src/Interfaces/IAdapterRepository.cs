@@ -5,6 +5,7 @@ using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 
 namespace DraviTec.CoreEngine.Infrastructure.Interfaces
 {

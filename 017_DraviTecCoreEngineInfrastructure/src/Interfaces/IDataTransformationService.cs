@@ -14,7 +14,6 @@ using QAccessory = DraviTec.Common.ObjectModel.Worktable.Accessory;
 using QAccessoryEO = DraviTec.CoreEngine.ObjectModel.Worktable.Accessory;
 using QAdapter = DraviTec.Common.ObjectModel.Worktable.Adapter;
 using QAdapterEO = DraviTec.CoreEngine.ObjectModel.Worktable.Adapter;
-using QPencilTip = DraviTec.Common.ObjectModel.Worktable.PencilTip;
 using QPencilTipEO = DraviTec.CoreEngine.ObjectModel.Worktable.PencilTip;
 using QPlate = DraviTec.Common.ObjectModel.Worktable.Plate;
 using QPlateEO = DraviTec.CoreEngine.ObjectModel.Worktable.Plate;

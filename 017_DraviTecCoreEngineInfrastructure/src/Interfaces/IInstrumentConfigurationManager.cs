@@ -12,6 +12,7 @@ using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.Common.ObjectModel.QIAcubeHT;
 using DraviTec.Common.ObjectModel.Worktable;
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 
 namespace DraviTec.CoreEngine.Infrastructure.Interfaces
 {

@@ -14,6 +14,11 @@ namespace DraviTec.CoreEngine.Infrastructure.Interfaces
     using Common.ObjectModel.Calibration;
     using Common.ObjectModel.QIAcubeHT;
     using Common.ObjectModel;
+    using Instrument = Common.Infrastructure.Instrument;
+    using EjectorPosition = ObjectModel.Calibration.EjectorPosition;
+    using VolumeCalibration = ObjectModel.Calibration.VolumeCalibration;
+    using InstrumentSerialNumber = ObjectModel.Calibration.InstrumentSerialNumber;
+    using ServiceHistory = Common.ObjectModel.ServiceHistory;
 
     /// <summary>
     /// Central contract for labware, tip, calibration, service and support-file data;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.Common.Infrastructure;

@@ -6,6 +6,8 @@ using DraviTec.Common.ObjectModel.DataModel;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
+using Position = DraviTec.Common.ObjectModel.Worktable.Position;
+using Tip = DraviTec.Common.ObjectModel.Worktable.Tip;
 
 namespace DraviTec.CoreEngine.Infrastructure.Interfaces
 {

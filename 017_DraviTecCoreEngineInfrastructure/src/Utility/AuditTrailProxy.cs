@@ -4,8 +4,8 @@ using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.ObjectModel.AuditTrail;
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 
 namespace DraviTec.CoreEngine.Infrastructure.Utility
 {

@@ -1,5 +1,4 @@
 using System.Configuration;
-using Ralsatra.ApplicationFramework.NH.Persistence.Configuration;
 
 namespace DraviTec.CoreEngine.PersistenceAccess.Configuration
 {

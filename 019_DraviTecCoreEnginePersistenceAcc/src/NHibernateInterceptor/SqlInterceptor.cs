@@ -1,6 +1,6 @@
 using NHibernate;
 using NHibernate.SqlCommand;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 
 namespace DraviTec.CoreEngine.PersistenceAccess.NHibernateInterceptor

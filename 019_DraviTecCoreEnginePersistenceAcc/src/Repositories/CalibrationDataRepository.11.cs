@@ -5,13 +5,13 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.Threading;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using NHibernate;
     using NHibernate.Linq;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.NH.Persistence;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
-    using DraviTec.CoreEngine.Infrastructure.RobotState;
+    using static DraviTec.CoreEngine.Infrastructure.RobotState;
     using DraviTec.CoreEngine.ObjectModel.Calibration;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
     using ObjectModelCommon = Common.ObjectModel.Worktable;
@@ -150,7 +150,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 // The instrument is matched by type only, with the connected type converted to the
                 // object model enum.
                 var instrument = this.Session.QueryOver<Instrument>()
-                    .Where(i => i.InstrumentType == (ObjectModelCommon.InstrumentType)(connectedInstrument.InstrumentType));
+                    .Where(i => i.InstrumentType == (int)(connectedInstrument.InstrumentType));
 
                 // Gives null when no instrument has this type, and fails when more than one does.
                 toInstrument = instrument.SingleOrDefault();
@@ -172,11 +172,11 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 // All counter rows are loaded and then filtered in memory.
                 var counterInfo = this.Session.QueryOver<InstrumentSerialNumber>().List();
 
-                // A row must match both the last connected type and the running instrument. The
+                // A row must match both the connected instrument's type and its serial number. The
                 // result is null when none matches, and an exception is thrown when several match.
                 instrumentSerialNumber = counterInfo
-                    .Where(insNumber => insNumber.LastConnectedInstrument == (ObjectModelCommon.InstrumentType)(connectedInstrument.InstrumentType)
-                        && insNumber.Instrument == MachineConfig.RunningInstrument)
+                    .Where(insNumber => insNumber.Instrument.InstrumentType == (int)(connectedInstrument.InstrumentType)
+                        && insNumber.SerialNumber == connectedInstrument.SerialNumber)
                     .SingleOrDefault();
             }
 
@@ -206,7 +206,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 Instrument = new ObjectModel.Worktable.Instrument
                 {
                     Id = instrumentSerialNumber.Instrument.Id,
-                    InstrumentType = instrumentSerialNumber.Instrument.InstrumentType,
+                    InstrumentType = ((InfraCommon.InstrumentType)instrumentSerialNumber.Instrument.InstrumentType).ToString(),
                     Name = instrumentSerialNumber.Instrument.Name
                 },
                 LastConnectedInstrument = instrumentSerialNumber.LastConnectedInstrument,
@@ -238,9 +238,9 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 {
                     try
                     {
-                        // The row is found by the machine serial number, compared as a string. If
+                        // The row is found by the counters' serial number, compared as a string. If
                         // several rows match, the first one is used.
-                        var instrument = this.Session.Query<InstrumentSerialNumber>().ToList().Where(ins => ins.SerialNumber == MachineConfig.InstrumentSerialNumber.ToString()).FirstOrDefault();
+                        var instrument = this.Session.Query<InstrumentSerialNumber>().ToList().Where(ins => ins.SerialNumber == instrumentCounters.SerialNumber).FirstOrDefault();
 
                         instrument.XCounter = instrumentCounters.XCounter;
 
@@ -282,8 +282,8 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             using (IUnitOfWork unitOfWork = this.unityContainer.Resolve<IUnitOfWorkFactory>().Create())
             using (IGenericTransaction transaction = unitOfWork.StartTransaction())
             {
-                // The row is again found by the machine serial number, compared as a string.
-                var volumeInteger = this.Session.Query<InstrumentSerialNumber>().ToList().Where(insNumber => insNumber.SerialNumber == MachineConfig.InstrumentSerialNumber.ToString()).FirstOrDefault();
+                // The row is found by the connected instrument's serial number, compared as a string.
+                var volumeInteger = this.Session.Query<InstrumentSerialNumber>().ToList().Where(insNumber => insNumber.SerialNumber == connectedInstrument.SerialNumber).FirstOrDefault();
 
                 volumeInteger.WasteBottleVolume = volume.Value;
                 // Keeps the static robot state in step with the value written to the database.

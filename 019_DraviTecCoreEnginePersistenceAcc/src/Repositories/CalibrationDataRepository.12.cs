@@ -5,7 +5,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using NHibernate.Linq;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.NH.Persistence;
@@ -19,13 +19,8 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
     /// Calibration data.
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "TM : Required")]
-    public class CalibrationDataRepository : RepositoryBase<CalibrationData, int>, ICalibrationDataRepository
+    public partial class CalibrationDataRepository : RepositoryBase<CalibrationData, int>, ICalibrationDataRepository
     {
-        /// <summary>
-        /// Resolved on every call to get the unit-of-work factory and the monitoring manager, so it
-        /// must be set before any public method runs.
-        /// </summary>
-        private IUnityContainer unityContainer; /// <remarks>Dependecncy Injection Container.</remarks>
 
         /// <summary>
         /// Get Last Service by serviceTask

@@ -8,15 +8,12 @@ using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.NH.Persistence;
 using DraviTec.CoreEngine.ObjectModel;
 using DraviTec.CoreEngine.ObjectModel.Calibration;
-using DraviTec.CoreEngine.ObjectModel.RobotCommands;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel;
 using System.IO;
-using DraviTec.CoreEngine.ObjectModel.TransportDeviceCommands;
-using DraviTec.CoreEngine.ObjectModel.ConsumablePresentationDeviceCommands;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using System.Threading;
 

@@ -7,6 +7,7 @@ using Ralsatra.ApplicationFramework.NH.Persistence;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.ObjectModel.Calibration;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 using SocketAdapterMapping =
     DraviTec.CoreEngine.ObjectModel.Worktable.SocketAdapterMapping;
 using SocketTipRackMapping = DraviTec.CoreEngine.ObjectModel.Worktable.SocketTipRackMapping;
@@ -30,7 +31,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             Justification = "TS: Required.")]
         public int UpdatePlateXYCalibrationPipettorheads(Instrument instrument, string socketId)
         {
-            int calibratedInstrumentId = CalibratedInstrumentId(instrument);
+            int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
             // The query is built only for a positive id. The id is returned either way, so zero or
             // less reaches the caller unchanged.
             if (calibratedInstrumentId > 0)
@@ -58,7 +59,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public IList<PlateZCalibration> FindPlateZCalibrations(Instrument instrument, string adapterId,
             string accessoryId)
         {
-            int calibratedInstrumentId = CalibratedInstrumentId(instrument);
+            int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
             if (calibratedInstrumentId > 0)
             {
                 // A positive id returns only the calibrations without an adapter or an accessory.
@@ -111,7 +112,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             Justification = "TS: Validated.")]
         public IList<SocketXYCalibration> FindSocketXYCalibrations(Instrument instrument, string socketId)
         {
-            int calibratedInstrumentId = CalibratedInstrumentId(instrument);
+            int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
             // As in the other XY lookups, a non-positive id gives null rather than an empty list,
             // so callers must check for null before iterating.
             if (calibratedInstrumentId > 0)
@@ -139,7 +140,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             Justification = "TS: Validated.")]
         public IList<PlateXYCalibration> FindPlateXYCalibrations(Instrument instrument, string socketId)
         {
-            int calibratedInstrumentId = CalibratedInstrumentId(instrument);
+            int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
             if (calibratedInstrumentId > 0)
             {
                 // All plate XY rows are loaded and filtered in memory by socket name, ignoring
@@ -166,7 +167,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             Justification = "TS: Validated.")]
         public IList<TipRackXYCalibration> FindTipRackXYCalibrations(Instrument instrument, string socketId)
         {
-            int calibratedInstrumentId = CalibratedInstrumentId(instrument);
+            int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
             if (calibratedInstrumentId > 0)
             {
                 // Same filtering as the plate XY lookup, applied to tip rack calibrations.
@@ -196,7 +197,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             string positionLabel,
             string accessoryId)
         {
-            int calibratedInstrumentId = CalibratedInstrumentId(instrument);
+            int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
             if (calibratedInstrumentId > 0)
             {
                 // With a positive id, only calibrations without an accessory match. A row matches
@@ -238,7 +239,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             Justification = "TS: Validated.")]
         public IList<AdapterXYCalibration> FindAdapterXYCalibrations(Instrument instrument, string socketId)
         {
-            int calibratedInstrumentId = CalibratedInstrumentId(instrument);
+            int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
             if (calibratedInstrumentId > 0)
             {
                 // The socket name comparison ignores case. Every matching row is returned, not

@@ -1,15 +1,15 @@
 namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using NHibernate.Criterion;
     using NHibernate.Linq;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.NH.Persistence;
     using DraviTec.Common.Infrastructure;
-    using DraviTec.CoreEngine.Infrastructure.Collections;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
     using DraviTec.CoreEngine.ObjectModel.Calibration;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
+    using Instrument = DraviTec.Common.Infrastructure.Instrument;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -5,15 +5,14 @@ using NHibernate.Linq;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.NH.Persistence;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
-using DraviTec.CoreEngine.Infrastructure.Utilities.PersistenceAccess.Interfaces;
 using DraviTec.CoreEngine.ObjectModel;
 using DraviTec.CoreEngine.ObjectModel.Calibration;
 using DraviTec.Common.Infrastructure;
-using DraviTec.Common.Infrastructure.Enums;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 
 namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
 {

@@ -7,14 +7,11 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
     using System.Linq;
     using Common.Infrastructure;
     using Common.ObjectModel.Inventory;
-    using CoreEngine.Infrastructure.Exception;
     using CoreEngine.Infrastructure.Interfaces;
-    using CoreEngine.Infrastructure.Transfer;
     using CoreEngine.ObjectModel.Calibration;
     using NHibernate.Linq;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.NH.Persistence;
-    using Transfers;
     using Foundation = Ralsatra.ApplicationFramework.Foundation;
     using Worktable = CoreEngine.ObjectModel.Worktable;
 
@@ -164,11 +161,11 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             var instrumentSerialNumberId = this.GetSetInstrumentSerialNumberId(instrument);
 
             var coreEngineInstrument = this.Session.QueryOver<Worktable.Instrument>().Where(
-                i => i.InstrumentType == (InstrumentRole)instrument.InstrumentType).SingleOrDefault();
+                i => i.InstrumentType == (int)instrument.InstrumentType).SingleOrDefault();
 
             calibratedInstrument =
                 this.Session.QueryOver<CalibratedInstrument>().List().Where(
-                        i => i.Instrument.InstrumentType == (InstrumentRole)instrument.InstrumentType && i.InstrumentSerialNumber.Id == instrumentSerialNumberId)
+                        i => i.Instrument.InstrumentType == (int)instrument.InstrumentType && i.InstrumentSerialNumber.Id == instrumentSerialNumberId)
                     .SingleOrDefault();
             if (calibratedInstrument != null)
             {
@@ -220,12 +217,12 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             InstrumentSerialNumber instrumentSerialNumber = null;
 
             var coreEngineInstrument = this.Session.QueryOver<Worktable.Instrument>().Where(
-                i => i.InstrumentType == (InstrumentRole)instrument.InstrumentType).SingleOrDefault();
+                i => i.InstrumentType == (int)instrument.InstrumentType).SingleOrDefault();
             // The serial-number record is matched by instrument type alone, so there is at most
             // one per type. SingleOrDefault throws if more than one matches.
             instrumentSerialNumber =
                 this.Session.QueryOver<InstrumentSerialNumber>().List().Where(
-                        isn => isn.Instrument.InstrumentType == (InstrumentRole)instrument.InstrumentType)
+                        isn => isn.Instrument.InstrumentType == (int)instrument.InstrumentType)
                     .SingleOrDefault();
             if (instrumentSerialNumber != null)
             {

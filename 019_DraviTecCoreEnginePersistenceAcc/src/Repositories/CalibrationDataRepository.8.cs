@@ -12,6 +12,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
     using DraviTec.Common.Infrastructure;
     using DraviTec.CoreEngine.ObjectModel.Calibration;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
+    using Instrument = DraviTec.Common.Infrastructure.Instrument;
 
     #endregion
 
@@ -160,7 +161,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 // The calibration must belong to the same instrument type and the same calibrated
                 // instrument id. instrument.Id is therefore expected to hold the value set by
                 // UpdateInstrument.
-                return socket.SocketXYCalibrationList.Any(w => w.CalibratedInstrument.Product.InstrumentType == instrument.InstrumentType && w.CalibratedInstrument.Id == instrument.Id);
+                return socket.SocketXYCalibrationList.Any(w => w.CalibratedInstrument.Product.InstrumentType == (int)instrument.InstrumentType && w.CalibratedInstrument.Id == instrument.Id);
             }
 
             return false;

@@ -18,7 +18,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
     /// Repository class for CalibrationData
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "NK : Required")]
-    public class CalibrationDataRepository : RepositoryBase<CalibrationData, int>, ICalibrationDataRepository
+    public partial class CalibrationDataRepository : RepositoryBase<CalibrationData, int>, ICalibrationDataRepository
     {
         #region ICalibrationDataRepository implementation
         /// <summary>

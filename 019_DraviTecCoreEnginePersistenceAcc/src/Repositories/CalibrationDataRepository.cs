@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using NHibernate.SqlCommand;
 using Ralsatra.ApplicationFramework.NH.Persistence;
-using DraviTec.CoreEngine.Infrastructure.Constants;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.ObjectModel.Calibration;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using NHibernate.Linq;
 using DraviTec.CoreEngine.ObjectModel;
-using DraviTec.Common.Infrastructure.Constants;
-using DraviTec.CoreEngine.Infrastructure.Utilities;
 using System.Diagnostics.CodeAnalysis;
 
 
@@ -37,7 +34,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public CalibrationDataRepository(ISessionFactory sessionFactory)
             : base(sessionFactory)
         {
-            unityContainer = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>();
+            unityContainer = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>();
             // The cache starts empty on each new repository instance.
             volumeCalibrationCache = new Dictionary<string, VolumeCalibration>();
         }

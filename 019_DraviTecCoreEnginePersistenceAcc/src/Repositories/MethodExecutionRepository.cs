@@ -9,7 +9,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
     using System.Linq;
     using ObjectModel.Worktable;
     using Ralsatra.ApplicationFramework.Foundation.Data;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Represents the persistence concern for MethodExecution
@@ -26,7 +26,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         {
             // The container is fetched from the service locator at construction, so the locator
             // must be configured before this repository is created.
-            this.unityContainer = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>();
+            this.unityContainer = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>();
             this.methodFloatingAverage = new Dictionary<string, double>();
             this.averageEstimationDone = false;
             this.instrumentIdDictionary = new Dictionary<string, int>();

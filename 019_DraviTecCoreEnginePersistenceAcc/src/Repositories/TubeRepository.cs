@@ -1,7 +1,7 @@
 namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
 {
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using NHibernate.Criterion;
     using NHibernate.Linq;
     using NHibernate.Transform;
@@ -40,7 +40,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         {
             // The container is taken from the global service locator, so one has to be registered
             // before this repository is built.
-            this.container = ServiceLocator.Current.GetInstance<Microsoft.Practices.Unity.IUnityContainer>();
+            this.container = ServiceLocator.Current.GetInstance<IUnityContainer>();
         }
         #endregion
 

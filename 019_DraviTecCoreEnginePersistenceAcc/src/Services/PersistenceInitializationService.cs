@@ -3,13 +3,14 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Services
     using System.Linq;
     
     using Infrastructure.Interfaces;
-    using Infrastructure.Services;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using Microsoft.Practices.Unity.InterceptionExtension;
     
     using NHibernate;
     using NHibernate.Cfg;
+    using Configuration = NHibernate.Cfg.Configuration;
 
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -60,7 +61,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Services
             // Overrides any connection string in hibernate.cfg.xml with the configured one.
             configuration.SetProperty(global::NHibernate.Cfg.Environment.ConnectionString, connectionString);
             // Connections stay open until the session closes.
-            configuration.SetProperty(global::NHibernate.Cfg.Environment.ReleaseConnections, "on-close");
+            configuration.SetProperty(global::NHibernate.Cfg.Environment.ReleaseConnections, "on_close");
 
             return configuration;
         }

@@ -263,7 +263,7 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    /// </summary>
                                    private ISessionFactory BuildCallBasedFactory(string dataSourceName)
                                    {
-                                   Configuration factoryConfiguration = null;
+                                   NHibernate.Cfg.Configuration factoryConfiguration = null;
                                    if (!string.IsNullOrEmpty(dataSourceName))
                                    {
                                    factoryConfiguration = initializationService.ConfigurePersistence(dataSourceName);
@@ -315,7 +315,7 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    productionFactory.Dispose();
                                    }
 
-                                   public ISession OpenSession(IDbConnection conn)
+                                   public ISession OpenSession(System.Data.Common.DbConnection conn)
                                    {
                                    return productionFactory.OpenSession(conn);
                                    }
@@ -415,12 +415,12 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    return productionFactory.GetCurrentSession();
                                    }
 
-                                   public IStatelessSession OpenStatelessSession(IDbConnection connection)
+                                   public IStatelessSession OpenStatelessSession(System.Data.Common.DbConnection connection)
                                    {
                                    return productionFactory.OpenStatelessSession(connection);
                                    }
 
-                                   public ISession OpenSession(IDbConnection conn, IInterceptor sessionLocalInterceptor)
+                                   public ISession OpenSession(System.Data.Common.DbConnection conn, IInterceptor sessionLocalInterceptor)
                                    {
                                    return productionFactory.OpenSession(conn, sessionLocalInterceptor);
                                    }
@@ -435,7 +435,7 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    return productionFactory.GetCollectionPersister(role);
                                    }
 
-                                   public Iesi.Collections.Generic.ISet<string> GetCollectionRolesByEntityParticipant(string entityName)
+                                   public ISet<string> GetCollectionRolesByEntityParticipant(string entityName)
                                    {
                                    return productionFactory.GetCollectionRolesByEntityParticipant(entityName);
                                    }
@@ -495,7 +495,7 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    return productionFactory.GetSecondLevelCacheRegion(regionName);
                                    }
 
-                                   public ISession OpenSession(IDbConnection connection, bool flushBeforeCompletionEnabled, bool autoCloseSessionEnabled,
+                                   public ISession OpenSession(System.Data.Common.DbConnection connection, bool flushBeforeCompletionEnabled, bool autoCloseSessionEnabled,
                                    ConnectionReleaseMode connectionReleaseMode)
                                    {
                                    return productionFactory.OpenSession(connection, flushBeforeCompletionEnabled, autoCloseSessionEnabled,
@@ -533,6 +533,62 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    public bool HasNonIdentifierPropertyNamedId(string className)
                                    {
                                    return ((IMapping)productionFactory).HasNonIdentifierPropertyNamedId(className);
+                                   }
+
+                                   // Members NHibernate 5 adds to the session factory, delegated like the others.
+                                   public ISessionBuilder WithOptions()
+                                   {
+                                   return productionFactory.WithOptions();
+                                   }
+
+                                   public IStatelessSessionBuilder WithStatelessOptions()
+                                   {
+                                   return productionFactory.WithStatelessOptions();
+                                   }
+
+                                   public System.Threading.Tasks.Task CloseAsync(System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.CloseAsync(cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictAsync(Type persistentClass, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictAsync(persistentClass, cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictAsync(Type persistentClass, object id, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictAsync(persistentClass, id, cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictEntityAsync(string entityName, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictEntityAsync(entityName, cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictEntityAsync(string entityName, object id, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictEntityAsync(entityName, id, cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictCollectionAsync(string roleName, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictCollectionAsync(roleName, cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictCollectionAsync(string roleName, object id, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictCollectionAsync(roleName, id, cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictQueriesAsync(System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictQueriesAsync(cancellationToken);
+                                   }
+
+                                   public System.Threading.Tasks.Task EvictQueriesAsync(string cacheRegion, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+                                   {
+                                   return productionFactory.EvictQueriesAsync(cacheRegion, cancellationToken);
                                    }
                                    #endregion
                                     }

@@ -1,0 +1,10 @@
+namespace DraviTec.CoreEngine.PersistenceAccess
+{
+    /// <summary>
+    /// The role an instrument is calibrated in.
+    /// </summary>
+    public enum InstrumentRole
+    {
+        NimbusT96
+    }
+}

@@ -26,5 +26,14 @@ namespace DraviTec.CoreEngine.Infrastructure
         /// The worktable setup the robot works on.
         /// </summary>
         public WorktableSetup WorktableSetup { get; set; }
+
+        /// <summary>
+        /// The worktable setup of the run: the same setup, under the name the service reads.
+        /// </summary>
+        public WorktableSetup RunWorktableSetup
+        {
+            get { return this.WorktableSetup; }
+            set { this.WorktableSetup = value; }
+        }
     }
 }

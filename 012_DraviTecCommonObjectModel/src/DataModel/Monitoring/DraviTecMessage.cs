@@ -27,6 +27,14 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         }
 
         /// <summary>
+        /// The exceptions hand their parameter lists on as they are: each item is one parameter.
+        /// </summary>
+        public DraviTecMessage(int messageId, List<string> parameters)
+            : this(messageId, parameters == null ? null : parameters.ToArray())
+        {
+        }
+
+        /// <summary>
         /// The id of the message key.
         /// </summary>
         [DataMember(Name = "MessageId")]

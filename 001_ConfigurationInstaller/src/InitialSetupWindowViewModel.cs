@@ -12,7 +12,7 @@ namespace ConfigurationInstaller
     using System.Windows;
     using System.Windows.Threading;
     using System.Xml;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Internationalization;

@@ -1,7 +1,6 @@
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
-using DraviTec.CoreEngine.PersistenceAccess.ApacheCassandra;
 using System.Linq;
 using System.Windows;
 using Ralsatra.ApplicationFramework.Foundation;
@@ -10,17 +9,13 @@ using Ralsatra.ApplicationFramework.NH.Persistence;
 using DraviTec.Common.ObjectModel;
 using Ralsatra.ApplicationFramework.Internationalization;
 using System.IO.Compression;
-using DraviTec.Common.Infrastructure.Xml;
 using System.Resources;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Ralsatra.DraviTec.Diagnostics.Objects;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Monitoring;
-using DraviTec.CoreEngine.ObjectModel.SequenceDefinitions;
 using ConfigurationInstaller.RepositoryProxy;
 using ConfigurationInstaller.Properties;
-using DraviTec.CoreEngine.Infrastructure.Csv;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -71,7 +66,6 @@ namespace ConfigurationInstaller
                 
             }
         }
-        public event PropertyChangedEventHandler PropertyChanged;
 
         private IServiceLocator GetCurrentServiceLocator()
         {

@@ -9,28 +9,20 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
-using LuaInterface;
+using NLua;
 using System.ServiceProcess;
 using System.Xml;
 using ConfigurationInstaller.Resources;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreEngine.Infrastructure;
 using System.Windows.Threading;
 using DraviTec.CoreEngine.ObjectModel;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
-using DraviTec.CoreEngine.ObjectModel.FunctionLibrary;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Foundation;
 using System.Windows;
-using DraviTec.CoreEngine.ObjectModel.SystemHost;
-using DraviTec.CoreEngine.PersistenceAccess.DataContracts;
-using DraviTec.Common.ObjectModel.Entities;
-using DraviTec.CoreEngine.ObjectModel.Framework;
 using Ralsatra.ApplicationFramework.Internationalization;
-using DraviTec.Common.ObjectModel.Plate;
-using Wells = System.Collections.Generic.List<DraviTec.CoreEngine.ObjectModel.FunctionLibrary.DisplayLLWell>;
 using DraviTec.CoreEngine.PersistenceAccess;
-using DraviTec.CoreEngine.ObjectModel.Session;
 
 namespace ConfigurationInstaller
 {

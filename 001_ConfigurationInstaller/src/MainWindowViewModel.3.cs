@@ -1,9 +1,8 @@
 namespace ConfigurationInstaller
 {
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using Microsoft.Win32;
-    using Ralsatra.ApplicationFramework.Foundation.Configuration;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;

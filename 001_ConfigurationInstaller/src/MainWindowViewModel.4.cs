@@ -1,12 +1,11 @@
 using ConfigurationInstaller.RepositoryProxy;
-using ConfigurationInstaller.Resources.ErrorMessages;
-using Microsoft.Practices.Unity;
+using ConfigurationInstaller.Resources;
+using Unity;
 using DraviTec.CoreEngine.ObjectModel;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.NH.Persistence;
-using Ralsatra.ApplicationFramework.Presentation.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,7 +33,7 @@ namespace ConfigurationInstaller
         PlateLayout plPlateLayout = Enumerable.FirstOrDefault<PlateLayout>(Enumerable.Where<PlateLayout>((IEnumerable<PlateLayout>) pLeplateLayoutList, layoutIdPredicate));
         Manufacturer manufacturer = pLEplate.Manufacturer;
         LiquidContainerSpec liquidContainerSpec = pLEplate.LiquidContainerSpec;
-        PlateShape shape = pLEplate.Shape;
+        Shape shape = pLEplate.Shape;
         // Layouts are matched by Name plus GenericLabellingDescription, not by Id, because Ids in
         // the incoming data and the installed database are independent. If plPlateLayout was not
         // found by Id at line 32, it is null here and the catch reports the failure.
@@ -60,8 +59,8 @@ namespace ConfigurationInstaller
             lLplate.PlateLayout = plPlateLayout;
             lLplate.PlateLayout.Id = this.AddNewPlateLayout(plPlateLayout);
             IList<PlatePosition> pLeplatePositionList = this.pLEPlatePositionList;
-            Func<PlatePosition, bool> predicate2 = (Func<PlatePosition, bool>) (platePosition => platePosition.PlateLayout.Name == plPlateLayout.Name);
-            List<PlatePosition> layoutPositions = Enumerable.ToList<PlatePosition>(Enumerable.Where<PlatePosition>((IEnumerable<PlatePosition>) pLeplatePositionList, predicate2));
+            Func<PlatePosition, bool> positionPredicate = (Func<PlatePosition, bool>) (platePosition => platePosition.PlateLayout.Name == plPlateLayout.Name);
+            List<PlatePosition> layoutPositions = Enumerable.ToList<PlatePosition>(Enumerable.Where<PlatePosition>((IEnumerable<PlatePosition>) pLeplatePositionList, positionPredicate));
             IList<PlatePosition> platePositionList1 = this.pLEPlatePositionList;
             // lLplate.PlateLayout now refers to plPlateLayout, so this condition matches the same
             // positions as layoutPositions. Positions are copied only when the incoming data has

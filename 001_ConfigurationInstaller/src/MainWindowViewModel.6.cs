@@ -1,5 +1,5 @@
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using NHibernate;
 using NHibernate.Linq;
 using Ralsatra.ApplicationFramework.Foundation.Data;

@@ -3,7 +3,7 @@ using ConfigurationInstaller.RepositoryProxy;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using Ralsatra.ApplicationFramework.Internationalization;
 using ConfigurationInstaller.RepositoryProxy;

@@ -2,21 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using DraviTec.CoreEngine.ObjectModel.Configuration;
-using Dravitec.CoreEngine.ObjectModel.Configuration.Model;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
-using DraviTec.CoreEngine.ObjectModel.Common;
 using System.Windows;
-using ConfigurationInstaller.Utility;
 using System.Data.SqlServerCe;
 using System.Data;
 using ConfigurationInstaller.RepositoryProxy;
 using ConfigurationInstaller.Properties;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using Dravitec.CoreEngine.ObjectModel.Configuration.Main;
-using DraviTec.Common.ObjectModel.Core;
-using DraviTec.Common.Infrastructure.Core.EventDispatcherRegistration;
 
 
 namespace ConfigurationInstaller

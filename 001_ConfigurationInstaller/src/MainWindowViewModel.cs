@@ -10,8 +10,10 @@ namespace ConfigurationInstaller
     using DraviTec.CoreEngine.PersistenceAccess;
     using DraviTec.CoreEngine.PersistenceAccess.Services;
     using ConfigurationInstaller.RepositoryProxy;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using Microsoft.Practices.Unity.InterceptionExtension;
 
     using System.Configuration;
@@ -55,7 +57,7 @@ namespace ConfigurationInstaller
         private string dbPass = "<database-password>";
         private string CopiedLLPath = string.Empty;
 
-        private Microsoft.Practices.Unity.IUnityContainer container = new Microsoft.Practices.Unity.UnityContainer();
+        private Unity.IUnityContainer container = new Unity.UnityContainer();
         private bool IsLLUpdateStart;
         private bool IsLabwareLibraryUpdated;
         private bool IsLabwareLibraryUpdatedWithScript;

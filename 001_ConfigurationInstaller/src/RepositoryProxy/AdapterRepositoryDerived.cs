@@ -14,7 +14,7 @@ using Ralsatra.ApplicationFramework.Foundation.Data;
 
 namespace ConfigurationInstaller.RepositoryProxy
 {
-    public class AdapterRepositoryDerived : RepositoryBase<Adapter, int>, IAdapterRepositoryDerived
+    public partial class AdapterRepositoryDerived : RepositoryBase<Adapter, int>, IAdapterRepositoryDerived
     {
         /// <summary>
         /// Kept alongside the base class, though no member here reads it.

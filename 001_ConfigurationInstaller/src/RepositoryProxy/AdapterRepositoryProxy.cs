@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlServerCe;
 using System.Globalization;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using DraviTec.Common.Infrastructure;
@@ -11,9 +11,12 @@ using DraviTec.Common.ObjectModel;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
+using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using DraviTec.CoreEngine.PersistenceAccess.Repositories;
 
+
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 
 namespace ConfigurationInstaller.RepositoryProxy
 {

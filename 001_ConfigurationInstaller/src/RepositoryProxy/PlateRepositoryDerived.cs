@@ -2,7 +2,6 @@ using NHibernate;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using Ralsatra.ApplicationFramework.NH.Persistence;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
-using Ralsatra.ApplicationFramework.Foundation.Domain;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Labware;
@@ -16,7 +15,7 @@ namespace ConfigurationInstaller.RepositoryProxy
     /// Reads and writes plate records and the mappings that link plates to sockets and accessories
     /// through the session from RepositoryBase.
     /// </summary>
-    public class PlateRepositoryDerived: RepositoryBase<Plate, int>, IPlateRepositoryDerived
+    public partial class PlateRepositoryDerived: RepositoryBase<Plate, int>, IPlateRepositoryDerived
     {
         private ISessionFactory sessionFactory;
         public PlateRepositoryDerived(ISessionFactory sessionFactory)

@@ -8,12 +8,14 @@ using Ralsatra.ApplicationFramework.Foundation.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using System.Configuration;
 using System.Data.SqlServerCe;
 using System.Globalization;
 
+
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 
 namespace ConfigurationInstaller.RepositoryProxy
 {

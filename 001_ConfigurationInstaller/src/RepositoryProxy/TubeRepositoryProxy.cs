@@ -14,7 +14,7 @@ using Ralsatra.ApplicationFramework.NH.Persistence;
 using DraviTec.CoreEngine.PersistenceAccess.Repositories;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Labware;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 
 namespace ConfigurationInstaller.RepositoryProxy

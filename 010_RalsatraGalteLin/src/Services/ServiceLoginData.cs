@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
 namespace Ralsatra.GalteLin.Services
 {
     /// <summary>
@@ -6,5 +9,16 @@ namespace Ralsatra.GalteLin.Services
     /// </summary>
     public class ServiceLoginData
     {
+        public ServiceLoginData()
+        {
+            this.HashedPins = new List<string>();
+        }
+
+        /// <summary>
+        /// The hashed PINs of the service technicians, one per technician; a PIN's position here
+        /// numbers its service user.
+        /// </summary>
+        [XmlArrayItem("HashedPin")]
+        public List<string> HashedPins { get; set; }
     }
 }

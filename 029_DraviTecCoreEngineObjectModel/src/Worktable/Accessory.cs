@@ -29,7 +29,7 @@ namespace DraviTec.CoreEngine.ObjectModel.Worktable
 
         public string Description { get; set; }
 
-        public double Height { get; set; }
+        public double? Height { get; set; }
 
         public IRalsatraObservableList<AccessoryPlateMapping> AccessoryPlateMappingList { get; set; }
 

@@ -1,0 +1,170 @@
+namespace DraviTec.CoreEngine.RunProcessing
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Linq;
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreEngine.Infrastructure;
+    using DraviTec.CoreEngine.Infrastructure.Exceptions;
+    using DraviTec.CoreEngine.Infrastructure.Interfaces;
+    using DraviTec.CoreEngine.RunProcessing.Commands;
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+    using Unity;
+
+    /// <summary>
+    /// Validates and executes the run script of a run configuration: each command drives the
+    /// robot through the liquid handling, and the progress of the run's tasks is reported
+    /// through the monitoring manager.
+    /// </summary>
+    public class RunProcessor : IRunProcessing
+    {
+        private readonly IUnityContainer container;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RunProcessor"/> class.
+        /// </summary>
+        /// <param name="container">The container the services are resolved from.</param>
+        public RunProcessor(IUnityContainer container)
+        {
+            this.container = container;
+        }
+
+        /// <inheritdoc />
+        public RunTasksAndResults ExecuteRun(RunConfiguration runConfiguration)
+        {
+            var errors = new List<DraviTecException>();
+            SortedDictionary<int, Command> commands = this.container.Resolve<IRunScriptGenerator>().ParseRunScript(runConfiguration.Runscript, runConfiguration.Gozintograph, errors);
+            if (errors.Count > 0)
+            {
+                throw errors[0];
+            }
+
+            IMonitoringManager monitoringManager = this.container.Resolve<IMonitoringManager>();
+            ILiquidHandling liquidHandling = this.container.Resolve<ILiquidHandling>();
+            var result = new RunTasksAndResults();
+            result.TaskList.AddRange(runConfiguration.TaskList);
+
+            InstrumentState stateBeforeRun = monitoringManager.Instrument.InstrumentState;
+            monitoringManager.SetAndReportInstrumentState(InstrumentState.RunInProgress);
+            RobotState.IsRunStarted = true;
+            RobotState.CurrentlyExecuting = true;
+            try
+            {
+                Task currentTask = null;
+                foreach (KeyValuePair<int, Command> line in commands)
+                {
+                    // A stop or pause of the user ends the run before the next command.
+                    RobotState.CanExecute(true, true);
+                    Command command = line.Value;
+                    Task task = result.TaskList.FirstOrDefault(t => t.CommandIdList.ContainsKey(command.CommandId));
+                    if (task != currentTask)
+                    {
+                        CompleteTask(monitoringManager, result.TaskList, currentTask);
+                        StartTask(monitoringManager, result.TaskList, task);
+                        currentTask = task;
+                    }
+
+                    monitoringManager.ReportRunScriptExecutionLine(line.Key);
+                    command.ExecutionState = CommandExecutionState.Executing;
+                    try
+                    {
+                        command.Execute(liquidHandling);
+                    }
+                    catch
+                    {
+                        command.ExecutionState = CommandExecutionState.Failed;
+                        throw;
+                    }
+
+                    command.ExecutionState = CommandExecutionState.Succeeded;
+                    if (task != null)
+                    {
+                        ReportCommandDone(monitoringManager, result.TaskList, task, command);
+                    }
+                }
+
+                CompleteTask(monitoringManager, result.TaskList, currentTask);
+                monitoringManager.SetAndReportInstrumentState(stateBeforeRun);
+            }
+            finally
+            {
+                RobotState.IsRunStarted = false;
+                RobotState.CurrentlyExecuting = false;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Not called in the engine: runs are simulated through <see cref="ExecuteRun"/> with the
+        /// robot simulator.
+        /// </summary>
+        /// <param name="runConfiguration">The run configuration.</param>
+        public void SimulateRun(RunConfiguration runConfiguration)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <inheritdoc />
+        public RalsatraObservableList<DraviTecMessage> ValidateRunscript(RunConfiguration runConfiguration)
+        {
+            var errors = new List<DraviTecException>();
+            this.container.Resolve<IRunScriptGenerator>().ParseRunScript(runConfiguration.Runscript, runConfiguration.Gozintograph, errors);
+            if (errors.Count == 0)
+            {
+                // No message means the run may go on.
+                return null;
+            }
+
+            return new RalsatraObservableList<DraviTecMessage>(errors.Select(error => error.GetStatusMessage().Message).ToList());
+        }
+
+        /// <summary>
+        /// Not called in the engine: the QIAcube HT planning has no caller.
+        /// </summary>
+        /// <param name="runConfiguration">The run configuration.</param>
+        /// <returns>Never returns.</returns>
+        public RunConfiguration PlanWorktableForQIAcubeHT(RunConfiguration runConfiguration)
+        {
+            throw new NotSupportedException();
+        }
+
+        private static void StartTask(IMonitoringManager monitoringManager, List<Task> taskList, Task task)
+        {
+            if (task == null)
+            {
+                return;
+            }
+
+            task.TaskStatus = TaskStatus.InProgress;
+            task.StartTime = DateTime.Now.ToString("T", CultureInfo.InvariantCulture);
+            monitoringManager.LogCurrentTaskStarted(task);
+            monitoringManager.ReportTaskProgressStatus(taskList);
+        }
+
+        private static void ReportCommandDone(IMonitoringManager monitoringManager, List<Task> taskList, Task task, Command command)
+        {
+            task.RemainingTime = Math.Max(0, task.RemainingTime - task.CommandIdList[command.CommandId]);
+            List<int> commandIds = task.CommandIdList.Keys.ToList();
+            task.Progress = 100.0 * (commandIds.IndexOf(command.CommandId) + 1) / commandIds.Count;
+            monitoringManager.ReportTaskProgressStatus(taskList);
+        }
+
+        private static void CompleteTask(IMonitoringManager monitoringManager, List<Task> taskList, Task task)
+        {
+            if (task == null)
+            {
+                return;
+            }
+
+            task.TaskStatus = TaskStatus.Completed;
+            task.Progress = 100;
+            task.RemainingTime = 0;
+            monitoringManager.LogCurrentTaskStatus(task);
+            monitoringManager.ReportTaskProgressStatus(taskList);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DraviTec.CoreApp.ObjectModel.DataType
+{
+    public enum EncryptionFormat
+    {
+        None
+    }
+}

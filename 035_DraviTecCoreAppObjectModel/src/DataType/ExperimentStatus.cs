@@ -1,0 +1,30 @@
+namespace DraviTec.CoreApp.ObjectModel.DataType
+{
+    public enum ExperimentStatus
+    {
+        Unknown,
+        Undefined,
+        New,
+        NotStarted,
+        NOT_STARTED,
+        Idle,
+        Loaded,
+        Preparing,
+        Prepared,
+        Pending,
+        Running,
+        InProcess,
+        InProgress,
+        RUN_IN_PROGRESS,
+        Paused,
+        Resume,
+        Stopped,
+        Cancelled,
+        Fail,
+        Completed,
+        Complete,
+        CompletedWithAWarning,
+        Finished,
+        RUN_COMPLETE
+    }
+}

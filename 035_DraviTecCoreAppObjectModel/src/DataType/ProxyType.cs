@@ -1,0 +1,8 @@
+namespace DraviTec.CoreApp.ObjectModel.DataType
+{
+    public enum ProxyType
+    {
+        None,
+        Manual
+    }
+}

@@ -1,0 +1,20 @@
+namespace DraviTec.CoreApp.ObjectModel.DataType
+{
+    public enum RunStatus
+    {
+        None,
+        Undefined,
+        Unknown,
+        Running,
+        Stopped,
+        Stop,
+        Aborted,
+        IsAborted,
+        Failed,
+        Succeded,
+        Successful,
+        Completed,
+        CompletedWithErrors,
+        Export
+    }
+}

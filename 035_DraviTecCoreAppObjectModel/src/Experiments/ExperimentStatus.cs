@@ -1,0 +1,13 @@
+namespace DraviTec.CoreApp.ObjectModel.Experiments
+{
+    public enum ExperimentStatus
+    {
+        NotStarted,
+        Preparing,
+        Running,
+        InProgress,
+        Paused,
+        Aborted,
+        CompletedWithAWarning
+    }
+}

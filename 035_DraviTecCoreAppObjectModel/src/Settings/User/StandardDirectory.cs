@@ -1,0 +1,67 @@
+namespace DraviTec.CoreApp.ObjectModel.Settings.User
+{
+    using System;
+    using Ralsatra.ApplicationFramework.Foundation.Model;
+
+    /// <summary>
+    /// A directory a user keeps for one kind of file.
+    /// </summary>
+    [Serializable]
+    public class StandardDirectory : ObjectModelBase
+    {
+        private DirectoryType directoryType;
+        private string directoryPath;
+        private bool isPathInvalid;
+
+        public DirectoryType DirectoryType
+        {
+            get
+            {
+                return this.directoryType;
+            }
+
+            set
+            {
+                if (!Equals(this.directoryType, value))
+                {
+                    this.directoryType = value;
+                    this.OnPropertyChanged("DirectoryType");
+                }
+            }
+        }
+
+        public string DirectoryPath
+        {
+            get
+            {
+                return this.directoryPath;
+            }
+
+            set
+            {
+                if (!Equals(this.directoryPath, value))
+                {
+                    this.directoryPath = value;
+                    this.OnPropertyChanged("DirectoryPath");
+                }
+            }
+        }
+
+        public bool IsPathInvalid
+        {
+            get
+            {
+                return this.isPathInvalid;
+            }
+
+            set
+            {
+                if (!Equals(this.isPathInvalid, value))
+                {
+                    this.isPathInvalid = value;
+                    this.OnPropertyChanged("IsPathInvalid");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using Ralsatra.ApplicationFramework.Presentation.Environments;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Unity;
+
+namespace DraviTec.CoreApp.Infrastructure
+{
+    /// <summary>
+    /// The preview an environment shows of itself (on the environment selector): it knows the
+    /// environment view model it belongs to and the environment it previews.
+    /// </summary>
+    public abstract class EnvironmentPreviewViewModelBase : ViewModelBase, IEnvironmentPreviewViewModel
+    {
+        private IEnvironmentViewModel hostEnvironmentViewModel;
+
+        protected EnvironmentPreviewViewModelBase(IUnityContainer container)
+            : base(container)
+        {
+        }
+
+        public IEnvironmentViewModel HostEnvironmentViewModel
+        {
+            get
+            {
+                return this.hostEnvironmentViewModel;
+            }
+
+            set
+            {
+                if (this.hostEnvironmentViewModel != value)
+                {
+                    this.hostEnvironmentViewModel = value;
+                    this.OnPropertyChanged("HostEnvironmentViewModel");
+                    this.OnPropertyChanged("Environment");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the environment the preview shows.
+        /// </summary>
+        public abstract ApplicationEnvironment Environment { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DraviTec.CoreApp.Infrastructure.Events.Calibration
+{
+    /// <summary>
+    /// The argument of the <see cref="MoveToTipRackViewModelEvent" />.
+    /// </summary>
+    public class MoveToTipRackViewModelEventArgs
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace DraviTec.CoreApp.Infrastructure.Events.Calibration
+{
+    /// <summary>
+    /// The argument of the <see cref="TipEjectorXYCalibrationStatusEvent" />.
+    /// </summary>
+    public class TipEjectorXYCalibrationStatusEventArgs
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
+
+namespace DraviTec.CoreApp.Infrastructure.Events
+{
+    /// <summary>
+    /// Defines the <see cref="CoreEngineSynchronousMessageEvent" />
+    /// </summary>
+    public class CoreEngineSynchronousMessageEvent : EventAggregatorEventBase<CoreEngineSynchronousMessageEventArguments>
+    {
+    }
+}

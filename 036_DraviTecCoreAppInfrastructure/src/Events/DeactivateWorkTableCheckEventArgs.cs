@@ -1,0 +1,25 @@
+namespace DraviTec.CoreApp.Infrastructure.Events
+{
+    /// <summary>
+    /// The argument of the <see cref="DeactivateWorkTableCheckEvent" />.
+    /// </summary>
+    public class DeactivateWorkTableCheckEventArgs
+    {
+        public DeactivateWorkTableCheckEventArgs(bool isCancelWorkTablePlan)
+        {
+            this.IsCancelWorkTablePlan = isCancelWorkTablePlan;
+        }
+
+        public DeactivateWorkTableCheckEventArgs(bool isCancelWorkTablePlan, bool isApplicationExiting)
+        {
+            this.IsCancelWorkTablePlan = isCancelWorkTablePlan;
+            this.IsApplicationExiting = isApplicationExiting;
+        }
+
+        public bool IsCancelWorkTablePlan { get; set; }
+
+        public bool IsApplicationExiting { get; set; }
+
+        public string ConfirmApplicationExitMessage { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace DraviTec.CoreApp.Infrastructure.Events
+{
+    /// <summary>
+    /// The argument of the <see cref="ExperimentValidEvent" />.
+    /// </summary>
+    public class ExperimentValidEventArgs
+    {
+        public List<string> UnsavedDialogList { get; private set; } = new List<string>();
+
+        public string CloseApplicationMessage { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace DraviTec.CoreApp.Infrastructure.Services
+{
+    /// <summary>
+    /// Remembers the files the user used last.
+    /// </summary>
+    public interface IMostRecentlyUsedService
+    {
+        string RecentlyLoadedTemplatePath { get; set; }
+    }
+}

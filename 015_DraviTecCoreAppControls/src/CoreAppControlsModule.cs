@@ -1,6 +1,6 @@
 namespace DraviTec.CoreApp.Controls
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Composite.Modularity;
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace DraviTec.CoreApp.Controls.PlateControls
     using System.Diagnostics.CodeAnalysis;
     using System.Windows;
     using System.Windows.Controls;
-    using DraviTec.CoreApp.Controls.ObjectModel.GatewayControl;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 
     /// <summary>

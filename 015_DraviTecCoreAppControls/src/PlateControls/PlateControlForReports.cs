@@ -5,7 +5,6 @@ namespace DraviTec.CoreApp.Controls.PlateControls
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
-    using DraviTec.CoreApp.Controls.ObjectModel.GatewayControl;
     using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
     using Ralsatra.ApplicationFramework.Foundation.Utility;

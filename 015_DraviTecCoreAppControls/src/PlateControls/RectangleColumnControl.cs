@@ -8,6 +8,7 @@ namespace DraviTec.CoreApp.Controls.PlateControls
     using System.Windows.Input;
     using System.Windows.Media;
     using CoreApp.Controls.ObjectModel;
+    using PlateControl = DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
 
     /// <summary>
     /// Rectangle plate control.

@@ -3,13 +3,11 @@ namespace DraviTec.CoreApp.Controls.PlateControls
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using Microsoft.Practices.ObjectBuilder2;
     using Ralsatra.ApplicationFramework;
     using DraviTec.CoreApp.ObjectModel.Constants;
     using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-    using DraviTec.CoreApp.Controls.ViewModel;
 
     /// <summary>
     /// Tip rack control.

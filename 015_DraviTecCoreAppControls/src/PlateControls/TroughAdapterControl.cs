@@ -8,17 +8,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Diagnostics.CodeAnalysis;
-using Ralsatra.ApplicationFramework.Presentation.LocalizationManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 using Ralsatra.ApplicationFramework.Foundation;
 using System.Globalization;
-using Ralsatra.ApplicationFramework.Foundation.Validation;
 using Ralsatra.ApplicationFramework.DataExchange;
 using DraviTec.Common.ObjectModel;
 using System.Windows.Documents;
 using Ralsatra.ApplicationFramework.Internationalization;
-using DraviTec.CoreApp.ObjectModel.TransferObject;
 using System.Windows.Media.Effects;
 #endregion
 

@@ -1,4 +1,4 @@
-using DraviTec.CoreApp.Controls.ObjectModel;
+using PlateControl = DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,7 @@ namespace DraviTec.CoreApp.Controls.TabControl
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Input;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
@@ -82,7 +82,7 @@ namespace DraviTec.CoreApp.Controls.TabControl
         /// <inheritdoc/>
         public virtual void FlexibleRemoveChildViewModel(IViewModel childViewModel)
         {
-            if (childViewModel.State != ViewModelState.Activated)
+            if (childViewModel.State == ViewModelState.Active)
             {
                 childViewModel.Deactivate();
             }

@@ -35,6 +35,37 @@ namespace DraviTec.CoreApp.Controls.ObjectModel.PlateControl
         Invalid,
         NotUsed,
         Error,
-        Trough
+        Trough,
+
+        // States the callers in the other parts use; added after the existing members so their
+        // stored numbers stay as they were.
+        AffectedPositions,
+        Available,
+        AvailableTip,
+        BackgroundWell,
+        Cal,
+        CannotTransfer,
+        CloggingWell,
+        CloggingWellSelection,
+        Current,
+        Empty_G3,
+        HighSvic,
+        IgnoreThisWell,
+        IsCalibrated,
+        IsCalibratedPartially,
+        IsTroughCalibrated,
+        Liquid,
+        MarkedCloggingWell,
+        Negative,
+        OrderNotUsed,
+        Output,
+        Positive,
+        RequestedSample,
+        TipAvailable,
+        TipUnavailable,
+        UnavailableTip,
+        Valid,
+        WaterAutoAdded_G1,
+        WaterManualAdded__G_2
     }
 }

@@ -10,7 +10,7 @@ using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.CoreApp.Controls.Resources.ErrorMessages;
+using static DraviTec.CoreApp.Controls.Resources.ErrorMessages;
 
 
 namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl

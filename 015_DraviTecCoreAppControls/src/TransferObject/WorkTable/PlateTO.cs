@@ -5,7 +5,7 @@ using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
-using DraviTec.CoreApp.Controls.Resources.ErrorMessages;
+using static DraviTec.CoreApp.Controls.Resources.ErrorMessages;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreApp.ObjectModel.DataType;
 

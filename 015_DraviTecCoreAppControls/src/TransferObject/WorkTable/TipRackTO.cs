@@ -3,10 +3,9 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     using Ralsatra.ApplicationFramework.Foundation.Model;
-    using Ralsatra.ApplicationFramework.Foundation.Persistence;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using DraviTec.CoreApp.Controls.Resources.ErrorMessages;
+    using static DraviTec.CoreApp.Controls.Resources.ErrorMessages;
     using System.Configuration;
 
     /// <summary>

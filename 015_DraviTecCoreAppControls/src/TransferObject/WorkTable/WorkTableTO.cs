@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using DraviTec.CoreApp.Controls.Commands;
 using DraviTec.CoreApp.Controls.Resources;
-using DraviTec.CoreApp.Controls.Resources.ErrorMessages;
+using static DraviTec.CoreApp.Controls.Resources.ErrorMessages;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.ObjectModel.Model;
 using DraviTec.Common.ObjectModel.Worktable;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
@@ -15,7 +13,6 @@ using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using WasteBottleStatus = DraviTec.CoreApp.ObjectModel.DataType.WasteBottleStatus;
-using DraviTec.CoreApp.Controls.TransferObject.BioAssay;
 namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
 {
     public class WorkTableTO : ObjectModelBase

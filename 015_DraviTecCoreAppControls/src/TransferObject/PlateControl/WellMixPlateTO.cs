@@ -1,0 +1,67 @@
+using Ralsatra.ApplicationFramework.Foundation.Model;
+
+namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
+{
+    /// <summary>
+    /// One well of a mix plate.
+    /// </summary>
+    public class WellMixPlateTO : ObjectModelBase
+    {
+        private string label;
+        private string tubeColor;
+        private DraviTec.Common.ObjectModel.Worktable.Position wellPosition;
+        private double wellDiameter;
+
+        public string Label
+        {
+            get { return this.label; }
+            set
+            {
+                if (this.label != value)
+                {
+                    this.label = value;
+                    this.OnPropertyChanged("Label");
+                }
+            }
+        }
+
+        public string TubeColor
+        {
+            get { return this.tubeColor; }
+            set
+            {
+                if (this.tubeColor != value)
+                {
+                    this.tubeColor = value;
+                    this.OnPropertyChanged("TubeColor");
+                }
+            }
+        }
+
+        public DraviTec.Common.ObjectModel.Worktable.Position WellPosition
+        {
+            get { return this.wellPosition; }
+            set
+            {
+                if (this.wellPosition != value)
+                {
+                    this.wellPosition = value;
+                    this.OnPropertyChanged("WellPosition");
+                }
+            }
+        }
+
+        public double WellDiameter
+        {
+            get { return this.wellDiameter; }
+            set
+            {
+                if (this.wellDiameter != value)
+                {
+                    this.wellDiameter = value;
+                    this.OnPropertyChanged("WellDiameter");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using Ralsatra.ApplicationFramework.Foundation.Model;
+using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+
+namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
+{
+    /// <summary>
+    /// An adapter in a socket, holding tubes or plates.
+    /// </summary>
+    public class AdapterTO : ObjectModelBase
+    {
+        private string adapterId;
+        private string name;
+        private double originX;
+        private double originY;
+        private RalsatraObservableList<TubeTO> tubes;
+        private RalsatraObservableList<PlateTO> plateTO;
+
+        public AdapterTO()
+        {
+            this.tubes = new RalsatraObservableList<TubeTO>();
+            this.plateTO = new RalsatraObservableList<PlateTO>();
+        }
+
+        public RalsatraObservableList<TubeTO> Tubes
+        {
+            get { return this.tubes; }
+        }
+
+        public RalsatraObservableList<PlateTO> PlateTO
+        {
+            get { return this.plateTO; }
+        }
+
+        public string AdapterId
+        {
+            get { return this.adapterId; }
+            set
+            {
+                if (this.adapterId != value)
+                {
+                    this.adapterId = value;
+                    this.OnPropertyChanged("AdapterId");
+                }
+            }
+        }
+
+        public string Name
+        {
+            get { return this.name; }
+            set
+            {
+                if (this.name != value)
+                {
+                    this.name = value;
+                    this.OnPropertyChanged("Name");
+                }
+            }
+        }
+
+        public double OriginX
+        {
+            get { return this.originX; }
+            set
+            {
+                if (this.originX != value)
+                {
+                    this.originX = value;
+                    this.OnPropertyChanged("OriginX");
+                }
+            }
+        }
+
+        public double OriginY
+        {
+            get { return this.originY; }
+            set
+            {
+                if (this.originY != value)
+                {
+                    this.originY = value;
+                    this.OnPropertyChanged("OriginY");
+                }
+            }
+        }
+    }
+}

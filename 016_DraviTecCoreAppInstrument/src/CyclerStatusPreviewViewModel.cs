@@ -4,6 +4,7 @@ namespace DraviTec.CoreApp.Instrument
     using System.Configuration;
     using System.Diagnostics.CodeAnalysis;
     using System.Threading.Tasks;
+    using Task = System.Threading.Tasks.Task;
     using System.Windows;
 
     using DraviTec.Common.Infrastructure;
@@ -22,8 +23,8 @@ namespace DraviTec.CoreApp.Instrument
     using Ralsatra.ApplicationFramework.Presentation.Environments;
 
     using global::Microsoft.Practices.Composite.Events;
-    using global::Microsoft.Practices.Unity;
-    using DraviTec.CoreApp.Instrument.Resources.Messages;
+    using global::Unity;
+    using static DraviTec.CoreApp.Instrument.Resources.Messages;
 
     /// <summary>
     /// The CyclerStatusPreviewViewModel
@@ -106,6 +107,20 @@ namespace DraviTec.CoreApp.Instrument
         private IGlobalVariableService globalVariableService;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="CyclerStatusPreviewViewModel"/> class.
+        /// </summary>
+        /// <param name="container">Unity container.</param>
+        /// <param name="eventAggregator">Event aggregator.</param>
+        /// <param name="globalVariableService">The global variable service.</param>
+        public CyclerStatusPreviewViewModel(IUnityContainer container, IEventAggregator eventAggregator, IGlobalVariableService globalVariableService)
+            : base(container)
+        {
+            this.eventAggregator = eventAggregator;
+            this.globalVariableService = globalVariableService;
+            this.coreEngineMonitoringProxy = container.Resolve<ICoreEngineMonitoringProxy>();
+        }
+
+        /// <summary>
         /// Prepares the environment preview.
         /// </summary>
         /// <example>
@@ -126,6 +141,9 @@ namespace DraviTec.CoreApp.Instrument
 
             // Subscribe Run Progress Event
             this.eventAggregator.GetEvent<InstrumentProgressIndicationEvent>().Subscribe(this.UpdateRunProgress);
+            this.eventAggregator.GetEvent<RunCompletedEvent>().Subscribe(this.OnRunCompleted);
+            this.eventAggregator.GetEvent<DeactivateRunCheckEvent>().Subscribe(this.InstrumentRunChanged);
+            this.eventAggregator.GetEvent<StepChangedEvent>().Subscribe(this.OnStepChanged);
         }
 
         /// <summary>

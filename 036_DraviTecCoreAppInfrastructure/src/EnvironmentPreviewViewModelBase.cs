@@ -36,6 +36,22 @@ namespace DraviTec.CoreApp.Infrastructure
         }
 
         /// <summary>
+        /// Gets whether the environment this preview belongs to is the active one.
+        /// </summary>
+        public bool IsEnvironmentActive
+        {
+            get { return this.hostEnvironmentViewModel != null && this.hostEnvironmentViewModel.State == ViewModelState.Active; }
+        }
+
+        /// <summary>
+        /// Gets whether the environment this preview belongs to can be activated.
+        /// </summary>
+        public bool IsEnvironmentEnabled
+        {
+            get { return this.hostEnvironmentViewModel != null && this.hostEnvironmentViewModel.CanActivate; }
+        }
+
+        /// <summary>
         /// Gets the environment the preview shows.
         /// </summary>
         public abstract ApplicationEnvironment Environment { get; }

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Environments
@@ -67,5 +69,36 @@ namespace Ralsatra.ApplicationFramework.Presentation.Environments
         }
 
         public ApplicationEnvironment ApplicationEnvironment { get; set; }
+    
+        private readonly System.Diagnostics.Stopwatch perfLogStopwatch = new System.Diagnostics.Stopwatch();
+
+        /// <summary>
+        /// Performance log of a life-cycle stage: the first call of a pair starts the clock, the
+        /// second writes the stage's duration to the diagnostic log.
+        /// </summary>
+        private void PerfLog(string stage)
+        {
+            if (!this.perfLogStopwatch.IsRunning)
+            {
+                this.perfLogStopwatch.Restart();
+                return;
+            }
+
+            this.perfLogStopwatch.Stop();
+            var message = new FixedValueRalsatraMessage(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1}: {2} ms", this.GetType().Name, stage, this.perfLogStopwatch.ElapsedMilliseconds));
+            this.GetLogger().Log(RalsatraLogLevel.Diagnostic, RalsatraLogCategory.Application, message);
+        }
+
+        protected void OnViewModelCreatePerfLog() { this.PerfLog("Create"); }
+
+        protected void OnPrepareDependenciesPerfLog() { this.PerfLog("Prepare"); }
+
+        protected void OnActivateDependenciesPerfLog() { this.PerfLog("Activate"); }
+
+        protected void OnNotifyDependenciesPerfLog() { this.PerfLog("Notify"); }
+
+        protected void OnDeactivateDependenciesPerfLog() { this.PerfLog("Deactivate"); }
+
+        protected void OnReleaseDependenciesPerfLog() { this.PerfLog("Release"); }
     }
 }

@@ -7,12 +7,12 @@ namespace DraviTec.CoreEngine.RunPlanning
     using System.IO;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-    using DraviTec.Common.ObjectModel.Resources.ErrorMessages;
+    using static DraviTec.Common.ObjectModel.Resources.ErrorMessages;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreEngine.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
 
@@ -189,6 +189,44 @@ namespace DraviTec.CoreEngine.RunPlanning
         }
 
         /// <summary>
+        /// Plans the run: the worktable planning assigns the sockets and positions of the run
+        /// configuration and writes its run script.
+        /// </summary>
+        /// <param name="runConfiguration">The run configuration to plan.</param>
+        /// <returns>The planned run configuration; null when the planning failed, which has then
+        /// been reported or logged.</returns>
+        [Tag("ServiceCall")]
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "All other exceptions are handled the same way.")]
+        public RunConfiguration PlanRun(RunConfiguration runConfiguration)
+        {
+            try
+            {
+                this.RunPlanningStatus = false;
+                var worktablePlanningAlgorithm = this.Container.Resolve<IWorktablePlanningAlgorithm>();
+                return worktablePlanningAlgorithm.PlanWorktable(runConfiguration);
+            }
+            catch (LidOpenException loe)
+            {
+                this._monitoringMgr.ReportNonContinuationMessage(loe.GetStatusMessageForPlanRun(), CoreEngineLogCategory.RunPlanning);
+                return null;
+            }
+            catch (DraviTecException qre)
+            {
+                this._monitoringMgr.ReportNonContinuationMessage(qre.GetStatusMessage(), CoreEngineLogCategory.RunPlanning);
+                return null;
+            }
+            catch (Exception ex)
+            {
+                this._monitoringMgr.Log(CoreEngineLogCategory.RunPlanning, ex);
+                return null;
+            }
+            finally
+            {
+                this.RunPlanningStatus = true;
+            }
+        }
+
+        /// <summary>
         /// Simulates a the run.
         /// </summary>
         /// <param name="runConfiguration">The run configuration for Run execution</param>
@@ -280,7 +318,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             // format. Two calls that produce the same string share one folder, and their files
             // overwrite each other.
             string dateTimeString = DateTime.Now.ToString(Runscript.RunscriptName_DateTimeString.ToString(), CultureInfo.InvariantCulture);
-            string runFolderPath = archivePath + @"\" + dateTimeString;
+            string runFolderPath = Path.Combine(archivePath, dateTimeString);
             string fileName = "Run_" + dateTimeString + ".xml";
 
             // CreateDirectory also creates any missing parents and does nothing if the folder

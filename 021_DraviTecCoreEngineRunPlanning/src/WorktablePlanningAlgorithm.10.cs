@@ -3,38 +3,31 @@
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Inventory;
-using DraviTec.Common.ObjectModel.MachineStatistics;
-using DraviTec.Common.ObjectModel.Resources.Messages;
+using static DraviTec.Common.ObjectModel.Resources.Messages;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
-using DraviTec.CoreEngine.ObjectModel.Instrument;
-using DraviTec.CoreEngine.ObjectModel.OptionCache;
-using DraviTec.CoreEngine.ObjectModel.PlateControl;
-using DraviTec.CoreEngine.ObjectModel.Protocol;
-using DraviTec.CoreEngine.ObjectModel.Resources.Messages;
-using DraviTec.CoreEngine.ObjectModel.Resources.Resx;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using DraviTec.CoreEngine.RunProcessing;
 using DraviTec.CoreEngine.RunProcessing.Commands;
 using Ralsatra.ApplicationFramework.Foundation;
-using DraviTec.Common.ObjectModel.Specification;
 using DraviTec.Common.Infrastructure;
-using DraviTec.Common.Infrastructure.Interfaces;
-using DraviTec.Common.ObjectModel.Resources.Resx;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using DraviTec.CoreEngine.ObjectModel;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Ralsatra.ApplicationFramework.Internationalization;
+using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
+using Adapter = DraviTec.Common.ObjectModel.Worktable.Adapter;
+using Accessory = DraviTec.Common.ObjectModel.Worktable.Accessory;
 
 #endregion
 
@@ -283,8 +276,8 @@ namespace DraviTec.CoreEngine.RunPlanning
         [Tag("ServiceCall")]
         private List<AdapterCombination> CreatAdapterCombination()
         {
-            var mixBlocks = unityContainer.Resolve<ICalibrationDataRepository>().CompatibleAdapterForSocket(monitoringManager.Instrument, SocketName.MixShaker);
-            var reagentBlocks = unityContainer.Resolve<ICalibrationDataRepository>().CompatibleAdapterForSocket(monitoringManager.Instrument, SocketName.ReagentBlockPosition);
+            var mixBlocks = unityContainer.Resolve<ICalibrationDataRepository>().CompatibleAdapterForSocket(monitoringManager.Instrument, SocketName.MixShaker.ToString());
+            var reagentBlocks = unityContainer.Resolve<ICalibrationDataRepository>().CompatibleAdapterForSocket(monitoringManager.Instrument, SocketName.ReagentBlockPosition.ToString());
 
             var entryList = new List<AdapterCombination>();
 
@@ -321,7 +314,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         private void CalculateEstimatedTime(Dictionary<TaskGroup, List<Command>> taskCommandList)
         {
             double estimatedTimeForTask = 0;
-            var type = typeof(ObjectModel.Resources.Messages.MessageKeys);
+            var type = typeof(DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys);
             List<PropertyInfo> properties = new List<PropertyInfo>();
             // Message keys are looked up by property name, so the run screen message id must equal
             // a public static property name of MessageKeys.

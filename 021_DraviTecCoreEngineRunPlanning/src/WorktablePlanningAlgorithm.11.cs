@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using DraviTec.CoreEngine.RunPlanning.Resources.LogMessages;
+using static DraviTec.CoreEngine.RunPlanning.Resources.LogMessages;
 using DraviTec.CoreEngine.RunProcessing.Commands;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
-using DraviTec.CoreEngine.ObjectModel.DataModel.CoreEngine;
-using DraviTec.Common.ObjectModel.SystemConfiguration;
-using DraviTec.CoreEngine.ObjectModel.SystemConfiguration;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreEngine.ObjectModel;
 using Ralsatra.ApplicationFramework.Foundation;
@@ -17,11 +14,8 @@ using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Internationalization;
-using DraviTec.CoreEngine.RunProcessing.Resources.LogMessages;
-using DraviTec.Common.ObjectModel.DataModel.CoreEngine;
 using DraviTec.Common.ObjectModel;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-using DraviTec.Common.ObjectModel.DataModel.RunProcessing;
 
 namespace DraviTec.CoreEngine.RunPlanning
 {

@@ -89,7 +89,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                     {
                         WorktableSocket suitableSocket = runConfiguration.WorktableSetup.GetAllSockets().Where(socket => socket.SocketName == socketPlateMapping.Socket.SocketName).FirstOrDefault();
                         // M2 and R2 are never chosen here.
-                        if (suitableSocket != null && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.Infrastructure.SocketName.M2.ToUpperInvariant() && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.Infrastructure.SocketName.R2.ToUpperInvariant())
+                        if (suitableSocket != null && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.ObjectModel.Worktable.SocketName.M2.ToString().ToUpperInvariant() && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.ObjectModel.Worktable.SocketName.R2.ToString().ToUpperInvariant())
                         {
                             // An adapter wider than one socket also takes the neighbour on the X
                             // side, or else on the Y side. When both extensions are set, only the
@@ -161,7 +161,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             if (selectedAdapterCombination.Key != null)
             {
                 // A TubeId of -1 marks a position with no tube, and it is skipped.
-                List<PositionPlus> positionList = selectedAdapterCombination.Key.PositionPlusList.Where(p => p.TubeId != -1).ToList();
+                List<PositionPlus> positionList = selectedAdapterCombination.Key.PositionPlusList.Where(p => p.TubeId != "-1").ToList();
 
                 // New mix and reagent adapters are built from the chosen combination's blocks.
                 // They are only placed on the worktable if they end up holding at least one tube.
@@ -209,7 +209,7 @@ namespace DraviTec.CoreEngine.RunPlanning
 
                     // MCT - Mixtube, RT - Reagent tube
                     // MT - Mixtube, RT - Reagenttube
-                    if (position.SocketName.ToUpperInvariant().Equals(DraviTec.Common.Infrastructure.SocketName.M1.ToUpperInvariant()))
+                    if (position.SocketName.ToUpperInvariant().Equals(DraviTec.Common.ObjectModel.Worktable.SocketName.M1.ToString().ToUpperInvariant()))
                     {
                         mixAdapter.Tubes.Add(newTube);
                     }

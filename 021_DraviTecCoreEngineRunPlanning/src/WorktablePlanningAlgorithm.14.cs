@@ -7,13 +7,11 @@ namespace DraviTec.CoreEngine.RunPlanning
     using System.Text;
 
     using Common;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using Ralsatra.ApplicationFramework.Foundation.Data;
-    using Ralsatra.ApplicationFramework.Foundation.ExceptionHandling;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.ObjectModel.CoreEngine.Execution;
 
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataTypes;
@@ -22,6 +20,7 @@ namespace DraviTec.CoreEngine.RunPlanning
     using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
+    using Tube = DraviTec.CoreEngine.ObjectModel.Worktable.Tube;
 
     /// <summary>
     /// Class for Worktable Planning algorithm
@@ -45,13 +44,13 @@ namespace DraviTec.CoreEngine.RunPlanning
             {
                 var selectedTube = this.inventoryManagement.GetTubeFromDB(nodePlus.TubeId, string.Empty);
 
-                if (this.runConfiguration.TubeTypePreferences.Any(tubeType => tubeType.Value.TubeTypeID == nodePlus.TubeId)
+                if (this.runConfiguration.TubeTypePreferences.Any(tubeType => tubeType.Value.TubeId == nodePlus.TubeId)
                     || (selectedTube != null
                     && selectedTube.IsCurrentlyAvailable))
                 {
                     var selectedTubeType =
                         this.runConfiguration.TubeTypePreferences.Where(
-                            tubeType => tubeType.Value.TubeTypeID == nodePlus.TubeId).FirstOrDefault();
+                            tubeType => tubeType.Value.TubeId == nodePlus.TubeId).FirstOrDefault();
 
                     // FirstOrDefault returns a default pair when the tube type is not among the
                     // preferences, so this line depends on the tube type being preferred.

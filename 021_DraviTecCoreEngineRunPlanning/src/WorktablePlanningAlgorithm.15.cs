@@ -5,11 +5,10 @@ namespace DraviTec.CoreEngine.RunPlanning
     using System.Linq;
     using System.Text;
     using Ralsatra.ApplicationFramework.Foundation.Data;
-    using Microsoft.Practices.Unity;
-    using Microsoft.Practices.ServiceLocation;
+    using Unity;
+    using CommonServiceLocator;
     using DraviTec.Common.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
-    using DraviTec.CoreEngine.Infrastructure.Common;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.Common.ObjectModel.Worktable.LiquidGrouping;
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
@@ -22,6 +21,11 @@ namespace DraviTec.CoreEngine.RunPlanning
     using DraviTec.CoreEngine.ObjectModel.Worktable;
     using DraviTec.CoreEngine.ObjectModel;
     using DraviTec.CoreEngine.Infrastructure;
+    using Tip = DraviTec.Common.ObjectModel.Worktable.Tip;
+    using Tube = DraviTec.CoreEngine.ObjectModel.Worktable.Tube;
+    using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
+    using Adapter = DraviTec.Common.ObjectModel.Worktable.Adapter;
+    using Accessory = DraviTec.Common.ObjectModel.Worktable.Accessory;
 
     public partial class WorktablePlanningAlgorithm :  IWorktablePlanningAlgorithm
 		{ 
@@ -847,7 +851,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         /// <summary>
         /// Gets the Y extension of the content of a socket.
         /// </summary>
-        private static int GetSocketExtensionY(WorktableSocket socket)
+        private static double GetSocketExtensionY(WorktableSocket socket)
         {
             // SocketContent must be non-null; pair this with a content check before projecting.
             return socket.SocketContent.SocketExtensionY;
@@ -944,7 +948,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         private static double GetTubeDeadVolume(Tube tube)
         {
             // Dead volume is the part of a tube's content that cannot be aspirated.
-            return tube.DeadVolume.Value;
+            return tube.DeadVolume;
         }
 
         /// <summary>
@@ -954,7 +958,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         {
             // Usable volume is capacity minus dead volume; for example 1500 - 100 = 1400. The
             // result is negative if the dead volume exceeds the capacity.
-            return tube.LiquidContainerSpec.Capacity - tube.DeadVolume.Value;
+            return tube.LiquidContainerSpec.Capacity - tube.DeadVolume;
         }
 
         /// <summary>

@@ -9,14 +9,11 @@ namespace DraviTec.CoreEngine.RunPlanning
     using DraviTec.Common.ObjectModel.Inventory;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.Common.ObjectModel.Worktable.LiquidGrouping;
-    using DraviTec.Common.ObjectModel.Worktable.LiquidGrouping.CustomEnums;
-    using DraviTec.Common.ObjectModel.Worktable.Supplement;
     using DraviTec.CoreEngine.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
     using DraviTec.CoreEngine.ObjectModel;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
-    using DraviTec.CoreEngine.ObjectModel.Worktable.LiquidGrouping;
     using DraviTec.CoreEngine.RunProcessing.Commands;
 
     /// <summary>

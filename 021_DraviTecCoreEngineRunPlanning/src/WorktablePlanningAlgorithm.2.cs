@@ -5,17 +5,13 @@ namespace DraviTec.CoreEngine.RunPlanning
   using System.Collections.Generic;
   using System.Linq;
   using Ralsatra.ApplicationFramework.Foundation.Logging;
-  using Ralsatra.ApplicationFramework.Foundation.Logging.Interfaces;
   using Ralsatra.ApplicationFramework.Internationalization;
-  using DraviTec.Common.Infrastructure.Interfaces;
   using DraviTec.Common.ObjectModel.DataModel.Monitoring;
   using DraviTec.Common.ObjectModel.Worktable;
   using DraviTec.Common.ObjectModel.Worktable.LiquidGrouping;
   using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
   using DraviTec.CoreEngine.Infrastructure.Interfaces;
-  using DraviTec.CoreEngine.ObjectModel.Interfaces;
   using DraviTec.CoreEngine.RunPlanning.Resources;
-  using DraviTec.CoreEngine.RunProcessing.Interfaces;
 
   public partial class WorktablePlanningAlgorithm : IWorktablePlanningAlgorithm
   {
@@ -279,7 +275,7 @@ namespace DraviTec.CoreEngine.RunPlanning
       HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.LiquidID));
       var liquidPositions = this.adapterGraph.Key.PositionPlusList.Where(x => liquidList.Contains(x.Liquid.LiquidID)).ToList();
       var tmpLiquidPositions = liquidPositions;
-      if (tmpLiquidPositions.GroupBy(i => i.SegmentNo).Count() > 1)
+      if (tmpLiquidPositions.GroupBy(i => i.Segment.Id).Count() > 1)
       {
         isSuccess = false;
       }

@@ -11,6 +11,7 @@ using DraviTec.CoreEngine.ObjectModel.Worktable;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Worktable;
+using Tube = DraviTec.CoreEngine.ObjectModel.Worktable.Tube;
 
 namespace DraviTec.CoreEngine.RunPlanning
 {
@@ -27,7 +28,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         {
             bool isOnSameAdapter = true;
             liquids = liquids.Distinct().ToList();
-            HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.Id));
+            HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.LiquidID));
             List<PositionPlus> posList = adapterGraph.Key.PositionPlusList.Where((position) => liquidList.Contains(position.LiquidID)).ToList();
             // Positions are grouped by parent adapter id, so two or more groups mean the liquids
             // are split across adapters.
@@ -50,7 +51,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             if (IsOnSameAdapter(liquids) && IsOnSameSegment(liquids))
             {
                 liquids = liquids.Distinct().ToList();
-                HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.Id));
+                HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.LiquidID));
                 List<PositionPlus> posList = adapterGraph.Key.PositionPlusList.Where((position) => liquidList.Contains(position.LiquidID)).ToList();
                 // The positions are read in list order, and each one after the first must have the
                 // adapter position id one higher than the one before it.
@@ -81,7 +82,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         {
             bool isWithSameTubeType = true;
             liquids = liquids.Distinct().ToList();
-            HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.Id));
+            HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.LiquidID));
             List<PositionPlus> posList = adapterGraph.Key.PositionPlusList.Where((position) => liquidList.Contains(position.LiquidID)).ToList();
             // Positions with zero tube capacity are left out, so they never break the single tube
             // type rule.
@@ -129,7 +130,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             bool isWithSameTubeType = true;
             PositionPlus tempPositionPlus = new PositionPlus();
             liquids = liquids.Distinct().ToList();
-            HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.Id));
+            HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.LiquidID));
             List<PositionPlus> positionPlusesChanged = new List<PositionPlus>();
             List<PositionPlus> posList = adapterGraph.Key.PositionPlusList.Where((position) => liquidList.Contains(position.LiquidID)).ToList();
             IEnumerable<PositionPlus> posListWithOutVial = posList.Where(x => x.TubeCapacity > 0);

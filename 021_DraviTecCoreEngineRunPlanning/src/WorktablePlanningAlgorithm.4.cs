@@ -11,14 +11,14 @@ namespace DraviTec.CoreEngine.RunPlanning
     using CoreEngine.Infrastructure.GozintoGraph;
     using Infrastructure;
     using Infrastructure.Interfaces;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using ObjectModel.Worktable;
-    using Ralsatra.ApplicationFramework.Foundation.CommonTypes;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Resources.LogMessages;
+    using static Resources.LogMessages;
     using RunProcessing;
+    using Tube = DraviTec.Common.ObjectModel.Worktable.Tube;
 
     #endregion Using Directives
 
@@ -96,7 +96,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                         {
                             LiquidID = position.LiquidID,
                             Volume =
-                                position.Volume - (QGVolume)gozintoGraphNodePlus.Node.InboundEdges.Sum(q => q.LiquidVolumeTransferred),
+                                position.Volume - (QGVolume)gozintoGraphNodePlus.Node.InboundEdges.Sum(q => q.Volume),
                             Name = position.LiquidName
                         };
                 }

@@ -9,15 +9,14 @@ namespace DraviTec.CoreEngine.RunPlanning
     using Ralsatra.ApplicationFramework.Internationalization;
 
     using DraviTec.Common.Infrastructure;
-    using DraviTec.Common.Infrastructure.ErrorLogging;
     using DraviTec.Common.ObjectModel.Inventory;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.Common.ObjectModel.Worktable.LiquidGrouping;
-    using DraviTec.Common.Validators;
     using DraviTec.CoreEngine.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
     using DraviTec.CoreEngine.RunPlanning.Resources;
+    using Adapter = DraviTec.CoreEngine.ObjectModel.Worktable.Adapter;
 
     public partial class WorktablePlanningAlgorithm : DraviTec.CoreEngine.Infrastructure.Interfaces.IWorktablePlanningAlgorithm
     {
@@ -34,22 +33,22 @@ namespace DraviTec.CoreEngine.RunPlanning
             {
                 // A free position counts only when its unique-tube count equals how many requested
                 // entries share its tube ID.
-                mixbay = this.adapterBlocks.MixBlock.PositionPlusList.Where(x => x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
+                mixbay = this.adapterBlocks.PositionPlusList.Where(x => x.SocketName == Constants.MIXINGBLOCK && x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
             }
             else if (adapter != null)
             {
-                reagentbay = this.adapterBlocks.ReagentBlock.PositionPlusList.Where(x => x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
+                reagentbay = this.adapterBlocks.PositionPlusList.Where(x => x.SocketName == Constants.REAGENTBLOCK && x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
             }
             else
             {
                 if (this.adapterBlocks.MixBlock != null)
                 {
-                    mixbay = this.adapterBlocks.MixBlock.PositionPlusList.Where(x => x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
+                    mixbay = this.adapterBlocks.PositionPlusList.Where(x => x.SocketName == Constants.MIXINGBLOCK && x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
                 }
 
                 if (this.adapterBlocks.ReagentBlock != null)
                 {
-                    reagentbay = this.adapterBlocks.ReagentBlock.PositionPlusList.Where(x => x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
+                    reagentbay = this.adapterBlocks.PositionPlusList.Where(x => x.SocketName == Constants.REAGENTBLOCK && x.NumberOfUniqTubeIDs == reqPositionPlusList.Count(id => id.TubeId == x.TubeId)).ToList();
                 }
             }
 
@@ -263,7 +262,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             bool retuenValue = false;
             List<PositionPlus> assignedPositionPlusList = new List<PositionPlus>();
 
-            assignedPositionPlusList = availablePositionPlusList.Where(x => x.LiquidContainer.SegmentNo == availableSegmentID).ToList();
+            assignedPositionPlusList = availablePositionPlusList.Where(x => x.Segment.Id == availableSegmentID).ToList();
             retuenValue = this.UpdateNewPositionList(reqPositionPlusList, assignedPositionPlusList, groupOrderIndex, isOptionlOnSameAdapter);
             return retuenValue;
         }

@@ -6,7 +6,7 @@ namespace DraviTec.CoreEngine.RunPlanning
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using DraviTec.Common.ObjectModel.Inventory;
     using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
@@ -55,7 +55,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 {
                     // A segment qualifies only if some position in this segment's group maps every
                     // required tube id; one missing id rejects the segment and moves to the next.
-                    if (newlist.SelectMany(p => p.Segment.SegmentTubeMappingList.Where(q => q.Position.WellIdentifier.TubeId == tubeID)).ToList().Count <= 0)
+                    if (newlist.SelectMany(p => p.Segment.SegmentTubeMappingList.Where(q => q.Tube.TubeId == tubeID)).ToList().Count <= 0)
                     {
                         fitSameSegment = false;
                         break;
@@ -222,7 +222,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 {
                     // The first position whose segment maps the tube id is returned, so list order
                     // decides ties.
-                    if (availablePosition.Segment.SegmentTubeMappingList.Where(p => p.Position.WellIdentifier.TubeId == tubeID).ToList().Count > 0)
+                    if (availablePosition.Segment.SegmentTubeMappingList.Where(p => p.Tube.TubeId == tubeID).ToList().Count > 0)
                     {
                         newPosition = availablePosition;
                         break;

@@ -11,17 +11,6 @@ namespace DraviTec.CoreEngine.RunPlanning
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "Temporarily suppressed.")]
         public DraviTec.Common.ObjectModel.Worktable.RunConfiguration PlanWorktable(DraviTec.Common.ObjectModel.Worktable.RunConfiguration runConfigurationArgs)
         {
-            // The shared target liquid list is cleared and rebuilt on every call, from top-level
-            // nodes that are leaves only.
-            DraviTec.CoreEngine.Infrastructure.RobotState.TargetLiquidsList.Clear();
-            foreach (DraviTec.Common.ObjectModel.Worktable.GozintographNode topLevelNode in runConfigurationArgs.Gozintograph.OrderedTopLevelNodes)
-            {
-                if (topLevelNode.IsLeaf())
-                {
-                    GetFinalDestinationLiquidsList(topLevelNode);
-                }
-            }
-
             runConfiguration = runConfigurationArgs;
             // Blocks from a previous planning run must not be reused for this one.
             adapterBlocks = null;
@@ -34,11 +23,22 @@ namespace DraviTec.CoreEngine.RunPlanning
                 throw new DraviTec.CoreEngine.Infrastructure.Exceptions.InsufficientPlanningInformationException();
             }
 
+            // The shared target liquid list is cleared and rebuilt on every call, from top-level
+            // nodes that are leaves only.
+            DraviTec.CoreEngine.Infrastructure.RobotState.TargetLiquidsList.Clear();
+            foreach (DraviTec.Common.ObjectModel.Worktable.GozintographNode topLevelNode in runConfigurationArgs.Gozintograph.OrderedTopLevelNodes)
+            {
+                if (topLevelNode.IsLeaf())
+                {
+                    GetFinalDestinationLiquidsList(topLevelNode);
+                }
+            }
+
             DraviTec.CoreEngine.Infrastructure.RobotState.ShowStatusMessageOnProgressBar(DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_CheckingLabwareAvailability.Id, false);
             // Labware availability is checked before any adapter combination is built.
             CheckLabwareAvailability();
 
-            using (Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork unitOfWork = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWorkFactory>().Create())
+            using (Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork unitOfWork = CommonServiceLocator.ServiceLocator.Current.GetInstance<Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWorkFactory>().Create())
             {
                 DraviTec.CoreEngine.Infrastructure.RobotState.ShowStatusMessageOnProgressBar(DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_CreatingAdapterCombination.Id, false);
                 Dictionary<AdapterCombination, GozintoGraphPlus> adapterCombinationMap = new Dictionary<AdapterCombination, GozintoGraphPlus>();

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.Framework.Translation;
 using DraviTec.CoreEngine.Infrastructure;
-using DraviTec.CoreEngine.Infrastructure.Enums;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
@@ -81,7 +80,7 @@ namespace DraviTec.CoreEngine.RunPlanning
 
             // Assignment starts only from leaf nodes. The recursion in AssignPositionForNode
             // reaches the rest of the graph through outbound edges.
-            foreach (GozintoGraphNodePlus gozintoGraphNodePlus in gozintoGraph.GozintoGraphNodePlusList.Where(x => x.Node.IsLeafNode()))
+            foreach (GozintoGraphNodePlus gozintoGraphNodePlus in gozintoGraph.GozintoGraphNodePlusList.Where(x => x.Node.IsLeaf()))
             {
                 if (!AssignPositionForNode(gozintoGraphNodePlus, combination, tubeList))
                 {

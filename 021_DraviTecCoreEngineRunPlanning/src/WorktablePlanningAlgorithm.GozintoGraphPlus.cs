@@ -10,11 +10,15 @@ using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.CoreEngine.RunPlanning.Resources.LogMessages;
+using static DraviTec.CoreEngine.RunPlanning.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Command = DraviTec.CoreEngine.RunProcessing.Commands.Command;
 using Segment = DraviTec.CoreEngine.ObjectModel.Worktable.Segment;
+using Adapter = DraviTec.Common.ObjectModel.Worktable.Adapter;
+using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
+using Accessory = DraviTec.Common.ObjectModel.Worktable.Accessory;
+using Tube = DraviTec.Common.ObjectModel.Worktable.Tube;
 
 namespace DraviTec.CoreEngine.RunPlanning
 {

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreEngine.ObjectModel.Worktable;
 using DraviTec.CoreEngine.RunProcessing;
 using DraviTec.Common.ObjectModel;
@@ -10,6 +10,7 @@ using DraviTec.Common.ObjectModel.Worktable.LiquidGrouping;
 using System.Collections.Generic;
 using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
+using Tube = DraviTec.CoreEngine.ObjectModel.Worktable.Tube;
 using System.Diagnostics.CodeAnalysis;
 
 namespace DraviTec.CoreEngine.RunPlanning

@@ -62,6 +62,11 @@ namespace DraviTec.Common.ObjectModel.DataTypes
             return new QGVolume(volume.value * factor);
         }
 
+        public static QGVolume operator *(QGVolume left, QGVolume right)
+        {
+            return new QGVolume(left.value * right.value);
+        }
+
         public static QGVolume operator /(QGVolume volume, double divisor)
         {
             return new QGVolume(volume.value / divisor);

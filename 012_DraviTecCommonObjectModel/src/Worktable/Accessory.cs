@@ -14,7 +14,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
     [DataContract]
     [KnownType(typeof(Plate))]
     [KnownType(typeof(Adapter))]
-    public class Accessory : ObjectModelBase
+    public class Accessory : SocketContent
     {
         [DataMember(Name = "AccessoryId")]
         public string AccessoryId { get; set; }

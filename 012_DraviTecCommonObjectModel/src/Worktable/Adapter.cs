@@ -13,7 +13,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
     [Serializable]
     [DataContract]
     [KnownType(typeof(Plate))]
-    public class Adapter : ObjectModelBase
+    public class Adapter : SocketContent
     {
         public Adapter()
         {
@@ -66,9 +66,6 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "IsCurrentlyAvailable")]
         public bool IsCurrentlyAvailable { get; set; }
 
-        [DataMember(Name = "IsCalibrated")]
-        public bool IsCalibrated { get; set; }
-
         [DataMember(Name = "IsCoolingBlockSupported")]
         public bool IsCoolingBlockSupported { get; set; }
 
@@ -77,11 +74,5 @@ namespace DraviTec.Common.ObjectModel.Worktable
 
         [DataMember(Name = "OriginY")]
         public double OriginY { get; set; }
-
-        [DataMember(Name = "SocketExtensionX")]
-        public double SocketExtensionX { get; set; }
-
-        [DataMember(Name = "SocketExtensionY")]
-        public double SocketExtensionY { get; set; }
     }
 }

@@ -21,6 +21,18 @@ namespace DraviTec.Common.ObjectModel.Worktable
         public Liquid Liquid { get; set; }
 
         /// <summary>
+        /// Volume needed on top of what the outbound transfers take.
+        /// </summary>
+        [DataMember(Name = "ExtraVolume")]
+        public QGVolume ExtraVolume { get; set; }
+
+        /// <summary>
+        /// The tube that holds the liquid of the node.
+        /// </summary>
+        [DataMember(Name = "Tube")]
+        public Tube Tube { get; set; }
+
+        /// <summary>
         /// The edges leading into the node. Not a DataMember: an edge carries its nodes, so the
         /// edge lists stay on the side that built the graph and the data has no cycles.
         /// </summary>

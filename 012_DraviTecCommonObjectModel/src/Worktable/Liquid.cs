@@ -31,6 +31,9 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "Concentration")]
         public decimal? Concentration { get; set; }
 
+        [DataMember(Name = "ContainerClassId")]
+        public string ContainerClassId { get; set; }
+
         [DataMember(Name = "VariationId")]
         public string VariationId { get; set; }
 

@@ -12,7 +12,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
     /// </summary>
     [Serializable]
     [DataContract]
-    public class Plate : ObjectModelBase
+    public class Plate : SocketContent
     {
         public Plate()
         {
@@ -64,9 +64,6 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "IsCoolingBlockSupported")]
         public bool IsCoolingBlockSupported { get; set; }
 
-        [DataMember(Name = "IsCalibrated")]
-        public bool IsCalibrated { get; set; }
-
         [DataMember(Name = "AllowHeightCalibration")]
         public bool AllowHeightCalibration { get; set; }
 
@@ -78,11 +75,5 @@ namespace DraviTec.Common.ObjectModel.Worktable
 
         [DataMember(Name = "OriginY")]
         public double OriginY { get; set; }
-
-        [DataMember(Name = "SocketExtensionX")]
-        public double SocketExtensionX { get; set; }
-
-        [DataMember(Name = "SocketExtensionY")]
-        public double SocketExtensionY { get; set; }
     }
 }

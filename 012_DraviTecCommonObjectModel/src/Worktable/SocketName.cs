@@ -120,6 +120,12 @@ namespace DraviTec.Common.ObjectModel.Worktable
         Pipettor3,
 
         [EnumMember]
-        LeftOutput
+        LeftOutput,
+
+        [EnumMember]
+        M2,
+
+        [EnumMember]
+        R2
     }
 }

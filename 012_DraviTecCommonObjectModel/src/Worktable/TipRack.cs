@@ -12,7 +12,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
     /// </summary>
     [Serializable]
     [DataContract]
-    public class TipRack : ObjectModelBase
+    public class TipRack : SocketContent
     {
         public TipRack()
         {

@@ -36,6 +36,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
             SocketM1 = new WorktableSocket { SocketName = "M1", SocketPositionName = "M1" };
             SocketR1 = new WorktableSocket { SocketName = "R1", SocketPositionName = "R1" };
             ExtensionSockets = new List<WorktableSocket>();
+            Quadrant = new Quadrant();
         }
 
         [DataMember(Name = "SocketA1")]
@@ -68,6 +69,9 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// <summary>
         /// Sockets added for extended labware, such as the extensions of C1 and C2.
         /// </summary>
+        [DataMember(Name = "Quadrant")]
+        public Quadrant Quadrant { get; set; }
+
         [DataMember(Name = "ExtensionSockets")]
         public List<WorktableSocket> ExtensionSockets { get; private set; }
 

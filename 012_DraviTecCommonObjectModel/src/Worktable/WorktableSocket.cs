@@ -16,7 +16,6 @@ namespace DraviTec.Common.ObjectModel.Worktable
     [KnownType(typeof(Adapter))]
     [KnownType(typeof(TipRack))]
     [KnownType(typeof(Accessory))]
-    [KnownType(typeof(Tube))]
     public class WorktableSocket : ObjectModelBase
     {
         [DataMember(Name = "SocketId")]
@@ -42,7 +41,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// the socket is empty.
         /// </summary>
         [DataMember(Name = "SocketContent")]
-        public ObjectModelBase SocketContent { get; set; }
+        public SocketContent SocketContent { get; set; }
 
         [DataMember(Name = "IsExtended")]
         public bool IsExtended { get; set; }

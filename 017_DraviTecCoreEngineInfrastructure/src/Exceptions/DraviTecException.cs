@@ -50,6 +50,16 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
         public int ErrorId { get; set; }
 
         /// <summary>
+        /// The kind of fault; <see cref="ErrorCategory.None"/> unless the thrower sets it.
+        /// </summary>
+        public ErrorCategory Category { get; set; }
+
+        /// <summary>
+        /// The text shown to the user; a caller may replace it with a formatted text.
+        /// </summary>
+        public string InformationForUser { get; set; }
+
+        /// <summary>
         /// The kind of run the exception arose in; the status messages of several subclasses
         /// depend on it.
         /// </summary>

@@ -17,6 +17,11 @@ namespace DraviTec.CoreEngine.ObjectModel.Worktable
 
         public double Capacity { get; set; }
 
+        /// <summary>
+        /// The class of containers (tube kind) the specification belongs to.
+        /// </summary>
+        public string ContainerClassID { get; set; }
+
         public double NominalCapacity { get; set; }
 
         public double DeadVolume { get; set; }

@@ -4,10 +4,12 @@ using System.Linq;
 using System.Reflection;
 using System.Net;
 using System.Net.NetworkInformation;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Settings;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.Service.Resources;
 using DraviTec.CoreEngine.Monitoring;
@@ -27,11 +29,11 @@ using System.Globalization;
 using System.Threading;
 using System.Management;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
-using DraviTec.CoreEngine.Infrastructure.Interfaces.RobotControl;
 using DraviTec.CoreEngine.Monitoring.Logging;
 using System.Net.Sockets;
 using DraviTec.CoreEngine.ObjectModel;
@@ -279,7 +281,12 @@ namespace DraviTec.CoreEngine.Service
             try
             {
                 // IMPORTANT:init rcm AFTER persistance init in order to get Port values, etc!
-                RobotState.RobotControlManager.ScanUsbPort(out isUsbController);
+                // Connecting reads and writes the instrument's records, so it runs in a unit of
+                // work of its own: no service call's is open yet.
+                using (_container.Resolve<Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWorkFactory>().Create())
+                {
+                    RobotState.RobotControlManager.ScanUsbPort(out isUsbController);
+                }
                 RobotState.IsConnectedThroughUsb = isUsbController;
             }
             catch (Exception exception)

@@ -5,7 +5,7 @@ using DraviTec.CoreEngine.Service.Resources;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;

@@ -335,7 +335,7 @@ namespace DraviTec.CoreEngine.RobotControl
             if (!RobotState.IsSimulation)
             {
                 // On real hardware, name, serial number and firmware come from the device and are
-                // written to the inventory. In simulation the simulator supplies them instead.
+                // written to the inventory. In simulation the simulator's serial number finds them.
                 this.MonitoringManager.Instrument.Name = this.MonitoringManager.Instrument.InstrumentType.ToString();
                 this.MonitoringManager.Instrument.SerialNumber = instrumentSerialNumber.ToString(CultureInfo.InvariantCulture);
                 this.MonitoringManager.Instrument.FirmwareVersion = firmwarerev;
@@ -349,6 +349,7 @@ namespace DraviTec.CoreEngine.RobotControl
             }
             else
             {
+                this.MonitoringManager.Instrument.SerialNumber = instrumentSerialNumber.ToString(CultureInfo.InvariantCulture);
                 (this.SerialCommunication as RobotSimulator).UpdateInstrument();
                 RobotState.InventoryManager.UpdateCalibratedInstrumentId(this.MonitoringManager.Instrument);
             }

@@ -561,7 +561,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
         /// </summary>
         public void UpdateCalibratedInstrumentId(Instrument connectedInstrument)
         {
-            _calibratedInstrumentId = CalibrationDataRepository.GetSetCalibratedInstrumentId(connectedInstrument);
+            _calibratedInstrumentId = connectedInstrument.Id = CalibrationDataRepository.GetSetCalibratedInstrumentId(connectedInstrument);
         }
 
         /// <summary>

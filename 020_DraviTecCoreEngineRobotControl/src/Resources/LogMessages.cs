@@ -629,7 +629,7 @@ namespace DraviTec.CoreEngine.RobotControl.Resources
 		}
 		
 		/// <summary>
-		/// Returns the Message: [{0}] Hardware revision detected '{1}'.
+		/// Returns the Message: Hardware revision detected '{0}'.
 		/// </summary>
 		public static string RobotControl_HardwareRevision
 		{
@@ -2687,7 +2687,7 @@ namespace DraviTec.CoreEngine.RobotControl.Resources
 			}
 			
 			/// <summary>
-			/// Message.{0}: [{1}] Hardware revision detected '{2}'.
+			/// Message.{0}: Hardware revision detected '{1}'.
 			/// </summary>
 			public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey RobotControl_HardwareRevision
 			{

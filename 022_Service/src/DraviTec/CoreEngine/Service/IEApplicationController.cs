@@ -70,6 +70,15 @@ namespace DraviTec.CoreEngine.Service
             return RobotState.Container.Resolve<IUnitOfWorkFactory>().Create();
         }
 
+        /// <summary>
+        /// Writes what a saving operation changed: the calibration repositories save without a
+        /// transaction of their own, and closing the unit of work does not flush its session.
+        /// </summary>
+        private static void Flush(IUnitOfWork unitOfWork)
+        {
+            ((Ralsatra.ApplicationFramework.NH.Persistence.ISessionOwner)unitOfWork).ManagedSession.Flush();
+        }
+
         #region ICoreEngineLabwareManagementProxy
 
         public void EmptyWasteBottle()
@@ -334,49 +343,55 @@ namespace DraviTec.CoreEngine.Service
 
         public void SaveOrUpdateAdapterXYCalibration(string socketName, string adapterId, string userName)
         {
-            using (UnitOfWork())
+            using (IUnitOfWork unitOfWork = UnitOfWork())
             {
                 InstrumentConfigurationManager.SaveOrUpdateAdapterXYCalibration(socketName, adapterId, userName);
+                Flush(unitOfWork);
             }
         }
 
         public void SaveOrUpdateAdapterZCalibration(string adapterId, string tubeId, string accessoryId, string method, string userName, double? adapterHeight)
         {
-            using (UnitOfWork())
+            using (IUnitOfWork unitOfWork = UnitOfWork())
             {
                 InstrumentConfigurationManager.SaveOrUpdateAdapterZCalibration(adapterId, tubeId, accessoryId, method, userName, adapterHeight);
+                Flush(unitOfWork);
             }
         }
 
         public void SaveOrUpdatePlateXYCalibration(string socketName, string plateId, string userName)
         {
-            using (UnitOfWork())
+            using (IUnitOfWork unitOfWork = UnitOfWork())
             {
                 InstrumentConfigurationManager.SaveOrUpdatePlateXYCalibration(socketName, plateId, userName);
+                Flush(unitOfWork);
             }
         }
 
         public void SaveOrUpdatePlateZCalibration(string plateId, string adapterId, string accessoryId, string method, string userName, double? plateHeight)
         {
-            using (UnitOfWork())
+            using (IUnitOfWork unitOfWork = UnitOfWork())
             {
                 InstrumentConfigurationManager.SaveOrUpdatePlateZCalibration(plateId, adapterId, accessoryId, method, userName, plateHeight);
+                Flush(unitOfWork);
             }
         }
 
         public void SaveOrUpdateTipRackCalibration(string socketName, string tipRackId, string userName)
         {
-            using (UnitOfWork())
+            using (IUnitOfWork unitOfWork = UnitOfWork())
             {
                 InstrumentConfigurationManager.SaveOrUpdateTipRackCalibration(socketName, tipRackId, userName);
+                Flush(unitOfWork);
             }
         }
 
         public void SaveOrUpdateVolumeCalibration(VolumeCalibration volumeCalibration, string userName)
         {
-            using (UnitOfWork())
+            using (IUnitOfWork unitOfWork = UnitOfWork())
             {
                 InstrumentConfigurationManager.SaveOrUpdateVolumeCalibration(volumeCalibration, userName);
+                Flush(unitOfWork);
             }
         }
 

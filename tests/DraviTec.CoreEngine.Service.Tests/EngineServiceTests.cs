@@ -1,0 +1,123 @@
+namespace DraviTec.CoreEngine.Service.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.ServiceModel;
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using DraviTec.Common.ObjectModel.Labware;
+    using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreEngine.Infrastructure;
+    using Instrument = DraviTec.Common.Infrastructure.Instrument;
+    using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
+    using Task = DraviTec.Common.ObjectModel.DataModel.Monitoring.Task;
+    using Xunit;
+
+    /// <summary>
+    /// The engine as the application reaches it: over WCF on localhost, through the service
+    /// contracts, on the simulated instrument and the engine's database.
+    /// </summary>
+    [Collection("Engine")]
+    public class EngineServiceTests
+    {
+        private readonly RunningEngine engine;
+
+        public EngineServiceTests(RunningEngine engine)
+        {
+            this.engine = engine;
+        }
+
+        [Fact]
+        public void LabwareOfTheLibraryIsListedAndFilteredForTheLabwareManager()
+        {
+            var labware = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement");
+            var all = new LabwareManagerFilterOption { Name = string.Empty, CategoryId = -1, ManufacturerId = -1, SocketName = "PD1", InstrumentName = InstalledDatabase.InstrumentName };
+
+            IList<Plate> plates = labware.GetAllPlateForLabwareManager(all, false);
+            all.Name = "384";
+            IList<Plate> filtered = labware.GetAllPlateForLabwareManager(all, false);
+
+            Assert.Equal(new[] { "P384", "P96" }, plates.Select(p => p.PlateId).OrderBy(id => id));
+            Assert.Equal("P384", filtered.Single().PlateId);
+        }
+
+        [Fact]
+        public void TheSimulatedInstrumentIsConnectedHomedAndMovesAnAxis()
+        {
+            var robot = this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess");
+            var maintenance = this.engine.Open<ICoreEngineMaintenanceProxy>("Maintenance");
+
+            maintenance.HomeAllAxes();
+            maintenance.MoveAxisAbsolute(RobotAxis.XAxis, 800);
+
+            Assert.Equal(InstrumentType.TalriTro, robot.FetchConnectedInstrument().InstrumentType);
+            Assert.True(robot.IsRobotInitialized());
+            Assert.Equal(800, RobotState.CurrentPositions[Axis.XAxis]);
+        }
+
+        [Fact]
+        public void ATipRackCalibrationIsSavedWhereTheRobotStandsAndReadBack()
+        {
+            var calibration = this.engine.Open<ICoreEngineCalibrationProxy>("Calibration");
+
+            bool before = calibration.TipRackCalibrationStatus("PD1");
+            calibration.SaveOrUpdateTipRackCalibration("PD1", "TR200", "service");
+
+            Assert.False(before);
+            Assert.True(calibration.TipRackCalibrationStatus("PD1"));
+        }
+
+        [Fact]
+        public void AServiceTaskIsScheduledAndAcknowledged()
+        {
+            var maintenance = this.engine.Open<ICoreEngineMaintenanceProxy>("Maintenance");
+            Instrument instrument = this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess").FetchConnectedInstrument();
+
+            // The application sends its maintenance settings before it asks for the schedule.
+            maintenance.FillMaintenanceSetting(new MaintenanceSetting { HEPAFilterMaxTime = 6, PipettorHeadMaxTime = 12, VacuumFilterMaxTime = 6, PinchValveMaxTime = 12, PinchValveUsageLimit = 5000, PipettorHeadUsageLimit = 300000 });
+            List<ScheduleServiceTask> schedule = maintenance.GetScheduleServiceTask(instrument);
+            ServiceTaskInfo acknowledgement = maintenance.GetAcknowledgeDetails(instrument, ServiceTask.PipettorHeadService);
+            acknowledgement.Task = "PipettorHeadService";
+            acknowledgement.UserId = "service";
+            acknowledgement.AcknowledgeDate = DateTime.Now;
+            acknowledgement.IsCompletedSuccessfully = true;
+            maintenance.SaveAcknowledge(acknowledgement);
+
+            Assert.Contains(schedule, task => task.ServiceTask == ServiceTask.PipettorHeadService);
+            Assert.Contains(maintenance.GetLastServiceTask(instrument), history => history.Task == "PipettorHeadService");
+        }
+
+        [Fact]
+        public void ARunIsRunOnTheSimulatorAndItsStatusIsCalledBackToTheApplication()
+        {
+            var callback = new RecordingCallback();
+            var monitoring = this.engine.OpenDuplex<ICoreEngineMonitoringProxy>(callback, "Monitoring");
+            monitoring.Subscribe(MessageClass.TaskProgress);
+            var planning = this.engine.Open<ICoreEngineRunPlanningProxy>("RunPlanning");
+
+            RunTasksAndResults result = planning.ExecuteRun(SmallRun.Configuration());
+
+            Assert.True(monitoring.GetIsSimulationMode());
+            Assert.Equal("AddBuffer", result.TaskList.Single().TaskName);
+            Assert.True(callback.WaitFor("ReportInstrumentState", 5000));
+            Assert.Contains(InstrumentState.RunInProgress, callback.InstrumentStates);
+            monitoring.Unsubscribe(MessageClass.TaskProgress);
+        }
+
+        [Fact]
+        public void AFailingCallReachesTheClientAsTheCallHandlersShapeIt()
+        {
+            var maintenance = this.engine.Open<ICoreEngineMaintenanceProxy>("Maintenance");
+            maintenance.HomeAllAxes();
+            Assert.True(this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess").IsRobotInitialized());
+
+            // The robot refuses a negative position; the instrument configuration call handler
+            // takes the failure and the call returns normally to the application.
+            maintenance.MoveAxisAbsolute(RobotAxis.YAxis, -100);
+
+            Assert.Equal(0, RobotState.CurrentPositions[Axis.YAxis]);
+        }
+    }
+}

@@ -1,0 +1,76 @@
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DraviTec.CoreEngine.Service.Tests
+{
+    using System;
+    using System.IO;
+    using System.ServiceModel;
+    using System.ServiceModel.Channels;
+    using Xunit;
+
+    /// <summary>
+    /// The engine started once for all tests as Program starts it from a console (simulation on,
+    /// as its configuration sets it), on an installed database in a folder of its own, and
+    /// reached over WCF on localhost at the addresses of the tests' configuration.
+    /// </summary>
+    public sealed class RunningEngine : IDisposable
+    {
+        private const string HttpAddress = "http://127.0.0.1:18731/DraviTecCoreEngine/";
+
+        private const string TcpAddress = "net.tcp://127.0.0.1:18732/DraviTecCoreEngine/";
+
+        private readonly WCFServiceHost serviceHost;
+
+        public RunningEngine()
+        {
+            this.Folder = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(this.Folder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", this.Folder);
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            InstalledDatabase.Create(this.Folder);
+
+            Program.IsSimulation = true;
+            this.serviceHost = new WCFServiceHost();
+            this.serviceHost.Start();
+        }
+
+        public string Folder { get; private set; }
+
+        /// <summary>
+        /// A channel to one of the engine's request-reply endpoints.
+        /// </summary>
+        public T Open<T>(string endpoint)
+        {
+            BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+            binding.SendTimeout = TimeSpan.FromMinutes(5);
+            return new ChannelFactory<T>(binding, new EndpointAddress(HttpAddress + endpoint)).CreateChannel();
+        }
+
+        /// <summary>
+        /// A channel to the engine's monitoring, which calls back the given object.
+        /// </summary>
+        public T OpenDuplex<T>(object callback, string endpoint)
+        {
+            Binding binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
+            return new DuplexChannelFactory<T>(new InstanceContext(callback), binding, new EndpointAddress(TcpAddress + endpoint)).CreateChannel();
+        }
+
+        public void Dispose()
+        {
+            this.serviceHost.Stop();
+            this.serviceHost.Dispose();
+            try
+            {
+                Directory.Delete(this.Folder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+
+    [CollectionDefinition("Engine")]
+    public class EngineCollection : ICollectionFixture<RunningEngine>
+    {
+    }
+}

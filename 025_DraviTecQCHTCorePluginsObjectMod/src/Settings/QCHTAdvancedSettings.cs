@@ -1,7 +1,7 @@
 namespace DraviTec.QCHTCorePlugins.ObjectModel.Settings
 {
     using System;
-    using DraviTec.CoreApp.ObjectModel.Resources.Messages;
+    using static DraviTec.CoreApp.ObjectModel.Resources.Messages;
     using DraviTec.CoreApp.ObjectModel.Settings;
     using QCHTCoreMessageKeys = DraviTec.QCHTCorePlugins.ObjectModel.Resources.Messages.MessageKeys;
     using System.Runtime.CompilerServices;

@@ -2,7 +2,7 @@ namespace DraviTec.QCHTCorePlugins.ObjectModel.Settings
 {
     using System;
     using DraviTec.CoreApp.ObjectModel.Settings;
-    using DraviTec.QCHTCorePlugins.ObjectModel.Resources.Messages;
+    using static DraviTec.QCHTCorePlugins.ObjectModel.Resources.Messages;
     using System.Runtime.CompilerServices;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 

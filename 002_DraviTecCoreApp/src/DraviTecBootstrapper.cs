@@ -13,7 +13,6 @@ namespace DraviTec.CoreApp {
     using System.Data.SqlServerCe;
     using System.Data.SqlClient;
 
-    using Ralsatra.ApplicationFramework.Presentation.Controls;
     using Ralsatra.GalteLin;
     using Ralsatra.GalteLin.Services;
     using DraviTec.Common.Infrastructure;
@@ -28,7 +27,6 @@ namespace DraviTec.CoreApp {
     using DraviTec.CoreApp.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-    using Ralsatra.ApplicationFramework.Foundation.Security.Authentication;
     using Microsoft.Practices.Composite.Regions;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
@@ -37,7 +35,7 @@ namespace DraviTec.CoreApp {
     using Ralsatra.ApplicationFramework.Foundation.Controllers;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Utility;
     using DraviTec.CoreApp.Infrastructure;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
     using Microsoft.Practices.Composite.Modularity;
     using DraviTec.CoreApp.PluginManagement;
@@ -308,6 +306,7 @@ namespace DraviTec.CoreApp {
             // IRalsatraLoggerFacade has to be registered before this point, which is why
             // base.ConfigureContainer runs first.
             ICallHandler callHandlerServiceCallsHandler = new ServiceCallHandler(Container.Resolve<IRalsatraLoggerFacade>());
+            Container.AddNewExtension<Interception>();
             Container.Configure<Interception>().AddPolicy("ServiceCallPolicy").AddMatchingRule(matchingruleServiceCalls).AddCallHandler(callHandlerServiceCallsHandler);
         }
 

@@ -2,7 +2,7 @@ using System;
 using DraviTec.Common.Infrastructure;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.ContextHelp;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -10,6 +10,7 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Security;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
+using Ralsatra.ApplicationFramework.Presentation.Environments;
 
 namespace DraviTec.CoreApp
 {

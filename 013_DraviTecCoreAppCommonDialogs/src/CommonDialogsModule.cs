@@ -1,5 +1,7 @@
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog;

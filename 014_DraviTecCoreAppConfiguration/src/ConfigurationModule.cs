@@ -1,7 +1,8 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.AuditTrailLogging;
 using Ralsatra.ApplicationFramework.Foundation.Composite;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;

@@ -3,7 +3,6 @@ using System.ServiceModel;
 using DraviTec.CoreApp.Infrastructure;
 using Ralsatra.GalteLin.Services;
 using System.ServiceModel.Description;
-using Ralsatra.GalteLin.Models;
 using DraviTec.Common.Infrastructure;
 
 /// <summary>

@@ -1,6 +1,6 @@
 namespace DraviTec.QCHTCorePlugins.InstrumentCalibration
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using DraviTec.CoreApp.ObjectModel.Plugin;
     using DraviTec.CoreApp.Infrastructure.Interfaces;

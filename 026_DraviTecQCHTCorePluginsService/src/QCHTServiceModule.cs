@@ -1,12 +1,12 @@
 using System.Reflection;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
-using DraviTec.CoreApp.Infrastructure.Interfaces.Service;
 using DraviTec.CoreApp.ObjectModel;
 using DraviTec.CoreApp.ObjectModel.DataType;
+using Instrument = DraviTec.CoreApp.ObjectModel.DataType.Instrument;
 using DraviTec.CoreApp.ObjectModel.Plugin;
 using DraviTec.QCHTCorePlugins.ObjectModel;
 using DraviTec.QCHTCorePlugins.Service.Dialogs.Advanced;

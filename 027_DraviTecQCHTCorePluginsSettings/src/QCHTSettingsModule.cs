@@ -2,12 +2,10 @@ namespace DraviTec.QCHTCorePlugins.Settings
 {
     using System.Reflection;
     using System.ServiceModel;
-    using Common.ObjectModel.ServiceContracts;
     using CoreApp.Infrastructure;
     using CoreApp.Infrastructure.Interfaces;
     using CoreApp.ObjectModel.Plugin;
-    using ObjectModel.CommonUtilities.Interfaces;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Utility;

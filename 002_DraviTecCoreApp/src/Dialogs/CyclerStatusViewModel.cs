@@ -3,7 +3,7 @@ using System.Linq;
 using DraviTec.CoreApp.Instrument;
 using DraviTec.CoreApp.Resources;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using DraviTec.CoreApp.CommonDialogs.Home.Services;
 using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
 using DraviTec.CoreApp.Infrastructure.Events;
@@ -25,6 +25,7 @@ using DraviTec.CoreApp.Utility;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+using DraviTec.CoreApp.ObjectModel.DataType;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -37,6 +38,7 @@ using Ralsatra.ApplicationFramework.Presentation.Events;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.GalteLin.Services;
 using IInformationDialogViewModel = Ralsatra.ApplicationFramework.Presentation.Dialogs.IInformationDialogViewModel;
+using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
 
 namespace DraviTec.CoreApp.Dialogs
 {
@@ -625,7 +627,7 @@ namespace DraviTec.CoreApp.Dialogs
 					// The maintenance check makes several WCF calls. It runs on a thread-pool task
 					// so that the caller, often the UI thread, is not blocked. It only runs while
 					// a session exists.
-					Task.Factory.StartNew(() =>
+					System.Threading.Tasks.Task.Factory.StartNew(() =>
 					{
 						this.ShowMaintenanceDialogs();
 					});
@@ -696,9 +698,9 @@ namespace DraviTec.CoreApp.Dialogs
 		/// Get Connected Instruments from Core Engine
 		/// </summary>
 		/// <returns>Instrument</returns>
-		private Instrument FetchConnectedInstrument()
+		private DraviTec.Common.Infrastructure.Instrument FetchConnectedInstrument()
 		{
-			Instrument instrument = null;
+			DraviTec.Common.Infrastructure.Instrument instrument = null;
             
 			var coreEngineRobotAccessProxy = Container.Resolve<ICoreEngineRobotAccessProxy>();
 			var coreEngineMaintenanceProxy = Container.Resolve<ICoreEngineMaintenanceProxy>();

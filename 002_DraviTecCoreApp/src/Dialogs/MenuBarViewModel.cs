@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.ContextHelp;
@@ -21,7 +21,6 @@ using DraviTec.CoreApp.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Events.ExperimentHandling;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
-using DraviTec.CoreApp.Infrastructure.Resources.Strings.Resources;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.CoreApp.Infrastructure.Undo.Events;
 using DraviTec.CoreApp.Infrastructure.Utility;
@@ -97,7 +96,7 @@ namespace DraviTec.CoreApp.Dialogs
             // again while the view is active.
             EnableMenu = true;
 
-            GetLogger().Log(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.OnActivate_Called_log, DisplayName));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.OnActivate_Called_log, DisplayName));
 
             // These four subscriptions are paired with the Unsubscribe calls in OnDeactivate. They
             // pass the same method groups so that each Unsubscribe matches its Subscribe. If a
@@ -123,7 +122,7 @@ namespace DraviTec.CoreApp.Dialogs
             // A deactivated menu is always disabled, whatever the last ExclusiveDisplayEvent set.
             EnableMenu = false;
 
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.OnDeactivate_Called_log, DisplayName));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.OnDeactivate_Called_log, DisplayName));
 
             eventAggregator.GetEvent<UndoStateChangedEvent>().Unsubscribe(OnUndoStateChanged);
             eventAggregator.GetEvent<OpenCloseExperimentEvent>().Unsubscribe(OpenCloseExperiemnt);
@@ -361,7 +360,7 @@ namespace DraviTec.CoreApp.Dialogs
         /// <param name="empty"></param>
         private void OnShowAboutDialogCommandExecute(EmptyCommandArgument empty)
         {
-            GetLogger().Log(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Help_About));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Help_About));
 
             // Because there is no real easy way to completely close a QWindow, I have to constantly recrieate these modal dialogs.
             var aboutDialog = Container.Resolve<IAboutDialogViewModel>();
@@ -403,7 +402,7 @@ namespace DraviTec.CoreApp.Dialogs
         /// <param name="obj"></param>
         private void OnUndoCommandExecute(EmptyCommandArgument obj)
         {
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Edit_Undo_lbl));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Edit_Undo_lbl));
 
             // Starts as false and is published so that subscribers can set CanCancelUndoRedo. If
             // any subscriber sets it to true, this undo is skipped.
@@ -446,7 +445,7 @@ namespace DraviTec.CoreApp.Dialogs
         /// <param name="obj"></param>
         private void OnRedoCommandExecute(EmptyCommandArgument obj)
         {
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Edit_Redo_lbl));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Edit_Redo_lbl));
 
             // Same veto as undo: a subscriber setting CanCancelUndoRedo to true skips the redo.
             var cancelundoargs = new CancelUndoEventArgs(false);
@@ -524,7 +523,7 @@ namespace DraviTec.CoreApp.Dialogs
 
             // Logged only after every screen has agreed to let go, so a vetoed click leaves no
             // entry.
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_OpenExperiment_lbl));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_OpenExperiment_lbl));
 
             // The open request goes out only after all four checks pass.
             eventAggregator.GetEvent<Infrastructure.Events.ExperimentHandling.OpenExperimentEvent>().Publish(new Infrastructure.Events.ExperimentHandling.OpenExperimentEventArgs());
@@ -651,7 +650,7 @@ namespace DraviTec.CoreApp.Dialogs
                 return;
             }
 
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Create_NewExperiment_Template_lbl));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_Create_NewExperiment_Template_lbl));
 
             // Published with an empty string and null, after all four checks pass.
             Container.Resolve<IEventAggregator>().GetEvent<CreateExperimentFromTemplateEvent>().Publish(new CreateExperimentFromTemplateEventArgs(string.Empty, null));
@@ -694,7 +693,7 @@ namespace DraviTec.CoreApp.Dialogs
         /// <param name="args"></param>
         private void OnSaveExperimentFromMenuExecute(EmptyCommandArgument args)
         {
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_SaveExperiment_lbl));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_SaveExperiment_lbl));
 
             eventAggregator.GetEvent<SaveExperimentFromMenuEvent>().Publish(new SaveExperimentFromMenuEventArgs());
         }
@@ -739,7 +738,7 @@ namespace DraviTec.CoreApp.Dialogs
         /// <param name="args"></param>
         private void OnSaveAsExperimentFromMenuExecute(EmptyCommandArgument args)
         {
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_SaveAs_Experiment_lbl));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, DraviTec.CoreApp.Resources.Labels.Menu_SaveAs_Experiment_lbl));
 
             eventAggregator.GetEvent<SaveAsExperimentFromMenuEvent>().Publish(new SaveAsExperimentFromMenuEventArgs());
         }
@@ -881,7 +880,7 @@ namespace DraviTec.CoreApp.Dialogs
 
             eventAggregator.GetEvent<Infrastructure.Events.ExperimentHandling.SwitchEnvironmentEvent>().Publish(new Infrastructure.Events.ExperimentHandling.SwitchEnvironmentArguments("Home"));
             // Log the action
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.OnActivate_Called_log, DraviTec.CoreApp.Resources.Labels.Menu_View_GoHomeScreen_lbl));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.OnActivate_Called_log, DraviTec.CoreApp.Resources.Labels.Menu_View_GoHomeScreen_lbl));
         }
         #endregion
 

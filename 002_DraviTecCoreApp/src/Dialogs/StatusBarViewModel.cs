@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -12,7 +12,7 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.GalteLin.Services;
 using DraviTec.CoreApp.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Events;
-using DraviTec.CoreApp.Resources.LogMessages;
+using static DraviTec.CoreApp.Resources.LogMessages;
 
 namespace DraviTec.CoreApp.Dialogs
 {

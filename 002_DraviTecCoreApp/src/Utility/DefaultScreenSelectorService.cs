@@ -8,12 +8,11 @@ namespace DraviTec.CoreApp.Utility
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
     using Ralsatra.ApplicationFramework.Foundation.Exceptions;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
-    using Ralsatra.ApplicationFramework.Presentation.Popups;
     using Ralsatra.GalteLin.Services;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 

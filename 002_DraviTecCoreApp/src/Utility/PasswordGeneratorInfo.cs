@@ -2,7 +2,7 @@ namespace DraviTec.CoreApp.Utility
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
     using Ralsatra.ApplicationFramework.Foundation.Security;
     using Ralsatra.GalteLin.Services;

@@ -11,7 +11,7 @@ using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.CoreApp.Resources;
-using DraviTec.CoreApp.Resources.ErrorMessages;
+using static DraviTec.CoreApp.Resources.ErrorMessages;
 
 namespace DraviTec.CoreApp.Utility
 {

@@ -11,8 +11,8 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
-    using Microsoft.Practices.ServiceLocation;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
+    using CommonServiceLocator;
     using DraviTec.CoreApp.Infrastructure;
     using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
     using DraviTec.CoreApp.Infrastructure.Events;
@@ -23,7 +23,6 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.CoreApp.ObjectModel;
     using DraviTec.CoreApp.ObjectModel.AuditTrail;
-    using DraviTec.CoreApp.ObjectModel.CoreEngine;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -45,7 +44,7 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
     {
         #region Fields
 
-        private static Microsoft.Practices.Unity.IUnityContainer _container;
+        private static IUnityContainer _container;
 
         private string _statusBarShutDownText;
 

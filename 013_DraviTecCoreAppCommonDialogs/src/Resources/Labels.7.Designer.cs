@@ -6,8 +6,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Resources {
     // class via a tool like ResGen or DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    [global::System.Diagnostics.DebuggerNonUserCode()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
     public partial class Labels {
 

@@ -17,7 +17,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Resources
     [SuppressMessage("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
     [DebuggerNonUserCode]
     [GeneratedCode("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
-    public class Messages
+    public partial class Messages
     {
 
         #region Private Fields

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
-using DraviTec.Common.Infrastructure.WCFService.DataContract;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.CommonDialogs.TransferObject;

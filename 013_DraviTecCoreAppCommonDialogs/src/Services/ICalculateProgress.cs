@@ -2,23 +2,20 @@
 
 using System.Collections.Generic;
 using System.Threading;
-using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.Localization;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using DraviTec.Common.ObjectModel;
-using DraviTec.Common.ObjectModel.Configuration;
 using DraviTec.Common.ObjectModel.DataModel;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.CommonDialogs.TransferObject;
 using DraviTec.CoreApp.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Events;
-using DraviTec.CoreApp.Infrastructure.Modes;
-using DraviTec.CoreApp.Infrastructure.ViewModel;
-using ISupportStateFlow = DraviTec.CoreApp.Infrastructure.ViewModel.ISupportStateFlow;
 
 #endregion Namespaces;
 

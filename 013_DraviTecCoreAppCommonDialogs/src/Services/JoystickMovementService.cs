@@ -1,4 +1,3 @@
-using Microsoft.DirectX.DirectInput;
 using Microsoft.Practices.Composite.Events;
 using DraviTec.CoreApp.Infrastructure;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;

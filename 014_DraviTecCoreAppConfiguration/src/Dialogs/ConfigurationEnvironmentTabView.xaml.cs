@@ -10,7 +10,7 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace DraviTec.CoreApp.Configuration.Dialogs
 {

@@ -1,17 +1,13 @@
 using System;
 using DraviTec.CoreApp.Infrastructure;
 using Ralsatra.ApplicationFramework.Foundation;
-using Ralsatra.ApplicationFramework.Foundation.Composite.Dialogs;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
-using Ralsatra.ApplicationFramework.Foundation.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
-using Ralsatra.ApplicationFramework.Foundation.Utilities;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
-using Ralsatra.ApplicationFramework.Presentation.General;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Resources = DraviTec.CoreApp.Configuration.Resources;
 using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager;
 using DraviTec.CoreApp.Configuration.Dialogs.Calibration;
@@ -23,10 +19,7 @@ using DraviTec.Common.ObjectModel;
 using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Utility;
-using DraviTec.CoreApp.Infrastructure.CommunicationProtocol;
-using DraviTec.CoreApp.Configuration.CommunicationObjects;
 using DraviTec.Common.Infrastructure;
-using DraviTec.Common.Infrastructure.WcfService;
 
 namespace DraviTec.CoreApp.Configuration.Dialogs
 {

@@ -33,8 +33,7 @@ using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation;
-using Microsoft.Practices.Unity;
-using DraviTec.CoreApp.ObjectModel.DataModel;
+using Unity;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using CommonErrorMessageKeys = DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys;
 using ErrorMessageKeys = DraviTec.QCHTCorePlugins.InstrumentCalibration.Resources.ErrorMessages.MessageKeys;
@@ -77,6 +76,29 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
         #endregion
 
         #region Base Members
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CalibrationWizardViewModel"/> class with
+        /// its three pages, the dialogs it shows and the services it uses, all from the plug-in's
+        /// container. Events about the control service are handled from the start; OnRelease
+        /// ends that.
+        /// </summary>
+        public CalibrationWizardViewModel(IUnityContainer container, IEventAggregator eventAggregator)
+            : base(container)
+        {
+            this.eventAggregator = eventAggregator;
+            this.sessionController = container.Resolve<ISessionController>();
+            this.volumeCalibrationViewModel = container.Resolve<IVolumeViewModel>();
+            this.tipRackCalibrationViewModel = container.Resolve<ITipRacksForQIACubeViewModel>();
+            this.labwareCalibrationViewModel = container.Resolve<ILabwareForQIACubeViewModel>();
+            this.informationDialogViewModel = container.Resolve<IInformationDialogViewModel>();
+            this.confirmationDialogViewModel = container.Resolve<IConfirmationDialogViewModel>();
+            this.errorDialogViewModel = container.Resolve<IErrorDialogViewModel>();
+            this.mostRecentlyUsedSrv = container.Resolve<IMostRecentlyUsedService>();
+            this.CreateLocalCommands();
+            this.eventAggregator.GetEvent<CoreEngineStatusCheckEvent>().Subscribe(CheckCoreEngineServiceAvailable);
+        }
+
         #endregion
 
         #region Protected Members

@@ -6,7 +6,6 @@ using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-using DraviTec.CoreApp.Controls.UIElements;
 using System.Collections.Generic;
 
 namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs

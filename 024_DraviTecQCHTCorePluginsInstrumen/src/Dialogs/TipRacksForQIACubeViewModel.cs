@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
@@ -33,7 +33,6 @@ using DraviTec.CoreApp.Infrastructure.Events.Calibration;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.CoreApp.Controls.TransferObject.Calibration;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
 using DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.CoreApp.ObjectModel;
@@ -107,6 +106,25 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
         private RalsatraCommand testTipPickupCommand;
 
         #endregion Fields
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TipRacksForQIACubeViewModel"/> class with
+        /// the events and the busy dialog from the plug-in's container, no pipettor position
+        /// view models yet (OnViewLoaded adds one per socket) and its commands.
+        /// </summary>
+        public TipRacksForQIACubeViewModel(IUnityContainer container, IEventAggregator eventAggregator)
+            : base(container)
+        {
+            this.eventAggregator = eventAggregator;
+            this.busyDialogViewModel = container.Resolve<IBusyDialogViewModel>();
+            this.pipettorPositionList = new Dictionary<SocketName, IPipettorPositionViewModel>();
+            this.sortedSockets = new List<SocketTO>();
+            this.CreateLocalCommands();
+        }
+
+        #endregion Constructor
 
         #region Methods
 

@@ -16,13 +16,12 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
     using global::Ralsatra.ApplicationFramework.Presentation.Commands;
     using global::Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
     using global::Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using global::Ralsatra.ApplicationFramework.Presentation.PresentationArgs;
     using global::Ralsatra.Theme.AttachedProperties;
 
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using DraviTec.CoreApp.CommonDialogs.TransferObject;
     using DraviTec.CoreApp.Infrastructure.Events;
@@ -34,7 +33,6 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
 
     using DraviTec.QCHTCorePlugins.InstrumentCalibration.Resources;
     using CommonMessages = DraviTec.CoreApp.CommonDialogs.Resources.Messages;
-    using global::Ralsatra.ApplicationFramework.Presentation.PresentationArgs.Service;
 
     /// <summary>
     /// VolumeViewModel

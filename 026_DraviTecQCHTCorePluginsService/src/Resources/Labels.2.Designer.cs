@@ -5,7 +5,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]    
-    public class Labels {
+    public partial class Labels {
         
         public class ResourceNames {
             

@@ -1,6 +1,6 @@
 using System;
 using System.ServiceModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.ObjectModel.Settings;

@@ -1,7 +1,7 @@
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.ObjectModel.Settings;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using System.Configuration;

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows;
 using DraviTec.CoreApp.Resources;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 

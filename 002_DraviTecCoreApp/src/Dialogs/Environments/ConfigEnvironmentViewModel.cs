@@ -2,7 +2,7 @@ using DraviTec.CoreApp.Configuration.Dialogs;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Resources;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;

@@ -1,7 +1,7 @@
 using System.Windows;
 using DraviTec.CoreApp.Resources;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Events;

@@ -9,7 +9,7 @@ namespace DraviTec.CoreApp.Utility.ContextHelp
     using System.Linq;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.ContextHelp;
     using Ralsatra.ApplicationFramework.Foundation.Logging;

@@ -9,7 +9,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Calibration.Labware
     using System.Linq;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -37,7 +37,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Calibration.Labware
     ///  This view model contains the logic for the Calibration labware UI.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Needed.")]
-    public class LabwareViewModel : FlexiblePageViewModelBase, ILabwareViewModel
+    public partial class LabwareViewModel : FlexiblePageViewModelBase, ILabwareViewModel
     {
         #region Events
 

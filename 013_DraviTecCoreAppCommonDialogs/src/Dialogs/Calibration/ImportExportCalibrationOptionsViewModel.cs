@@ -3,7 +3,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration
     using System.Configuration;
     using System.Diagnostics.CodeAnalysis;
 
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
 
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using DraviTec.CoreApp.Infrastructure.Interfaces;

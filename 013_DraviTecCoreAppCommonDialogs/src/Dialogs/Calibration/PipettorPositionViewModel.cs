@@ -1,10 +1,10 @@
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration
 {
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using DraviTec.Common.Infrastructure;
     using DraviTec.CoreApp.CommonDialogs.Resources;
-    using DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
+    using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
     using DraviTec.CoreApp.CommonDialogs.Services;
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Events.Calibration;

@@ -12,7 +12,6 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Xceed.Wpf.DataGrid;
-using Ralsatra.ApplicationFramework.Foundation.Utility.StringLocalizer;
 
 #endregion
 

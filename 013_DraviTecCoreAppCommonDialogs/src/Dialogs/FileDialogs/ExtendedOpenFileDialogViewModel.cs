@@ -11,13 +11,13 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Windows;
-    using CommonDialogs.Resources.ErrorMessages;
+    using static CommonDialogs.Resources.ErrorMessages;
     using Microsoft.Practices.Composite;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Regions;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Foundation.Logging;

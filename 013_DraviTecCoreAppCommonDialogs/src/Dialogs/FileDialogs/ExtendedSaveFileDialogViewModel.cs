@@ -14,8 +14,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
     using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.Composite.Regions;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
 
     using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -28,7 +28,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Ralsatra.ApplicationFramework.Presentation.Resources;
 
-    using DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages;
+    using static DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
 
     #endregion using directives

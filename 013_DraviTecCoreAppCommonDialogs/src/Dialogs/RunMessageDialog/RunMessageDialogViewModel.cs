@@ -3,9 +3,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunMessageDialog
 	using System;
 	using System.Diagnostics.CodeAnalysis;
 	using System.Windows;
-	using Microsoft.Practices.Unity;
+	using Unity; using Unity.Lifetime; using Unity.Resolution;
 	using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
-	using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers.Operators;
 	using Ralsatra.ApplicationFramework.Foundation.Controllers;
 	using Ralsatra.ApplicationFramework.Foundation.Logging;
 	using Ralsatra.ApplicationFramework.Internationalization;

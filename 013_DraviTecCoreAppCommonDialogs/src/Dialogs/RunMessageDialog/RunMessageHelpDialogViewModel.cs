@@ -1,5 +1,7 @@
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;

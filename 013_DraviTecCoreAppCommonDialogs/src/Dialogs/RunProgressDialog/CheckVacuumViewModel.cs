@@ -2,8 +2,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
 {
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WPF;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -17,7 +16,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
     using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
     using DraviTec.CoreApp.Controls.PlateControls;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
-    using DraviTec.CoreApp.ObjectModelConstants;
     using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
     using System;
@@ -32,7 +30,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
     using DraviTec.Common.Infrastructure;
     using DraviTec.CoreApp.ObjectModel;
     using DraviTec.Common.ObjectModel.Interfaces;
-    using DraviTec.CoreApp.CommonDialogs.Plates.View;
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Undo;
     using DraviTec.CoreApp.Infrastructure.Undo.Events;
@@ -45,7 +42,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
     /// Defines the <see cref="CheckVacuumViewModel" />
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "CN : Required for implementation.")]
-    public class CheckVacuumViewModel : ModalDialogViewModelBase, ICheckVacuumViewModel
+    public partial class CheckVacuumViewModel : ModalDialogViewModelBase, ICheckVacuumViewModel
     {
         /// <summary>
         /// Defines the _selectedWells
@@ -272,7 +269,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isRedoVacuumEnabled != value)
                 {
                     _isRedoVacuumEnabled = value;
-                    OnPropertyChanged(x => x.IsRedoVacuumEnabled);
+                    OnPropertyChanged("IsRedoVacuumEnabled");
                 }
             }
         }
@@ -292,7 +289,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_dialogHeader != value)
                 {
                     _dialogHeader = value;
-                    OnPropertyChanged(x => x.DialogHeader);
+                    OnPropertyChanged("DialogHeader");
                 }
             }
         }
@@ -312,7 +309,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_rowShapesInput != value)
                 {
                     _rowShapesInput = value;
-                    OnPropertyChanged(x => x.RowShapesInput);
+                    OnPropertyChanged("RowShapesInput");
                 }
             }
         }
@@ -332,7 +329,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_colShapesInput != value)
                 {
                     _colShapesInput = value;
-                    OnPropertyChanged(x => x.ColShapesInput);
+                    OnPropertyChanged("ColShapesInput");
                 }
             }
         }
@@ -364,7 +361,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (value != null)
                 {
                     _outputMarkedList = value;
-                    OnPropertyChanged(x => x.OutputTargetList);
+                    OnPropertyChanged("OutputTargetList");
                 }
             }
         }
@@ -384,7 +381,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_cloggingDialogTO != value)
                 {
                     _cloggingDialogTO = value;
-                    OnPropertyChanged(x => x.CloggingDialogTO);
+                    OnPropertyChanged("CloggingDialogTO");
                 }
             }
         }
@@ -404,7 +401,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_cloggingWellDialogTO != value)
                 {
                     _cloggingWellDialogTO = value;
-                    OnPropertyChanged(x => x.CloggingWellDialogTO);
+                    OnPropertyChanged("CloggingWellDialogTO");
                 }
             }
         }
@@ -444,7 +441,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 // IsMarked, re-enter Marked_PropertyChanged and toggle IsCurrentMarked again. The
                 // write needs at least one entry in _markedPositions.
                 _markedPositions[0].IsMarked = IsCurrentMarked;
-                OnPropertyChanged(x => x.IsCurrentMarked);
+                OnPropertyChanged("IsCurrentMarked");
                 ////Reattach event
                 foreach (var marked in _markedPositions)
                 {
@@ -484,7 +481,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isEnabledPositionsTable != value)
                 {
                     _isEnabledPositionsTable = value;
-                    OnPropertyChanged(x => x.IsEnabledPositionsTable);
+                    OnPropertyChanged("IsEnabledPositionsTable");
                 }
             }
         }
@@ -504,7 +501,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isEnabledStopVacuum != value)
                 {
                     _isEnabledStopVacuum = value;
-                    OnPropertyChanged(x => x.IsEnabledStopVacuum);
+                    OnPropertyChanged("IsEnabledStopVacuum");
                 }
             }
         }
@@ -524,7 +521,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isEnabledRedoVacuum != value)
                 {
                     _isEnabledRedoVacuum = value;
-                    OnPropertyChanged(x => x.IsEnabledRedoVacuum);
+                    OnPropertyChanged("IsEnabledRedoVacuum");
                 }
             }
         }
@@ -544,7 +541,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isEnabledProceed != value)
                 {
                     _isEnabledProceed = value;
-                    OnPropertyChanged(x => x.IsEnabledProceed);
+                    OnPropertyChanged("IsEnabledProceed");
                 }
             }
         }
@@ -564,7 +561,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isEnabledStopRun != value)
                 {
                     _isEnabledStopRun = value;
-                    OnPropertyChanged(x => x.IsEnabledStopRun);
+                    OnPropertyChanged("IsEnabledStopRun");
                 }
             }
         }
@@ -584,7 +581,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isVisibleStopVacuum != value)
                 {
                     _isVisibleStopVacuum = value;
-                    OnPropertyChanged(x => x.IsVisibleStopVacuum);
+                    OnPropertyChanged("IsVisibleStopVacuum");
                 }
             }
         }
@@ -604,7 +601,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isVisibleRedoVacuum != value)
                 {
                     _isVisibleRedoVacuum = value;
-                    OnPropertyChanged(x => x.IsVisibleRedoVacuum);
+                    OnPropertyChanged("IsVisibleRedoVacuum");
                 }
             }
         }
@@ -624,7 +621,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isVisibleProceed != value)
                 {
                     _isVisibleProceed = value;
-                    OnPropertyChanged(x => x.IsVisibleProceed);
+                    OnPropertyChanged("IsVisibleProceed");
                 }
             }
         }
@@ -644,7 +641,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_isVisibleStopRun != value)
                 {
                     _isVisibleStopRun = value;
-                    OnPropertyChanged(x => x.IsVisibleStopRun);
+                    OnPropertyChanged("IsVisibleStopRun");
                 }
             }
         }
@@ -664,7 +661,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 if (_selectedOption != value)
                 {
                     _selectedOption = value;
-                    OnPropertyChanged(x => x.SelectedOption);
+                    OnPropertyChanged("SelectedOption");
                 }
             }
         }
@@ -930,7 +927,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                 OutputTargetList.WellTargetSummary.Add(dialogPlateEntity);
             }
 
-            OnPropertyChanged(x => x.OutputTargetList);
+            OnPropertyChanged("OutputTargetList");
         }
 
         /// <summary>
@@ -1140,7 +1137,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
             _warningMessage.Clear();
             string shortInfoMessage = Resources.Messages.CheckVaccum_ShortInfo_msg;
             _warningMessage.AppendLine(StringFormatter.Format(CultureInfo.CurrentCulture, shortInfoMessage));
-            OnPropertyChanged(x => x.WarningMessage);
+            OnPropertyChanged("WarningMessage");
         }
 
         /// <summary>

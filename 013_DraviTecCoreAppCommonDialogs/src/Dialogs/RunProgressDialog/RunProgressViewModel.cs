@@ -5,7 +5,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
     using System.Diagnostics.CodeAnalysis;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;

@@ -4,12 +4,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Settings
     using System.Drawing.Printing;
     using System.Windows;
 
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
 
     using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Ralsatra.ApplicationFramework.Presentation.Wrappers;
 
     /// <summary>
     /// PrinterDialogViewModel

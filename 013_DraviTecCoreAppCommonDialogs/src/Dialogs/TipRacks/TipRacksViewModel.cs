@@ -10,7 +10,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
@@ -34,13 +34,14 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
     using DraviTec.CoreApp.Infrastructure.Utility;
     using DraviTec.CoreApp.ObjectModel;
     using DraviTec.CoreApp.ObjectModel.DataType;
+    using Ralsatra.ApplicationFramework.Foundation.Logging;
 
     /// <summary>
     /// Class used to display a Calibration step page view model
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "TS : Required")]
     [HasSelfValidation]
-    public class TipRacksViewModel : FlexiblePageViewModelBase, ITipRacksViewModel
+    public partial class TipRacksViewModel : FlexiblePageViewModelBase, ITipRacksViewModel
     {
         /// <summary>
         /// TipRack information
@@ -363,7 +364,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
         protected override void OnActivate()
         {
             var message = new RalsatraMessage(Resources.LogMessages.MessageKeys.Calibration_OnActivate_Called_log, this.DisplayName);
-            this.GetLogger().Log(message);
+            this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
             base.OnActivate();
 
             // These are subscribed only while the page is active, so a Perform Calibration click
@@ -378,7 +379,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
         protected override void OnDeactivate()
         {
             var message = new RalsatraMessage(Resources.LogMessages.MessageKeys.Calibration_OnDeactivate_Called_log, this.DisplayName);
-            this.GetLogger().Log(message);
+            this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
 
             this.eventAggregator.GetEvent<PerformCalibrationClickEvent>().Unsubscribe(this.OnPerformCalibrationClick);
             this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Unsubscribe(this.ShowBusyDialog);
@@ -468,15 +469,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
             }
             catch (EndpointNotFoundException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (CommunicationException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (TimeoutException tex)
             {
-                this.GetLogger().Log(tex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, tex);
             }
             finally
             {
@@ -516,15 +517,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
             }
             catch (EndpointNotFoundException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (CommunicationException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (TimeoutException time)
             {
-                this.GetLogger().Log(time);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, time);
             }
             finally
             {
@@ -554,15 +555,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
             }
             catch (EndpointNotFoundException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (CommunicationException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (TimeoutException time)
             {
-                this.GetLogger().Log(time);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, time);
             }
             finally
             {
@@ -635,9 +636,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                     RalsatraMessage message = new RalsatraMessage(Resources.Messages.MessageKeys.Calibration_TipRackCalib_Unsaved_msg);
                     var dialog = this.Container.Resolve<IConfirmationDialogViewModel>();
 
-                    this.GetLogger().Log(message);
+                    this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
                     var result = dialog.ShowConfirmation(message, Resources.Messages.Confirmation_msg);
-                    this.GetLogger().Log(new RalsatraMessage(Resources.LogMessages.MessageKeys.Calibration_UserSelection_log, result));
+                    this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, new RalsatraMessage(Resources.LogMessages.MessageKeys.Calibration_UserSelection_log, result));
 
                     if (result == MessageBoxResult.OK)
                     {
@@ -700,15 +701,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
             }
             catch (EndpointNotFoundException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (CommunicationException ex)
             {
-                this.GetLogger().Log(ex);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
             }
             catch (TimeoutException time)
             {
-                this.GetLogger().Log(time);
+                this.GetLogger().Log(RalsatraLogCategory.Exception, time);
             }
             finally
             {
@@ -786,7 +787,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
         private void OnSaveXYPositionExecute(EmptyCommandArgument args)
         {
             var message = new RalsatraMessage(Resources.LogMessages.MessageKeys.Calibration_ButtonClicked_log, Resources.Labels.Calibration_TipRack_SavePos_btn);
-            this.GetLogger().Log(message);
+            this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
 
             // Publishing false undoes the page lock and exclusive display set by
             // TipRackButtonState.
@@ -817,15 +818,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                 }
                 catch (EndpointNotFoundException ex)
                 {
-                    this.GetLogger().Log(ex);
+                    this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
                 }
                 catch (CommunicationException ex)
                 {
-                    this.GetLogger().Log(ex);
+                    this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
                 }
                 catch (TimeoutException time)
                 {
-                    this.GetLogger().Log(time);
+                    this.GetLogger().Log(RalsatraLogCategory.Exception, time);
                 }
                 finally
                 {
@@ -861,7 +862,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
         private void OnCancelCommandExecute(EmptyCommandArgument args)
         {
             var message = new RalsatraMessage(Resources.LogMessages.MessageKeys.Calibration_ButtonClicked_log, Resources.Labels.Calibration_TipRack_Cancel_btn);
-            this.GetLogger().Log(message);
+            this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
 
             this.eventAggregator.GetEvent<DisableCalibrationPagesEvent>().Publish(new DisableCalibrationPagesEventArgs(false));
             this.eventAggregator.GetEvent<ExclusiveDisplayEvent>().Publish(new ExclusiveDisplayEventArgs(false));
@@ -891,7 +892,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
         private void OnTestTipPickUpCommandExecute(EmptyCommandArgument args)
         {
             var message = new RalsatraMessage(Resources.LogMessages.MessageKeys.Calibration_ButtonClicked_log, Resources.Labels.Calibration_TipRack_TestTipPickUp_btn);
-            this.GetLogger().Log(message);
+            this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
 
             var coreEngineInstrumentConfigurationProxy = this.Container.Resolve<ICoreEngineRobotAccessProxy>();
             this.eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Subscribe(this.ShowMessage);
@@ -905,15 +906,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                 }
                 catch (EndpointNotFoundException ex)
                 {
-                    this.GetLogger().Log(ex);
+                    this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
                 }
                 catch (CommunicationException ex)
                 {
-                    this.GetLogger().Log(ex);
+                    this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
                 }
                 catch (TimeoutException time)
                 {
-                    this.GetLogger().Log(time);
+                    this.GetLogger().Log(RalsatraLogCategory.Exception, time);
                 }
                 finally
                 {
@@ -1076,15 +1077,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                     }
                     catch (EndpointNotFoundException ex)
                     {
-                        this.GetLogger().Log(ex);
+                        this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
                     }
                     catch (CommunicationException ex)
                     {
-                        this.GetLogger().Log(ex);
+                        this.GetLogger().Log(RalsatraLogCategory.Exception, ex);
                     }
                     catch (TimeoutException time)
                     {
-                        this.GetLogger().Log(time);
+                        this.GetLogger().Log(RalsatraLogCategory.Exception, time);
                     }
                     finally
                     {

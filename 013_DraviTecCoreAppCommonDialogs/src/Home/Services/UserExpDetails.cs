@@ -1,5 +1,7 @@
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using DraviTec.CoreApp.CommonDialogs.Home.ObjectModel;
 using DraviTec.CoreApp.Infrastructure;

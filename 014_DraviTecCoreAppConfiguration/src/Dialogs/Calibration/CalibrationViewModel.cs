@@ -14,7 +14,6 @@ using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using DraviTec.CoreApp.ObjectModel.Plugin;
 using DraviTec.Common.Infrastructure;
-using DraviTec.Common.ObjectModel.Utility;
 
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -23,7 +22,7 @@ using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DraviTec.CoreApp.Configuration.Dialogs.Calibration
 {

@@ -56,7 +56,7 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareBrowser
         {
             // Focus is requested on Loaded because an element not yet in the visual tree cannot
             // take keyboard focus.
-            this.FindFocusableChild().Focus();
+            FocusUtilities.FindFocusableChild(this).Focus();
         }
     }
 }

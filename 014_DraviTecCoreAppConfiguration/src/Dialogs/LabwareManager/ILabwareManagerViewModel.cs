@@ -1,15 +1,9 @@
 using System.Windows;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Ralsatra.ApplicationFramework.MessageLogging;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Services;
-using DraviTec.Common.Instrument;
-using DraviTec.Common.Infrastructure.Entities;
-using DraviTec.Common.ObjectModel.Configuration.LabwareManager;
 using DraviTec.Common.ObjectModel.Labware;
-using DraviTec.Common.ObjectModel.ObjectComparison;
 
 namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager
 {

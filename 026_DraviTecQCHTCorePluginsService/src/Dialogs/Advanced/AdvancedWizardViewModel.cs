@@ -3,7 +3,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.Advanced
     using System;
     using System.Linq;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
     using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced;
     using DraviTec.CoreApp.Infrastructure.Events;

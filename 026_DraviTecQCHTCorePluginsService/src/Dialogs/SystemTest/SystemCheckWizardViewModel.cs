@@ -8,7 +8,7 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -16,25 +16,17 @@ using Ralsatra.ApplicationFramework.Internationalization;
 
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.ConnectionCheck;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead;
+using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss;
+using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlignment;
 using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
-using DraviTec.CoreApp.Infrastructure.Interfaces.Service;
 using DraviTec.CoreApp.Infrastructure.Services;
-using DraviTec.CoreApp.Infrastructure.Utils;
 using DraviTec.CoreApp.ObjectModel;
-using DraviTec.QCHTCorePlugins.ObjectModel.Interfaces.Services;
-using DraviTec.QCHTCorePlugins.ObjectModel.MethodManagement;
-using DraviTec.QCHTCorePlugins.ObjectModel.Service;
 using DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.CheckVacuumPressure;
-using DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.WasteBottleSensor;
 using DraviTec.QCHTCorePlugins.Service.Icons;
 using DraviTec.QCHTCorePlugins.Service.Resources;
-using DraviTec.Common.Infrastructure.Services;
-using DraviTec.Common.Infrastructure.Utils;
-using DraviTec.QCHTCorePlugins.ObjectModel.Interfaces.Common;
 using DraviTec.Common.ObjectModel;
-using DraviTec.CoreApp.Infrastructure.Events.MachineEvents;
 using MessageKeys = DraviTec.QCHTCorePlugins.Service.Resources.LogMessages.MessageKeys;
 
 namespace DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity; using Unity.Lifetime;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using DraviTec.CoreApp.Infrastructure.Events;

@@ -1,5 +1,5 @@
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -22,7 +22,6 @@ using DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.CoreApp.ObjectModel.Experiments;
 using DraviTec.CoreApp.ObjectModel.Plugin;
 using DraviTec.CoreApp.ObjectModel.Settings.User;
-using DraviTec.Common.Infrastructure.Plugin;
 using DraviTec.CoreApp.Resources;
 using System;
 using System.IO;
@@ -37,6 +36,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
 using DraviTec.CoreApp.Infrastructure.Utility;
+using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
+using ExperimentStatus = DraviTec.CoreApp.ObjectModel.DataType.ExperimentStatus;
 
 namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
 {
@@ -446,7 +447,7 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
                 }
                 catch (RalsatraException exception)
                 {
-                    GetLogger().Log(RalsatraLogCategory.User, exception, logStackTrace: true);
+                    GetLogger().Log(RalsatraLogCategory.User, exception);
 
                     var errorMessage = new RalsatraMessage(Messages.MessageKeys.ExperimentEnvironment_ResourceInavalid_Document_msg);
                     IErrorDialogViewModel dialogViewModelError = Container.Resolve<IErrorDialogViewModel>();
@@ -479,7 +480,7 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
                                     {
                                         return c.AvailableInEnvironments
                                                 .Any(d => d == PluginAppEnviMappingKey.Experiment) &&
-                                                c.PluginKey.Instrument == Instrument.DraviTec;
+                                                c.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.DraviTec;
                                     }
                                     return false;
                                 })
@@ -504,7 +505,7 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
                                     {
                                         return c.AvailableInEnvironments
                                                 .Any(d => d == PluginAppEnviMappingKey.Experiment) &&
-                                                c.PluginKey.Instrument == Instrument.QIAcubeHT;
+                                                c.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT;
                                     }
                                     return false;
                                 })
@@ -539,13 +540,13 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
             }
             catch (XmlSerializationServiceException exception)
             {
-                GetLogger().Log(RalsatraLogCategory.System, exception, logStackTrace: true);
+                GetLogger().Log(RalsatraLogCategory.System, exception);
                 HandleFileSaveError(args, new RalsatraMessage(Messages.MessageKeys.ExperimentEnvironment_ResourceInavalid_Document_msg),
                     Messages.Error);
             }
             catch (RalsatraException exception)
             {
-                GetLogger().Log(RalsatraLogCategory.System, exception, logStackTrace: true);
+                GetLogger().Log(RalsatraLogCategory.System, exception);
                 // A PersistenceException, alone or as an inner exception, is rethrown with
                 // "throw;" to keep its stack. No dialog is shown and args is left as it was.
                 if (exception.IsOrContainsExceptionOfType<PersistenceException>())
@@ -721,13 +722,13 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
             }
             catch (XmlSerializationServiceException exception)
             {
-                GetLogger().Log(RalsatraLogCategory.System, exception, logStackTrace: true);
+                GetLogger().Log(RalsatraLogCategory.System, exception);
                 HandleFileSaveError(args, new RalsatraMessage(Messages.MessageKeys.ExperimentEnvironment_ResourceInavalid_Document_msg),
                     Messages.Error);
             }
             catch (RalsatraException exception)
             {
-                GetLogger().Log(RalsatraLogCategory.System, exception, logStackTrace: true);
+                GetLogger().Log(RalsatraLogCategory.System, exception);
                 if (exception.IsOrContainsExceptionOfType<PersistenceException>())
                 {
                     throw;
@@ -816,7 +817,7 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
                     var dialogViewModelError = container.Resolve<IErrorDialogViewModel>();
                     var errorMessage = new RalsatraMessage(Messages.MessageKeys.ExperimentEnvironment_ResourceInavalid_Document_msg);
                     dialogViewModelError.ShowError(errorMessage, Messages.Error);
-                    GetLogger().Log(RalsatraLogCategory.User, exception, logStackTrace: true);
+                    GetLogger().Log(RalsatraLogCategory.User, exception);
                     GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, errorMessage);
                     eventAggregator.GetEvent<SwitchEnvironmentEvent>().Publish(new SwitchEnvironmentArguments(PluginAppEnviMappingKey.Home));
                 }
@@ -936,7 +937,7 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
         /// <summary>
         /// Applies the same work-table and run vetoes as CloseTab before showing the open dialog.
         /// </summary>
-        public void OnOpenExperimentCommandExecute(EmptyCommandArgument args)
+        public void OnOpenExperimentCommandExecute(EmptyCommandArgument argument)
         {
             var goToEnvMessage = new RalsatraMessage(LogMessages.MessageKeys.ButtonClicked_log, Labels.Menu_OpenExperiment_lbl);
             GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, goToEnvMessage);

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using DraviTec.CoreApp.Resources;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 
 

@@ -1,6 +1,6 @@
 using DraviTec.CoreApp.Resources;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 

@@ -2,7 +2,7 @@ using System;
 
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs;
 using DraviTec.CoreApp.Controls.TabControl;

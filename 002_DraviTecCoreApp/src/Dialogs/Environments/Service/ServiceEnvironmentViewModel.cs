@@ -1,12 +1,12 @@
 using System;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Environments;
 using DraviTec.CoreApp.Infrastructure.Events;
-using DraviTec.CoreApp.Resources.LogMessages;
+using static DraviTec.CoreApp.Resources.LogMessages;
 
 // MISRA C# Required Compiler Directives
 #pragma warning disable 1591

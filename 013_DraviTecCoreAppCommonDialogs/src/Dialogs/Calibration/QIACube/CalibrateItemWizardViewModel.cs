@@ -4,7 +4,9 @@ using System.Linq;
 using System.ServiceModel;
 using System.Windows;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using DraviTec.CoreApp.Controls;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.Infrastructure;
@@ -30,7 +32,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
     /// <summary>
     /// View model of the calibrate item wizard.
     /// </summary>
-    public class CalibrateItemWizardViewModel : FlexibleWizardViewModelBase, ICalibrateItemWizardViewModel
+    public partial class CalibrateItemWizardViewModel : FlexibleWizardViewModelBase, ICalibrateItemWizardViewModel
     {
         protected override void OnActivate()
         {

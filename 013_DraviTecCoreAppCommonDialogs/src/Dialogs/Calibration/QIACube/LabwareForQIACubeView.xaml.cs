@@ -4,11 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.MVVM.Application;
-using Ralsatra.ApplicationFramework.Presentation.MVVM.Container;
-using Ralsatra.WindowsOS.I18NScheme;
-using DraviTec.CoreApp.CommonDialogs.Properties;
-using Ralsatra.WindowsOS.I18NScheme.Element;
 using Ralsatra.Theme;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube

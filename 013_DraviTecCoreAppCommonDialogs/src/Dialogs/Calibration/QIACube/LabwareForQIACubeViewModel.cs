@@ -11,7 +11,9 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
@@ -34,6 +36,7 @@ using DraviTec.CoreApp.Infrastructure.Events.Calibration;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using DraviTec.CoreApp.ObjectModel.DataType;
+using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
 #endregion
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
@@ -43,7 +46,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling",
          Justification = "Needed.")]
-    public class LabwareForQIACubeViewModel : FlexiblePageViewModelBase, ILabwareForQIACubeViewModel
+    public partial class LabwareForQIACubeViewModel : FlexiblePageViewModelBase, ILabwareForQIACubeViewModel
     {
         #region Member Variables
         /// <summary>

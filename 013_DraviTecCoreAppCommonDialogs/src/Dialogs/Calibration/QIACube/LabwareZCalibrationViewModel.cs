@@ -10,7 +10,9 @@ using System.Threading.Tasks;
 using System.Windows.Media;
 
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -1923,14 +1925,14 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     this.CustomControl = true;                    
                     this.CretaeDummyDataForCustomPlate();
                 }
-                else if (this.AdapterInformation.Shape == "Circular")
+                else if (this.AdapterInformation.Shape.ToString() == "Circular")
                 {
                     this.CircularControl = true;
                     // Tubes whose trimmed, upper-cased label equals Labels.Tip_Label are not
                     // counted. For example, 13 tubes with one such label give 12 sockets.
                     this.NumberOfWells = (from wells in this.AdapterInformation.Tubes where wells.Position.Label.Trim().ToUpper(CultureInfo.InvariantCulture) != Labels.Tip_Label select wells).Count();
                 }
-                else if (this.AdapterInformation.Shape == "Rectangle" || this.AdapterInformation.Shape == "Square")
+                else if (this.AdapterInformation.Shape.ToString() == "Rectangle" || this.AdapterInformation.Shape.ToString() == "Square")
                 {
                     this.StandardControl = true;
                     // The grid size is the largest row and column present, for example 8 rows by
@@ -1950,11 +1952,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             {
                 // Shape names are compared case-sensitively. Any plate shape other than
                 // CustomTrough falls back to the standard grid.
-                if (this.PlateInformation.Shape == "Rectangle" || this.PlateInformation.Shape == "Square")
+                if (this.PlateInformation.Shape.ToString() == "Rectangle" || this.PlateInformation.Shape.ToString() == "Square")
                 {
                     this.CreateControlForStandardPlate();
                 }
-                else if (this.PlateInformation.Shape == "CustomTrough")
+                else if (this.PlateInformation.Shape.ToString() == "CustomTrough")
                 {
                     this.CustomControl = true;                    
                     this.CretaeDummyDataForCustomPlate();

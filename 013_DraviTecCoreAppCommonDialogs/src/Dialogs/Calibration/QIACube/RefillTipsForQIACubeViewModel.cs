@@ -1,6 +1,8 @@
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Calibration;
 using DraviTec.CoreApp.CommonDialogs.Resources;
@@ -23,6 +25,7 @@ using WorktableSetup = DraviTec.Common.ObjectModel.Worktable.WorktableSetup;
 using WorktableSocket = DraviTec.Common.ObjectModel.Worktable.WorktableSocket;
 using TipRack = DraviTec.Common.ObjectModel.Worktable.TipRack;
 using Position = DraviTec.Common.ObjectModel.Worktable.Position;
+using SocketName = DraviTec.Common.ObjectModel.Worktable.SocketName;
  
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
 {

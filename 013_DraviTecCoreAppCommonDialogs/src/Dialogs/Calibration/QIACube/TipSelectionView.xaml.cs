@@ -7,7 +7,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
     using System.Windows;
     using System.Windows.Diagnostics;
     using System.Windows.Input;
-    using Ralsatra.ApplicationFramework.Foundation.Utilities.Diagnostics;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Ralsatra.ApplicationFramework.Presentation.Utility;
 

@@ -4,7 +4,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
@@ -14,8 +14,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
     using DraviTec.CoreApp.Controls.PlateControls;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-    using DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
+    using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
     using DraviTec.CoreApp.ObjectModel.DataType;
+    using SocketName = DraviTec.Common.ObjectModel.Worktable.SocketName;
 
     /// <summary>
     /// Calibration view model.

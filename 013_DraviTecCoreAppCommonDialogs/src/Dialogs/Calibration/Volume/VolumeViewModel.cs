@@ -11,7 +11,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
     using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
@@ -22,20 +22,16 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
     using Ralsatra.Theme.AttachedProperties;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.Calibration;
-    using DraviTec.CoreApp.CommonDialogs.Commands;
     using DraviTec.CoreApp.CommonDialogs.Events;
     using DraviTec.CoreApp.CommonDialogs.Resources;
-    using DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
+    using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
     using DraviTec.CoreApp.CommonDialogs.TransferObject;
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Events.Calibration;
     using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
-    using DraviTec.CoreApp.Infrastructure.Events.Utility;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
-    using DraviTec.CoreApp.Infrastructure.Mpe;
     using DraviTec.CoreApp.Infrastructure.Utility;
     using DraviTec.CoreApp.ObjectModel;
-    using DraviTec.CoreApp.ObjectModel.Authentication;
     using Messages = DraviTec.CoreApp.CommonDialogs.Resources.Messages;
 
     /// <summary>

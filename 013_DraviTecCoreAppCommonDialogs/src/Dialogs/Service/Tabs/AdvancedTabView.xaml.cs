@@ -1,4 +1,3 @@
-using DraviTec.CoreApp.Infrastructure.Interfaces.Service;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using System.Windows;
 using System.Windows.Controls;

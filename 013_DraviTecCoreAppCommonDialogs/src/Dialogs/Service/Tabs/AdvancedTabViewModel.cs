@@ -4,7 +4,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
     using System.Linq;
 
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
 
     using DraviTec.Common.Infrastructure;
     using DraviTec.CoreApp.Infrastructure;
@@ -14,7 +14,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
     using DraviTec.CoreApp.Infrastructure.ServiceControllers;
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.CoreApp.ObjectModel.Plugin;
-    using DraviTec.Common.ObjectModel.Localization.Resources;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
     /// <summary>

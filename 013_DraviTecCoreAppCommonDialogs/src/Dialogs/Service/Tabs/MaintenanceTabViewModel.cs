@@ -6,12 +6,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
   using System.Configuration;
 
   using Microsoft.Practices.Composite.Events;
-  using Microsoft.Practices.Unity;
+  using Unity; using Unity.Lifetime; using Unity.Resolution;
 
   using Ralsatra.ApplicationFramework.Internationalization;
   using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
-  using DraviTec.Common.Infrastructure.Configuration;
   using DraviTec.CoreApp.Infrastructure.Events;
   /// <summary>
   /// A view model that resides over the base
@@ -77,7 +76,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
               p => p.AvailableInEnvironments.Any(d => d == "Virtual Instrument")
                   && p.PluginKey.Instrument.ToString().Equals(ConfigurationManager.AppSettings["DynamicInstrumentVersion"])).FirstOrDefault();
 
-        ObjectModel.Plugin.CorePluginKey cKey = corePlugin.PluginKey as ObjectModel.Plugin.CorePluginKey;
+        CoreApp.ObjectModel.Plugin.CorePluginKey cKey = corePlugin.PluginKey as CoreApp.ObjectModel.Plugin.CorePluginKey;
 
 
         this.exercisePumpViewModel =

@@ -3,12 +3,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
     using System.Linq;
 
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
 
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
     using DraviTec.Common.Infrastructure;
-    using DraviTec.CoreApp.Controls.Attributes;
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
     using DraviTec.CoreApp.Infrastructure.Interfaces;

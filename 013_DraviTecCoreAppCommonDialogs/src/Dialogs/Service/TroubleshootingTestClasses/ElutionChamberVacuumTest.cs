@@ -1,15 +1,17 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.CommonDialogs.TransferObject;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using DraviTec.CoreApp.Infrastructure;
-using DraviTec.CoreApp.ObjectModel.DataModel.UserManagement;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
 using System;
 using System.ServiceModel;
+using TestResult = DraviTec.CoreApp.CommonDialogs.TransferObject.TestResult;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClasses
 {

@@ -1,6 +1,6 @@
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClasses
 {
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
@@ -9,6 +9,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClas
     using DraviTec.CoreApp.Infrastructure.Utility;
     using System;
     using System.ServiceModel;
+    using TestResult = DraviTec.CoreApp.CommonDialogs.TransferObject.TestResult;
 
     /// <summary>
     /// The vacuum calibration and transfer carriage sealing test.

@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.CommonDialogs.Resources;

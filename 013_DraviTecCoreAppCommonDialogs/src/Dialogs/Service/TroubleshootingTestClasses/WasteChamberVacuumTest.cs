@@ -1,5 +1,7 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClasses;

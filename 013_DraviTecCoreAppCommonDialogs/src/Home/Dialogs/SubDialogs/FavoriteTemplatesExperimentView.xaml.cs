@@ -4,9 +4,7 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using JetBrains.Annotations;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using DraviTec.CoreApp.CommonDialogs.Home.Dialogs.ManageMethods.SubDialogs;
 
 #endregion
 
@@ -15,7 +13,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Home.Dialogs.SubDialogs
     /// <summary>
     ///     Interaction logic for FavoriteTemplatesExperimentView.xaml
     /// </summary>
-    [UsedImplicitly]
     public partial class FavoriteTemplatesExperimentView : QiaViewBase, IFavoriteTemplatesExperimentView
     {
         #region Constructor

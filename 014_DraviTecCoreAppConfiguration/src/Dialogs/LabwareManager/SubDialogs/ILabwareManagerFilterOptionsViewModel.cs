@@ -1,8 +1,6 @@
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using DraviTec.Common.Instrument;
-using DraviTec.Common.Infrastructure.Entities;
 using DraviTec.Common.ObjectModel.Labware;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 

@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
@@ -237,7 +237,7 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs
 
     private IList<Tube> ApplyFilterTubeFilter(IList<Tube> tubeList, ICoreEngineLabwareManagementProxy instrumentConfigurationProxy, RalsatraMessage ralsatraMessage)
     {
-      tubeList = ((ILabwareManagement) instrumentConfigurationProxy).GetAllTubeForLabwareManager(this.FilterOption, true);
+      tubeList = instrumentConfigurationProxy.GetAllTubeForLabwareManager(this.FilterOption, true);
       if (tubeList.Count == 0)
       {
         this._informationDialogViewModel.ShowInformation(ralsatraMessage, Labels.InformationDialog_HeaderName_lbl);
@@ -262,7 +262,7 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs
 
     private IList<Plate> ApplyFilterPlateHelper(IList<Plate> plateList, ICoreEngineLabwareManagementProxy instrumentConfigurationProxy, RalsatraMessage ralsatraMessage)
     {
-      plateList = ((ILabwareManagement) instrumentConfigurationProxy).GetAllPlateForLabwareManager(this.FilterOption, true);
+      plateList = instrumentConfigurationProxy.GetAllPlateForLabwareManager(this.FilterOption, true);
       if (plateList.Count == 0)
       {
         this._informationDialogViewModel.ShowInformation(ralsatraMessage, Labels.InformationDialog_HeaderName_lbl);
@@ -284,7 +284,7 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs
 
     private IList<Adapter> ApplyFilterAdapterHelper(IList<Adapter> adapterList, ICoreEngineLabwareManagementProxy instrumentConfigurationProxy, RalsatraMessage ralsatraMessage)
     {
-      adapterList = ((ILabwareManagement) instrumentConfigurationProxy).GetAllAdapterForLabwareManager(this.FilterOption);
+      adapterList = instrumentConfigurationProxy.GetAllAdapterForLabwareManager(this.FilterOption);
       // Only the adapter path tolerates a null reply. A null is returned unchanged and reaches the
       // publish step.
       if (adapterList != null)

@@ -1,5 +1,6 @@
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
@@ -9,8 +10,8 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs.LabwareFilterResults;
 using DraviTec.CoreApp.Configuration.Events;
-using DraviTec.CoreApp.Configuration.Utility;
 using DraviTec.CoreApp.Infrastructure.Utility;
+using DraviTec.CoreApp.Configuration.Utility;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.Common.ObjectModel.Worktable;
 using System.Collections.Generic;
@@ -270,11 +271,11 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs
                 // R1 socket across all adapters, and one adapter covering M1 with another covering
                 // R1 is enough. QIAcubeHT needs only R1. Any other instrument type never produces
                 // an adapter error.
-                if (ConfigurationManager.AppSettings["InstrumentType"].Equals(InstrumentType.DraviTec) && !(m1sect && r1sect))
+                if (ConfigurationManager.AppSettings["InstrumentType"].Equals(InstrumentType.DraviTec.ToString()) && !(m1sect && r1sect))
                 {
                     this.ErrorMessage = Messages.QGAdapterNotAvailable_msg;
                 }
-                else if (ConfigurationManager.AppSettings["InstrumentType"].Equals(InstrumentType.QIAcubeHT))
+                else if (ConfigurationManager.AppSettings["InstrumentType"].Equals(InstrumentType.QIAcubeHT.ToString()))
                 {
                     if (!r1sect)
                     {

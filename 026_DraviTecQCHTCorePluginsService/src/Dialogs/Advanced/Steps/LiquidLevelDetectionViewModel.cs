@@ -1,6 +1,6 @@
 namespace DraviTec.QCHTCorePlugins.Service.Dialogs.Advanced.Steps
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Specialized;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.HEPAFilter;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using Ralsatra.ApplicationFramework.Internationalization;

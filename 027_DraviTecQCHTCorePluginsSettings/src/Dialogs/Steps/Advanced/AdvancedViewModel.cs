@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
@@ -12,7 +12,7 @@ using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.ObjectModel.AuditTrail;
 using DraviTec.QCHTCorePlugins.ObjectModel.Settings;
 using DraviTec.QCHTCorePlugins.Settings.Resources;
-using DraviTec.QCHTCorePlugins.Settings.Resources.Messages;
+using static DraviTec.QCHTCorePlugins.Settings.Resources.Messages;
 
 namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps.Advanced
 {
@@ -179,7 +179,7 @@ namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps.Advanced
             var sessionController = this.Container.Resolve<ISessionController>();
             // With no active session the user has no access, whatever the permission.
             this._userHasAdvancedSettingsAccessPermission = sessionController.IsSessionActive &&
-                                                           sessionController.CurrentUserHasPermission(CommonApp.Infrastructure.Interfaces.Permissions.AdvancedSettingsUpdatePermissionName);
+                                                           sessionController.CurrentUserHasPermission(CoreApp.Infrastructure.Interfaces.Permissions.AdvancedSettingsUpdatePermissionName);
         }
         #endregion
 

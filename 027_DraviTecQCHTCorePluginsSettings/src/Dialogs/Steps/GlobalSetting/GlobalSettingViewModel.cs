@@ -1,7 +1,7 @@
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Settings;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
@@ -12,7 +12,7 @@ using DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.CoreApp.ObjectModel.Settings;
 using DraviTec.QCHTCorePlugins.ObjectModel.Settings;
 using DraviTec.QCHTCorePlugins.Settings.Resources;
-using DraviTec.QCHTCorePlugins.Settings.Resources.Messages;
+using static DraviTec.QCHTCorePlugins.Settings.Resources.Messages;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
@@ -44,7 +44,7 @@ namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps.GlobalSetting
     /// Class that represents the viewmodel instance for the GlobalSetting
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Can't avoid")]
-    public class GlobalSettingViewModel : FixedPageViewModelBase, IGlobalSettingViewModel
+    public partial class GlobalSettingViewModel : FixedPageViewModelBase, IGlobalSettingViewModel
     {
         /// <summary>
         /// Container pointer

@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
@@ -6,7 +8,7 @@ using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
+using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
 using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
 using DraviTec.CoreApp.Controls.PlateControls;
 using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
@@ -16,6 +18,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using SocketName = DraviTec.Common.ObjectModel.Worktable.SocketName;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
 {

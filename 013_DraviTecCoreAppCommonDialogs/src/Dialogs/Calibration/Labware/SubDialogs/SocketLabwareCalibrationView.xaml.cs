@@ -1,5 +1,4 @@
 using System.Windows;
-using DraviTec.CoreApp.CommonDialogs.Properties;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 

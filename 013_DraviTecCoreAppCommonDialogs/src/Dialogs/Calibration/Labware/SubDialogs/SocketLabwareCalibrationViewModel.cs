@@ -9,7 +9,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
     using System.Threading.Tasks;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;    
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -43,7 +43,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
     /// OnActivate read the values they set.
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "mc : Required")]
-    public class SocketLabwareCalibrationViewModel : FlexiblePageViewModelBase, ISocketLabwareCalibrationViewModel
+    public partial class SocketLabwareCalibrationViewModel : FlexiblePageViewModelBase, ISocketLabwareCalibrationViewModel
     {
         #region Fields 
         private TipRack tipRackInformation;
@@ -1355,7 +1355,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                     this.CreateDummyDataForMixPlate();
                     return;
                 }
-                else if (this.AdapterInformation.Shape == "CIRCULAR")
+                else if (this.AdapterInformation.Shape.ToString() == "CIRCULAR")
                 {
                     this.IsShowWellLabelsCustom = false;
                     this.CircularControl = true;
@@ -1368,7 +1368,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                         this.NumberOfWells = this.sampleAdapterPositions.Count;
                     }
                 }
-                else if (this.AdapterInformation.Shape == "REGULAR" || this.AdapterInformation.Shape == "SQUARED")
+                else if (this.AdapterInformation.Shape.ToString() == "REGULAR" || this.AdapterInformation.Shape.ToString() == "SQUARED")
                 {
                     this.StandardControl = true;
                     // The grid size is the highest row and column in use: tubes in rows 1–8 and
@@ -1377,7 +1377,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                     this.ColShapesInputCalibration = this.AdapterInformation.Tubes.Select(a => a.Position.Column).Max();
                     this.CreateDummyDataForInputPlateForTube();
                 }
-                else if (this.AdapterInformation.Shape == "STRIPED")
+                else if (this.AdapterInformation.Shape.ToString() == "STRIPED")
                 {
                     this.CustomTubeControl = true;
                     this.IsShowWellLabelsCustom = false;
@@ -1395,27 +1395,27 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
             {
                 // A plate shape not listed here leaves every control flag false, so no labware
                 // control is shown.
-                if (this.PlateInformation.Shape == "REGULAR" || this.PlateInformation.Shape == "SQUARED")
+                if (this.PlateInformation.Shape.ToString() == "REGULAR" || this.PlateInformation.Shape.ToString() == "SQUARED")
                 {
                     this.StandardControl = true;
                     this.RowShapesInputCalibration = this.PlateInformation.Wells.Select(a => a.Position.Row).Max();
                     this.ColShapesInputCalibration = this.PlateInformation.Wells.Select(a => a.Position.Column).Max();
                     this.CreateDummyDataForInputPlateForPlate();
                 }
-                else if (this.PlateInformation.Shape == "TROUGH")
+                else if (this.PlateInformation.Shape.ToString() == "TROUGH")
                 {
                     this.CustomTubeControl = true;
                     // The custom plate builders take their positions from
                     // AdapterInformation.Tubes, not from the plate wells.
                     this.CretaeDummyDataForCustomForPlate();
                 }
-                else if (this.PlateInformation.Shape == "STRIPED")
+                else if (this.PlateInformation.Shape.ToString() == "STRIPED")
                 {
                     this.IsShowWellLabelsCustom = false;
                     this.CustomTubeControl = true;
                     this.CretaeDummyDataForCustomForPlate();
                 }
-                else if (this.PlateInformation.Shape == "CIRCULAR")
+                else if (this.PlateInformation.Shape.ToString() == "CIRCULAR")
                 {
                     this.IsShowWellLabelsCustom = false;
                     this.CustomTubeControl = true;

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -32,7 +34,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
     /// plus a fixed tip adapter page. It tracks step progress and, on close or stop, publishes the
     /// completed entries through WorkListItemRemoveEvent.
     /// </summary>
-    public class WorkListWizardViewModel : FlexibleWizardViewModelBase, IWorkListWizardViewModel
+    public partial class WorkListWizardViewModel : FlexibleWizardViewModelBase, IWorkListWizardViewModel
     {
         private double _progressPercentage;
         private int _currentStep;

@@ -4,11 +4,13 @@ using System.ServiceModel;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.CommonDialogs.Resources;
-using DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages;
+using static DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages;
 using DraviTec.CoreApp.CommonDialogs.Utility;
 using DraviTec.CoreApp.Infrastructure.Utility;
 

@@ -15,7 +15,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 	using Microsoft.Practices.Composite.Regions;
 	using Microsoft.Practices.EnterpriseLibrary.Validation;
 	using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-	using Microsoft.Practices.Unity;
+	using Unity; using Unity.Lifetime; using Unity.Resolution;
 	using Ralsatra.ApplicationFramework.Foundation.Logging;
 	using Ralsatra.ApplicationFramework.Internationalization;
 	using Ralsatra.ApplicationFramework.Presentation.Commands;
@@ -28,12 +28,14 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 	using DraviTec.Common.ObjectModel.Worktable;
 	using DraviTec.CoreApp.CommonDialogs.Resources;
 	using DraviTec.CoreApp.CommonDialogs.Resources.Enums;
-	using DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages;
+	using static DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages;
 	using DraviTec.CoreApp.CommonDialogs.Utility;
 	using DraviTec.CoreApp.Infrastructure.Events;
 	using DraviTec.CoreApp.Infrastructure.Interfaces;
 	using DraviTec.CoreApp.Infrastructure.Utility;
 	using DraviTec.CoreApp.Infrastructure.ViewModels.List;
+	using Task = System.Threading.Tasks.Task;
+	using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
 
 	/// <summary>
 	/// Movement view model.

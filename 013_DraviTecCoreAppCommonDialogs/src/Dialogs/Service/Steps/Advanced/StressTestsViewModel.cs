@@ -1,12 +1,13 @@
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.EnterpriseLibrary.Validation.PolicyInjection;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -17,11 +18,11 @@ using DraviTec.CoreApp.Infrastructure.Utility;
 using System.ServiceModel;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.Infrastructure;
-using Ralsatra.ApplicationFramework.Foundation.ComponentModel;
 using DraviTec.CoreApp.Infrastructure.Events.Service;
 using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
 using Microsoft.Practices.Composite.Events;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 {

@@ -1,14 +1,15 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using DraviTec.CoreApp.CommonDialogs.Resources;
-using DraviTec.Common.Infrastructure.Enums;
 using System.Windows;
 using DraviTec.CoreApp.CommonDialogs.TransferObject;
 

@@ -11,7 +11,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
     using System.Windows;
     using System.Windows.Threading;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -33,6 +33,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using Task = System.Threading.Tasks.Task;
 
     /// <summary>
     /// TroubleShootingTest Step ViewModel.

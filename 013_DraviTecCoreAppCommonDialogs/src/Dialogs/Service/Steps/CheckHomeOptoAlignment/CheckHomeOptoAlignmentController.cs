@@ -1,12 +1,13 @@
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
-using DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
+using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
 using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
 using DraviTec.CoreApp.Infrastructure.Events.Service;
-using DraviTec.CoreApp.Infrastructure.ExceptionHandling.Interfaces;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.Common.Infrastructure;
@@ -20,6 +21,7 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlignment
 {
@@ -28,7 +30,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlig
     /// EmptyWorkTable and the lid check to CheckingHomeOptoAlignment, and ends in Stopped, Failed,
     /// Finished, LidOpenError, InstrumentNotConnected or ConnectionFailed.
     /// </summary>
-    public class CheckHomeOptoAlignmentController : WorkflowControllerBase<CheckHomeOptoAlignmentState, CheckHomeOptoAlignmentTrigger>, ICheckHomeOptoAlignmentController
+    public partial class CheckHomeOptoAlignmentController : WorkflowControllerBase<CheckHomeOptoAlignmentState, CheckHomeOptoAlignmentTrigger>, ICheckHomeOptoAlignmentController
     {
         #region Fields
 

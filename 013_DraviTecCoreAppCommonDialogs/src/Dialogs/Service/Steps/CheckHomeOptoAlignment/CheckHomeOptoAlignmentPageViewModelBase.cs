@@ -7,9 +7,7 @@ using System.Linq;
 using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
 using DraviTec.CoreApp.Infrastructure.Utility;
-using DraviTec.CoreApp.Infrastructure.Interfaces.Service;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-using DraviTec.Common.ObjectModel.DataModel.Monitoring.Observables;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
 using Ralsatra.ApplicationFramework.Foundation;
@@ -17,10 +15,11 @@ using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
-using IMessage = DraviTec.Common.ObjectModel.DataModel.Monitoring.IMessage;
-using DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
+using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlignment
 {

@@ -1,5 +1,7 @@
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
@@ -27,13 +29,14 @@ using System.Management;
 using System.Reflection;
 using System.ServiceModel;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
 {
     /// <summary>
     /// Controller that implements the state machine of Check Step Loss Step
     /// </summary>
-    public class CheckStepLossController : WorkflowControllerBase<CheckStepLossState, CheckStepLossTrigger>, ICheckStepLossController
+    public partial class CheckStepLossController : WorkflowControllerBase<CheckStepLossState, CheckStepLossTrigger>, ICheckStepLossController
     {
         /// <summary>
         /// Stores the current status of Instrument

@@ -6,20 +6,16 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
 
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
 
     using DraviTec.CoreApp.CommonDialogs.Resources;
     using DraviTec.CoreApp.Infrastructure.BaseClasses;
-    using DraviTec.CoreApp.Infrastructure.Constants;
-    using DraviTec.CoreApp.Infrastructure.Interfaces.Service;
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.CoreApp.Infrastructure.Utility;
-    using DraviTec.Common.Infrastructure.Events.Service;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
-    using DraviTec.Common.ObjectModel.Interfaces.ViewModel.Service;
 
     /// <summary>
     /// This class is ViewModelBase class for CheckStepLoss page. Contains all common method

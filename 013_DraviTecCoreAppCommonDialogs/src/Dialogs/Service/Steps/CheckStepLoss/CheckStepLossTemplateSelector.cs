@@ -1,5 +1,4 @@
 using DraviTec.CoreApp.Infrastructure.Utility;
-using DraviTec.Common.Infrastructure.DataStructure;
 using System.Windows;
 using System.Windows.Controls;
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss

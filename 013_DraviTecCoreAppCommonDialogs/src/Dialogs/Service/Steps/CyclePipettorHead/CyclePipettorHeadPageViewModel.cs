@@ -6,22 +6,20 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
 
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
 
     using DraviTec.CoreApp.Infrastructure.BaseClasses;
     using DraviTec.CoreApp.Infrastructure.Utility;
-    using DraviTec.CoreApp.ObjectModel.Instrument;
     using DraviTec.Common.ObjectModel.Enums;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
 
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using DraviTec.CoreApp.CommonDialogs.Resources;
-    using DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
+    using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
     using Ralsatra.ApplicationFramework.Foundation;
 
 
-    using DraviTec.CoreApp.Controls.Images;
     
     
     /// <summary>

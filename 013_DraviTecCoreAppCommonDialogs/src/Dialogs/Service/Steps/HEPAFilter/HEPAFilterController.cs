@@ -1,10 +1,10 @@
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.HEPAFilter
 {
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using DraviTec.Common.Infrastructure;
     using LogMessageKeys = DraviTec.CoreApp.CommonDialogs.Resources.LogMessages.MessageKeys;
-    using DraviTec.CoreApp.CommonDialogs.Resources.Messages;
+    using static DraviTec.CoreApp.CommonDialogs.Resources.Messages;
     using DraviTec.CoreApp.Infrastructure.BaseClasses;
     using DraviTec.CoreApp.Infrastructure.Events.Service;
     using DraviTec.CoreApp.Infrastructure.Services;

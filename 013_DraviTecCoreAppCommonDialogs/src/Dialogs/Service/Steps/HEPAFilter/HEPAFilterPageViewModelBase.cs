@@ -5,7 +5,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -17,7 +19,6 @@ using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel;
 using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
-using DraviTec.CoreApp.Infrastructure.Interfaces.Service;
 using DraviTec.CoreApp.Infrastructure.Utility;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.HEPAFilter

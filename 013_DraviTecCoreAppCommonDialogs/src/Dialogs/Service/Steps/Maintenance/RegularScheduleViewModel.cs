@@ -9,7 +9,9 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -22,7 +24,6 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.GalteLin.Services;
 
-using DraviTec.CoreApp.Commands;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Maintenance.SubDialogs;
 using DraviTec.CoreApp.CommonDialogs.Events;
 using DraviTec.CoreApp.CommonDialogs.Resources;

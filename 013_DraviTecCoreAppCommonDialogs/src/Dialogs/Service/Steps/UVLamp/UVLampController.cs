@@ -1,11 +1,10 @@
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
 {
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.CoreApp.CommonDialogs.ObjectModel;
-    using DraviTec.CoreApp.CommonDialogs.Properties;
     using DraviTec.CoreApp.CommonDialogs.Resources;
     using DraviTec.CoreApp.Infrastructure.BaseClasses;
     using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
@@ -29,6 +28,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
     using System.ServiceModel;
     using System.Threading.Tasks;
     using System.Windows.Threading;
+    using Task = System.Threading.Tasks.Task;
 
     /// <summary>
     /// Runs the UV lamp cleaning step as a state machine, writing audit entries and reacting to

@@ -4,15 +4,15 @@ using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.Attributes;
+using Unity;
+using Unity.Lifetime;
+using Unity.Resolution;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
 using DraviTec.CoreApp.Infrastructure.Events.Service;
-using DraviTec.CoreApp.Infrastructure.Interfaces.Service;
 using DraviTec.CoreApp.Infrastructure.Utility;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp

@@ -4,7 +4,7 @@ using System.Linq;
 using System.ServiceModel;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
@@ -13,14 +13,11 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
-using DraviTec.CoreApp.Configuration.Controls.Events;
 using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs;
 using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs.LabwareFilterResults;
 using DraviTec.CoreApp.Configuration.Events;
 using DraviTec.CoreApp.Configuration.Resources;
-using DraviTec.CoreApp.Configuration.Resources.Common;
 using DraviTec.CoreApp.Infrastructure.Events;
-using DraviTec.CoreApp.Infrastructure.Proxies;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Labware;
@@ -207,11 +204,11 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.Steps.Adapter
             if ((labwareAvailables.Count == 0) || (!isR1Exist))
             {
                 //Checking the value of "InstrumentType" of AppSetting to get the instrument type
-                if (System.Configuration.ConfigurationManager.AppSettings["InstrumentType"].Equals(InstrumentType.DraviTec) && (!isM1Exist))
+                if (System.Configuration.ConfigurationManager.AppSettings["InstrumentType"].Equals(Infrastructure.Utility.InstrumentType.DraviTec.ToString()) && (!isM1Exist))
                 {
                     IsPageValid = false;
                 }
-                else if (System.Configuration.ConfigurationManager.AppSettings["InstrumentType"].Equals(InstrumentType.QIAcubeHT))
+                else if (System.Configuration.ConfigurationManager.AppSettings["InstrumentType"].Equals(Infrastructure.Utility.InstrumentType.QIAcubeHT.ToString()))
                 {
                     IsPageValid = false;
                 }

@@ -2,8 +2,6 @@ using Microsoft.Practices.Composite.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs.LabwareFilterResults;
-using DraviTec.Common.Instrument;
-using DraviTec.Common.Infrastructure.Entities;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.Common.ObjectModel.Worktable;
 using Ralsatra.ApplicationFramework.Presentation.Utility;

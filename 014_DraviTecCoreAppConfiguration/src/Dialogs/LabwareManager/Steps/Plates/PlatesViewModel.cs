@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
@@ -15,7 +15,7 @@ using DraviTec.CoreApp.Configuration.Resources;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.CoreApp.Configuration.Resources.ErrorMessages;
+using static DraviTec.CoreApp.Configuration.Resources.ErrorMessages;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using System.ServiceModel;
 

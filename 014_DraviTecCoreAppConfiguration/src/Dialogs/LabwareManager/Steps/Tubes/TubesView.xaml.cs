@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using DraviTec.CoreApp.Configuration.Properties;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.Steps.Tubes

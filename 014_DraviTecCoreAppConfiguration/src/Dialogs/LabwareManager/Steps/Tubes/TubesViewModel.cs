@@ -8,14 +8,14 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.Steps.Tubes
     using System.Linq;
     using System.ServiceModel;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.Labware;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs;
     using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs.LabwareFilterResults;
     using DraviTec.CoreApp.Configuration.Events;
-    using DraviTec.CoreApp.Configuration.Resources.LogMessages;
+    using static DraviTec.CoreApp.Configuration.Resources.LogMessages;
     using DraviTec.CoreApp.Infrastructure.Events;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Logging;

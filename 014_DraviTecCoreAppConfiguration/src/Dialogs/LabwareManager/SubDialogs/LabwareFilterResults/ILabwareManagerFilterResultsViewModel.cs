@@ -1,13 +1,9 @@
 using System.Windows;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using Ralsatra.ApplicationFramework.MessageLogging;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs.LabwareFilterResults.Content;
-using DraviTec.Common.Instrument;
-using DraviTec.Common.Infrastructure.Entities;
 using DraviTec.Common.ObjectModel.Labware;
 using Xceed.Wpf.DataGrid;
 using Ralsatra.ApplicationFramework.Presentation.Utility;

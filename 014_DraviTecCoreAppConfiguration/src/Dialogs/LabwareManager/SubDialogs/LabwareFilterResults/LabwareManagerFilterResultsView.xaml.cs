@@ -28,7 +28,7 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs.Labwa
         private void QiaViewBase_Loaded(object sender, RoutedEventArgs e)
         {
             // Set the focus to the first focusable child.
-            this.FindFocusableChild().Focus();
+            FocusUtilities.FindFocusableChild(this).Focus();
         }
     }
 }

@@ -2,11 +2,12 @@ using global::DraviTec.CoreApp.Infrastructure.BaseClasses;
 using global::DraviTec.CoreApp.Infrastructure.Events.Service;
 using global::DraviTec.CoreApp.Infrastructure.Interfaces;
 using global::DraviTec.CoreApp.Infrastructure.Services;
-using global::DraviTec.QCHTCorePlugins.Service.Resources.LogMessages;
+using static global::DraviTec.QCHTCorePlugins.Service.Resources.LogMessages;
 using global::DraviTec.QCHTCorePlugins.Service.Resources;
 using global::Microsoft.Practices.Composite.Events;
 using global::Microsoft.Practices.Composite.Presentation.Events;
-using global::Microsoft.Practices.Unity;
+using global::Unity;
+using global::Unity.Resolution;
 using global::Ralsatra.ApplicationFramework.Foundation.Logging;
 using global::Ralsatra.ApplicationFramework.Internationalization;
 using global::Stateless;
@@ -65,7 +66,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Clean
 		protected override void InitializeStateMachine()
 		{
 			base.WorkflowStateMachine = new StateMachine<CleaningAfterRunState, CleaningAfterRunTrigger>(CleaningAfterRunState.Initial);
-			base.WorkflowStateMachine.Configure(CleaningAfterRunState.Initial).OnEntry(delegate
+			base.WorkflowStateMachine.Configure(CleaningAfterRunState.Initial).OnEntry(delegate()
 			{
 				LogEntry();
 				// Re-entering Initial through Restart clears the history, so each cleaning pass
@@ -73,11 +74,11 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Clean
 				base.HistoryPath.Clear();
 				AddToCurrentPath(CleaningAfterRunState.Initial);
 			}).Permit(CleaningAfterRunTrigger.RemoveOutputPlate, CleaningAfterRunState.RemovingOutputPlate)
-				.OnExit(delegate
+				.OnExit(delegate()
 				{
 					LogExit();
 				});
-			base.WorkflowStateMachine.Configure(CleaningAfterRunState.RemovingOutputPlate).OnEntry(delegate
+			base.WorkflowStateMachine.Configure(CleaningAfterRunState.RemovingOutputPlate).OnEntry(delegate()
 			{
 				// The start is written to the audit trail once per pass, on entering the first
 				// active step; CleaningWorkTable does not log a start.
@@ -87,22 +88,22 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Clean
 				AddToCurrentPath(CleaningAfterRunState.RemovingOutputPlate);
 			}).Permit(CleaningAfterRunTrigger.CleanWorkTable, CleaningAfterRunState.CleaningWorkTable)
 				.Permit(CleaningAfterRunTrigger.Stop, CleaningAfterRunState.Stopped)
-				.OnExit(delegate
+				.OnExit(delegate()
 				{
 					LogExit();
 				});
-			base.WorkflowStateMachine.Configure(CleaningAfterRunState.CleaningWorkTable).OnEntry(delegate
+			base.WorkflowStateMachine.Configure(CleaningAfterRunState.CleaningWorkTable).OnEntry(delegate()
 			{
 				LogEntry();
 				_isCleaningInProgress = true;
 				AddToCurrentPath(CleaningAfterRunState.CleaningWorkTable);
 			}).Permit(CleaningAfterRunTrigger.Finish, CleaningAfterRunState.Finished)
 				.Permit(CleaningAfterRunTrigger.Stop, CleaningAfterRunState.Stopped)
-				.OnExit(delegate
+				.OnExit(delegate()
 				{
 					LogExit();
 				});
-			base.WorkflowStateMachine.Configure(CleaningAfterRunState.Finished).OnEntry(delegate
+			base.WorkflowStateMachine.Configure(CleaningAfterRunState.Finished).OnEntry(delegate()
 			{
 				// The audit entry is written before the flag is cleared and before the state is
 				// added to the path.
@@ -111,18 +112,18 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Clean
 				LogEntry();
 				AddToCurrentPath(CleaningAfterRunState.Finished);
 			}).Permit(CleaningAfterRunTrigger.Restart, CleaningAfterRunState.Initial)
-				.OnExit(delegate
+				.OnExit(delegate()
 				{
 					LogExit();
 				});
-			base.WorkflowStateMachine.Configure(CleaningAfterRunState.Stopped).OnEntry(delegate
+			base.WorkflowStateMachine.Configure(CleaningAfterRunState.Stopped).OnEntry(delegate()
 			{
 				LogAuditTrailMessageForStop();
 				_isCleaningInProgress = false;
 				LogEntry();
 				AddToCurrentPath(CleaningAfterRunState.Stopped);
 			}).Permit(CleaningAfterRunTrigger.Restart, CleaningAfterRunState.Initial)
-				.OnExit(delegate
+				.OnExit(delegate()
 				{
 					LogExit();
 				});

@@ -5,9 +5,10 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Daily
     using System.Linq;
     using System.ServiceModel;
     using System.Threading.Tasks;
+    using Task = System.Threading.Tasks.Task;
     using Common.Infrastructure;
     using Common.ObjectModel.DataModel.Monitoring;
-    using Common.ObjectModel.Resources.ErrorMessages;
+    using static Common.ObjectModel.Resources.ErrorMessages;
     using CoreApp.CommonDialogs.Events;
     using CoreApp.Infrastructure.BaseClasses;
     using CoreApp.Infrastructure.CoreEngineProxy;
@@ -18,9 +19,10 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Daily
     using CoreApp.Infrastructure.Services;
     using CoreApp.Infrastructure.Utility;
     using CoreApp.ObjectModel.DataType;
+    using Instrument = DraviTec.CoreApp.ObjectModel.DataType.Instrument;
     using CoreApp.ObjectModel.Plugin;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;

@@ -1,10 +1,10 @@
 using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using DraviTec.QCHTCorePlugins.Service.Resources.LogMessages;
+using static DraviTec.QCHTCorePlugins.Service.Resources.LogMessages;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
 using DraviTec.CoreApp.Infrastructure.Utility;
 

@@ -1,5 +1,5 @@
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
@@ -7,6 +7,7 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Worktable;
+using Instrument = DraviTec.Common.Infrastructure.Instrument;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.CoreApp.Infrastructure.Utility;

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.ObjectModel.Plugin;

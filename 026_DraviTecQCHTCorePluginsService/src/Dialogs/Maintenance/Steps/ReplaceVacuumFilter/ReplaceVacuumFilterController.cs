@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;

@@ -8,7 +8,6 @@ using System.Windows;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using DraviTec.CoreApp.ObjectModel;
-using DraviTec.QCHTCorePlugins.Service.Dialogs.Maintenance.Events;
 using DraviTec.QCHTCorePlugins.Service.Resources;
 using DraviTec.Common.ObjectModel;
 using DraviTec.Common.Infrastructure;
@@ -19,7 +18,7 @@ using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.GalteLin.Model;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Diagnostics;
 
 namespace DraviTec.QCHTCorePlugins.Service.Dialogs.Maintenance.Steps.ReplaceVacuumFilter {

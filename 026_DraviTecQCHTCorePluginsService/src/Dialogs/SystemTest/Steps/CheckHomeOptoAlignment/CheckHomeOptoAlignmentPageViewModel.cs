@@ -3,7 +3,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.CheckHomeOpt
     using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlignment;
     using DraviTec.QCHTCorePlugins.Service.Resources;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Supplies the technician-facing texts for the home opto alignment check. Each state of the

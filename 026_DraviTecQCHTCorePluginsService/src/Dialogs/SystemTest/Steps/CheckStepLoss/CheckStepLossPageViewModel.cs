@@ -2,7 +2,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.CheckStepLos
 {
     using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss;
     using DraviTec.QCHTCorePlugins.Service.Resources;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Supplies the technician-facing texts for the step loss check, using the same

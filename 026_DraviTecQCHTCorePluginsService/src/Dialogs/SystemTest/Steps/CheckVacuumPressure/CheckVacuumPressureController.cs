@@ -6,15 +6,15 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.CheckVacuumP
   using System.Linq;
   using System.ServiceModel;
   using System.Threading.Tasks;
+  using Task = System.Threading.Tasks.Task;
   using DraviTec.CoreApp.Infrastructure.Utility;
   using Microsoft.Practices.Composite.Events;
-  using Microsoft.Practices.Unity;
+  using Unity;
   using Ralsatra.ApplicationFramework.Foundation.Logging;
   using Ralsatra.ApplicationFramework.Internationalization;
   using DraviTec.Common.Infrastructure;
-  using DraviTec.Common.Infrastructure.Enumeration;
   using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-  using DraviTec.Common.ObjectModel.Resources.Messages;
+  using static DraviTec.Common.ObjectModel.Resources.Messages;
   using DraviTec.Common.ObjectModel.Worktable;
   using DraviTec.CoreApp.Infrastructure.BaseClasses;
   using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;

@@ -1,5 +1,4 @@
 using DraviTec.CoreApp.Infrastructure.Converter;
-using DraviTec.CoreApp.Infrastructure.Properties;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using System;
 using System.Windows;

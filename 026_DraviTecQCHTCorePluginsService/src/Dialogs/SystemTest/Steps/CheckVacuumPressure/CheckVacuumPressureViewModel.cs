@@ -6,7 +6,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.CheckVacuumP
     using System.Diagnostics.CodeAnalysis;
     using System.Globalization;
     using System.Linq;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using DraviTec.CoreApp.Infrastructure.BaseClasses;
     using DraviTec.CoreApp.Infrastructure.Utility;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;

@@ -1,0 +1,9 @@
+namespace DraviTec.CoreApp.Utility
+{
+    /// <summary>
+    /// The application's main window, registered in the container by the bootstrapper.
+    /// </summary>
+    public interface IShell
+    {
+    }
+}

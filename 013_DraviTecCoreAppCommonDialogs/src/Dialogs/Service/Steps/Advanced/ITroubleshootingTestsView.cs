@@ -1,0 +1,11 @@
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
+{
+    /// <summary>
+    /// Interface for the TroubleshootingTestsView.
+    /// </summary>
+    public interface ITroubleshootingTestsView : IView
+    {
+    }
+}

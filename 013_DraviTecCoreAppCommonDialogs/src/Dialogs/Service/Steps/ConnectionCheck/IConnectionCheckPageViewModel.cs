@@ -1,0 +1,11 @@
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.ConnectionCheck
+{
+    /// <summary>
+    /// Interface for the ConnectionCheckPageViewModel.
+    /// </summary>
+    public interface IConnectionCheckPageViewModel : IViewModel
+    {
+    }
+}

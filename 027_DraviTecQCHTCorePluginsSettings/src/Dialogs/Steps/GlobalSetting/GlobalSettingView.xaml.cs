@@ -1,0 +1,13 @@
+namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps.GlobalSetting
+{
+    /// <summary>
+    /// Interaction logic for GlobalSettingView.xaml
+    /// </summary>
+    public partial class GlobalSettingView : IGlobalSettingView
+    {
+        public GlobalSettingView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,54 @@
+namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps
+{
+    using Unity;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+    using Advanced;
+    using GlobalSetting;
+
+    /// <summary>
+    /// View model of the settings wizard: the global settings page, then the advanced settings page.
+    /// </summary>
+    public class SettingsWizardViewModel : FixedWizardViewModelBase, ISettingsWizardViewModel
+    {
+        private IGlobalSettingViewModel globalSettingViewModel;
+
+        private IAdvancedViewModel advancedViewModel;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SettingsWizardViewModel"/> class.
+        /// </summary>
+        /// <param name="container">A reference to the unity container.</param>
+        public SettingsWizardViewModel(IUnityContainer container)
+            : base(container)
+        {
+        }
+
+        /// <summary>
+        /// Registers the two settings pages.
+        /// </summary>
+        protected override void OnRegisterFixedPageViewModels()
+        {
+            this.globalSettingViewModel = this.Container.Resolve<IGlobalSettingViewModel>();
+            this.advancedViewModel = this.Container.Resolve<IAdvancedViewModel>();
+
+            this.AddFixedPageViewModel(this.globalSettingViewModel);
+            this.AddFixedPageViewModel(this.advancedViewModel);
+        }
+
+        /// <summary>
+        /// Saves the settings of each page that has unsaved changes.
+        /// </summary>
+        protected override void OnFinishWizard()
+        {
+            if (this.globalSettingViewModel.AreSettingsChanged)
+            {
+                this.globalSettingViewModel.SaveSettings();
+            }
+
+            if (this.advancedViewModel.AreSettingsChanged)
+            {
+                this.advancedViewModel.SaveSettings();
+            }
+        }
+    }
+}

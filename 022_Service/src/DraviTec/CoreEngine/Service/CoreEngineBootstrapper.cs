@@ -288,6 +288,24 @@ namespace DraviTec.CoreEngine.Service
                     RobotState.RobotControlManager.ScanUsbPort(out isUsbController);
                 }
                 RobotState.IsConnectedThroughUsb = isUsbController;
+
+                // The engine is started: the state InitializeRobot requires. On the instrument the
+                // robot is initialised and homed; InitializeAndMoveRobotToHomePosition skips the
+                // simulator, which is initialised directly. A due task puts it back into maintenance.
+                monitoringManager.SetAndReportInstrumentState(DraviTec.Common.Infrastructure.InstrumentState.EngineInitialized);
+                using (_container.Resolve<Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWorkFactory>().Create())
+                {
+                    if (RobotState.IsSimulation)
+                    {
+                        RobotState.RobotControlManager.InitializeRobot();
+                    }
+                    else
+                    {
+                        RobotState.RobotControlManager.InitializeAndMoveRobotToHomePosition();
+                    }
+
+                    RobotState.InventoryManager.UpdateInstrumentState();
+                }
             }
             catch (Exception exception)
             {

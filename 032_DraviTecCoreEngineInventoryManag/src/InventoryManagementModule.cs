@@ -25,7 +25,8 @@ namespace DraviTec.CoreEngine.InventoryManagement
         public IUnityContainer Container { get; set; }
 
         /// <summary>
-        /// Registers the inventory manager and the worktable serialization service.
+        /// Registers the inventory manager, the worktable serialization service and the calibration
+        /// data transformation service.
         /// </summary>
         public void Initialize()
         {
@@ -34,6 +35,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
             Container.RegisterInstance<IRuntimeInventory>(inventoryManager);
             Container.RegisterInstance(inventoryManager.Inventory);
             Container.RegisterType<IWorkTableSerializationService, WorkTableSerializationService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<ICalibrationDataTransformationService, CalibrationDataTransformationService>(new ContainerControlledLifetimeManager());
         }
     }
 }

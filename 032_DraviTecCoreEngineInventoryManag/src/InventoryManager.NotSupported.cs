@@ -224,16 +224,6 @@ namespace DraviTec.CoreEngine.InventoryManagement
             throw new NotSupportedException();
         }
 
-        public Common.ObjectModel.Calibration.CalibratedInstrument ExportCalibratedData(bool withInstrumentCalibration, bool withLabwareCalibration)
-        {
-            throw new NotSupportedException();
-        }
-
-        public bool ImportCalibratedData(Common.ObjectModel.Calibration.CalibratedInstrument calibratedInstrument, bool withInstrumentCalibration, bool withLabwareCalibration)
-        {
-            throw new NotSupportedException();
-        }
-
         public bool GetMandatoryCalibrationStatus()
         {
             throw new NotSupportedException();
@@ -320,11 +310,6 @@ namespace DraviTec.CoreEngine.InventoryManagement
         }
 
         public void UpdateWasteVolume(QGVolume cumulatedWasteVolume)
-        {
-            throw new NotSupportedException();
-        }
-
-        public List<AdapterCombination> GetAdapterTroughCombinationsForQIAcubeHT(string socketName)
         {
             throw new NotSupportedException();
         }

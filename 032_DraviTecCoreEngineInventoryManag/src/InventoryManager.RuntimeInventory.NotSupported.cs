@@ -60,27 +60,12 @@ namespace DraviTec.CoreEngine.InventoryManagement
             throw new NotSupportedException();
         }
 
-        public void UpdateLiquidLevel(double newLiquidLevel, WellIdentifier well)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void UpdateLiquidVolume(QGVolume newVolume, WellIdentifier well)
-        {
-            throw new NotSupportedException();
-        }
-
         public List<WellIdentifier> GetRefillTipPosition(QGVolume capacity)
         {
             throw new NotSupportedException();
         }
 
         public WellIdentifier MakeTipsAvailableInInventory(List<WellIdentifier> wellIdentifiers)
-        {
-            throw new NotSupportedException();
-        }
-
-        public QGVolume GetVolumeForDetectedLiquidLevel(double liquidLevel, WellIdentifier wellIdentifier)
         {
             throw new NotSupportedException();
         }
@@ -116,16 +101,6 @@ namespace DraviTec.CoreEngine.InventoryManagement
         }
 
         public WorktableSocket GetCurrentSocketOfFilterPlate()
-        {
-            throw new NotSupportedException();
-        }
-
-        public void UpdateAndNotifyLiquidStateOfFilterAndOutputPlate( LiquidState liquidState, DraviTecException exception, StatusMessage usersChoice)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void UpdateAndNotifyLiquidStateOfFilterAndOutputPlate( LiquidState liquidState, DraviTecException exception, StatusMessage usersChoice, string socketName)
         {
             throw new NotSupportedException();
         }

@@ -2,6 +2,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
 {
     using System.Collections.Generic;
     using System.Linq;
+    using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataTypes;
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
@@ -117,6 +118,102 @@ namespace DraviTec.CoreEngine.InventoryManagement
                     container.Liquid.NotificationList.AddRange(liquidInfo.Liquid.NotificationList);
                 }
             }
+        }
+
+        /// <summary>
+        /// Takes the liquid level the level sensor found in the well: the well now holds the volume
+        /// that fills it up to that level.
+        /// </summary>
+        public void UpdateLiquidLevel(double newLiquidLevel, WellIdentifier well)
+        {
+            UpdateLiquidVolume(GetVolumeForDetectedLiquidLevel(newLiquidLevel, well), well);
+        }
+
+        /// <summary>
+        /// Sets the volume of the liquid of the well; an empty well gets a liquid of that volume.
+        /// </summary>
+        public void UpdateLiquidVolume(QGVolume newVolume, WellIdentifier well)
+        {
+            LiquidContainer container = GetLiquidContainerFromWellIdentifier(well);
+            if (container.Liquid == null)
+            {
+                container.Liquid = new Liquid();
+            }
+
+            container.Liquid.Volume = newVolume;
+            UpdateLiquidMap();
+        }
+
+        /// <summary>
+        /// The volume that fills the well up to the liquid level. The level is a Z position (Z grows
+        /// downward) without the tip, as the height calibration of the well's bottom is; the height
+        /// of the liquid in percent of the container's full height gives the percent of its capacity
+        /// through the container's volume profile, linear between its points.
+        /// </summary>
+        public QGVolume GetVolumeForDetectedLiquidLevel(double liquidLevel, WellIdentifier wellIdentifier)
+        {
+            DraviTec.CoreEngine.ObjectModel.Worktable.LiquidContainerSpec spec = GetLiquidContainerSpec(wellIdentifier);
+            double liquidHeight = GetZHeightCalibration(wellIdentifier) - liquidLevel;
+            if (liquidHeight <= 0 || spec.AbsHeightAt100Percent <= 0)
+            {
+                return 0;
+            }
+
+            double heightPercent = liquidHeight / spec.AbsHeightAt100Percent * 100;
+            double lowerHeight = 0;
+            double lowerVolume = 0;
+            double volumePercent = heightPercent;
+            foreach (DraviTec.CoreEngine.ObjectModel.Worktable.VolumeProfileBase point in spec.VolumeProfileBaseList.OrderBy(p => p.HeightPercent))
+            {
+                if (heightPercent <= point.HeightPercent)
+                {
+                    volumePercent = point.HeightPercent == lowerHeight ? point.VolumePercent
+                        : lowerVolume + ((heightPercent - lowerHeight) * (point.VolumePercent - lowerVolume) / (point.HeightPercent - lowerHeight));
+                    break;
+                }
+
+                lowerHeight = point.HeightPercent;
+                lowerVolume = point.VolumePercent;
+                volumePercent = lowerVolume + (heightPercent - lowerHeight);
+            }
+
+            return volumePercent / 100 * spec.Capacity;
+        }
+
+        /// <summary>
+        /// Gives every liquid on the filter plates and the output plates the state, notes what
+        /// happened to it (the exception and what the user chose) and reports it to the application.
+        /// </summary>
+        public void UpdateAndNotifyLiquidStateOfFilterAndOutputPlate(LiquidState liquidState, DraviTecException exception, StatusMessage usersChoice)
+        {
+            UpdateAndNotifyLiquidStateOfFilterAndOutputPlate(liquidState, exception, usersChoice, null);
+        }
+
+        /// <summary>
+        /// As the overload without a socket, for the filter plate on the socket named (every filter
+        /// plate when none is named) and the output plates.
+        /// </summary>
+        public void UpdateAndNotifyLiquidStateOfFilterAndOutputPlate(LiquidState liquidState, DraviTecException exception, StatusMessage usersChoice, string socketName)
+        {
+            List<string> sockets = GetSockets().Where(s => IsOutputPlateSocket(s) || (IsFilterPlateSocket(s) && (socketName == null || s.SocketName == socketName)))
+                .Select(s => s.SocketName).ToList();
+            foreach (KeyValuePair<WellIdentifier, LiquidContainer> container in GetLiquidContainers().Where(c => sockets.Contains(c.Key.SocketName) && c.Value.Liquid != null).ToList())
+            {
+                Liquid liquid = container.Value.Liquid;
+                liquid.State = liquidState;
+                liquid.NotificationList.Add(new Notification(new ExceptionForLiquid { Exception = exception.GetType().Name, LiquidId = liquid.LiquidID, AffectedWell = container.Key, SocketName = container.Key.SocketName, PlateId = container.Key.PlateId }, usersChoice));
+                MonitoringManager.ReportLiquidState(new LiquidInformation(liquid, container.Key));
+            }
+        }
+
+        private static bool IsFilterPlateSocket(WorktableSocket socket)
+        {
+            return socket.SocketType == SocketType.Filter || socket.SocketType == SocketType.FilterOutputPlate;
+        }
+
+        private static bool IsOutputPlateSocket(WorktableSocket socket)
+        {
+            return socket.SocketType == SocketType.OutputPlate || socket.SocketType == SocketType.FilterOutput;
         }
     }
 }

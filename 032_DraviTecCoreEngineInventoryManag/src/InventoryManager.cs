@@ -125,8 +125,8 @@ namespace DraviTec.CoreEngine.InventoryManagement
         }
 
         /// <summary>
-        /// The XY position of a well: of a tip rack, of an adapter (tube) or of a plate, as the
-        /// identifier names it.
+        /// The XY position of a well: of a tip rack, of an adapter (tube) or of a plate (on its
+        /// adapter, when the identifier names one), as the identifier names it.
         /// </summary>
         public Position2D GetPositionForWellIdentifier(WellIdentifier wellIdentifier)
         {
@@ -135,7 +135,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 return PlateRepository.GetWellPositionFromTipRack(wellIdentifier, ConnectedInstrument);
             }
 
-            if (!string.IsNullOrEmpty(wellIdentifier.AdapterId))
+            if (!string.IsNullOrEmpty(wellIdentifier.AdapterId) && string.IsNullOrEmpty(wellIdentifier.PlateId))
             {
                 return AdapterRepository.GetWellPositionFromAdapter(wellIdentifier, ConnectedInstrument);
             }

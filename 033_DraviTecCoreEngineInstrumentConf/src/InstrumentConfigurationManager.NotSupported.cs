@@ -47,16 +47,6 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public CalibratedInstrument ExportCalibratedData(bool withInstrumentCalibration, bool withLabwareCalibration)
-        {
-            throw new NotSupportedException();
-        }
-
-        public bool ImportCalibratedData(CalibratedInstrument calibratedInstrument, bool withInstrumentCalibration, bool withLabwareCalibration)
-        {
-            throw new NotSupportedException();
-        }
-
         public void SaveOrUpdateEjectorCalibration(string userName)
         {
             throw new NotSupportedException();
@@ -82,27 +72,12 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public bool TestTipPickup(string socketName, string tipRackId)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void MoveToSocketForZCalibration(string socketName, string tubeId, string plateId, string adapterId)
-        {
-            throw new NotSupportedException();
-        }
-
         public Adapter GetAdapterForSocketCalibration(string socketName)
         {
             throw new NotSupportedException();
         }
 
         public Accessory GetAccessoryFromDB()
-        {
-            throw new NotSupportedException();
-        }
-
-        public TipRack GetTipRackForTipCapacity(QGVolume tipCapacity)
         {
             throw new NotSupportedException();
         }
@@ -142,27 +117,7 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public List<Position> GetManualZCalibrationPosition(string plateId, string adapterId, string tubeId)
-        {
-            throw new NotSupportedException();
-        }
-
-        public List<WellIdentifier> GetPlateCalibrationPositions(string plateId, string socketId, string adapterId)
-        {
-            throw new NotSupportedException();
-        }
-
-        public List<WellIdentifier> GetAdapterCalibrationPositions(string socketId, string adapterId, string tubeId)
-        {
-            throw new NotSupportedException();
-        }
-
         public List<Position> GetPlatePositions(string plateId)
-        {
-            throw new NotSupportedException();
-        }
-
-        public List<AdapterCombination> GetAdapterTroughCombinationsForQIAcubeHT(string socketName)
         {
             throw new NotSupportedException();
         }
@@ -242,11 +197,6 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public void LossOfStepsTest(int numberOfOperations)
-        {
-            throw new NotSupportedException();
-        }
-
         public void CheckLiquidLevelSensor(WellIdentifier well, int numberOfRepetitions)
         {
             throw new NotSupportedException();
@@ -257,27 +207,7 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public double GetEstimatedTimeForSystemCheck(int numberOfOperations, string systemCheckMethodName)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void RectangleStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void RandomStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
         public void RectangleTinyStepsStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void CycleAllAxesStressTest(int iterations)
         {
             throw new NotSupportedException();
         }
@@ -292,32 +222,12 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public void CyclePAxisStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
         public double LiquidLevelDetection()
         {
             throw new NotSupportedException();
         }
 
         public void UnjamPAxis()
-        {
-            throw new NotSupportedException();
-        }
-
-        public void LossOfStepsStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
-        public int CheckHomeOptoAlignment(GlobalAxis globalAxis)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void CheckHomeOptoAlignment()
         {
             throw new NotSupportedException();
         }

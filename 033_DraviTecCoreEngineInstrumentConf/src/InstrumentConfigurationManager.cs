@@ -6,6 +6,7 @@ using Unity;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel;
 using DraviTec.Common.ObjectModel.Calibration;
+using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Labware;
 using DraviTec.Common.ObjectModel.Worktable;
@@ -371,6 +372,14 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             InventoryManagement.EmptyWasteBottle();
         }
 
+        /// <summary>
+        /// A tip rack of the connected instrument whose tips have the capacity.
+        /// </summary>
+        public TipRack GetTipRackForTipCapacity(QGVolume tipCapacity)
+        {
+            return InventoryManagement.GetAllTipRacksFromDBForConnectedInstrument().FirstOrDefault(t => t.TipCapacity == tipCapacity.Value);
+        }
+
         #endregion
 
         #region Calibration Methods
@@ -517,6 +526,16 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
         public void SaveOrUpdateAdapterXYCalibration(string socketName, string adapterId, string userName)
         {
             InventoryManagement.SaveOrUpdateAdapterXYCalibration(socketName, adapterId, userName);
+        }
+
+        public CalibratedInstrument ExportCalibratedData(bool withInstrumentCalibration, bool withLabwareCalibration)
+        {
+            return InventoryManagement.ExportCalibratedData(withInstrumentCalibration, withLabwareCalibration);
+        }
+
+        public bool ImportCalibratedData(CalibratedInstrument calibratedInstrument, bool withInstrumentCalibration, bool withLabwareCalibration)
+        {
+            return InventoryManagement.ImportCalibratedData(calibratedInstrument, withInstrumentCalibration, withLabwareCalibration);
         }
 
         #endregion

@@ -22,7 +22,7 @@ using Adapter = DraviTec.CoreEngine.ObjectModel.Worktable.Adapter;
 
 namespace DraviTec.CoreEngine.InstrumentConfiguration.Tests
 {
-    public class InstrumentConfigurationTests
+    public partial class InstrumentConfigurationTests
     {
         private readonly IUnityContainer container = new UnityContainer();
 
@@ -34,6 +34,10 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration.Tests
 
         private readonly IInstrumentConfigurationManager configuration;
 
+        private readonly Fake<IMonitoringManager> monitoring = new Fake<IMonitoringManager>();
+
+        private readonly Fake<IRobotControlManager> robot = new Fake<IRobotControlManager>();
+
         /// <summary>
         /// Joins the engine parts as the bootstrapper does: the monitoring manager, the modules in
         /// the bootstrapper's order, the persistence module's repositories; the service locator
@@ -42,13 +46,15 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration.Tests
         public InstrumentConfigurationTests()
         {
             container.AddNewExtension<Interception>();
-            container.RegisterInstance<IMonitoringManager>(new Fake<IMonitoringManager>().With("Instrument", instrument).Object);
+            container.RegisterInstance<IMonitoringManager>(monitoring.With("Instrument", instrument).Object);
+            container.RegisterInstance<IRobotControlManager>(robot.Object);
             new InstrumentConfigurationModule(container).Initialize();
             new InventoryManagementModule(container).Initialize();
             container.RegisterInstance<ICalibrationDataRepository>(calibrationData.Object);
             container.RegisterInstance<IPlateRepository>(plates.Object);
             container.RegisterInstance<IRobotConstants>(new Fake<IRobotConstants>()
-                .With("WorkTableStepsPerMM", new Dictionary<Axis, double> { { Axis.XAxis, 80 }, { Axis.YAxis, 100 } }).Object);
+                .With("WorkTableStepsPerMM", new Dictionary<Axis, double> { { Axis.XAxis, 80 }, { Axis.YAxis, 100 } })
+                .With("WorkTableSize", new Dictionary<Axis, double> { { Axis.XAxis, 400 }, { Axis.YAxis, 300 }, { Axis.ZAxis, 150 }, { Axis.PAxis, 3000 } }).Object);
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
             container.Configure<Interception>().AddPolicy("InstrumentConfigurationLog")
                 .AddMatchingRule(new TagAttributeMatchingRule("InstrumentConfigurationCall", false))

@@ -8,7 +8,8 @@ namespace DraviTec.CoreEngine.Tests
 {
     /// <summary>
     /// Test double for an interface: properties keep what is set (or given), methods return what
-    /// is given under their name (a Func over the arguments is called), else the default of their
+    /// is given under their name (a Func over the arguments is called; what it puts into the
+    /// arguments comes back through out parameters), else the default of their
     /// return type; the names of the members called are recorded.
     /// </summary>
     public class Fake<T> : RealProxy
@@ -56,9 +57,10 @@ namespace DraviTec.CoreEngine.Tests
             }
 
             var function = result as Func<object[], object>;
+            object[] args = call.Args;
             if (function != null)
             {
-                result = function(call.Args);
+                result = function(args);
             }
 
             if (method.ReturnType == typeof(void))
@@ -66,7 +68,7 @@ namespace DraviTec.CoreEngine.Tests
                 result = null;
             }
 
-            return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
         }
     }
 }

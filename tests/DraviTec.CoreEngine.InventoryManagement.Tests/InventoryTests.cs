@@ -11,6 +11,7 @@ using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.Tests;
 using Microsoft.Practices.Unity;
+using Ralsatra.ApplicationFramework.Foundation.Data;
 using Unity;
 using Xunit;
 using Instrument = DraviTec.Common.Infrastructure.Instrument;
@@ -20,13 +21,15 @@ using StoredCounters = DraviTec.CoreEngine.ObjectModel.Calibration.InstrumentSer
 
 namespace DraviTec.CoreEngine.InventoryManagement.Tests
 {
-    public class InventoryTests
+    public partial class InventoryTests
     {
         private readonly IUnityContainer container = new UnityContainer();
 
         private readonly Fake<ICalibrationDataRepository> calibrationData = new Fake<ICalibrationDataRepository>();
 
         private readonly Instrument instrument = new Instrument { Id = 3, InstrumentType = InstrumentType.QIAcubeHT };
+
+        private readonly Fake<IMonitoringManager> monitoring = new Fake<IMonitoringManager>();
 
         /// <summary>
         /// Joins the inventory as the bootstrapper does: the monitoring manager first, then the
@@ -35,9 +38,10 @@ namespace DraviTec.CoreEngine.InventoryManagement.Tests
         /// </summary>
         public InventoryTests()
         {
-            container.RegisterInstance<IMonitoringManager>(new Fake<IMonitoringManager>().With("Instrument", instrument).Object);
+            container.RegisterInstance<IMonitoringManager>(monitoring.With("Instrument", instrument).Object);
             new InventoryManagementModule(container).Initialize();
             container.RegisterInstance<ICalibrationDataRepository>(calibrationData.Object);
+            container.RegisterInstance<IUnitOfWorkFactory>(new Fake<IUnitOfWorkFactory>().With("Create", new Fake<IUnitOfWork>().Object).Object);
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
         }
 

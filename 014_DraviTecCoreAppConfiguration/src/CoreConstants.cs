@@ -9,9 +9,10 @@ namespace DraviTec.CoreApp.Configuration
         {
             /// <summary>
             /// The environment a plug-in lists in AvailableInEnvironments to be offered on the
-            /// configuration screen.
+            /// configuration screen: the key the application registers its configuration
+            /// environment under.
             /// </summary>
-            public const string CONFIGURATION = "Configuration";
+            public const string CONFIGURATION = "Config";
         }
 
         public static class AppSettingsKeys

@@ -160,8 +160,9 @@ namespace DraviTec.CoreEngine.RunPlanning
         {
             if (selectedAdapterCombination.Key != null)
             {
-                // A TubeId of -1 marks a position with no tube, and it is skipped.
-                List<PositionPlus> positionList = selectedAdapterCombination.Key.PositionPlusList.Where(p => p.TubeId != "-1").ToList();
+                // An empty TubeId (the well identifier's default) marks a position with no tube,
+                // and it is skipped.
+                List<PositionPlus> positionList = selectedAdapterCombination.Key.PositionPlusList.Where(p => p.TubeId != string.Empty).ToList();
 
                 // New mix and reagent adapters are built from the chosen combination's blocks.
                 // They are only placed on the worktable if they end up holding at least one tube.

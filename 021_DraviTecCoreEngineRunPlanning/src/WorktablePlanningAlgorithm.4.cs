@@ -74,10 +74,10 @@ namespace DraviTec.CoreEngine.RunPlanning
                 worktableTube.DeadVolume = (QGVolume)(double)position.DeadVolume.Value;
                 worktableTube.Position = new Common.ObjectModel.Worktable.Position { Label = position.PositionLabel };
 
-                // SingleOrDefault throws if two graph nodes share this TubeId. If no node matches,
-                // the dereference on the next line fails, so every filled position needs exactly
-                // one node.
-                var gozintoGraphNodePlus = this.adapterGraph.Value.GozintoGraphNodePlusList.Where(g => g.Node.Tube.TubeId == position.TubeId).SingleOrDefault();
+                // The node is the one of the position's liquid, as the planner assigned it.
+                // SingleOrDefault expects exactly one node per liquid ID, and the dereference on
+                // the next line assumes that node exists.
+                var gozintoGraphNodePlus = this.adapterGraph.Value.GozintoGraphNodePlusList.Where(g => g.Node.Liquid.LiquidID == position.LiquidID).SingleOrDefault();
 
                 // A liquid on the excluded list is placed with zero volume, so the tube still
                 // occupies its position but contributes no remaining liquid.

@@ -78,9 +78,10 @@ namespace DraviTec.CoreEngine.RunPlanning
             // so calling this again for another combination adds that combination's tubes on top.
             this.tubes.AddRange(tubeList);
 
-            // Assignment starts only from leaf nodes. The recursion in AssignPositionForNode
-            // reaches the rest of the graph through outbound edges.
-            foreach (GozintoGraphNodePlus gozintoGraphNodePlus in gozintoGraph.GozintoGraphNodePlusList.Where(x => x.Node.IsLeaf()))
+            // Assignment starts only from leaf nodes that are not on the worktable yet. The
+            // recursion in AssignPositionForNode reaches the rest of the graph through outbound
+            // edges.
+            foreach (GozintoGraphNodePlus gozintoGraphNodePlus in gozintoGraph.GozintoGraphNodePlusList.Where(IsUnassignedRoot))
             {
                 if (!AssignPositionForNode(gozintoGraphNodePlus, combination, tubeList))
                 {

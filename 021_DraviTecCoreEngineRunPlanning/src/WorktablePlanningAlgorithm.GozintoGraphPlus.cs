@@ -166,10 +166,11 @@ namespace DraviTec.CoreEngine.RunPlanning
                 }
 
                 // With no matching successful transfer, the volume falls back to the sum of the
-                // target volumes on the inbound edges.
+                // target volumes on the inbound edges; a liquid provided (no inbound edges) needs
+                // what its outbound edges take.
                 if (gozintoGraphNodePlus.Node.Liquid.Volume == 0)
                 {
-                    gozintoGraphNodePlus.Node.Liquid.Volume = node.InboundEdges.Sum(e => e.TargetVolume);
+                    gozintoGraphNodePlus.Node.Liquid.Volume = node.IsLeaf() ? node.OutboundEdges.Sum(e => e.TargetVolume) : node.InboundEdges.Sum(e => e.TargetVolume);
                 }
 
                 // Every node starts unassigned with its whole volume still to place.

@@ -38,8 +38,9 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration
             // The assembly of the runtime type is used, so a subclass in another assembly would
             // report that assembly instead.
             this.PluginAssembly = Assembly.GetAssembly(this.GetType());
-            // Besides its normal environments, the plug-in is also offered in the "Simulation"
-            // environment.
+            // The plug-in is offered in the configuration environment, where the calibration tab
+            // looks for it, and also in the "Simulation" environment.
+            this.AvailableInEnvironments.Add("Config");
             this.AvailableInEnvironments.Add("Simulation");
         }
 

@@ -72,10 +72,18 @@ namespace DraviTec.CoreEngine.RunProcessing
                     command.PipettingParameters = edge.PipettingParameters ?? new PipettingParameters();
                     command.TipReuseGroup = tipReuseGroup;
                     // A mix that is taken further stays in the mixing block.
-                    command.Layer = new Layer(edge.DestinationNode.IsLeaf() ? Layers.Destination : Layers.MixBlock);
+                    command.Layer = new Layer(edge.DestinationNode.IsTopLevelNode() ? Layers.Destination : Layers.MixBlock);
                     command.AvailableTipCapacities.AddRange(tipCapacities);
                     if (gozintoGraph != null)
                     {
+                        // The planned graph's edge carries the volume the planning gave the
+                        // transfer, with the dead volumes of the tubes it fills.
+                        GozintographEdge plannedEdge = GetPlannedEdge(gozintoGraph, edge);
+                        if (plannedEdge != null)
+                        {
+                            command.Volume = plannedEdge.Volume;
+                        }
+
                         command.PossibleSourceWellIdentifiers.AddRange(GetPositions(gozintoGraph, command.SourceLiquid));
                         WellIdentifier destinationWell = GetPositions(gozintoGraph, command.TargetLiquid).FirstOrDefault();
                         if (destinationWell != null)
@@ -175,6 +183,18 @@ namespace DraviTec.CoreEngine.RunProcessing
             liquid.LiquidID = liquidId;
             liquid.Name = liquidId;
             return liquid;
+        }
+
+        /// <summary>
+        /// Gives the planned graph's copy of an edge: the inbound edge of its destination that
+        /// comes from its source.
+        /// </summary>
+        private static GozintographEdge GetPlannedEdge(GozintoGraphPlus gozintoGraph, GozintographEdge edge)
+        {
+            return gozintoGraph.GozintoGraphNodePlusList
+                .Where(node => node.Node.Liquid.LiquidID == edge.DestinationNode.Liquid.LiquidID)
+                .SelectMany(node => node.Node.InboundEdges)
+                .FirstOrDefault(plannedEdge => plannedEdge.SourceNode.Liquid.LiquidID == edge.SourceNode.Liquid.LiquidID);
         }
 
         /// <summary>

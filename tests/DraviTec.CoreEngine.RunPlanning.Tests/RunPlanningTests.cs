@@ -6,6 +6,7 @@ using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
+using DraviTec.CoreEngine.InventoryManagement;
 using DraviTec.CoreEngine.RunProcessing.Tests;
 using Unity;
 using Xunit;
@@ -38,6 +39,17 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             new RunPlanningModule(this.engine.Container).Initialize();
         }
 
+        /// <summary>
+        /// The planner on the inventory module, whose repositories serve the labware of
+        /// <see cref="PlanningLabware"/>.
+        /// </summary>
+        private IWorktablePlanningAlgorithm Planner()
+        {
+            new InventoryManagementModule(this.engine.Container).Initialize();
+            PlanningLabware.Register(this.engine.Container);
+            return this.engine.Container.Resolve<IWorktablePlanningAlgorithm>();
+        }
+
         private IRunPlanningManager Manager
         {
             get { return this.engine.Container.Resolve<IRunPlanningManager>(); }
@@ -50,6 +62,40 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
 
             Assert.Throws<InsufficientPlanningInformationException>(() => planner.PlanWorktable(new RunConfiguration { Gozintograph = null }));
             Assert.Throws<InsufficientPlanningInformationException>(() => planner.PlanWorktable(new RunConfiguration { WorktableSetup = null }));
+        }
+
+        [Fact]
+        public void PlanWorktableFillsTheMixingBlockPlacesATipRackAndWritesTheRunScript()
+        {
+            RunConfiguration planned = this.Planner().PlanWorktable(PlanningLabware.Run(20));
+
+            // The free positions are taken in order, the mixing block's first. The master mix
+            // (BUF 30 + ENZ 10 for each assay point) is made in its tube, so the transfers into
+            // it bring what it gives (2 x 20 + 5 over-aspirated) and its 50 µl dead volume, in
+            // the shares of its parts: BUF 75, ENZ 25. A reagent tube holds what its transfer
+            // takes, the 5 µl over-aspirated and its own dead volume: BUF 130, ENZ 80.
+            var mixBlock = (Adapter)planned.WorktableSetup.SocketM1.SocketContent;
+            Assert.Equal("MB", mixBlock.AdapterId);
+            Assert.Equal(new[] { "A1:MM:0", "A2:BUF:130", "A3:ENZ:80" }, mixBlock.Tubes.Select(t => t.Position.Label + ":" + t.Liquid.LiquidID + ":" + t.Liquid.Volume.Value));
+            Assert.Null(planned.WorktableSetup.SocketR1.SocketContent);
+            Assert.Equal(
+                new[] { "BUF;MM;75", "ENZ;MM;25", "MM;P1;20", "MM;P2;20", "S1;P1;5", "S2;P2;5" },
+                planned.Runscript.Script.Split('\n').Where(line => line.StartsWith("TransferLiquid;", StringComparison.Ordinal)).Select(line => string.Join(";", line.Split(';').Skip(2).Take(3))));
+
+            // The samples stay in the input plate and the assay points start empty.
+            Assert.Equal("Plate 96", ((Plate)planned.WorktableSetup.SocketC1.SocketContent).Name);
+            Assert.All(((Plate)planned.WorktableSetup.SocketC2.SocketContent).Wells, w => Assert.Equal(0, w.Liquid.Volume.Value));
+
+            // The 75 µl transfer takes a 200 µl tip, the others 50 µl tips: both racks are placed.
+            Assert.Equal("TR50", ((TipRack)planned.WorktableSetup.SocketA1.SocketContent).TipRackId);
+            Assert.Equal("TR200", ((TipRack)planned.WorktableSetup.SocketA2.SocketContent).TipRackId);
+            Assert.Equal(6, planned.TaskList.Single().CommandIdList.Count);
+        }
+
+        [Fact]
+        public void PlanWorktableRefusesAVolumeThatNoBlockHolds()
+        {
+            Assert.Throws<NoSuitableAdapterCombinationAvailableException>(() => this.Planner().PlanWorktable(PlanningLabware.Run(5000)));
         }
 
         [Fact]

@@ -73,6 +73,14 @@ namespace Ralsatra.ApplicationFramework.Presentation.Resources
                 return ResourceManager.GetString("ApplicationMode_Closed", _resourceCulture);
             }
         }
+
+        public static string OpenFileDialog_DisplayName
+        {
+            get
+            {
+                return ResourceManager.GetString("OpenFileDialog_DisplayName", _resourceCulture);
+            }
+        }
         public static string AuthenticationDialogView_ApplicationMode_lbl
         {
             get

@@ -17,7 +17,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Utility
         /// <summary>
         /// Finds the first <see cref="IInputElement"/> and that is <see cref="IInputElement.Focusable"/>.
         /// </summary>
-        public static IInputElement FindFocusableChild(DependencyObject dependencyObject)
+        public static IInputElement FindFocusableChild(this DependencyObject dependencyObject)
         {
             // A null root yields null rather than an exception, so callers may pass an element
             // that is not yet created.

@@ -12,6 +12,20 @@ namespace DraviTec.Common.ObjectModel.QIAcubeHT
     [DataContract]
     public class TroughPosition : ObjectModelBase
     {
+        public TroughPosition()
+        {
+        }
+
+        public TroughPosition(string adapterId, Tube supportedTrough, string positionLabel, bool isExtended, string extendedPositionLabel, string troughName)
+        {
+            this.AdapterId = adapterId;
+            this.SupportedTrough = supportedTrough;
+            this.PositionLabel = positionLabel;
+            this.IsExtended = isExtended;
+            this.ExtendedPositionLabel = extendedPositionLabel;
+            this.TroughName = troughName;
+        }
+
         [DataMember(Name = "AdapterId")]
         public string AdapterId { get; set; }
 
@@ -26,5 +40,13 @@ namespace DraviTec.Common.ObjectModel.QIAcubeHT
 
         [DataMember(Name = "SupportedTrough")]
         public Tube SupportedTrough { get; set; }
+
+        /// <summary>The label of the position this trough is extended to (empty when not extended).</summary>
+        [DataMember(Name = "ExtendedPositionLabel")]
+        public string ExtendedPositionLabel { get; set; }
+
+        /// <summary>The name of the trough.</summary>
+        [DataMember(Name = "TroughName")]
+        public string TroughName { get; set; }
     }
 }

@@ -28,11 +28,13 @@ namespace DraviTec.Common.ObjectModel.Worktable
         public List<GozintographEdge> Edges { get; private set; }
 
         /// <summary>
-        /// The nodes that no edge leads into, in the order of the node list.
+        /// The nodes of the graph's own node list, in its order: the run planning makes one
+        /// planning node of each and tells the liquids provided (<see cref="GozintographNode.IsLeaf"/>)
+        /// from the final destinations (<see cref="GozintographNode.IsTopLevelNode"/>) itself.
         /// </summary>
         public List<GozintographNode> OrderedTopLevelNodes
         {
-            get { return Nodes.Where(n => n.IsTopLevelNode()).ToList(); }
+            get { return Nodes.ToList(); }
         }
     }
 }

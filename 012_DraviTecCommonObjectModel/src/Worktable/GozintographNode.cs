@@ -27,12 +27,6 @@ namespace DraviTec.Common.ObjectModel.Worktable
         public QGVolume ExtraVolume { get; set; }
 
         /// <summary>
-        /// The tube that holds the liquid of the node.
-        /// </summary>
-        [DataMember(Name = "Tube")]
-        public Tube Tube { get; set; }
-
-        /// <summary>
         /// The edges leading into the node. Not a DataMember: an edge carries its nodes, so the
         /// edge lists stay on the side that built the graph and the data has no cycles.
         /// </summary>
@@ -50,19 +44,20 @@ namespace DraviTec.Common.ObjectModel.Worktable
         }
 
         /// <summary>
-        /// A node with no transfer into it: a liquid provided on the worktable.
+        /// A node with no transfer out of it: a final destination (an assay point), the top of
+        /// what goes into it.
         /// </summary>
         public bool IsTopLevelNode()
         {
-            return InboundEdges.Count == 0;
+            return OutboundEdges.Count == 0;
         }
 
         /// <summary>
-        /// A node with no transfer out of it: a final destination.
+        /// A node with no transfer into it: a liquid provided, where planning starts.
         /// </summary>
         public bool IsLeaf()
         {
-            return OutboundEdges.Count == 0;
+            return InboundEdges.Count == 0;
         }
     }
 }

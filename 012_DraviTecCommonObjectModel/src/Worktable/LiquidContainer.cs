@@ -21,10 +21,13 @@ namespace DraviTec.Common.ObjectModel.Worktable
         public Liquid Liquid { get; set; }
 
         /// <summary>
-        /// The liquid planned for the container.
+        /// The liquid in the container: the run planning's name for <see cref="Liquid"/>.
         /// </summary>
-        [DataMember(Name = "Content")]
-        public Liquid Content { get; set; }
+        public Liquid Content
+        {
+            get { return Liquid; }
+            set { Liquid = value; }
+        }
 
         [DataMember(Name = "LiquidTypeSymbolName")]
         public string LiquidTypeSymbolName { get; set; }

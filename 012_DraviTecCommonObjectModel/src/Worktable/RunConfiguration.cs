@@ -56,6 +56,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
             taskGroups = new List<TaskGroup>();
             TaskList = new List<DraviTec.Common.ObjectModel.DataModel.Monitoring.Task>();
             liquidGroups = new List<LiquidGroup>();
+            TubeTypePreferences = new Dictionary<string, TubePreferences>();
         }
 
         /// <summary>

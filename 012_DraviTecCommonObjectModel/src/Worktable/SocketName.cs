@@ -126,6 +126,30 @@ namespace DraviTec.Common.ObjectModel.Worktable
         M2,
 
         [EnumMember]
-        R2
+        R2,
+
+        [EnumMember]
+        Door,
+
+        [EnumMember]
+        Supplier5,
+
+        [EnumMember]
+        Supplier6,
+
+        [EnumMember]
+        Supplier6Wash,
+
+        [EnumMember]
+        WasteTipDetector,
+
+        [EnumMember]
+        DiluentTipDetector,
+
+        [EnumMember]
+        TipDetectorDiluent,
+
+        [EnumMember]
+        TipDetectorWaste
     }
 }

@@ -801,7 +801,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Resources
         /// <summary>
         /// List of MessageKeys defining all externalized items.
         /// </summary>
-        public class MessageKeys 
+        public partial class MessageKeys 
         {
         
         #region Construction

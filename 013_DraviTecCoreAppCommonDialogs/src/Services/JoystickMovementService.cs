@@ -1,4 +1,5 @@
 using Microsoft.Practices.Composite.Events;
+using Microsoft.DirectX.DirectInput;
 using DraviTec.CoreApp.Infrastructure;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
 using Ralsatra.ApplicationFramework.Foundation.Logging;

@@ -36,6 +36,9 @@ namespace DraviTec.CoreApp.CommonDialogs.TransferObject
     /// CN : The test is pending.
     /// </summary>
     [EnumDisplayName("Enum_TestStatus_Pending", typeof(Messages))]
-    Pending
+    Pending,
+
+    [EnumDisplayName("Enum_TestStatus_Unassigned", typeof(Messages))]
+    Unassigned
   }
 }

@@ -32,7 +32,13 @@ namespace DraviTec.CoreEngine.Infrastructure.GozintoGraph
 
         public QGVolume DeadVolume { get; set; }
 
-        public QGVolume UsableVolume { get; set; }
+        /// <summary>
+        /// Gets what the tube of the position gives: its capacity less its dead volume.
+        /// </summary>
+        public QGVolume UsableVolume
+        {
+            get { return this.TubeCapacity - this.DeadVolume; }
+        }
 
         public QGVolume Volume { get; set; }
 
@@ -42,7 +48,15 @@ namespace DraviTec.CoreEngine.Infrastructure.GozintoGraph
 
         public string LiquidName { get; set; }
 
-        public string AssignedLiquidId { get; set; }
+        /// <summary>
+        /// Gets or sets the liquid planned for the position, the same as <see cref="LiquidID"/>;
+        /// empty while the position is free.
+        /// </summary>
+        public string AssignedLiquidId
+        {
+            get { return this.LiquidID ?? string.Empty; }
+            set { this.LiquidID = value; }
+        }
 
         public string GozintoNodeGuidId { get; set; }
 

@@ -8,19 +8,16 @@ namespace DraviTec.Common.Infrastructure
 {
     /// <summary>
     /// Labware operations of the engine: the labware library, labware availability and the
-    /// waste bottle.
+    /// waste bottle (with the look-ups of <see cref="ILabwareManagement"/>).
     /// </summary>
     [ServiceContract]
-    public interface ICoreEngineLabwareManagementProxy : ICommunicationObject
+    public interface ICoreEngineLabwareManagementProxy : ILabwareManagement, ICommunicationObject
     {
         [OperationContract]
         void EmptyWasteBottle();
 
         [OperationContract]
         LabwareManagerFilterValues FetchFilterValuesForLabwareManager(FilterOption filterOptions);
-
-        [OperationContract]
-        Adapter GetAdapterFromDB(string adapterId);
 
         [OperationContract]
         List<Position> GetAdapterPositions(string adapterId);
@@ -30,9 +27,6 @@ namespace DraviTec.Common.Infrastructure
 
         [OperationContract]
         IList<Adapter> GetAllAdapterForLabwareManager(LabwareManagerFilterOption filterOptions);
-
-        [OperationContract]
-        IList<Plate> GetAllPlateForLabwareManager(LabwareManagerFilterOption filterOptions, bool isPlateImage);
 
         [OperationContract]
         IList<TipRack> GetAllTipRacksFromDBForConnectedInstrument();
@@ -57,9 +51,6 @@ namespace DraviTec.Common.Infrastructure
 
         [OperationContract]
         List<Position> GetXYCalibrationPosition(string plateId, string tubeId, string adapterId, string tipRackId);
-
-        [OperationContract]
-        bool IsLabwareAvailable();
 
         [OperationContract]
         bool SaveLabwareAvailability(IList<LabwareAvailability> labwareList, FilterOption filterOption);

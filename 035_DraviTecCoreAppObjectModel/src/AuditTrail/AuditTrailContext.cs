@@ -17,5 +17,7 @@ namespace DraviTec.CoreApp.ObjectModel.AuditTrail
         public const int MultipleRuns = 5;
 
         public const int ScheduleService = 6;
+
+        public const int ConfigurationSettingsWizard = 7;
     }
 }

@@ -9,6 +9,8 @@ namespace DraviTec.CoreApp.ObjectModel.DataType
         QIAcuity,
         Qd,
         Qp,
-        QC_HT
+        QC_HT,
+        EVO,
+        DraviTec
     }
 }

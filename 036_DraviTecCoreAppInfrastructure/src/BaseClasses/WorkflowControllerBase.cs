@@ -196,6 +196,14 @@ namespace DraviTec.CoreApp.Infrastructure.BaseClasses
         {
         }
 
+        /// <summary>
+        /// The running step has completed (its result arrived): its progress timer stops.
+        /// </summary>
+        protected void CompleteAction()
+        {
+            this.StopProgressTimer();
+        }
+
         private void StopProgressTimer()
         {
             lock (this.timerLock)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+using Microsoft.Practices.Composite.Events;
 using Unity;
 
 namespace DraviTec.CoreApp.Infrastructure.BaseClasses
@@ -20,7 +21,7 @@ namespace DraviTec.CoreApp.Infrastructure.BaseClasses
             : base(container)
         {
             this.HeaderTexts = new Dictionary<TState, string>();
-            this.BodyTexts = new Dictionary<TState, RalsatraMessage>();
+            this.BodyTexts = new Dictionary<TState, string>();
             this.InitializeHeaderTexts();
             this.InitializeBodyTexts();
         }
@@ -31,7 +32,28 @@ namespace DraviTec.CoreApp.Infrastructure.BaseClasses
 
         public Dictionary<TState, string> HeaderTexts { get; private set; }
 
-        public Dictionary<TState, RalsatraMessage> BodyTexts { get; private set; }
+        public Dictionary<TState, string> BodyTexts { get; private set; }
+
+        /// <summary>
+        /// Gets the main header of the page: the header of its initial state (the state enum's
+        /// first value).
+        /// </summary>
+        public string HeaderMainText
+        {
+            get
+            {
+                string text;
+                return this.HeaderTexts.TryGetValue(default(TState), out text) ? text : null;
+            }
+        }
+
+        /// <summary>
+        /// Gets the event aggregator the page subscribes to.
+        /// </summary>
+        protected IEventAggregator EventAggregator
+        {
+            get { return this.Container.Resolve<IEventAggregator>(); }
+        }
 
         public abstract bool IsInInitialState { get; }
 

@@ -12,6 +12,6 @@ namespace DraviTec.CoreApp.Infrastructure.Events
 
         public string FilePath { get; private set; }
 
-        public object CurrentExperiment { get; set; }
+        public DraviTec.CoreApp.ObjectModel.Experiments.Experiment CurrentExperiment { get; set; }
     }
 }

@@ -1,5 +1,7 @@
 namespace DraviTec.CoreApp.Infrastructure.Events
 {
+    using Ralsatra.ApplicationFramework.Internationalization;
+
     /// <summary>
     /// The argument of the <see cref="DeactivateWorkTableCheckEvent" />.
     /// </summary>
@@ -20,6 +22,6 @@ namespace DraviTec.CoreApp.Infrastructure.Events
 
         public bool IsApplicationExiting { get; set; }
 
-        public string ConfirmApplicationExitMessage { get; set; }
+        public RalsatraMessage ConfirmApplicationExitMessage { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace DraviTec.CoreApp.Infrastructure.Events
 {
@@ -9,6 +10,6 @@ namespace DraviTec.CoreApp.Infrastructure.Events
     {
         public List<string> UnsavedDialogList { get; private set; } = new List<string>();
 
-        public string CloseApplicationMessage { get; set; }
+        public RalsatraMessage CloseApplicationMessage { get; set; }
     }
 }

@@ -6,5 +6,9 @@ namespace DraviTec.CoreApp.Infrastructure.Services
     public interface IMostRecentlyUsedService
     {
         string RecentlyLoadedTemplatePath { get; set; }
+
+        string RecentlyExportedCalibrationPath { get; set; }
+
+        string RecentlyImportedCalibrationPath { get; set; }
     }
 }

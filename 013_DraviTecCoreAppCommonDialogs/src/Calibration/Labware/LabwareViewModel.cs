@@ -25,6 +25,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Calibration.Labware
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreApp.Controls;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
+    using DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs;
     using DraviTec.CoreApp.Infrastructure.Events.Calibration;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
     using DraviTec.CoreApp.Infrastructure.Utility;
@@ -311,7 +312,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Calibration.Labware
                     AvailableLabwareOnly = true,
                     CategoryId = -1,
                     ManufacturerId = -1,
-                    SocketName = SocketName.Deck,
+                    SocketName = SocketName.Deck.ToString(),
                     Name = string.Empty,
                     PartNumber = string.Empty
                 };
@@ -353,7 +354,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Calibration.Labware
                                 AvailableLabwareOnly = true,
                                 CategoryId = -1,
                                 ManufacturerId = -1,
-                                SocketName = SocketName.Deck,
+                                SocketName = SocketName.Deck.ToString(),
                                 Name = string.Empty,
                                 PartNumber = string.Empty
                             };

@@ -30,6 +30,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
 
     using static DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
+    using DraviTec.CoreApp.CommonDialogs.Utility;
 
     #endregion using directives
 

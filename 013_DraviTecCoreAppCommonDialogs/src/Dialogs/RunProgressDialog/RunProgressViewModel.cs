@@ -220,7 +220,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
                     // progress keeps the value set by its service's Initialize.
                     if (task.Progress > 0)
                     {
-                        childTask.ProgressBarObj.CurrentValue = task.Progress;
+                        childTask.ProgressBarObj.CurrentValue = (int)task.Progress;
                     }
 
                     this.TaskList.Add(new TaskTO { TaskId = task.TaskId, TaskName = task.TaskName, DisplayName = task.DisplayName, Service = childTask });

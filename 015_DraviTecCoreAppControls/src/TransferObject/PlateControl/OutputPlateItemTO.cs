@@ -54,6 +54,26 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
         }
 
         /// <summary>
+        /// Gets or sets the column of the input sample the well is filled from; null while unassigned.
+        /// </summary>
+        public int? OriginColumn { get; set; }
+
+        /// <summary>
+        /// Gets or sets the column the well ends up in.
+        /// </summary>
+        public int FinalColumn { get; set; }
+
+        /// <summary>
+        /// Gets or sets the row the well ends up in.
+        /// </summary>
+        public string FinalRow { get; set; }
+
+        /// <summary>
+        /// Gets or sets the description of the sample the well holds.
+        /// </summary>
+        public string Description { get; set; }
+
+        /// <summary>
         /// Gets or sets the identifier.
         /// </summary>
         /// <value>The identifier.</value>

@@ -1,4 +1,6 @@
+using System.Windows.Media;
 using Ralsatra.ApplicationFramework.Foundation.Model;
+using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
 
 namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
 {
@@ -8,7 +10,9 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
     public class WellMixPlateTO : ObjectModelBase
     {
         private string label;
-        private string tubeColor;
+        private Color tubeColor;
+        private OrderType legend;
+        private bool isAutoCalibrated = true;
         private DraviTec.Common.ObjectModel.Worktable.Position wellPosition;
         private double wellDiameter;
 
@@ -25,7 +29,7 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
             }
         }
 
-        public string TubeColor
+        public Color TubeColor
         {
             get { return this.tubeColor; }
             set
@@ -47,6 +51,32 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
                 {
                     this.wellPosition = value;
                     this.OnPropertyChanged("WellPosition");
+                }
+            }
+        }
+
+        public OrderType Legend
+        {
+            get { return this.legend; }
+            set
+            {
+                if (this.legend != value)
+                {
+                    this.legend = value;
+                    this.OnPropertyChanged("Legend");
+                }
+            }
+        }
+
+        public bool IsAutoCalibrated
+        {
+            get { return this.isAutoCalibrated; }
+            set
+            {
+                if (this.isAutoCalibrated != value)
+                {
+                    this.isAutoCalibrated = value;
+                    this.OnPropertyChanged("IsAutoCalibrated");
                 }
             }
         }

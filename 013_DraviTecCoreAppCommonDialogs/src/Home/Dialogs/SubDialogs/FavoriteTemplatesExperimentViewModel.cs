@@ -21,6 +21,8 @@ using DraviTec.CoreApp.Infrastructure.Events.ExperimentHandling;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.CoreApp.Infrastructure.Utility;
+using DraviTec.CoreApp.CommonDialogs.Utility;
+using DataType = DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.CoreApp.ObjectModel;
 using DraviTec.CoreApp.ObjectModel.Experiments;
 using DraviTec.CoreApp.ObjectModel.Plugin;

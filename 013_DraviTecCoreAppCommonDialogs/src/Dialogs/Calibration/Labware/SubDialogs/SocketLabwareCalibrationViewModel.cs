@@ -1349,7 +1349,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
             {
                 // Dilution and master-mix sockets always use the master control for tubes,
                 // whatever the adapter shape. The return skips the shape checks.
-                if (displaySocketNameForControl == DraviTec.CoreApp.ObjectModel.Position.DilutionDP || displaySocketNameForControl == DraviTec.CoreApp.ObjectModel.Position.MasterMixDP)
+                if (displaySocketNameForControl == CalibrationPositions.DilutionDP || displaySocketNameForControl == CalibrationPositions.MasterMixDP)
                 {
                     this.MasterControl = true;
                     this.CreateDummyDataForMixPlate();

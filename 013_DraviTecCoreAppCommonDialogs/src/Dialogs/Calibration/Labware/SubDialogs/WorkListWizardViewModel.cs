@@ -24,6 +24,7 @@ using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Events.Calibration;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
 using DraviTec.CoreApp.Infrastructure.Utility;
+using DraviTec.CoreApp.CommonDialogs.Utility;
 
 // ReSharper disable CheckNamespace
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs

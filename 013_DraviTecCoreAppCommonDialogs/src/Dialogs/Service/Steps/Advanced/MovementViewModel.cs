@@ -25,6 +25,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 	using DraviTec.Common.Infrastructure;
 	using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 	using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
+	using AvailableOption = DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
 	using DraviTec.Common.ObjectModel.Worktable;
 	using DraviTec.CoreApp.CommonDialogs.Resources;
 	using DraviTec.CoreApp.CommonDialogs.Resources.Enums;
@@ -33,7 +34,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 	using DraviTec.CoreApp.Infrastructure.Events;
 	using DraviTec.CoreApp.Infrastructure.Interfaces;
 	using DraviTec.CoreApp.Infrastructure.Utility;
-	using DraviTec.CoreApp.Infrastructure.ViewModels.List;
+	// using DraviTec.CoreApp.Infrastructure.ViewModels.List;
 	using Task = System.Threading.Tasks.Task;
 	using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
 

@@ -696,7 +696,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlig
                 // Any other result at Idle moves to Finished, but only while the alignment command
                 // is marked as executing. A result whose instrument state is not Idle changes no
                 // state but is still saved below.
-                if (args.TestResult.OverallResult == TestResultStatus.Fail && args.TestResult.InstrumentState == InstrumentState.Idle
+                if (args.TestResult.OverallResult == TestResultStatus.Fail && args.TestResult.InstrumentState == (int)InstrumentState.Idle
                     && (CurrentState != CheckHomeOptoAlignmentState.Failed))
                 {
                     CompleteAction();
@@ -707,7 +707,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlig
                         PerformTransition(CheckHomeOptoAlignmentTrigger.Fail);
                     }
                 }
-                else if (mIsCheckHomeOptoAlignmentCommandExecuting && (args.TestResult.InstrumentState == InstrumentState.Idle))
+                else if (mIsCheckHomeOptoAlignmentCommandExecuting && (args.TestResult.InstrumentState == (int)InstrumentState.Idle))
                 {
                     CompleteAction();
                     if (WorkflowStateMachine.CanFire(CheckHomeOptoAlignmentTrigger.Finish))

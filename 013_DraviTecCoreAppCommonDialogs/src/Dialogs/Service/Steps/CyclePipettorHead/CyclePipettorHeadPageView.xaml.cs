@@ -21,7 +21,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead
         /// </summary>
         public CyclePipettorHeadPageView()
         {
-            Logger.Instance.TraceMethodEntry();
+            Ralsatra.ApplicationFramework.Foundation.Logging.Logger.Instance.TraceMethodEntry();
             this.InitializeComponent();
         }
 

@@ -1,0 +1,12 @@
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
+{
+    /// <summary>
+    /// The view of the FileOptionsViewModel. The first commit holds no layout (XAML) for it, so the view
+    /// is the plain view base: it shows its view model through the base's data context only.
+    /// </summary>
+    public class FileOptionsView : QiaViewBase, IFileOptionsView
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace DraviTec.CoreApp.ObjectModel.ReportTO
+{
+    /// <summary>
+    /// The footer of a run report.
+    /// </summary>
+    public class ReportFooterInfoTO
+    {
+        public string InstrumentInfo { get; set; }
+
+        public string ResultFileName { get; set; }
+    }
+}

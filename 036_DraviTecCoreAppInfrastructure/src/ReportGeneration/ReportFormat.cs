@@ -1,0 +1,11 @@
+namespace DraviTec.CoreApp.Infrastructure.ReportGeneration
+{
+    /// <summary>
+    /// The extent of a generated run report.
+    /// </summary>
+    public enum ReportFormat
+    {
+        FullReport,
+        SummaryReport
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using DraviTec.CoreApp.Infrastructure.Services;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Ralsatra.ApplicationFramework.Internationalization;
+
+namespace DraviTec.CoreApp.CommonDialogs.Tests
+{
+    /// <summary>
+    /// An engine proxy as the tests answer it: it records the names of the calls it gets and
+    /// answers each with the value set for its name (else the default of its return type).
+    /// </summary>
+    internal class RecordingProxy<T> : RealProxy
+    {
+        public readonly List<string> Calls = new List<string>();
+        public readonly Dictionary<string, object> Answers = new Dictionary<string, object>();
+
+        public RecordingProxy()
+            : base(typeof(T))
+        {
+        }
+
+        public T Proxy
+        {
+            get { return (T)this.GetTransparentProxy(); }
+        }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            lock (this.Calls)
+            {
+                this.Calls.Add(call.MethodName);
+            }
+
+            object answer;
+            if (!this.Answers.TryGetValue(call.MethodName, out answer))
+            {
+                Type returnType = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
+                answer = returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
+            }
+
+            return new ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    internal class EngineStatus : ICoreEngineStatusCheckService
+    {
+        public bool IsCoreEngineRunning { get; set; }
+
+        public void StartHeartbeat() { }
+
+        public void StopHeartbeat() { }
+    }
+
+    internal class NullLogger : IRalsatraLoggerFacade
+    {
+        public void Log(RalsatraLogLevel level, RalsatraLogCategory category, RalsatraMessageBase messageWrapper) { }
+        public void Log(RalsatraLogCategory category, Exception ex, bool ignoreException) { }
+        public void Log(RalsatraLogCategory category, Exception ex) { }
+        public bool IsLogEnabled(RalsatraLogLevel level, RalsatraLogCategory category) { return false; }
+        public void RegisterLogSink(ILogSink sink, IList<RalsatraLogSinkConfiguration> logSinkConfigurations) { }
+        public void UnregisterLogSink(ILogSink sink) { }
+    }
+}

@@ -23,6 +23,9 @@ namespace DraviTec.QCHTCorePlugins.Settings.Tests
 
         public Exception Throw;
 
+        /// <summary>What a call returns; unset, a call returns the default of its return type.</summary>
+        public Func<IMethodCallMessage, object> Returns;
+
         public Recorder() : base(typeof(T))
         {
         }
@@ -41,10 +44,18 @@ namespace DraviTec.QCHTCorePlugins.Settings.Tests
                 return new ReturnMessage(this.Throw, call);
             }
 
-            return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+            Type returnType = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
+            object value = this.Returns != null ? this.Returns(call) : null;
+            if (value == null && returnType.IsValueType && returnType != typeof(void))
+            {
+                value = Activator.CreateInstance(returnType);
+            }
+
+            return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
         }
     }
 
+    [Collection("The settings files")]
     public class SettingsServicesTests : IDisposable
     {
         private readonly string dataPath = Path.GetFullPath("qcht-settings-data");

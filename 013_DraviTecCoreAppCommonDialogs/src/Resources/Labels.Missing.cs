@@ -5,6 +5,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Resources
     /// </summary>
     public partial class Labels
     {
+        public static string DisplayName
+        {
+            get { return ResourceManager.GetString("DisplayName", _resourceCulture); }
+        }
+
         public static string Advanced_General_lbl
         {
             get { return ResourceManager.GetString("Advanced_General_lbl", _resourceCulture); }

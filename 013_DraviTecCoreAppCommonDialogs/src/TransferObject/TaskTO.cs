@@ -7,7 +7,7 @@ namespace DraviTec.CoreApp.CommonDialogs.TransferObject
     /// <summary>
     ///   Task Transfer Object class
     /// </summary>
-    public class TaskTO : ObjectModelBase
+    public partial class TaskTO : ObjectModelBase
     {
         #region "Constructor"
 

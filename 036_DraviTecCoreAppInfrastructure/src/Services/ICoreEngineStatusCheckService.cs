@@ -6,5 +6,11 @@ namespace DraviTec.CoreApp.Infrastructure.Services
     public interface ICoreEngineStatusCheckService
     {
         bool IsCoreEngineRunning { get; }
+
+        /// <summary>Starts checking the engine periodically (each result is published as a <c>CoreEngineStatusCheckEvent</c>).</summary>
+        void StartHeartbeat();
+
+        /// <summary>Stops the periodic check.</summary>
+        void StopHeartbeat();
     }
 }

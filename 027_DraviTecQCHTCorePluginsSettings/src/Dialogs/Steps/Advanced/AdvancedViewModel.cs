@@ -245,7 +245,7 @@ namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps.Advanced
                     // the current user's name.
                     var auditTrailMessage = new AuditTrailMessage
                                                 {
-                                                    Context = AuditTrailContexts.ConfigurationSettingsWizard,
+                                                    Context = AuditTrailContext.ConfigurationSettingsWizard,
                                                     LogMessage = item.ToString(),
                                                     LogTime = DateTime.Now,
                                                     MessageId = item.MessageId.Id,

@@ -1,11 +1,11 @@
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlignment
 {
     /// <summary>
     /// Interface for the CheckHomeOptoAlignmentPageViewModel.
     /// </summary>
-    public interface ICheckHomeOptoAlignmentPageViewModel : IViewModel
+    public interface ICheckHomeOptoAlignmentPageViewModel : IFixedPageViewModel
     {
     }
 }

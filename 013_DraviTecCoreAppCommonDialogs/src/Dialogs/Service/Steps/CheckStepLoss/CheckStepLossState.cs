@@ -16,6 +16,17 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
     MoreStatesAhead,
     CloseLid,
     CheckLidOpen,
-    LidOpenError
+    LidOpenError,
+
+    // Names the service plug-in's pages use for these states: synonyms that share their values.
+    InitialState = Initial,
+    EmptyWorktableState = EmptyWorkTable,
+    CheckingStepsState = CheckingStepLoss,
+    CheckingStepsFinishedState = Finished,
+    ConnectionFailedState = ConnectionFailed,
+    StoppedState = Stopped,
+    InstrumentNotConnectedState = InstrumentNotConnected,
+    LidClosedState = CloseLid,
+    LidOpenErrorState = LidOpenError
   }
 }

@@ -1,11 +1,11 @@
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
 {
     /// <summary>
     /// Interface for the CheckStepLossPageViewModel.
     /// </summary>
-    public interface ICheckStepLossPageViewModel : IViewModel
+    public interface ICheckStepLossPageViewModel : IFixedPageViewModel
     {
     }
 }

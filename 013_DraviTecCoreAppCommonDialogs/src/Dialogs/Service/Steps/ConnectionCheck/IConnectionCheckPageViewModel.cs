@@ -1,11 +1,11 @@
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.ConnectionCheck
 {
     /// <summary>
     /// Interface for the ConnectionCheckPageViewModel.
     /// </summary>
-    public interface IConnectionCheckPageViewModel : IViewModel
+    public interface IConnectionCheckPageViewModel : IFixedPageViewModel
     {
     }
 }

@@ -1,11 +1,11 @@
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead
 {
     /// <summary>
     /// Interface for the CyclePipettorHeadPageViewModel.
     /// </summary>
-    public interface ICyclePipettorHeadPageViewModel : IViewModel
+    public interface ICyclePipettorHeadPageViewModel : IFixedPageViewModel
     {
     }
 }

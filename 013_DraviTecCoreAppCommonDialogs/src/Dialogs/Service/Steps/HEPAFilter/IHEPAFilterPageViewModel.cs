@@ -1,11 +1,11 @@
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.HEPAFilter
 {
     /// <summary>
     /// Interface for the HEPAFilterPageViewModel.
     /// </summary>
-    public interface IHEPAFilterPageViewModel : IViewModel
+    public interface IHEPAFilterPageViewModel : IFixedPageViewModel
     {
     }
 }

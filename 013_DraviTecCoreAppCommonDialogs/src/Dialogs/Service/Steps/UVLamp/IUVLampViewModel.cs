@@ -1,11 +1,11 @@
-using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
 namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
 {
     /// <summary>
     /// Interface for the UVLampViewModel.
     /// </summary>
-    public interface IUVLampViewModel : IViewModel
+    public interface IUVLampViewModel : IFixedPageViewModel
     {
     }
 }

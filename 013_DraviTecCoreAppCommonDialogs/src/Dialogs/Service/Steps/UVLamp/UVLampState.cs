@@ -15,6 +15,13 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
     LidOpenError,
     Error,
     MoreStatesAhead,
-    ConnectionFailure
+    ConnectionFailure,
+
+    // Names the service plug-in's pages use for these states: synonyms that share their values.
+    Switched_On = SwitchedOn,
+    Finished_And_Shutting_Down = FinishedAndShuttingDown,
+    Interrupted = ConnectionFailure,
+    LidCloseTimeout = LidOpenError,
+    InstrumentNotConnected = InstrumentDisconnected
   }
 }

@@ -581,7 +581,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.CheckVacuumP
         // OverallResult 0 and InstrumentState 0 fires Failure unless the workflow is already
         // Failed. Otherwise InstrumentState 0 fires Success, but only while the vacuum test is
         // marked as started.
-        if (args.TestResult.OverallResult == 0 && args.TestResult.InstrumentState == (InstrumentState)0 &&
+        if (args.TestResult.OverallResult == 0 && args.TestResult.InstrumentState == 0 &&
           this.CurrentState != CheckVacuumPressureState.Failed)
         {
           CompleteAction();

@@ -40,7 +40,6 @@ namespace DraviTec.CoreApp {
     using Microsoft.Practices.Composite.Modularity;
     using DraviTec.CoreApp.PluginManagement;
     using DraviTec.CoreApp.PluginManagement.Services.PluginManager;
-    using DraviTec.CoreApp.PluginManagement.ViewModels;
     using DraviTec.CoreApp.Resources;
     using static DraviTec.CoreApp.Resources.Messages;
     using Ralsatra.ApplicationFramework.Foundation.Services;

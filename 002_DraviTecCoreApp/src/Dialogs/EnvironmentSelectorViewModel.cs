@@ -17,7 +17,6 @@ using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
 using DraviTec.CoreApp.Configuration.Events;
-using DraviTec.CoreApp.Configuration.Views;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 

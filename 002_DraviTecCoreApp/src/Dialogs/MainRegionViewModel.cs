@@ -19,7 +19,6 @@ using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.CoreApp.Infrastructure.Utility;
 using DraviTec.CoreApp.ObjectModel.AuditTrail;
 using DraviTec.CoreApp.ObjectModel.Plugin;
-using DraviTec.CoreApp.ObjectModel.SupportPackage;
 using DraviTec.CoreApp.PluginManagement;
 using DraviTec.CoreApp.Utility;
 using DraviTec.Common.Infrastructure;

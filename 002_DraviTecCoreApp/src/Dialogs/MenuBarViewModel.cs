@@ -805,7 +805,7 @@ namespace DraviTec.CoreApp.Dialogs
 
             // argument is dereferenced, so the command must always be invoked with a plug-in
             // module.
-            GetLogger().Log(new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, argument.DisplayName));
+            GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User, new RalsatraMessage(DraviTec.CoreApp.Resources.LogMessages.MessageKeys.ButtonClicked_log, argument.DisplayName));
             // If PluginKey is not an AppPluginKey, the cast gives null and the create event
             // carries null.
             AppPluginKey testkey = argument.PluginKey as AppPluginKey;

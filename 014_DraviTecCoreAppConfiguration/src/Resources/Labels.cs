@@ -60,6 +60,8 @@ namespace DraviTec.CoreApp.Configuration.Resources
 
         public static string All_lbl => ResourceManager.GetString("All_lbl", _resourceCulture);
 
+        public static string ApplicationName_lbl => ResourceManager.GetString("ApplicationName_lbl", _resourceCulture);
+
         public static string CalibrationTabItemHeader_ti => ResourceManager.GetString("CalibrationTabItemHeader_ti", _resourceCulture);
 
         public static string Calibration_CoreEngine_Service_NotAvailable => ResourceManager.GetString("Calibration_CoreEngine_Service_NotAvailable", _resourceCulture);
@@ -79,6 +81,8 @@ namespace DraviTec.CoreApp.Configuration.Resources
         public static string InformationDialog_HeaderName_lbl => ResourceManager.GetString("InformationDialog_HeaderName_lbl", _resourceCulture);
 
         public static string LabwareManagerTabItemHeader_ti => ResourceManager.GetString("LabwareManagerTabItemHeader_ti", _resourceCulture);
+
+        public static string MageCube_AppName => ResourceManager.GetString("MageCube_AppName", _resourceCulture);
 
         public static string PlateName_lbl => ResourceManager.GetString("PlateName_lbl", _resourceCulture);
 

@@ -308,7 +308,7 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
             experiment = new Experiment();
             // This is a direct cast, so a PluginKey of another type throws InvalidCastException
             // before anything is published.
-            experiment.PluginKey = (PluginKey)args.PluginKey;
+            experiment.PluginKey = (AppPluginKey)args.PluginKey;
 
             LoadExperimentEventArgs loadEventArgs = new LoadExperimentEventArgs(experiment, args.Path);
 

@@ -1,5 +1,7 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT
 {
+  using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.Features;
+  using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
   using System;
   using System.Configuration;
   using System.Diagnostics.CodeAnalysis;
@@ -15,16 +17,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
   using Ralsatra.ApplicationFramework.Presentation.Utility;
   using Microsoft.Practices.Composite.Events;
   using Microsoft.Practices.Composite.Presentation.Commands;
-  using Microsoft.Practices.Unity;
+  using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
   using Microsoft.Practices.Unity.InterceptionExtension;
   using Ralsatra.ApplicationFramework.DataExchange.Interfaces;
   using Ralsatra.ApplicationFramework.DataExchange.Services;
   using DraviTec.Common.Infrastructure;
   using DraviTec.Common.ObjectModel;
-  using DraviTec.CoreApp.Controls.Messaging;
   using DraviTec.CoreApp.Infrastructure;
-  using DraviTec.CoreApp.Infrastructure.Behaviors;
-  using DraviTec.CoreApp.Infrastructure.Controllers;
   using Events = DraviTec.CoreApp.Infrastructure.Events;
   using DraviTec.CoreApp.Infrastructure.Events;
   using DraviTec.CoreApp.Infrastructure.Events.Service;
@@ -32,16 +31,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
   using DraviTec.CoreApp.Infrastructure.Resources;
   using DraviTec.CoreApp.Infrastructure.Services;
   using DraviTec.CoreApp.ObjectModel.Plugin;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
   using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Wizard.Settings;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
   using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
   using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.Features;
   using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
   using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.Views.Runs;
   using DraviTec.QCHTCorePlugins.ObjectModel.Settings;
   using Ralsatra.GalteLin.Services;
   using DraviTec.CoreApp.Infrastructure.Events.ExperimentHandling;
@@ -301,9 +295,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
     /// </summary>
     private void RegisterPlateSelectionView()
     {
-      this.ChildContainer.RegisterType<Dialogs.Steps.PlateSelection.IPlateSelectionView, Dialogs.Steps.PlateSelection.PlateSelectionView>();
+      this.ChildContainer.RegisterType<Dialogs.Steps.PlateSelection.IPlateSelectionView, PlateSelection.PlateSelectionView>();
       this.ChildContainer.RegisterType<Dialogs.Steps.PlateSelection.IPlateSelectionViewModel, Dialogs.Steps.PlateSelection.PlateSelectionViewModel>();
-      this.ChildContainer.InjectAssociatedViewType<Dialogs.Steps.PlateSelection.PlateSelectionViewModel, Dialogs.Steps.PlateSelection.PlateSelectionView>();
+      this.ChildContainer.InjectAssociatedViewType<Dialogs.Steps.PlateSelection.PlateSelectionViewModel, PlateSelection.PlateSelectionView>();
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace DraviTec.QCHTAppPlugins.BrameRen.ObjectModel
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
 {
     /// <summary>
     /// Class that implements the IComparer and IComparer{Reagent} interfaces to sort reagents in ascending order of volume.

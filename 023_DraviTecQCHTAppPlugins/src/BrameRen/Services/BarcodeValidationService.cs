@@ -8,7 +8,7 @@ using Microsoft.Practices.Unity.InterceptionExtension;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
 
-namespace DraviTec.QCHTAppPlugins.BrameRen.Services
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
   /// <summary>
   /// Validates a scanned kit barcode laid out as 7-digit material number, 6-character expiry date
@@ -128,7 +128,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Services
             catch (Exception er) when (er is FormatException || er is ArgumentOutOfRangeException)
             {
               Logger.Log(RalsatraLogCategory.Common, er);
-              RalsatraMessage msg = new RalsatraMessage(DraviTec.QCHTAppPlugins.BrameRen.Resources.ErrorMessages.MessageKeys.ScanKitBarcode_BarcodeHasInvalidDate_msg);
+              RalsatraMessage msg = new RalsatraMessage(DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages.MessageKeys.ScanKitBarcode_BarcodeHasInvalidDate_msg);
               results.AddResult(new ValidationResult(msg, scanKitBarcodeTO, PropertyHelper.GetPropertyName<TransferObjects.KitBarcodeTO>(p => p.KitBarcode), errorTag, null));
               Logger.Log(RalsatraLogLevel.Error, RalsatraLogCategory.Error, msg);
               expiryDateAsDateTime = null;

@@ -1,75 +1,32 @@
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
+using MessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages.MessageKeys;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.ServiceModel;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.Capabilities.Logging;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
-using Ralsatra.ApplicationFramework.Foundation.Configuration;
-using Ralsatra.ApplicationFramework.Foundation.Resource;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Ioc;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.Presentation.Constants;
-using Ralsatra.ApplicationFramework.Presentation.ViewModel.Events;
-using Ralsatra.ApplicationFramework.Presentation.ViewModel.Overlay.Dialog;
 using Ralsatra.GalteLin;
-using DraviTec.Common.Infrastructure.Worktable;
 using DraviTec.Common.ObjectModel;
-using DraviTec.Common.ObjectModel.CoreEngineInstrumentConfiguration.Proxy;
 using DraviTec.Common.ObjectModel.DataTypes;
-using DraviTec.Common.ObjectModel.Logging.Instrument;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.CoreApp.Controls.LeftBar;
-using DraviTec.CoreApp.Controls.Navigation.CardControl;
-using DraviTec.CoreApp.Controls.Navigation.PageButtons.SlideOuts;
-using DraviTec.CoreApp.Controls.TransferObject.Consumables;
-using DraviTec.CoreApp.Controls.TransferObject.Instrument;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-using DraviTec.CoreApp.Infrastructure.CoreApp;
-using DraviTec.CoreApp.Infrastructure.Enums;
 using DraviTec.CoreApp.Infrastructure.Events;
-using DraviTec.CoreApp.Infrastructure.Instrument.StartUp;
-using DraviTec.CoreApp.Infrastructure.Process;
 using DraviTec.CoreApp.Infrastructure.Services;
-using DraviTec.CoreApp.ObjectModel.AppData;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.ObjectModel.Exceptions;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Views.CardInputRunViewControl;
-using DraviTec.QCHTAppPlugins.BrameRen.DataeExchange;
-using DraviTec.QCHTAppPlugins.BrameRen.Infrastructure.Events;
-using DraviTec.QCHTAppPlugins.BrameRen.Infrastructure.Report;
-using DraviTec.QCHTAppPlugins.BrameRen.Infrastructure.RunSteps;
-using DraviTec.QCHTAppPlugins.BrameRen.ObjectModel;
-using DraviTec.QCHTAppPlugins.BrameRen.ObjectModel.KitConfigurations;
-using DraviTec.QCHTAppPlugins.BrameRen.ObjectModel.ProtocolRunSteps;
-using DraviTec.QCHTAppPlugins.BrameRen.Resources.ErrorMessages;
-using DraviTec.QCHTAppPlugins.BrameRen.Resources.Resources;
-using DraviTec.QCHTAppPlugins.BrameRen.Resources.TabContent;
-using DraviTec.QCHTAppPlugins.BrameRen.Services.Logging;
-using DraviTec.QCHTCorePlugins.ObjectModel.Runtime;
-using DraviTec.QCHTCorePlugins.Core.RunsStep;
-using DraviTec.QCHTAppPlugins.BrameRen.Resources.Tabs;
-using DraviTec.QCHTAppPlugins.BrameRen.UserInterface;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Views.ChangeConsumableViewControl;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Views.CubeSpinViewControl;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Views.EluateCollectionViewControl;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Views.InputOutputVerificationViewControl;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Views.PriceEstimateViewControl;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Views.FinishRunViewControl;
-using DraviTec.QCHTAppPlugins.BrameRen.Content.Wizards;
-using DraviTec.QCHTAppPlugins.BrameRen.Infrastructure.Wizards;
-using DraviTec.QCHTAppPlugins.BrameRen.Resources.SlideOut;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 
-namespace DraviTec.QCHTAppPlugins.BrameRen.Services
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
     /// <summary>
     /// Application service which encapsulates all configuration related
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling",
         Justification = "GeneExpressionController is coupled with 83 diffent types. Decresse class coupling.")]
-    public partial class BrameRenController : ServiceBase, IBrameRenController
+    public partial class QIACubeHTController : ServiceBase, IQIACubeHTController
     {
         #region Public Methods and Operators
 
@@ -82,7 +39,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Services
         [SuppressMessage("Microsoft.Maintainability", "CA1505:AvoidUnmaintainableCode", Justification = "CN : required for worktable planning")]
         [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling ",
             Justification = "BM: Required")]
-        public WorkTableTO PrepareWorkTableSocket()
+        public WorkTableTO PrepareWorkTableSetup()
         {
             // The sockets field is replaced on every call, so each call starts from an empty list
             // rather than appending to the previous layout.

@@ -1,10 +1,10 @@
-namespace DraviTec.QCHTAppPlugins.BrameRen.Services
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
   using System.IO;
   using System.Runtime.Serialization.Formatters.Binary;
 
   using CommonObjectModel = DraviTec.CoreApp.ObjectModel;
-  using QCHTObjectModel = DraviTec.QCHTAppPlugins.BrameRen.ObjectModel;
+  using QCHTObjectModel = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 
   using Microsoft.Practices.Composite.Events;
 
@@ -21,7 +21,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Services
 
     public void SaveAsExperimentTemplate(string path, CommonObjectModel.Experiments.Experiment experiment)
     {
-      QCHTObjectModel.BrameRenAssay qhtAssay = experiment.AssayBase as QCHTObjectModel.BrameRenAssay;
+      QCHTObjectModel.QIACubeHTAssay qhtAssay = experiment.AssayBase as QCHTObjectModel.QIACubeHTAssay;
       //Creation of a copy of the experiment
       MemoryStream stream = new MemoryStream();
       BinaryFormatter formatter = new BinaryFormatter();
@@ -34,7 +34,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Services
       // Only BrameRen assays are stripped. For other assays nothing is changed.
       if (qhtAssay != null)
       {
-        var qhtAssayParent = newExperiment.AssayBase as QCHTObjectModel.BrameRenAssay;
+        var qhtAssayParent = newExperiment.AssayBase as QCHTObjectModel.QIACubeHTAssay;
         if (qhtAssayParent != null && qhtAssayParent.QGAssay != null)
         {
           qhtAssayParent.IsTemplate = true;

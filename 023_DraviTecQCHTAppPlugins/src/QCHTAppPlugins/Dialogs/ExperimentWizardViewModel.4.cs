@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 {
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
     using System;
     using System.Collections.Generic;
     using System.Configuration;
@@ -10,7 +11,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using System.Windows;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -23,7 +24,6 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using Ralsatra.ApplicationFramework.Presentation.Events;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Ralsatra.ApplicationFramework.Presentation.Utility;
-    using RalsatraLab.QiaAuth.Core.Activity;
     using DraviTec.CoreApp.CommonDialogs.Dialogs.StartRunConfirmationDialog;
     using DraviTec.CoreApp.CommonDialogs.Events;
     using DraviTec.CoreApp.Infrastructure.Events.ExperimentHandling;
@@ -40,7 +40,6 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Setup;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;

@@ -1,6 +1,6 @@
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using DraviTec.CoreApp.CommonDialogs.Events;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Events.ExperimentHandling;

@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 {
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
     using System;
     using System.ComponentModel;
     using System.Diagnostics.CodeAnalysis;
@@ -9,7 +10,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using System.Windows;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -22,20 +23,15 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using DraviTec.Common.Infrastructure;
     using DraviTec.CoreApp.CommonDialogs.Events;
-    using DraviTec.CoreApp.CommonDialogs.Interface;
     using DraviTec.CoreApp.Infrastructure;
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Events.ExperimentHandling;
     using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
-    using DraviTec.CoreApp.Infrastructure.ModuleInfo;
     using DraviTec.CoreApp.ObjectModel.AuditTrail;
     using DraviTec.CoreApp.ObjectModel.DataType;
-    using DraviTec.CoreApp.ObjectModel.SupportPackage;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ViewModels;
     using DraviTec.QCHTCorePlugins.ObjectModel;
     using ErrorKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages.MessageKeys;
     using MessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages.MessageKeys;

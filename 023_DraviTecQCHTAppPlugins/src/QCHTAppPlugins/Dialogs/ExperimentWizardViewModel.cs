@@ -1,7 +1,7 @@
 namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 {
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
@@ -17,14 +17,12 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Messages;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using DraviTec.CoreApp.CommonDialogs;
     using DraviTec.CoreApp.CommonDialogs.Events;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Events.EventPublishers;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
+    using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
 
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;

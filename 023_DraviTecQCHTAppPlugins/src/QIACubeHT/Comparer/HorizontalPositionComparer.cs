@@ -1,3 +1,5 @@
+using SampleTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.SampleTO;
+using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using System.Collections.Generic;

@@ -2,12 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Diagnostics.CodeAnalysis;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.Theme.Controls;
-using DraviTec.CoreApp.Infrastructure.Controller;
-using DraviTec.CoreApp.ObjectModel.Common;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Xceed.Wpf.Toolkit;
 

@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
 {
+    using DraviTec.Common.ObjectModel.Constants;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
@@ -8,8 +9,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.Infrastructure.Constants;
     using DraviTec.Common.ObjectModel;
-    using DraviTec.Common.ObjectModel.Constants;
-    using DraviTec.CoreApp.ObjectModel.Experiment;
     using DraviTec.CoreApp.ObjectModel.Experiments;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
 

@@ -1,5 +1,4 @@
 using DraviTec.Common.ObjectModel;
-using DraviTec.CoreApp.ObjectModel.Common;
 using System.Collections.Generic;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel

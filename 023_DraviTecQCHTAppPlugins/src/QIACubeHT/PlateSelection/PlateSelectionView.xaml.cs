@@ -1,3 +1,4 @@
+using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;

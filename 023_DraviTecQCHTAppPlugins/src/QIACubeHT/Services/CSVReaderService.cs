@@ -14,13 +14,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using Microsoft.Practices.Unity.InterceptionExtension;
 
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
-    using Ralsatra.ApplicationFramework.Foundation.Event;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
 
     using DraviTec.Common.ObjectModel.Worktable;
 
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Properties;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 
     using resources = DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
@@ -86,7 +84,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // Trim set for header names and for the position, name and concentration values:
                 // the double quote plus every character of CSVHeaderRecord, removed from both
                 // ends.
-                char[] charsToTrim = (string.Empty + '"' + Resources.CSVHeaderRecord).ToCharArray();
+                char[] charsToTrim = (string.Empty + '"' + Properties.Resources.CSVHeaderRecord).ToCharArray();
                 foreach (var record in data)
                 {
                     sampleData = new List<string>();
@@ -102,11 +100,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                         // Without both mandatory headers the first data row fails and the whole
                         // file is rejected. A file with only a header row returns an empty list
                         // and no error.
-                        if (sampleData.Count > 0 && header.Contains(Resources.CSVHeaderSampleName) && header.Contains(Resources.CSVHeaderTubeLabel))
+                        if (sampleData.Count > 0 && header.Contains(Properties.Resources.CSVHeaderSampleName) && header.Contains(Properties.Resources.CSVHeaderTubeLabel))
                         {
                             var sampleTO = new SampleTO();
 
-                            int positionIndex = header.ToList().IndexOf(Resources.CSVHeaderTubeLabel);
+                            int positionIndex = header.ToList().IndexOf(Properties.Resources.CSVHeaderTubeLabel);
                             // A row too short to reach the position column rejects the whole file.
                             // Every failure below also clears the list, so a parse is all or
                             // nothing.
@@ -122,7 +120,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 return sampleTubeTOList;
                             }
 
-                            int sampleNameIndex = header.ToList().IndexOf(Resources.CSVHeaderSampleName);
+                            int sampleNameIndex = header.ToList().IndexOf(Properties.Resources.CSVHeaderSampleName);
                             if (sampleNameIndex >= 0 && sampleData.Count >= sampleNameIndex + 1)
                             {
                                 sampleTO.Name = sampleData[sampleNameIndex].Trim(charsToTrim);
@@ -145,7 +143,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 return sampleTubeTOList;
                             }
 
-                            int sampleDescIndex = header.ToList().IndexOf(Resources.CSVHeaderSampleDescription);
+                            int sampleDescIndex = header.ToList().IndexOf(Properties.Resources.CSVHeaderSampleDescription);
                             if (sampleDescIndex >= 0 && sampleData.Count >= sampleDescIndex + 1)
                             {
                                 // Description is optional and trimmed of whitespace only, not of
@@ -153,7 +151,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 sampleTO.Description = sampleData[sampleDescIndex].Trim();
                             }
 
-                            int qtpConceIndex = header.ToList().IndexOf(Resources.CSVHeaderQtplConcentrationr);
+                            int qtpConceIndex = header.ToList().IndexOf(Properties.Resources.CSVHeaderQtplConcentrationr);
                             // Concentration is optional: a missing column, a short row or a blank
                             // value leaves it unset.
                             if (qtpConceIndex >= 0 && sampleData.Count >= qtpConceIndex + 1 && !string.IsNullOrEmpty(sampleData[qtpConceIndex].Trim()))

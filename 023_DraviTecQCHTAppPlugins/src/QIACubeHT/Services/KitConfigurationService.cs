@@ -8,14 +8,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.ObjectModel;
     using DraviTec.CoreApp.ObjectModel;
-    using Microsoft.Practices.ServiceLocation;
     using Microsoft.Practices.Unity.InterceptionExtension;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.Instrument.Infrastructure;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.Result;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
+    using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
     using System;
     using System.Collections.Generic;
     using System.Configuration;

@@ -13,7 +13,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using Ralsatra.ApplicationFramework.Internationalization;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using DraviTec.CoreApp.Controls.TransferObject;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
+    using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
 
     #endregion
 

@@ -1,3 +1,5 @@
+using TipRack = DraviTec.Common.ObjectModel.Worktable.TipRack;
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,7 +7,6 @@ using System.Text;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
-using Microsoft.Practices.ServiceLocation;
 using DraviTec.CoreApp.Controls.TransferObject;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.ObjectModel;

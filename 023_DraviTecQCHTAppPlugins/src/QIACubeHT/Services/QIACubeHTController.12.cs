@@ -1,3 +1,9 @@
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
+using Tube = DraviTec.Common.ObjectModel.Worktable.Tube;
+using Adapter = DraviTec.Common.ObjectModel.Worktable.Adapter;
+using SampleTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.SampleTO;
+using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
+using InputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.InputPlateAssignmentTO;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

@@ -1,5 +1,6 @@
 #region Using Directives
 
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -13,7 +14,7 @@ using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
+using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;

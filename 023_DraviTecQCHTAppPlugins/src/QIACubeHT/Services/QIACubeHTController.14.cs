@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
+    using DraviTec.CoreApp.CommonDialogs.TransferObject;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -11,25 +12,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using System.Windows;
     using Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using DraviTec.Common.Infrastructure.DataExchange;
-    using DraviTec.Common.Infrastructure.Exceptions;
-    using DraviTec.Common.Infrastructure.Logger;
     using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.Worktable;
-    using DraviTec.CoreApp.Controls.Interfaces;
-    using DraviTec.CoreApp.Infrastructure.EventAggregationArgs;
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.CoreApp.ObjectModel;
-    using DraviTec.CoreApp.ObjectModel.Calibration;
-    using DraviTec.CoreApp.ObjectModel.CoreProcess;
     using DraviTec.CoreApp.ObjectModel.Experiments;
-    using DraviTec.CoreApp.ObjectModel.StepPackage;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Model;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Nodes;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ViewModels;
     using Ralsatra.ApplicationFramework.DataExchange;
     using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
     using Ralsatra.ApplicationFramework.DataExchange.Services;

@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
+    using DraviTec.CoreApp.CommonDialogs.TransferObject;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -7,16 +8,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using System.Reflection;
     using Microsoft.Practices.Composite;
     using Microsoft.Practices.Unity.InterceptionExtension;
-    using Ralsatra.ApplicationFramework.DataExchange.Enums;
     using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
     using Ralsatra.ApplicationFramework.Foundation.Composite;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
     using DraviTec.CoreApp.Infrastructure;
     using DraviTec.CoreApp.ObjectModel;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Core;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Views;
     using DraviTec.QCHTCorePlugins.ObjectModel;
     using DraviTec.CoreApp.Controls;
     using DraviTec.CoreApp.CommonDialogs;
@@ -25,14 +23,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.Common.ObjectModel;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-    using DraviTec.Common.ObjectModel.QGAssay;
-    using Ralsatra.ApplicationFramework.Foundation.Composite.Services.Hardware;
-    using QiaVisionModule;
     using Ralsatra.GalteLin;
     using System.ServiceModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-    using DraviTec.CoreAppCorePlugins.Modules.RunManagement.ObjectModel;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Utilities;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
     using Ralsatra.ApplicationFramework.DataExchange;
     using System.Xml.Serialization;

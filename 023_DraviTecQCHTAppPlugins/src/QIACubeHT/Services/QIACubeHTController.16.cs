@@ -2,13 +2,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
     #region using directives
 
+    using DraviTec.CoreApp.CommonDialogs.TransferObject;
+    using InterceptionExtension = Microsoft.Practices.Unity.InterceptionExtension;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.ServiceModel;
     using System.Windows.Media.Imaging;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.Calibration;
     using DraviTec.Common.ObjectModel.Worktable;

@@ -1,5 +1,7 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
+    using DraviTec.CoreApp.Infrastructure.ReportGeneration;
+    using DraviTec.CoreApp.CommonDialogs.TransferObject;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -7,11 +9,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-    using DraviTec.Common.Infrastructure.Services;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
     using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
-    using DraviTec.CoreApp.Infrastructure.ReportGeneration;
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.CoreApp.ObjectModel.DataType;
     using DraviTec.CoreApp.ObjectModel.ReportTO;

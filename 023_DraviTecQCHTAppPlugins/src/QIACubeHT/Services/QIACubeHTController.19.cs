@@ -1,3 +1,4 @@
+using DraviTec.CoreApp.Infrastructure.ReportGeneration;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -5,24 +6,12 @@ using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using DraviTec.CoreApp.Controls.TransferObject;
-using DraviTec.CoreApp.Controls.TransferObject.ReportManagement;
-using DraviTec.CoreApp.Controls.TransferObject.TestRun;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-using DraviTec.CoreApp.Controls.TransferObject.WorkTable.Configuration;
-using DraviTec.CoreApp.Infrastructure.Helper;
-using DraviTec.CoreApp.Infrastructure.ReportGeneration;
-using DraviTec.CoreApp.ObjectModel.Common;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.ObjectModel.ErrorHandling;
 using DraviTec.CoreApp.ObjectModel.ReportTO;
-using DraviTec.Common.ObjectModel.Methods;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Constants;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Extensions;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
-using DraviTec.QCHTCorePlugins.ObjectModel.Configuration;
-using DraviTec.QCHTCorePlugins.ObjectModel.Configuration.Carriers;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -37,7 +26,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "AP:Required")]
         private void FillWorktableSocketInformation(ReportGenerationWorkerParameter payLoad)
         {            
-            PrepareWorkTableSocket();
+            PrepareWorkTableSetup();
 
             this.inputSocketTO = new SocketTO { IsAvailable = true, IsSelected = true }; //input carrier always at socket A1 and default its selected
             this.inputSocketTO.SocketName.Add(SocketName.SOCKET_A1);

@@ -1,5 +1,8 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
+    using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
+    using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
+    using InterceptionExtension = Microsoft.Practices.Unity.InterceptionExtension;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
@@ -9,31 +12,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using System.ServiceModel;
     using System.Windows;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
-    using Microsoft.Practices.Unity;
-    using Ralsatra.ApplicationFramework.Foundation.Attributes;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
-    using Ralsatra.ApplicationFramework.Foundation.Constants;
-    using Ralsatra.ApplicationFramework.Foundation.Contracts;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-    using Ralsatra.GalteLin.ServiceContract;
     using DraviTec.CoreApp.Infrastructure.Services;
-    using DraviTec.Common.Infrastructure.Extensions;
 
-    using DraviTec.Common.Infrastructure.ServiceUtilities;
     using DraviTec.Common.ObjectModel.Instrument;
-    using DraviTec.Common.ObjectModel.Message;
     using DraviTec.Common.ObjectModel.Worktable;
-    using DraviTec.CoreApp.ObjectModel.AssayConfigurations;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Utilities;
-    using DraviTec.Common.Infrastructure.FileLocations;
-    using DraviTec.Common.ObjectModel.InstrumentStatus;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Constants;
-    using DraviTec.Common.ObjectModel.Transfer;
-    using DraviTec.Common.Infrastructure.Utilities;
 
     public partial class QIACubeHTController : ServiceBase, IQIACubeHTController
     {

@@ -1,46 +1,31 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
+  using TipRack = DraviTec.Common.ObjectModel.Worktable.TipRack;
+  using DraviTec.CoreApp.CommonDialogs.Home.ObjectModel;
+  using DraviTec.CoreApp.Infrastructure.ReportGeneration;
   using System;
   using System.Collections.Generic;
   using System.ComponentModel;
   using System.Diagnostics.CodeAnalysis;
   using System.Linq;
-  using Microsoft.Practices.ServiceLocation;
-  using Microsoft.Practices.Unity;
-  using Ralsatra.AppFramework.UserInterface.Contract.Services;
-  using Ralsatra.AppFramework.UserInterface.Presentation;
+  using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
   using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
-  using Ralsatra.ApplicationFramework.Foundation.Configuration;
-  using Ralsatra.ApplicationFramework.Foundation.Log;
   using Ralsatra.ApplicationFramework.Foundation.Utility;
   using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-  using Ralsatra.ApplicationFramework.Foundation.Utility.CustomEventArgs;
-  using Ralsatra.ApplicationFramework.Foundation.Utility.Events;
   using Ralsatra.ApplicationFramework.Internationalization;
   using DraviTec.Common.Infrastructure;
   using DraviTec.Common.ObjectModel;
   using DraviTec.Common.ObjectModel.Worktable;
-  using DraviTec.CoreApp.Controls.Reports.ReportTOConverter;
   using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
   using DraviTec.CoreApp.Infrastructure;
   using DraviTec.CoreApp.Infrastructure.Events;
-  using DraviTec.CoreApp.Infrastructure.InstrumentHelper;
-  using DraviTec.CoreApp.Infrastructure.Modularity;
-  using DraviTec.CoreApp.Infrastructure.ReportGeneration;
   using DraviTec.CoreApp.Infrastructure.Services;
   using DraviTec.CoreApp.ObjectModel;
   using DraviTec.CoreApp.ObjectModel.DataType;
   using DraviTec.CoreApp.ObjectModel.ReportTO;
-  using DraviTec.CoreApp.ObjectModel.SupportPackage;
   using DraviTec.QCHTAppPlugins.QIACubeHT.Comparer;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.Comparers;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.InstrumentHelpers;
   using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.AssayDefinition;
   using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.Services.SupportPackageImport;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.Utility;
-  using DraviTec.QCHTAppPlugins.QIACubeHT.View;
   using DraviTec.QCHTCorePlugins.ObjectModel;
 
   public partial class QIACubeHTController : ServiceBase, IQIACubeHTController

@@ -1,6 +1,5 @@
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
-using Ralsatra.ApplicationFramework.Foundation.Event;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using System.Diagnostics.CodeAnalysis;
 using DraviTec.CoreApp.Infrastructure.Services;

@@ -1,15 +1,13 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
+    using LabwareTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.LabwareTO;
     using Microsoft.Practices.Unity.InterceptionExtension;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Internationalization;
     using DraviTec.CoreApp.Controls;
     using DraviTec.CoreApp.ObjectModel;
     using DraviTec.CoreApp.ObjectModel.DataType;
     using DraviTec.CoreApp.ObjectModel.Experiments;
-    using DraviTec.CoreApp.ObjectModel.SupportPackage;
-    using DraviTec.CoreApp.ObjectModel.Worktable;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Constants;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
@@ -26,15 +24,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.Common.Infrastructure.Constants;
-    using DraviTec.CoreApp.CommonDialogs.ExperimentRunProgress;
-    using DraviTec.CoreApp.CommonDialogs.ExperimentRunProgressReports;
     using System.Windows.Documents;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Controls;
     using DraviTec.CoreApp.Infrastructure.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Ralsatra.ApplicationFramework.Foundation.DataExchangeInterface;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Common;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
     using DraviTec.Common.ObjectModel.Worktable;

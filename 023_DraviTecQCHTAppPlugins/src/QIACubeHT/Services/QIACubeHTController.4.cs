@@ -1,25 +1,24 @@
+using LabwareTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.LabwareTO;
+using SampleTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.SampleTO;
+using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
+using InputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.InputPlateAssignmentTO;
+using DraviTec.CoreApp.Infrastructure;
+using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
+using InterceptionExtension = Microsoft.Practices.Unity.InterceptionExtension;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using DraviTec.CoreApp.Controls;
-using Ralsatra.ApplicationFramework.Foundation.Composite.Property;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using Ralsatra.ApplicationFramework.Presentation.Utility.Progress;
-using DraviTec.CoreApp.Controls.Utility.Timing;
-using DraviTec.CoreApp.Infrastructure.ApplicationServices.Interfaces;
 using DraviTec.Common.ObjectModel;
-using DraviTec.Common.ObjectModel.Common;
-using DraviTec.Common.ObjectModel.Plates;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.QCHTCorePlugins.ObjectModel.Hardware;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Properties;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
@@ -49,7 +48,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     {
                         Position = new Position()
                         {
-                            Label = item.Position.Label.Replace(Resources.WELL_NOTATION_CHARACTER, string.Empty),
+                            Label = item.Position.Label.Replace(Properties.Resources.WELL_NOTATION_CHARACTER, string.Empty),
                             Column = Convert.ToInt16(item.Position.Column),
                             Row = Convert.ToInt16(item.Position.Row),
                             PosX = item.Position.PosX,
@@ -77,7 +76,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     LiquidID = sample.LiquidID,
                     WellPosition = new Position()
                     {
-                        Label = sample.Position.Label.Replace(Resources.WELL_NOTATION_CHARACTER, string.Empty),
+                        Label = sample.Position.Label.Replace(Properties.Resources.WELL_NOTATION_CHARACTER, string.Empty),
                         Column = sample.Position.Column,
                         Row = sample.Position.Row,
                         PosX = sample.Position.PosX,
@@ -101,7 +100,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         public void UpdateSampleList(InputPlateAssignmentTO inputPlateAssignmentTO)
         {
             // In the designer nothing is changed.
-            if (DesignMode.IsDesigner)
+            if (DesignMode.DesignModeEnabled)
             {
                 return;
             }
@@ -177,7 +176,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         public void PopulatePlateObjectsAfterUndo(InputPlateAssignmentTO inputPlateTO, OutputPlateAssignmentTO outputPlateTO)
         {
             // In the designer the shared sample and reaction lists are left untouched.
-            if (DesignMode.IsDesigner)
+            if (DesignMode.DesignModeEnabled)
             {
                 return;
             }
@@ -250,14 +249,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
         private void InitializeSamplesLiquidIdForTO(InputPlateAssignmentTO inputTO)
         {
-            if (DesignMode.IsDesigner)
+            if (DesignMode.DesignModeEnabled)
             {
                 return;
             }
 
             // Blank and nameless samples take their name as LiquidID, so all blanks share one ID
             // and are never numbered.
-            foreach (SampleTO item in inputTO.WorklistSampleList.Where(w => w.Name.IsNullOrWhiteSpaceString() || string.Compare(w.Name, Resources.BLANK_LABEL, StringComparison.OrdinalIgnoreCase) == 0))
+            foreach (SampleTO item in inputTO.WorklistSampleList.Where(w => w.Name.IsNullOrWhiteSpaceString() || string.Compare(w.Name, Properties.Resources.BLANK_LABEL, StringComparison.OrdinalIgnoreCase) == 0))
             {
                 item.LiquidID = item.Name;
             }
@@ -265,7 +264,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // Groups every name except the blank label, ignoring case, so "S1" and "s1" count as
             // one name. Empty or whitespace names are not excluded here, so several nameless
             // samples get numbered IDs that replace the ones set just above.
-            var duplicateItems = inputTO.WorklistSampleList.Where(w => string.Compare(w.Name, Resources.BLANK_LABEL, StringComparison.OrdinalIgnoreCase) != 0).GroupBy(s => s.Name, StringComparer.OrdinalIgnoreCase);
+            var duplicateItems = inputTO.WorklistSampleList.Where(w => string.Compare(w.Name, Properties.Resources.BLANK_LABEL, StringComparison.OrdinalIgnoreCase) != 0).GroupBy(s => s.Name, StringComparer.OrdinalIgnoreCase);
 
             List<IGrouping<string, SampleTO>> duplicateItemsList = duplicateItems.Where(g => g.Count() > 1).ToList();
 
@@ -278,7 +277,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     // Numbering starts at 1 and follows list order, and each sample keeps its own
                     // casing. With names "S1" and "s1" and separator "_", the IDs become "S1_1"
                     // and "s1_2". Names used once keep whatever LiquidID they already had.
-                    samples[i].LiquidID = samples[i].Name + Resources.LIQUID_ID_SEPARATOR + (i + 1);
+                    samples[i].LiquidID = samples[i].Name + Properties.Resources.LIQUID_ID_SEPARATOR + (i + 1);
                 }
             }
         }
@@ -319,13 +318,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // becomes the labware name. This branch reads SelectedAdapter.Name, so an adapter
                 // must be set whenever a tube is.
                 plateSelectionTO.SelectedInputPlate.LabwareName = plateSelectionTO.SelectedInputPlate.SelectedAdapter.Name;
-                plateSelectionTO.SelectedInputPlate.DisplayName = plateSelectionTO.SelectedInputPlate.SelectedTube.Name + Resources.PRODUCT_ADAPTER_SEPERATOR +
+                plateSelectionTO.SelectedInputPlate.DisplayName = plateSelectionTO.SelectedInputPlate.SelectedTube.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
                                                                     plateSelectionTO.SelectedInputPlate.SelectedAdapter.Name;
             }
             else if (plateSelectionTO.SelectedInputPlate.SelectedAdapter != null)
             {
                 plateSelectionTO.SelectedInputPlate.LabwareName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Name;
-                plateSelectionTO.SelectedInputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Name + Resources.PRODUCT_ADAPTER_SEPERATOR +
+                plateSelectionTO.SelectedInputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
                                                                     plateSelectionTO.SelectedInputPlate.SelectedAdapter.Name;
             }
             else
@@ -384,13 +383,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     // As for the input plate, a selected output tube needs an adapter, whose name
                     // becomes the labware name.
                     plateSelectionTO.SelectedOutputPlate.LabwareName = plateSelectionTO.SelectedOutputPlate.SelectedAdapter.Name;
-                    plateSelectionTO.SelectedOutputPlate.DisplayName = plateSelectionTO.SelectedOutputPlate.SelectedTube.Name + Resources.PRODUCT_ADAPTER_SEPERATOR +
+                    plateSelectionTO.SelectedOutputPlate.DisplayName = plateSelectionTO.SelectedOutputPlate.SelectedTube.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
                                                                         plateSelectionTO.SelectedOutputPlate.SelectedAdapter.Name;
                 }
                 else if (plateSelectionTO.SelectedOutputPlate.SelectedAdapter != null)
                 {
                     plateSelectionTO.SelectedOutputPlate.LabwareName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Name;
-                    plateSelectionTO.SelectedOutputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Name + Resources.PRODUCT_ADAPTER_SEPERATOR +
+                    plateSelectionTO.SelectedOutputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
                                                                         plateSelectionTO.SelectedOutputPlate.SelectedAdapter.Name;
                 }
                 else

@@ -1,14 +1,14 @@
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Linq.Expressions;
 using System.ServiceModel;
 using DraviTec.Common.Infrastructure;
-using DraviTec.Common.ObjectModel.InstrumentContext;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
+using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;
 using Ralsatra.ApplicationFramework.Foundation.Logging;

@@ -1,3 +1,7 @@
+using SampleTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.SampleTO;
+using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
+using InputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.InputPlateAssignmentTO;
+using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,11 @@
+using CommonServiceLocator;
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
+using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
+using Adapter = DraviTec.Common.ObjectModel.Worktable.Adapter;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;

@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using DraviTec.CoreApp.CommonDialogs.Home.ObjectModel;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.Worktable;
@@ -6,7 +7,6 @@ using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.CoreApp.ObjectModel;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.ObjectModel.SupportPackage;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Services;

@@ -1,3 +1,4 @@
+using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 using System;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;

@@ -5,7 +5,7 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages;
+using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages;
 using System.Xml.Serialization;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
@@ -402,7 +402,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
 			set {
 				// This notifies on every set, whether or not the value changed.
 				this.isValidationRequired = value; 
-				this.OnPropertyChanged(Ralsatra.Resources.StringLiterals.IsValidationRequired);
+				this.OnPropertyChanged(Resources.StringLiterals.IsValidationRequired);
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
                 if (this.description != value)
                 {
                     this.description = value;
-                    this.OnPropertyChanged(Ralsatra.Resources.StringLiterals.Description);
+                    this.OnPropertyChanged(Resources.StringLiterals.Description);
                 }
             }
         }
@@ -66,7 +66,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
                 {
                     this.name = value;
                     this.name = this.name.ToString().Trim();
-                    this.OnPropertyChanged(Ralsatra.Resources.StringLiterals.Name);
+                    this.OnPropertyChanged(Resources.StringLiterals.Name);
                 }
             }
         }

@@ -1,3 +1,4 @@
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
@@ -8,7 +9,7 @@ using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
+using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using System;

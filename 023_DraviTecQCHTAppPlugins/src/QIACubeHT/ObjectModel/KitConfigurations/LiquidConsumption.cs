@@ -33,6 +33,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations
         #region Properties
 
         /// <summary>
+        /// Gets or sets the kind of reagent consumed.
+        /// </summary>
+        [XmlAttribute]
+        public ReagentTypes ReagentType { get; set; }
+
+        /// <summary>
         /// Gets or sets the liquid Id of the current liquid consumption.
         /// </summary>
         /// <value>The liquid Id of the current liquid consumption.</value> 

@@ -1,3 +1,6 @@
+using MessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages.MessageKeys;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,7 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
@@ -25,12 +28,10 @@ using DraviTec.CoreApp.ObjectModel;
 using DraviTec.CoreApp.ObjectModel.Plugin;
 using DraviTec.CoreApp.ObjectModel.Settings;
 using DraviTec.CoreApp.ObjectModel.Settings.User;
-using DraviTec.QCHTAppPlugins.BrameRen.ObjectModel.ApplicationSettings;
-using DraviTec.QCHTAppPlugins.BrameRen.Resources.Messages;
 using DraviTec.Common.Infrastructure;
 using DraviTec.QCHTCorePlugins.ObjectModel;
 
-namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Settings.UserSetting
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Settings.UserSetting
 {
     /// <summary>
     /// View model of the user settings page.
@@ -66,6 +67,16 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Settings.UserSetting
         private DraviTec.CoreApp.Infrastructure.Interfaces.IAuditTrailRepositoryProxy _auditTrailRepositoryProxy;
 
         private RalsatraObservableList<string> _fileList;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UserSettingViewModel"/> class.
+        /// </summary>
+        /// <param name="container">The Unity container of the plug-in.</param>
+        public UserSettingViewModel(IUnityContainer container)
+            : base(container)
+        {
+            this._container = container;
+        }
 
         private string _fileListPath;
 
@@ -165,7 +176,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Settings.UserSetting
 
             // Assigning through the property unhooks handlers from the previous settings object
             // and hooks the fetched one.
-            PluginSetting = GetUserSettingService().FetchUserSettings((InstrumentType)((int)Instrument.BrameRen)) as PluginSettings;
+            PluginSetting = GetUserSettingService().FetchUserSettings((InstrumentType)((int)DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT)) as PluginSettings;
             // Validation runs before the snapshot, so the snapshot holds the same validity flags
             // as the live settings.
             OnSaveValidations();
@@ -323,12 +334,12 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Settings.UserSetting
             get
             {
                 // The Instrument app setting is compared with the enum's integer written as text.
-                // Any other value falls through to the BrameRen label.
+                // Any other value falls through to the QIAcubeHT label.
                 if (ConfigurationManager.AppSettings["Instrument"].Equals(((int)Instrument.DraviTecCube).ToString()))
 
                     return CoreApp.CommonDialogs.Resources.Labels.Configuration_Settings_GeneExpressionUserSettings_lbl;
                 else
-                    return CoreApp.CommonDialogs.Resources.Labels.Configuration_Settings_BrameRenUserSettings_lbl;
+                    return CoreApp.CommonDialogs.Resources.Labels.Configuration_Settings_QIAcubeHTUserSettings_lbl;
             }
         }
 
@@ -637,7 +648,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Settings.UserSetting
             // Order matters: the diff against _storedSettings must run before the snapshot is
             // replaced, or the change log comes out empty. If the save throws, nothing is logged
             // and the old baseline stays.
-            GetUserSettingService().SaveUserSettings((InstrumentType)((int)Instrument.BrameRen), pluginSetting);
+            GetUserSettingService().SaveUserSettings((InstrumentType)((int)DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT), pluginSetting);
 
             IEnumerable<RalsatraMessage> changeLog = PopulateSettingsChangeLog();
             LogAuditTrailMessage(changeLog);
@@ -856,7 +867,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Settings.UserSetting
         public void DiscardChanges()
         {
             // Re-fetching through the property rewires the observer to the reloaded instance.
-            PluginSetting = GetUserSettingService().FetchUserSettings((InstrumentType)((int)Instrument.BrameRen)) as PluginSettings;
+            PluginSetting = GetUserSettingService().FetchUserSettings((InstrumentType)((int)DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT)) as PluginSettings;
 
             // The selection setters write into ReportSettings and can raise change notifications.
             // That is why the snapshot and the flag are reset only afterwards.

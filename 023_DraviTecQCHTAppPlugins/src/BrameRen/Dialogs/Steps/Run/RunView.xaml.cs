@@ -4,7 +4,7 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using DraviTec.CoreApp.Infrastructure.Utility;
 
-namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.Run
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 {
     /// <summary>
     /// Interaction logic for RunView.xaml

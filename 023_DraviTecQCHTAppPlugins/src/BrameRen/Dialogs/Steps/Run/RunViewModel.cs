@@ -1,5 +1,6 @@
-namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.Run
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 {
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
     using System;
     using System.Collections.Generic;
     using System.Configuration;
@@ -9,7 +10,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.Run
     using System.Windows;
 
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -20,18 +21,15 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.Run
 
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-    using DraviTec.Common.ObjectModel.Resources.Messages;
+    using static DraviTec.Common.ObjectModel.Resources.Messages;
     using DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog;
     using DraviTec.CoreApp.CommonDialogs.Events;
     using DraviTec.CoreApp.CommonDialogs.TransferObject;
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
-    using DraviTec.QCHTAppPlugins.BrameRen.Core;
-    using DraviTec.QCHTAppPlugins.BrameRen.Events;
-    using DraviTec.QCHTAppPlugins.BrameRen.ObjectModel;
-    using DraviTec.QCHTAppPlugins.BrameRen.Resources;
-    using DraviTec.QCHTAppPlugins.BrameRen.Services;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 
     using AvailableOption = DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
 
@@ -219,7 +217,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.Run
                     // Pause end is stamped after ShowMessage returns. The stored duration is
                     // "start to end", both in the current culture.
                     BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK = DateTime.Now;
-                    IBrameRenController control = Controller;
+                    IQIACubeHTController control = Controller;
                     PauseDuringRun pauseDuringRun = new PauseDuringRun
                                                         {
                                                             Duration = LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA.ToString(CultureInfo.CurrentCulture)

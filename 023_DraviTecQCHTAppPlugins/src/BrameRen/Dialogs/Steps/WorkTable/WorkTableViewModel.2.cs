@@ -1,4 +1,4 @@
-namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.WorkTable
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
@@ -10,8 +10,7 @@ namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.WorkTable
     using DraviTec.CoreApp.Controls;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using DraviTec.CoreApp.ObjectModel.DataType;
-    using DraviTec.QCHTAppPlugins.BrameRen.Constants;
-    using DraviTec.QCHTAppPlugins.BrameRen.Services;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 

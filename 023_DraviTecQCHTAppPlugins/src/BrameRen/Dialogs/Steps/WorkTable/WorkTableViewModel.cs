@@ -16,16 +16,15 @@ using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.Infrastructure;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using DraviTec.CoreApp.Infrastructure.Utility;
-using DraviTec.QCHTAppPlugins.BrameRen.Services;
-using DraviTec.Common.ObjectModel.ErrorReport;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 
-namespace DraviTec.QCHTAppPlugins.BrameRen.Dialogs.Steps.WorkTable
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
     /// <summary>
     /// View model for WorkTable Page.

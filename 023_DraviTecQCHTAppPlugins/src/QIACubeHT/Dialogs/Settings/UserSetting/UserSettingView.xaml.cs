@@ -1,7 +1,6 @@
 using System.Linq;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
-using Ralsatra.ApplicationFramework.Presentation.Audit;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
 using DraviTec.CoreApp.ObjectModel.Settings.User;

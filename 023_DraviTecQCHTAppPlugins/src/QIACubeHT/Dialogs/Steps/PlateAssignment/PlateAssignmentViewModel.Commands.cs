@@ -1,14 +1,17 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
 {
+    using SampleTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.SampleTO;
+    using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
+    using InputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.InputPlateAssignmentTO;
+    using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using Common.ObjectModel.Worktable;
     using CoreApp.Controls.ObjectModel.PlateControl;
     using CoreApp.Controls.PlateControls;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
-    using Ralsatra.ApplicationFramework.Foundation.Unity.Extensions;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;

@@ -1,18 +1,16 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
 {
+    using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
+    using InputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.InputPlateAssignmentTO;
     using System.Diagnostics.CodeAnalysis;
     using System.Collections.Generic;
-    using Commands;
     using Dialogs;
-    using Common.ObjectModel.Assay;
     using Common.ObjectModel.Worktable;
     using CoreApp.Controls.ObjectModel.PlateControl;
     using CoreApp.Controls.PlateControls;
     using CoreApp.Controls.TransferObject.PlateControl;
-    using Common.ObjectModel.Utility;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
-    using Ralsatra.ApplicationFramework.Foundation.Unity.Extensions;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -22,7 +20,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Resources;
     using Services;
-    using StateControl.TransferObjects;
     using TransferObjects;
 
     /// <summary>

@@ -1,5 +1,8 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
 {
+    using SampleTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.SampleTO;
+    using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
+    using InputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.InputPlateAssignmentTO;
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Collections.Generic;
@@ -7,7 +10,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
     using System.Globalization;
     using System.Linq;
     using System.Text;
-    using Commands;
     using Comparer;
     using Dialogs;
     using Events;
@@ -16,16 +18,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
     using CoreApp.Controls.TransferObject.PlateControl;
     using CoreApp.Infrastructure.Undo;
     using CoreApp.Infrastructure.Undo.Events;
-    using CoreApp.ObjectModel.Launcher;
-    using Common.ObjectModel.Assay;
     using Common.ObjectModel.Worktable;
-    using Common.ObjectModel.Utility;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
-    using Ralsatra.ApplicationFramework.Foundation.Unity.Extensions;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -37,7 +35,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
     using Ralsatra.ApplicationFramework.Presentation.Utility;
     using Resources;
     using Services;
-    using StateControl.TransferObjects;
     using TransferObjects;
 
     /// <summary>

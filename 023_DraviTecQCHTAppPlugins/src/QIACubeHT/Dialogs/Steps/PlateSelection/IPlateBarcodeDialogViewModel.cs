@@ -3,16 +3,12 @@ using System.Windows.Threading;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
 using DraviTec.CoreApp.Controls;
-using DraviTec.CoreApp.Infrastructure.Unity;
 using DraviTec.CoreApp.ObjectModel.Experiments;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
-using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard.Events;
 using Ralsatra.ApplicationFramework.Presentation.Events;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 

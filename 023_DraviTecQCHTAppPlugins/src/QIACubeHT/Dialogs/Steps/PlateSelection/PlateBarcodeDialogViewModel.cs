@@ -1,7 +1,7 @@
 using System.Windows;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;

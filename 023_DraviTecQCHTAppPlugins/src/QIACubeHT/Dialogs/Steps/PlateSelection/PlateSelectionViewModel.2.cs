@@ -1,5 +1,9 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
 {
+  using Ralsatra.ApplicationFramework.Foundation.Logging;
+  using Ralsatra.ApplicationFramework.Internationalization;
+  using Ralsatra.ApplicationFramework.Presentation.Commands;
+  using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
   using System;
   using System.Collections.Generic;
   using System.Diagnostics.CodeAnalysis;
@@ -12,24 +16,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
   using Comparer;
   using CoreApp.Infrastructure.Events;
   using CoreApp.Infrastructure.Utility;
-  using CoreApp.Services.QiaCube;
-  using Foundation.Logging;
-  using Foundation.Utility.Collections;
-  using Internationalization;
   using Microsoft.Practices.Composite.Events;
   using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-  using Microsoft.Practices.Unity;
-  using Plugins.Behaviors;
-  using Presentation.Commands;
-  using Presentation.Dialogs;
-  using Presentation.Dialogs.Wizard;
-  using Presentation.Validation;
-  using Presentation.ViewModel;
+  using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
   using Resources;
-  using Resources.ErrorMessages;
+  using static Resources.ErrorMessages;
   using TransferObjects;
-  using TransferObjects.MethodAndProtocol;
-  using IDataBinder = Presentation.DataBinding.IDataBinder;
 
   /// <summary>
   /// Class PlateSelectionViewModel - ViewModel responsible for processing the data.

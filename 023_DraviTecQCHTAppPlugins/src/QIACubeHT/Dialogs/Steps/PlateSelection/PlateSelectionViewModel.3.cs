@@ -1,8 +1,9 @@
+using DraviTec.CoreApp.Configuration.Dialogs.LabwareBrowser;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.Common.ObjectModel.Worktable;

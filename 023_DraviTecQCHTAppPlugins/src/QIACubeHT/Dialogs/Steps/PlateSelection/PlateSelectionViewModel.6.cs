@@ -6,41 +6,24 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
     using System.IO;
     using System.Linq;
     using System.Windows;
-    using ApplicationFramework.DataExchange.Community.DataTransferObjects;
-    using Commands.OpenFile;
-    using Common.ObjectModel.Exchange.Automation;
     using Common.ObjectModel.Worktable;
-    using CommonDialogs.ViewModels.Dialogs;
-    using CoreApp.Controls.Dialogs;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Microsoft.Practices.Unity.InterceptionExtension;
-    using QCHTCorePlugins.ObjectModel.Enum;
-    using DraviTec.Automation.Settings.Data.Layout.Methods.Deck;
-    using DraviTec.Automation.Settings.Data.Layout.Plates;
-    using DraviTec.Automation.Settings.Data.Layout.Plates.PlateAssignmentForSample;
-    using DraviTec.Common.ObjectModel.Exchange.Protocol.Step.Properties;
-    using DraviTec.CoreApp.Controls.Dialogs.Settings;
-    using DraviTec.CoreApp.ObjectModel.Controls.Dialogs;
     using DraviTec.CoreApp.ObjectModel.Settings.User;
-    using DraviTec.CoreApp.Presentation.Dialogs.Wizard;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ViewModels;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ViewModels.LabwareLayout;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.Internationalization.Messages;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
     using VIEW = DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection;
     using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Labels;
-    using TO = QCHTAppPlugins.QIACubeHT.TransferObjects;
+    using TO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
     using MessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages.MessageKeys;
-    using CSVMessageKeys = Resources.XML.MessageKeys;
 
     /// <summary>
     /// Defines the <see cref="PlateSelectionViewModel" /> class to handle Plate selection for sample and output

@@ -6,13 +6,10 @@ using System.Linq;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
-using Ralsatra.ApplicationFramework.Presentation.Controls.ScanFile.ObjectModel;
-using Ralsatra.ApplicationFramework.Presentation.Controls.ScanFile.ObjectModel.Errors;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using DraviTec.CoreApp.ObjectModel.Settings.User;
-using DraviTec.CoreApp.Presentation.Controls.WorktableCustomControl.ObjectModel;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Undo;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
@@ -26,8 +23,6 @@ using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
 using DraviTec.CoreApp.ObjectModel;
-using DraviTec.CoreApp.ObjectModel.Security;
-using DraviTec.CoreApp.ObjectModel.Worktable.Enum;
 using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection

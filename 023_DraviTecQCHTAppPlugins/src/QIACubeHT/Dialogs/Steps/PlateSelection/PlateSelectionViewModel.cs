@@ -5,7 +5,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
     using System.Linq;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;

@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
 {
+    using CommonServiceLocator;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -10,7 +11,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
     using System.Windows.Documents;
     using System.Windows.Input;
     using System.Windows.Media;
-    using Microsoft.Practices.ServiceLocation;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
@@ -124,8 +124,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             }
             else
             {
-                RalsatraMessage message = new RalsatraMessage(Resources.Messages.MessageKeys.Error_CopyAdjacent);
-                ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, Resources.Messages.Error);
+                RalsatraMessage message = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Error_CopyAdjacent);
+                ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, QIACubeHT.Resources.Messages.Error);
             }
         }
 
@@ -227,8 +227,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
         /// </summary>
         private void ShowErrorDialog()
         {
-            RalsatraMessage message = new RalsatraMessage(Resources.Messages.MessageKeys.Error_CopyAdjacent);
-            ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, Resources.Messages.Error);
+            RalsatraMessage message = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Error_CopyAdjacent);
+            ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, QIACubeHT.Resources.Messages.Error);
         }
 
         /// <summary>
@@ -1016,8 +1016,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             if (!allKeyValues.Any())
             {  
                 // no column is selected... data cannot be pasted
-                RalsatraMessage message = new RalsatraMessage(Resources.Messages.MessageKeys.Error_TargetAreaNotSelected);
-                ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, Resources.Messages.Error);
+                RalsatraMessage message = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Error_TargetAreaNotSelected);
+                ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, QIACubeHT.Resources.Messages.Error);
                 return;
             }
             else if ((selectedTestKeyCount >= 1 || keyValues > 0) && selectedTestKeyCountDescription <= 0)
@@ -1030,8 +1030,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 {
                     // perform check to see if the cell selected are adjacent
                     // Show error message
-                    message = new RalsatraMessage(Resources.Messages.MessageKeys.Error_PasteAdjacent);
-                    ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, Resources.Messages.Error);
+                    message = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Error_PasteAdjacent);
+                    ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, QIACubeHT.Resources.Messages.Error);
                     return;
                 }
 
@@ -1076,8 +1076,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 if (!this.IsSelectionWithInRegion(firstSampleIndex, fieldsWithData))
                 {
                     // Not enough space
-                    message = new RalsatraMessage(Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
-                    ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, Resources.Messages.Error);
+                    message = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
+                    ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, QIACubeHT.Resources.Messages.Error);
                     return;
                 }
 
@@ -1095,17 +1095,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 else
                 {
                     // Error message for overwrite confirmation
-                    var message1 = new RalsatraMessage(Resources.Messages.MessageKeys.Samples_Overwrite_Confirmation);
+                    var message1 = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Samples_Overwrite_Confirmation);
                     if (!this.IsSelectionWithInRegion(firstSampleIndex, fieldsWithData))
                     {
                         // Not enough space
-                        var message2 = new RalsatraMessage(Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
-                        ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message2, Resources.Messages.Error);
+                        var message2 = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
+                        ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message2, QIACubeHT.Resources.Messages.Error);
                         return;
                     }
 
                     // The function of overwrite confilm message
-                    var result = ServiceLocator.Current.GetInstance<IConfirmationDialogViewModel>().ShowConfirmation(message1, Resources.Messages.Confirmation);
+                    var result = ServiceLocator.Current.GetInstance<IConfirmationDialogViewModel>().ShowConfirmation(message1, QIACubeHT.Resources.Messages.Confirmation);
                     // Declining leaves all samples unchanged.
                     if (result == MessageBoxResult.OK && this.IsSelectionWithInRegion(firstSampleIndex, fieldsWithData))
                     {
@@ -1123,8 +1123,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 RalsatraMessage message;
                 if (!this.CheckContiguousTestSamples("Description"))
                 {
-                    message = new RalsatraMessage(Resources.Messages.MessageKeys.Error_PasteAdjacent);
-                    ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, Resources.Messages.Error);
+                    message = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Error_PasteAdjacent);
+                    ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, QIACubeHT.Resources.Messages.Error);
                     return;
                 }
 
@@ -1167,24 +1167,24 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                     else
                     {
                         // Not enough space
-                        message = new RalsatraMessage(Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
-                        ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, Resources.Messages.Error);
+                        message = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
+                        ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message, QIACubeHT.Resources.Messages.Error);
                         return;
                     }
                 }
                 else
                 {
                     // Error message for overwrite confirmation
-                    var message1 = new RalsatraMessage(Resources.Messages.MessageKeys.Samples_Overwrite_Confirmation);
+                    var message1 = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Samples_Overwrite_Confirmation);
                     if (!this.IsSelectionWithInRegion(firstSampleIndex, fieldsWithData))
                     {
-                        var message2 = new RalsatraMessage(Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
-                        ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message2, Resources.Messages.Error);
+                        var message2 = new RalsatraMessage(QIACubeHT.Resources.Messages.MessageKeys.Samples_NotEnoughRegion);
+                        ServiceLocator.Current.GetInstance<IErrorDialogViewModel>().ShowError(message2, QIACubeHT.Resources.Messages.Error);
                         return;
                     }
 
                     // The function of overwrite confilm message
-                    var result = ServiceLocator.Current.GetInstance<IConfirmationDialogViewModel>().ShowConfirmation(message1, Resources.Messages.Confirmation);
+                    var result = ServiceLocator.Current.GetInstance<IConfirmationDialogViewModel>().ShowConfirmation(message1, QIACubeHT.Resources.Messages.Confirmation);
                     if (result == MessageBoxResult.OK && this.IsSelectionWithInRegion(firstSampleIndex, fieldsWithData))
                     {
                         for (int i = firstSampleIndex; i < firstSampleIndex + fieldsWithData; i++)

@@ -12,12 +12,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using System.Threading.Tasks;
 
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 
     using DraviTec.Common.Infrastructure;
     using DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog;
     using DraviTec.CoreApp.CommonDialogs.TransferObject;
-    using DraviTec.CoreApp.CommonDialogs.ViewModels;
     using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
@@ -25,19 +24,16 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using DraviTec.CoreApp.Infrastructure.Utility;
     using DraviTec.CoreApp.ObjectModel.DataType;
     using DraviTec.CoreApp.ObjectModel.Settings;
-    using DraviTec.CoreApp.ObjectModel.Settings.PluginSetting;
     using DraviTec.QCHTCorePlugins.ObjectModel.Settings;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
-    using Ralsatra.ApplicationFramework.Foundation.API;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
-    using Ralsatra.ApplicationFramework.Presentation.Logging;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using DraviTec.CoreApp.Infrastructure;
 

@@ -11,7 +11,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using System.IO;
     using System.Linq;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
@@ -26,9 +26,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using DraviTec.Common.Infrastructure.Utility;
     using DraviTec.CoreApp.ObjectModel;
     using DraviTec.CoreApp.ObjectModel.Settings;
-    using DraviTec.CoreApp.ObjectModel.DataModel;
-    using DraviTec.CoreApp.ObjectModel.DataModel.Monitoring;
-    using DraviTec.CoreApp.ObjectModel.InstrumentSettings;
     using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
     using DraviTec.QCHTCorePlugins.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel;

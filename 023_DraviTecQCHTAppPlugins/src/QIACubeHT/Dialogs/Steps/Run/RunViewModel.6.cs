@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 {
+    using DraviTec.CoreApp.Infrastructure.ReportGeneration;
     using System;
     using System.ComponentModel;
     using System.Configuration;
@@ -13,7 +14,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using System.Windows.Media.Imaging;
 
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Microsoft.Reporting.WinForms;
 
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
@@ -28,13 +29,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.Internationalization.Extensions;
 
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreApp.Infrastructure;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
-    using DraviTec.CoreApp.Infrastructure.ReportGeneration;
     using DraviTec.CoreApp.ObjectModel.AuditTrail;
     using DraviTec.CoreApp.ObjectModel.DataType;
     using DraviTec.CoreApp.ObjectModel.ReportTO;
@@ -42,15 +41,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
     using CoreResources = DraviTec.CoreApp.Infrastructure.Resources;
     using QCHTResources = DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
-    using ReportsPath = Ralsatra.ApplicationFramework.DataExchange.Path;
-    using DraviTec.QCHTCorePlugins.ObjectModel.Results;
     using DraviTec.CoreApp.Controls.PlateControls;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
-    using DraviTec.CoreApp.ObjectModel.PlateModel;
     using System.Drawing.Imaging;
     using System.Drawing;
     using System.Windows.Media;
-    using DraviTec.CoreApp.ObjectModel.DirectLinkMessage;
 
     /// <summary>
     /// This class represents the run page of the wizard.
@@ -315,7 +310,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 }
                 else
                 {
-                    relativePath = Path.Combine(Directory.GetCurrentDirectory(), ReportsPath.Reports);
+                    relativePath = Path.Combine(Directory.GetCurrentDirectory(), "Reports");
                 }
             }
 

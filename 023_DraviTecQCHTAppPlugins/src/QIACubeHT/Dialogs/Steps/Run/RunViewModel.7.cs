@@ -1,3 +1,4 @@
+using DraviTec.CoreApp.CommonDialogs.TransferObject;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.ServiceModel;

@@ -5,6 +5,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 {
     #region Usings
 
+    using DraviTec.CoreApp.Infrastructure.ReportGeneration;
+    using DraviTec.CoreApp.CommonDialogs.TransferObject;
     using System;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using System.Collections.Generic;
@@ -15,8 +17,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using System.Timers;
     using System.Windows;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
-    using Ralsatra.ApplicationFramework.Foundation.Aspects;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Controllers;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -33,23 +34,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using DraviTec.CoreApp.Infrastructure.Interfaces;
     using DraviTec.CoreApp.Infrastructure.Services;
     using DraviTec.CoreApp.ObjectModel;
-    using DraviTec.CoreApp.ObjectModel.DataModel.SessionInfo;
     using DraviTec.CoreApp.ObjectModel.DataType;
-    using DraviTec.CoreApp.ObjectModel.Settings.Plugin;
     using DraviTec.CoreApp.ObjectModel.Settings.User;
-    using DraviTec.CoreApp.ObjectModel.TransferObject;
     using DraviTec.Common.Infrastructure;
-    using DraviTec.Common.ObjectModel.Resources.Messages;
+    using static DraviTec.Common.ObjectModel.Resources.Messages;
     using DraviTec.QCHTCorePlugins.ObjectModel.Settings;
-    using DraviTec.QCHTCorePlugins.ObjectModel.TransferObjects;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
     using DraviTec.CoreApp.Controls.PlateControls;
     using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.DataModel;
     using System.Threading;
-    using DraviTec.Common.ObjectModel.Resources.Messages.Labels;
     using PluginLabels = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Labels;
     using PluginMessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages.MessageKeys;
     using PluginLogMessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages.MessageKeys;

@@ -1,8 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
-using DraviTec.CoreApp.Infrastructure.Unity;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;

@@ -1,9 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Practices.Composite.Events;
 using DraviTec.CoreApp.Controls;
-using DraviTec.CoreApp.Infrastructure.Unity;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;

@@ -1,6 +1,7 @@
+using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using System;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using DraviTec.CoreApp.Infrastructure.Services;
@@ -11,16 +12,14 @@ using System.ComponentModel;
 using System.Windows;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using DraviTec.CoreApp.Infrastructure.Undo;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Labels;
+using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Labels;
 using Ralsatra.ApplicationFramework.Internationalization;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Partners.LanguageResource.Messages;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.Theme.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages;
+using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Setup
 {

@@ -1,3 +1,4 @@
+using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -6,7 +7,7 @@ using System.Windows;
 using System.Windows.Threading;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using DraviTec.CoreApp.Infrastructure.Undo;
 using DraviTec.CoreApp.Infrastructure.Undo.Events;
 using DraviTec.CoreApp.ObjectModel.DataType;

@@ -1,10 +1,8 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Logging;
-    using Ralsatra.ApplicationFramework.Foundation.Utility.Validation;
-    using Ralsatra.ApplicationFramework.Presentation.Configuration;
     using Ralsatra.ApplicationFramework.Presentation.Utility;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
     using System.Diagnostics.CodeAnalysis;

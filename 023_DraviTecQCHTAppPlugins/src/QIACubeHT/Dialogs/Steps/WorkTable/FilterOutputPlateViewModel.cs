@@ -1,6 +1,7 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
-    using Microsoft.Practices.Unity;
+    using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using System;
     using System.Collections.Generic;

@@ -1,17 +1,14 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
-    using Ralsatra.ApplicationFramework.Foundation.DataContractFramework;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using DraviTec.Common.ObjectModel.Worktable;
     using System;
     using System.Globalization;
     using System.Linq;
-    using DraviTec.CoreApp.Controls.TransferObject.Layout;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using DraviTec.CoreApp.ObjectModel.LayoutType;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 
 

@@ -1,9 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using DraviTec.CoreApp.Controls;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-using DraviTec.CoreApp.Infrastructure.Unity;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;

@@ -1,8 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-using DraviTec.CoreApp.Infrastructure.Unity;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Commands;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable

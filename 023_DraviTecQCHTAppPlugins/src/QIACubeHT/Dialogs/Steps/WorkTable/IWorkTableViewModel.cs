@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using DraviTec.CoreApp.Controls;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
-using DraviTec.CoreApp.Infrastructure.Unity;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure.Unity;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;

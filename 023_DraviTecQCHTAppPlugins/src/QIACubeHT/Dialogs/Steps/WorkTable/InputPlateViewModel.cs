@@ -10,7 +10,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable {
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
     using Resources = DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
-    using Unity = Microsoft.Practices.Unity;
 
     /// <summary>
     /// View model for the input plate step; every socket-dependent property reads the selected
@@ -171,7 +170,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable {
             get {
                 // Uses only the first socket name value and returns null if it is not a defined
                 // SocketName member.
-                return Enum.GetName(typeof(DraviTec.CoreApp.ObjectModel.DataType.SocketName),
+                return Enum.GetName(typeof(DraviTec.Common.ObjectModel.Worktable.SocketName),
                     this.SelectedSocket.SocketName.FirstOrDefault());
             }
         }

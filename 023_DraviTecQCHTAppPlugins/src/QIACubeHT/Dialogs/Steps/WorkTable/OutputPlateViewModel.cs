@@ -1,11 +1,11 @@
+using OutputPlateAssignmentTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.OutputPlateAssignmentTO;
 using System.Globalization;
 using System.Linq;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 using OMWorktable = DraviTec.Common.ObjectModel.Worktable;
-using OMDataType = DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.Infrastructure.Common;
+using OMDataType = DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
@@ -28,7 +28,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 		/// Initializes a new instance of the <see cref="OutputPlateViewModel"/> class
 		/// </summary>
 		/// <param name="container">Unity container instance</param>
-		public OutputPlateViewModel(Microsoft.Practices.Unity.IUnityContainer container)
+		public OutputPlateViewModel(Unity.IUnityContainer container)
 			: base(container)
 		{
 			CreateLocalCommands();

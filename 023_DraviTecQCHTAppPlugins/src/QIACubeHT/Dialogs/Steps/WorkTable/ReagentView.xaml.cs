@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Foundation.Resources;
-using Ralsatra.ApplicationFramework.Foundation.Resources.Extensions;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.Theme;

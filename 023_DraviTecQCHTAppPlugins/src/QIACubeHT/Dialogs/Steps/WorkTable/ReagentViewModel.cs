@@ -8,35 +8,22 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 
-using Ralsatra.ApplicationFramework.Common.Exceptions;
-using Ralsatra.ApplicationFramework.Control;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
-using DraviTec.CoreApp.Controls.ObjectModel.WorkTable;
 using DraviTec.CoreApp.Controls.PlateControls;
 using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.Infrastructure;
-using DraviTec.CoreApp.ObjectModel.Infrastructure;
-using DraviTec.CoreApp.ObjectModel.Infrastructure.Extension;
 using DraviTec.Common.Infrastructure;
-using DraviTec.Common.Infrastructure.Extensions;
-using DraviTec.Common.ObjectModel.Infrastructure;
 using DraviTec.Common.ObjectModel.QIAcubeHT;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.CoreApp.ObjectModel.ModuleConfiguration;
-using DraviTec.CoreApp.Services;
 using DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.CoreApp.CommonDialogs;
-using DraviTec.CoreApp.CommonDialogs.Presentation.Wizard;
-using DraviTec.CoreApp.Controls.ObjectModel.WorkTable.Tables;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Common;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ModuleNames;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 #endregion Using Directives
 

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Foundation.Resources;
-using Ralsatra.ApplicationFramework.Foundation.Resources.Extensions;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.Theme;

@@ -1,16 +1,12 @@
+using SocketName = DraviTec.Common.ObjectModel.Worktable.SocketName;
 using DraviTec.CoreApp.Controls;
-using DraviTec.CoreApp.Controls.TransferObject.Protocol;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.ObjectModel.Interface.DataAccess;
-using DraviTec.QCHTAppPlugins.QIACubeHT.DataAccess;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Runs;
 using System;
 using System.ComponentModel;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using Ralsatra.ApplicationFramework.Foundation;
-using Ralsatra.ApplicationFramework.Foundation.Composite.EventAggregator;
 using Ralsatra.ApplicationFramework.Foundation.Resources;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;

@@ -1,5 +1,6 @@
+using SocketName = DraviTec.Common.ObjectModel.Worktable.SocketName;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using DraviTec.CoreApp.Controls.ObjectModel.PlateControl;
 using DraviTec.CoreApp.Controls.PlateControls;
 using DraviTec.CoreApp.Controls.TransferObject.PlateControl;

@@ -5,7 +5,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     using System;
     using System.Linq;
     using System.Diagnostics.CodeAnalysis;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using DraviTec.CoreApp.Infrastructure;
@@ -14,7 +14,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     using DraviTec.CoreApp.Controls.PlateControls;
     using DraviTec.Common.ObjectModel.Worktable;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-    using Ralsatra.ApplicationFramework.Foundation.SystemOutputMessages;
     #endregion
 
 

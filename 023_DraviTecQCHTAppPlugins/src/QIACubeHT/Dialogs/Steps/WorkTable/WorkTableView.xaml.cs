@@ -5,9 +5,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     using System.Windows;
     using System.Windows.Controls;
     using System.Diagnostics.CodeAnalysis;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
     using DraviTec.CoreApp.Controls.UserControls.WorkTableControl;
-    using Ralsatra.ApplicationFramework.Foundation.Localization;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Ralsatra.Theme.Utility;
     using DraviTec.CoreApp.Infrastructure.Utility;

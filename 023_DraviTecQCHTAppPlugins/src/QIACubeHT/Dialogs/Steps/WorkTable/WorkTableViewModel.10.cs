@@ -1,5 +1,6 @@
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
+    using DraviTec.Common.ObjectModel.Worktable;
     using System.Collections.Generic;
     using System.Linq;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;

@@ -9,7 +9,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 
     using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using DraviTec.CoreApp.Infrastructure;
@@ -17,27 +17,20 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
     using DraviTec.CoreApp.ObjectModel.DataType;
     using DraviTec.CoreApp.CommonDialogs.Events;
-    using DraviTec.CoreApp.Infrastructure.Constants;
     using DraviTec.CoreApp.Infrastructure.Undo;
     using DraviTec.CoreApp.Infrastructure.Undo.Events;
     using CoreInfrastructure = DraviTec.CoreApp.Infrastructure;
     using DraviTec.Common.ObjectModel.Worktable;
 
-    using Ralsatra.ApplicationFramework.Foundation.Decorators;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Error;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
-    using DraviTec.QCHTAppPlugins.QIACubeHT.DataAccess.SessionData;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.Infrastructure;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
-    using DraviTec.QCHTAppPlugins.QIACubeHT.ViewModels;
     using DraviTec.Common.Infrastructure;
-    using DraviTec.Common.Infrastructure.Events.Worktable;
 
     using LogMessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages.MessageKeys;
 

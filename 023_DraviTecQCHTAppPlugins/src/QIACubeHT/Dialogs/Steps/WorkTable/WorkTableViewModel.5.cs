@@ -8,16 +8,14 @@ using System.ServiceModel;
 using System.Windows;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.EnterpriseLibrary.Validation.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.ObjectModel;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.Plugins.Utility;
 
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;

@@ -1,9 +1,10 @@
+using DraviTec.Common.ObjectModel.Calibration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Foundation.Model;
@@ -16,13 +17,10 @@ using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 using DraviTec.CoreApp.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Events;
-using DraviTec.CoreApp.ObjectModel.Worktable;
 using DraviTec.CoreApp.CommonDialogs.Dialogs;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Worktable;
 using DraviTec.QCHTCorePlugins.ObjectModel;
-using DraviTec.Common.ObjectModel.Exceptions;
 using DraviTec.CoreApp.Controls;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable

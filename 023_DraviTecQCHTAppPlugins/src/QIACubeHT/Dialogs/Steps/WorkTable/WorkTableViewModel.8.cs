@@ -5,25 +5,17 @@ using System.Linq;
 using System.Windows.Threading;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using DraviTec.CoreApp.Controls.Enums;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
-using DraviTec.CoreApp.Infrastructure.ProxyUtilities;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.ObjectModel.Enums;
 using DraviTec.Common.Infrastructure;
-using DraviTec.Common.Infrastructure.Events;
 using DraviTec.Common.ObjectModel;
 using DraviTec.Common.ObjectModel.Enums;
 using DraviTec.Common.ObjectModel.Worktable;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.InitializingSteps;
 using Position = DraviTec.Common.ObjectModel.Worktable.Position;
-using SocketName = DraviTec.CoreApp.ObjectModel.DataType.SocketName;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Properties;
+using SocketName = DraviTec.Common.ObjectModel.Worktable.SocketName;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
-using DraviTec.CoreApp.Infrastructure.ProxyUtilities.Exceptions;
 using ErrorSeverity = DraviTec.Common.ObjectModel.Enums.ErrorSeverity;
-using DraviTec.QCHTAppPlugins.QIACubeHT.Views.Dialogs.Steps.WorkTable;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {

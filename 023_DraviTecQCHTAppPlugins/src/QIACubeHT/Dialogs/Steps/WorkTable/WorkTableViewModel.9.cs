@@ -13,10 +13,7 @@ using DraviTec.CoreApp.CommonDialogs.Events;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Interfaces;
-using DraviTec.CoreApp.ObjectModel.Data.Liquid;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.QCHTCorePlugins.ObjectModel.ModuleAdapters.Receipts;
-using DraviTec.QCHTCorePlugins.ObjectModel.WorkTable;
 using MessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages.MessageKeys;
 using Messages = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages;
 using ErrorMessages = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
@@ -25,7 +22,6 @@ using DraviTec.CoreApp.Controls.TransferObject;
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Required")]
-    [HasSelfValidation]
     public partial class WorkTableViewModel : FlexiblePageViewModelBase, IWorkTableViewModel
     {
         /// <summary>

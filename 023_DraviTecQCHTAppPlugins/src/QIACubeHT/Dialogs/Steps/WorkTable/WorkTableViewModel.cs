@@ -9,7 +9,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Microsoft.Practices.Unity;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -23,7 +23,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     using DraviTec.CoreApp.ObjectModel.DataType;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
     using DraviTec.Common.ObjectModel.Calibration;
-    using DraviTec.Common.ObjectModel.ExperimentSetup;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreApp.CommonDialogs.Events;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
@@ -62,7 +61,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         private bool isMandatoryCalibrationFetchSuccess;
         private SocketTO selectedSocket;
         private SocketTO previousSocket;
-        private RalsatraObservableList<SocketTO> sockets;
         private List<SocketTO> calibrationSockets;
         private WorkTableTO originalWorktable;
         private IGlobalVariableService globalVariableService;

@@ -1,4 +1,4 @@
-namespace DraviTec.RalveRen.BrameRen.ObjectModel.ApplicationSettings
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings
 {
     using System;
 

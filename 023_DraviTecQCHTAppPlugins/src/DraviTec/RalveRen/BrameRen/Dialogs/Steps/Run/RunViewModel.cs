@@ -1,44 +1,32 @@
+using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
+using DraviTec.CoreApp.Infrastructure.ReportGeneration;
 using BrokerInterface;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
-using DraviTec.CoreApp.CommonDialogs.Dialogs.ErrorReportSelectionDialog;
+using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using DraviTec.CoreApp.CommonDialogs.TransferObject;
 using DraviTec.CoreApp.Controls;
 using DraviTec.CoreApp.Controls.PlateControls;
 using DraviTec.CoreApp.Controls.Resources;
 using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
 using DraviTec.CoreApp.Infrastructure.Events;
-using DraviTec.CoreApp.Infrastructure.Events.GasCheckRequired;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
 using DraviTec.CoreApp.Infrastructure.Resources;
 using DraviTec.CoreApp.ObjectModel.DataType;
-using DraviTec.CoreApp.ObjectModel.Identifiers.OperatorActions;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
-using DraviTec.CoreApp.ObjectModel.SupportPackage;
-using DraviTec.CoreApp.Services;
-using DraviTec.OBRIRIACorePlugins.ObjectModel.DataModel;
-using DraviTec.Service.Shared.Error.Manager;
-using DraviTec.Common.ObjectModel.DataModel.ErrorManager;
-using DraviTec.Shared.ErrorManager.Resources;
-using DraviTec.RalveRen.BrameRen.Events;
-using DraviTec.RalveRen.BrameRen.Resources;
-using DraviTec.RalveRen.BrameRen.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.DataExchange.ReportDocument;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Security;
 using System.ServiceModel;
-using DataSetError = DraviTec.RalveRen.BrameRen.Resources.ErrorMessages.MessageKeys;
+using DataSetError = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages.MessageKeys;
 
-namespace DraviTec.RalveRen.BrameRen.Dialogs.Steps.Run
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 {
     public partial class RunViewModel : FlexiblePageViewModelBase, IRunViewModel
     {

@@ -1,0 +1,9 @@
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs
+{
+    /// <summary>
+    /// Interface for the ExperimentWizardViewModel.
+    /// </summary>
+    public interface IExperimentWizardViewModel : DraviTec.CoreApp.Infrastructure.Interfaces.IExperimentViewModel
+    {
+    }
+}

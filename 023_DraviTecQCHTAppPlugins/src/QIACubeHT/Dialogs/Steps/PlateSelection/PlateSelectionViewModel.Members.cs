@@ -1,0 +1,102 @@
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
+{
+    using System.Collections.Generic;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Linq;
+    using Microsoft.Practices.Composite.Events;
+    using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
+    using Ralsatra.ApplicationFramework.Foundation.Logging;
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+    using Ralsatra.ApplicationFramework.Internationalization;
+    using Ralsatra.ApplicationFramework.Presentation.Commands;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+    using Ralsatra.ApplicationFramework.Presentation.Utility;
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel.Labware;
+    using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreApp.Infrastructure.Events;
+    using DraviTec.CoreApp.Infrastructure.Undo.Events;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
+
+    using LabwareTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.LabwareTO;
+    using PlateSelectionTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.PlateSelectionTO;
+
+    /// <summary>
+    /// The members the plate selection view model's pieces use that none of them declares.
+    /// Several names read the same state (the plate selection, the event aggregator, the
+    /// proxy): each reads the one field its pieces declare.
+    /// </summary>
+    public partial class PlateSelectionViewModel
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PlateSelectionViewModel"/> class.
+        /// </summary>
+        /// <param name="container">The Unity container of the plug-in.</param>
+        public PlateSelectionViewModel(IUnityContainer container)
+            : base(container)
+        {
+            this.eventAggregator = container.Resolve<IEventAggregator>();
+        }
+
+        private IEventAggregator _eventAggregator
+        {
+            get { return this.eventAggregator; }
+        }
+
+        private PlateSelectionTO DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE
+        {
+            get { return this.plateSelectionTO; }
+        }
+
+        private PlateSelectionTO _internalTransferObject
+        {
+            get { return this.plateSelectionTO; }
+        }
+
+        private ICoreEngineLabwareManagementProxy _coreEngineLabwareManagementProxy
+        {
+            get { return this.proxy; }
+            set { this.proxy = value; }
+        }
+
+        private PlateSelectionTO LoadedPlateSelectionTO
+        {
+            get { return this.Controller.LoadedPlateSelectionTO; }
+            set { this.Controller.LoadedPlateSelectionTO = value; }
+        }
+
+        private PlateSelectionTO _currentPlateSelectionTO;
+        private PlateSelectionTO _oldPlateSelectionTO;
+        private List<LabwareTO> addedInputLabwares = new List<LabwareTO>();
+        private List<LabwareTO> addedOutputLabwares = new List<LabwareTO>();
+        private LabwareTO empty96WellPlate;
+        private LabwareTO emptyPlate;
+        private LabwareTO emptyInputPlate;
+        private LabwareTO emptyOutputPlate;
+        private LabwareTO addingPlateInput;
+        private LabwareTO addingAdapterInput;
+        private LabwareTO addingPlateOutput;
+        private LabwareTO qiaPureSample;
+        private LabwareTO defaultInputSelection;
+        private LabwareTO _defaultInputPlateLabwareTO;
+        private LabwareTO MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO;
+        private bool KHEHFCGFMAHGDMBEKJNLBJMMCIHKADBEEAIB;
+        private bool isNewOutputPlateSelected;
+        private bool isPlateSelectionTOPropertyChangedEventSubscribed;
+        private bool isInputPlateChanged;
+        private bool _isUndoInProcess;
+
+        private bool MFIEEPEGGONBGFIFFMGBHEEGJBKBBDHDCDOK
+        {
+            get { return this._isUndoInProcess; }
+        }
+
+        private bool IsLicenseDependentPopulationDone { get; set; }
+
+        private bool IsInValidationLoad { get; set; }
+    }
+}

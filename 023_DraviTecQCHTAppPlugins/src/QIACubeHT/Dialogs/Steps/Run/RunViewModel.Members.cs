@@ -1,0 +1,173 @@
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
+{
+    using DraviTec.CoreApp.Infrastructure.ReportGeneration;
+    using DraviTec.CoreApp.CommonDialogs.TransferObject;
+    using System;
+    using Unity;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using System.Collections.Generic;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Globalization;
+    using System.Linq;
+    using System.Resources;
+    using System.Timers;
+    using System.Windows;
+    using Microsoft.Practices.Composite.Events;
+    using Ralsatra.ApplicationFramework.Foundation.Controllers;
+    using Ralsatra.ApplicationFramework.Foundation.Logging;
+    using Ralsatra.ApplicationFramework.Internationalization;
+    using Ralsatra.ApplicationFramework.Presentation.Commands;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+    using DraviTec.Common.ObjectModel;
+    using DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog;
+    using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
+    using DraviTec.CoreApp.Infrastructure.Events;
+    using DraviTec.CoreApp.Infrastructure.Events.ExperimentHandling;
+    using DraviTec.CoreApp.Infrastructure.Events.Service;
+    using DraviTec.CoreApp.Infrastructure.Interfaces;
+    using DraviTec.CoreApp.Infrastructure.Services;
+    using DraviTec.CoreApp.ObjectModel;
+    using DraviTec.CoreApp.ObjectModel.DataType;
+    using DraviTec.CoreApp.ObjectModel.Settings.User;
+    using DraviTec.Common.Infrastructure;
+    using static DraviTec.Common.ObjectModel.Resources.Messages;
+    using DraviTec.QCHTCorePlugins.ObjectModel.Settings;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
+    using DraviTec.CoreApp.Controls.PlateControls;
+    using DraviTec.CoreApp.Controls.TransferObject.PlateControl;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
+    using System.Threading;
+    using PluginLabels = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Labels;
+    using PluginMessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages.MessageKeys;
+    using PluginLogMessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages.MessageKeys;
+    using CommonMessageKeys = DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys;
+
+    /// <summary>
+    /// The run view model's constructor and the members its pieces use that none of them
+    /// declares. Several names read the same state (the event aggregator, the run progress view
+    /// model, the run information, the services): each reads the one field declared in
+    /// RunViewModel.cs.
+    /// </summary>
+    public partial class RunViewModel
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RunViewModel"/> class.
+        /// </summary>
+        /// <param name="container">The Unity container.</param>
+        public RunViewModel(IUnityContainer container)
+            : base(container)
+        {
+            this.run = container;
+            this.eventAggregator = container.Resolve<IEventAggregator>();
+            this.globalVariableService = container.Resolve<IGlobalVariableService>();
+        }
+
+        private IEventAggregator EventAggregator
+        {
+            get { return this.eventAggregator; }
+        }
+
+        private IEventAggregator _eventAggregator
+        {
+            get { return this.eventAggregator; }
+        }
+
+        private IEventAggregator FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF
+        {
+            get { return this.eventAggregator; }
+        }
+
+        private IRunProgressViewWithClockModel _runProgressViewModel
+        {
+            get { return this.runProgressDialog; }
+        }
+
+        private IRunProgressViewWithClockModel _RunProgressViewModel
+        {
+            get { return this.runProgressDialog; }
+        }
+
+        private IRunProgressViewWithClockModel FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP
+        {
+            get { return this.runProgressDialog; }
+        }
+
+        private IGlobalVariableService AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC
+        {
+            get { return this.globalVariableService; }
+        }
+
+        private ICheckVacuumViewModel PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID
+        {
+            get { return this.checkVacuumViewModel; }
+            set { this.checkVacuumViewModel = value; }
+        }
+
+        private RunInformation _runInformation
+        {
+            get { return this.runInformations; }
+            set { this.runInformations = value; }
+        }
+
+        private RunInformation AEKKCBADGJOHPBCDDGODMCHBPDGLMCIEGHEB
+        {
+            get { return this.runInformations; }
+        }
+
+        private IErrorDialogViewModel ErrorDialogViewModel
+        {
+            get { return this.errorDialogModel; }
+        }
+
+        private IErrorDialogViewModel BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH
+        {
+            get { return this.errorDialogModel; }
+        }
+
+        private IUnityContainer _container
+        {
+            get { return this.Container; }
+        }
+
+        private IUnityContainer unityContainer
+        {
+            get { return this.Container; }
+        }
+
+        private Guid _runId
+        {
+            get { return this.runID; }
+            set { this.runID = value; }
+        }
+
+        private Guid OKPINBNBMHKNEAJGBIJJNOFOHPPKDDEOLGPA
+        {
+            get { return this.runID; }
+        }
+
+        private List<TaskTO> HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC
+        {
+            get { return this.taskDetailsForReport; }
+        }
+
+        private bool _isIonengineErrorEventOccured;
+        private bool _isRunRequestProcessing;
+        private bool isRunStopped;
+        private bool isPlateFileSaveRequested;
+
+        private bool JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD;
+        private bool GDDGJJAPOJGAFHLCJOCKPNIMPAHPLEMNBEIC;
+        private bool PJDPJFPIACKDIMNGDFAELJLEOLAJNMCELOGE;
+        private bool LLDJIEDLCEKBLMKLPEOCLMHJEBMODFNEMFJJ;
+        private DateTime LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA;
+        private DateTime BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK;
+        private IDisposable PNCONGCOACNCCPPAFHAGJPGBPMBMMHEDNAHN;
+        private IDisposable KLPPNNPNLFCALNFGABNJPEFAGLMMOECOGNJA;
+        private IDisposable MIPGOKHLBBGABAKBEEAAIEFBHIEPAAPGALIM;
+        private System.ServiceModel.ICommunicationObject IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN;
+        private System.ServiceModel.ICommunicationObject OGNGHNAPEAPIOGONOJCKHFEPLJKJJFKMNMHE;
+    }
+}

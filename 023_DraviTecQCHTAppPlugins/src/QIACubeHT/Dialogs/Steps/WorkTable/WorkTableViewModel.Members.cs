@@ -1,0 +1,153 @@
+namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Diagnostics.CodeAnalysis;
+    using System.ServiceModel;
+    using System.Threading;
+    using Microsoft.Practices.Composite.Events;
+    using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
+    using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
+    using Ralsatra.ApplicationFramework.Foundation.Logging;
+    using Ralsatra.ApplicationFramework.Internationalization;
+    using Ralsatra.ApplicationFramework.Presentation.Commands;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+    using DraviTec.CoreApp.Controls;
+    using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
+    using DraviTec.CoreApp.ObjectModel.DataType;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
+    using DraviTec.Common.ObjectModel.Calibration;
+    using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreApp.CommonDialogs.Events;
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+    using DraviTec.CoreApp.Infrastructure.Services;
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
+    using DraviTec.CoreApp.Infrastructure.Events;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
+    using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
+
+    using System.Threading;
+
+    /// <summary>
+    /// The worktable view model's constructor and the members its pieces use that none of them
+    /// declares. Several names read the same state (the event aggregator, the busy dialog, the
+    /// proxies, the run configuration): each reads the one field its pieces declare.
+    /// </summary>
+    public partial class WorkTableViewModel
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WorkTableViewModel"/> class.
+        /// </summary>
+        /// <param name="container">The Unity container of the plug-in.</param>
+        public WorkTableViewModel(IUnityContainer container)
+            : base(container)
+        {
+            this.eventAggregator = container.Resolve<IEventAggregator>();
+            this._eventAggregator = this.eventAggregator;
+            this.globalVariableService = container.Resolve<IGlobalVariableService>();
+        }
+
+        private IEventAggregator EventAggregator
+        {
+            get { return this.eventAggregator; }
+        }
+
+        private IBusyDialogViewModel busyDialogViewModel
+        {
+            get { return this.busyDlgVM; }
+            set { this.busyDlgVM = value; }
+        }
+
+        private IBusyDialogViewModel busyViewModel
+        {
+            get { return this.busyDlgVM; }
+        }
+
+        private IBusyDialogViewModel BusyViewModel
+        {
+            get { return this.busyDlgVM; }
+        }
+
+        private IBusyDialogViewModel _busyDialogContext
+        {
+            get { return this.busyDlgVM; }
+        }
+
+        private ITipRackViewModel tipRackSocketViewModel
+        {
+            get { return this.tipRackViewModel; }
+            set { this.tipRackViewModel = value; }
+        }
+
+        private ICoreEngineRunPlanningProxy _coreEngineRunPlanningProxy
+        {
+            get { return this._ceRunPlanningProxy; }
+            set { this._ceRunPlanningProxy = value; }
+        }
+
+        private ICoreEngineRunControlProxy _runControlProxy
+        {
+            get { return this.runControlProxy; }
+            set { this.runControlProxy = value; }
+        }
+
+        private ICoreEngineCalibrationProxy calibrationServiceInstance
+        {
+            get { return this.calibrationProxy; }
+            set { this.calibrationProxy = value; }
+        }
+
+        private List<SocketTO> _sockets
+        {
+            get { return this.sockets; }
+        }
+
+        private WorktableSetup _worktableSetup
+        {
+            get { return this.worktableSetup; }
+        }
+
+        private RunConfiguration machineInformation
+        {
+            get { return this.runConfiguration; }
+        }
+
+        private ManualResetEvent _slim = new ManualResetEvent(true);
+        private ManualResetEvent _signalForBackgroundMethodRunning = new ManualResetEvent(true);
+        private SocketTO _socket;
+        private bool isWellPositionIndependant;
+        private bool isCalibrateWorktable;
+        private bool isCoreEngineAvailable;
+        private bool _isCalibrationFailed;
+
+        private bool IsTheFirtValidationCompleted { get; set; }
+
+        private bool IsReagentLoadingDone { get; set; }
+
+        private bool IsEditMode { get; set; }
+
+        private SocketTO CurrentSocketTO { get; set; }
+
+        private SocketTO EmptySocketTO { get; set; }
+
+        private RalsatraObservableList<SocketTO> WorkTableSocketTOs { get; set; }
+
+        private RalsatraObservableList<SocketTO> WorkTableCollection { get; set; }
+
+        private RalsatraObservableList<SocketTO> Sockets { get; set; }
+
+        /// <summary>
+        /// The calibration service of the core engine (the calibration proxy).
+        /// </summary>
+        /// <returns>The calibration proxy.</returns>
+        private ICoreEngineCalibrationProxy CalibrationService()
+        {
+            return this.CoreEngineCalibrationProxy;
+        }
+    }
+}

@@ -110,6 +110,9 @@ namespace DraviTec.CoreApp.CommonDialogs
             // RegisterServiceDialogs, sees the same instance and its state.
             this.container.RegisterType<ISystemCheckService, SystemCheckService>(new ContainerControlledLifetimeManager());
 
+            // A singleton, so the maintenance tasks already announced stay known for the session.
+            this.container.RegisterType<IMaintenanceService, Services.MaintenanceService>(new ContainerControlledLifetimeManager());
+
             // The step controllers are registered without a lifetime manager, so each resolve
             // builds a new controller. Two dialogs that resolve the same controller interface get
             // separate instances and share no state through the container.

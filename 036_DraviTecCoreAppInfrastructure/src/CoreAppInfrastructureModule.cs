@@ -1,6 +1,7 @@
 using System.ServiceModel;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
+using DraviTec.CoreApp.Infrastructure.ReportGeneration;
 using DraviTec.CoreApp.Infrastructure.Services;
 using Microsoft.Practices.Composite.Modularity;
 using Unity;
@@ -9,9 +10,10 @@ using Unity.Lifetime;
 namespace DraviTec.CoreApp.Infrastructure
 {
     /// <summary>
-    /// The application's infrastructure module: registers the shared global variables and the
-    /// client proxies to the core engine, so that each <c>Resolve</c> of an <c>ICoreEngine*Proxy</c>
-    /// opens a new connection that the caller closes when done.
+    /// The application's infrastructure module: registers the shared global variables, the
+    /// application's own services and the client proxies to the core engine, so that each
+    /// <c>Resolve</c> of an <c>ICoreEngine*Proxy</c> opens a new connection that the caller closes
+    /// when done.
     /// </summary>
     public class CoreAppInfrastructureModule : IModule
     {
@@ -25,6 +27,12 @@ namespace DraviTec.CoreApp.Infrastructure
         public void Initialize()
         {
             this.container.RegisterType<IGlobalVariableService, GlobalVariableService>(new ContainerControlledLifetimeManager());
+            this.container.RegisterType<IMostRecentlyUsedService, MostRecentlyUsedService>(new ContainerControlledLifetimeManager());
+            this.container.RegisterType<ICoreEngineStatusCheckService, CoreEngineStatusCheckService>(new ContainerControlledLifetimeManager());
+            this.container.RegisterType<IEmailNotification, EmailNotification>();
+            this.container.RegisterType<ILogAuditTrailMessageForSystemTestService, LogAuditTrailMessageForSystemTestService>();
+            this.container.RegisterType<ISupportPackageService, SupportPackageService>();
+            this.container.RegisterType<IReportGenerationService, ReportGenerationService>();
 
             CoreEngineProxyFactory proxyFactory = new CoreEngineProxyFactory();
             this.container.RegisterInstance(proxyFactory);

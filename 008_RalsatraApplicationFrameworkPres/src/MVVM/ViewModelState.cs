@@ -14,6 +14,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         Deactivating,
         Releasing,
         Disposing,
-        Disposed
+        Disposed,
+        Error
     }
 }

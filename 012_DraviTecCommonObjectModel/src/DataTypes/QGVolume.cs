@@ -27,6 +27,14 @@ namespace DraviTec.Common.ObjectModel.DataTypes
             get { return value; }
         }
 
+        /// <summary>
+        /// The volume as it is shown: in microlitres.
+        /// </summary>
+        public double ForDisplay()
+        {
+            return value;
+        }
+
         public static implicit operator QGVolume(double value)
         {
             return new QGVolume(value);

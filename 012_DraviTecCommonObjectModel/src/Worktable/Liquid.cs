@@ -40,6 +40,12 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "LiquidTypeSymbolName")]
         public string LiquidTypeSymbolName { get; set; }
 
+        /// <summary>
+        /// The liquid's type as it is shown to the user.
+        /// </summary>
+        [DataMember(Name = "HumanReadableType")]
+        public string HumanReadableType { get; set; }
+
         [DataMember(Name = "State")]
         public LiquidState State { get; set; }
 

@@ -29,6 +29,15 @@ namespace DraviTec.Common.ObjectModel.Worktable
             set { Liquid = value; }
         }
 
+        /// <summary>
+        /// The liquid the container holds now: the worktable view's name for <see cref="Liquid"/>.
+        /// </summary>
+        public Liquid CurrentLiquid
+        {
+            get { return Liquid; }
+            set { Liquid = value; }
+        }
+
         [DataMember(Name = "LiquidTypeSymbolName")]
         public string LiquidTypeSymbolName { get; set; }
 

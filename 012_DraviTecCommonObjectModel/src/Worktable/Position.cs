@@ -41,6 +41,63 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "IsMarked")]
         public bool IsMarked { get; set; }
 
+        /// <summary>
+        /// The position's id: the worktable view's name for <see cref="PositionId"/>.
+        /// </summary>
+        public int Id
+        {
+            get { return PositionId; }
+            set { PositionId = value; }
+        }
+
+        /// <summary>
+        /// The column of the position: the worktable view's name for <see cref="Column"/>.
+        /// </summary>
+        public int ColumnIndex
+        {
+            get { return Column; }
+            set { Column = value; }
+        }
+
+        /// <summary>
+        /// The row of the position: the worktable view's name for <see cref="Row"/>.
+        /// </summary>
+        public int RowIndex
+        {
+            get { return Row; }
+            set { Row = value; }
+        }
+
+        /// <summary>
+        /// The name of the position: its <see cref="Label"/>.
+        /// </summary>
+        public string Name
+        {
+            get { return Label; }
+            set { Label = value; }
+        }
+
+        /// <summary>
+        /// Whether the position holds a tip: the worktable view's name for <see cref="IsTipAvailable"/>.
+        /// </summary>
+        public bool IsAvailable
+        {
+            get { return IsTipAvailable; }
+            set { IsTipAvailable = value; }
+        }
+
+        [DataMember(Name = "IsSelected")]
+        public bool IsSelected { get; set; }
+
+        [DataMember(Name = "TipId")]
+        public string TipId { get; set; }
+
+        /// <summary>
+        /// How often the tip at this position has been used.
+        /// </summary>
+        [DataMember(Name = "Usage")]
+        public int Usage { get; set; }
+
         public override string ToString()
         {
             return Label;

@@ -150,6 +150,9 @@ namespace DraviTec.Common.ObjectModel.Worktable
         TipDetectorDiluent,
 
         [EnumMember]
-        TipDetectorWaste
+        TipDetectorWaste,
+
+        [EnumMember]
+        S4
     }
 }

@@ -174,6 +174,12 @@ namespace DraviTec.Common.ObjectModel.Worktable
                 _extendY = value;
             }
         }
+
+        [DataMember(Name = "Color")]
+        public string Color { get; set; }
+
+        [DataMember(Name = "Type")]
+        public string Type { get; set; }
         #endregion
     }
     #endregion

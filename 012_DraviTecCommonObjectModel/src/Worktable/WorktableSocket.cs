@@ -24,6 +24,15 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "SocketName")]
         public string SocketName { get; set; }
 
+        /// <summary>
+        /// The socket's name: the worktable view's name for <see cref="SocketName"/>.
+        /// </summary>
+        public string Name
+        {
+            get { return SocketName; }
+            set { SocketName = value; }
+        }
+
         [DataMember(Name = "SocketPositionName")]
         public string SocketPositionName { get; set; }
 

@@ -88,5 +88,10 @@ namespace DraviTec.CoreApp.Infrastructure.Resources
         {
             get { return ResourceManager.GetString("RunProgress_RunStopped_lbl", CultureInfo.CurrentUICulture); }
         }
+
+        public static string RunProgress_RunFailed_lbl
+        {
+            get { return ResourceManager.GetString("RunProgress_RunFailed_lbl", CultureInfo.CurrentUICulture); }
+        }
     }
 }

@@ -7,6 +7,8 @@ namespace DraviTec.CoreApp.Infrastructure.Services
     {
         string RecentlyLoadedTemplatePath { get; set; }
 
+        string RecentlySavedExperimentPath { get; set; }
+
         string RecentlyExportedCalibrationPath { get; set; }
 
         string RecentlyImportedCalibrationPath { get; set; }

@@ -14,11 +14,38 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
         private double originY;
         private RalsatraObservableList<TubeTO> tubes;
         private RalsatraObservableList<PlateTO> plateTO;
+        private RalsatraObservableList<TipRackTO> tipRackTO;
+        private bool isAddOnAdapter;
 
         public AdapterTO()
         {
             this.tubes = new RalsatraObservableList<TubeTO>();
             this.plateTO = new RalsatraObservableList<PlateTO>();
+            this.tipRackTO = new RalsatraObservableList<TipRackTO>();
+        }
+
+        /// <summary>
+        /// The tip racks the adapter holds.
+        /// </summary>
+        public RalsatraObservableList<TipRackTO> TipRackTO
+        {
+            get { return this.tipRackTO; }
+        }
+
+        /// <summary>
+        /// Whether the adapter is an add-on adapter, whose labware needs no well positions.
+        /// </summary>
+        public bool IsAddOnAdapter
+        {
+            get { return this.isAddOnAdapter; }
+            set
+            {
+                if (this.isAddOnAdapter != value)
+                {
+                    this.isAddOnAdapter = value;
+                    this.OnPropertyChanged("IsAddOnAdapter");
+                }
+            }
         }
 
         public RalsatraObservableList<TubeTO> Tubes

@@ -13,6 +13,10 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
         double positionY;
         int tipRow;
         int tipColumn;
+        int positionId;
+        bool isSelected;
+        string tipId;
+        string usage;
         #endregion
 
         #region Constructor
@@ -112,6 +116,98 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
                 {
                     tipColumn = value;
                     OnPropertyChanged("Column");
+                }
+            }
+        }
+        /// <summary>
+        /// Gets/Sets PositionId
+        /// </summary>
+        public int PositionId
+        {
+            get { return positionId; }
+            set
+            {
+                if (positionId != value)
+                {
+                    positionId = value;
+                    OnPropertyChanged("PositionId");
+                }
+            }
+        }
+        /// <summary>
+        /// Gets/Sets ColumnIndex: the <see cref="Column"/> of the position
+        /// </summary>
+        public int ColumnIndex
+        {
+            get { return Column; }
+            set { Column = value; }
+        }
+        /// <summary>
+        /// Gets/Sets RowIndex: the <see cref="Row"/> of the position
+        /// </summary>
+        public int RowIndex
+        {
+            get { return Row; }
+            set { Row = value; }
+        }
+        /// <summary>
+        /// Gets/Sets PositionName: the <see cref="Label"/> of the position
+        /// </summary>
+        public string PositionName
+        {
+            get { return Label; }
+            set { Label = value; }
+        }
+        /// <summary>
+        /// Gets/Sets IsAvailable: whether a tip is available (<see cref="IsTipAvailable"/>)
+        /// </summary>
+        public bool IsAvailable
+        {
+            get { return IsTipAvailable; }
+            set { IsTipAvailable = value; }
+        }
+        /// <summary>
+        /// Gets/Sets IsSelected
+        /// </summary>
+        public bool IsSelected
+        {
+            get { return isSelected; }
+            set
+            {
+                if (isSelected != value)
+                {
+                    isSelected = value;
+                    OnPropertyChanged("IsSelected");
+                }
+            }
+        }
+        /// <summary>
+        /// Gets/Sets TipId
+        /// </summary>
+        public string TipId
+        {
+            get { return tipId; }
+            set
+            {
+                if (tipId != value)
+                {
+                    tipId = value;
+                    OnPropertyChanged("TipId");
+                }
+            }
+        }
+        /// <summary>
+        /// Gets/Sets Usage
+        /// </summary>
+        public string Usage
+        {
+            get { return usage; }
+            set
+            {
+                if (usage != value)
+                {
+                    usage = value;
+                    OnPropertyChanged("Usage");
                 }
             }
         }

@@ -68,6 +68,14 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
             }
         }
 
+        /// <summary>
+        /// The socket's name: its first <see cref="SocketName"/> as text; null when it has none.
+        /// </summary>
+        public string Name
+        {
+            get { return _socketName != null && _socketName.Count > 0 ? _socketName[0].ToString() : null; }
+        }
+
         public QCHTSocketName QCHTSocketName
         {
             get { return _qchtSocketName; }

@@ -110,6 +110,21 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
         /// </summary>
         private RalsatraObservableList<TubeTO> tubeList;
 
+        /// <summary>
+        /// Contains Color.
+        /// </summary>
+        private string color;
+
+        /// <summary>
+        /// Contains Type.
+        /// </summary>
+        private string type;
+
+        /// <summary>
+        /// Contains HumanReadableLiquidType.
+        /// </summary>
+        private string humanReadableLiquidType;
+
         #endregion Fields
         #region Constructors
 
@@ -317,6 +332,54 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
                 {
                     this.capacity = value;
                     this.OnPropertyChanged("Capacity");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets/sets Color.
+        /// </summary>
+        public string Color
+        {
+            get { return this.color; }
+            set
+            {
+                if (this.color != value)
+                {
+                    this.color = value;
+                    this.OnPropertyChanged("Color");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets/sets Type.
+        /// </summary>
+        public string Type
+        {
+            get { return this.type; }
+            set
+            {
+                if (this.type != value)
+                {
+                    this.type = value;
+                    this.OnPropertyChanged("Type");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets/sets HumanReadableLiquidType.
+        /// </summary>
+        public string HumanReadableLiquidType
+        {
+            get { return this.humanReadableLiquidType; }
+            set
+            {
+                if (this.humanReadableLiquidType != value)
+                {
+                    this.humanReadableLiquidType = value;
+                    this.OnPropertyChanged("HumanReadableLiquidType");
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace DraviTec.Common.Infrastructure
     /// and troubleshooting tests, usage counters and service tasks.
     /// </summary>
     [ServiceContract]
-    public interface ICoreEngineMaintenanceProxy : ICommunicationObject
+    public interface ICoreEngineMaintenanceProxy : ICommunicationObject, DraviTec.CoreApp.Infrastructure.IMaintenance
     {
         [OperationContract]
         void CheckHomeOptoAlignment();

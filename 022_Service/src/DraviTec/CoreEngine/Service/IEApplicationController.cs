@@ -835,6 +835,38 @@ namespace DraviTec.CoreEngine.Service
             }
         }
 
+        public TestResultStatus ChannelingBlockTest()
+        {
+            using (UnitOfWork())
+            {
+                return LiquidHandling.ChannelingBlockTest();
+            }
+        }
+
+        public TestResultStatus ElutionChamberBleedDownTimeTest()
+        {
+            using (UnitOfWork())
+            {
+                return LiquidHandling.ElutionChamberBleedDownTimeTest();
+            }
+        }
+
+        public TestResultStatus ElutionChamberClearanceTestElutionSide()
+        {
+            using (UnitOfWork())
+            {
+                return LiquidHandling.ElutionChamberClearanceTestElutionSide();
+            }
+        }
+
+        public TestResultStatus ElutionChamberVacuumTest()
+        {
+            using (UnitOfWork())
+            {
+                return LiquidHandling.ElutionChamberVacuumTest();
+            }
+        }
+
         public void PickupTipsStressTest(int iterations)
         {
             using (UnitOfWork())

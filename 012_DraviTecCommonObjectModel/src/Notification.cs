@@ -35,6 +35,12 @@ namespace DraviTec.Common.ObjectModel
 
         [DataMember(Name = "PlateId")]
         public string PlateId { get; set; }
+
+        /// <summary>The name of the affected well (its position label); null when no well is affected.</summary>
+        public string WellNameIdentifier
+        {
+            get { return this.AffectedWell == null ? null : this.AffectedWell.WellNameIdentifier; }
+        }
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
                         Common.ObjectModel.Worktable.Tube supportedTrough = DataTransformation.ConvertTube(trough, false);
                         supportedTrough.Capacity = trough.LiquidContainerSpec.Capacity;
                         supportedTrough.DeadVolume = trough.LiquidContainerSpec.DeadVolume;
-                        combination.Positions.Add(new TroughPosition { AdapterId = adapter.AdapterId, PositionLabel = position.Label, SupportedTrough = supportedTrough });
+                        combination.Positions.Add(new TroughPosition { AdapterId = adapter.AdapterId, AdapterName = socketName, PositionLabel = position.Label, SupportedTrough = supportedTrough });
                     }
                 }
 

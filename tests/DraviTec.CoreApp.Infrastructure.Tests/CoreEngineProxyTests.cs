@@ -33,6 +33,8 @@ namespace DraviTec.CoreApp.Infrastructure.Tests
         public void UpdateWorkTableWithCalibrationItem(CalibrationWorkList calibrationWorkListItem) { }
         public WorktableSetup GetWorktableSetupFromLastRun() { return null; }
         public void StopRun() { Interlocked.Increment(ref this.StopRunCalls); }
+        public void PauseRun() { }
+        public void ResumeRun() { }
         public void UpdateWorkTableWithSocket(WorktableSocket workTableSocket) { }
         public void UpdateWorkTableWithSocketList(List<WorktableSocket> workTableSocketList) { }
 

@@ -65,6 +65,9 @@ namespace DraviTec.Common.ObjectModel.Inventory
         [DataMember(Name = "PositionLabel")]
         public string PositionLabel { get => positionLabel; set => positionLabel = value; }
 
+        /// <summary>The name of the well: its <see cref="PositionLabel"/>.</summary>
+        public string WellNameIdentifier { get => positionLabel; }
+
         string strTipRackId;
         /// <summary>
         /// Gets or sets the tip rack id.

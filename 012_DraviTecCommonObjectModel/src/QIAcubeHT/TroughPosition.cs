@@ -32,6 +32,16 @@ namespace DraviTec.Common.ObjectModel.QIAcubeHT
         [DataMember(Name = "PositionLabel")]
         public string PositionLabel { get; set; }
 
+        /// <summary>The position of the trough on its adapter (its position label).</summary>
+        public string Position
+        {
+            get { return this.PositionLabel; }
+        }
+
+        /// <summary>The name of the socket whose adapter holds the trough.</summary>
+        [DataMember(Name = "AdapterName")]
+        public string AdapterName { get; set; }
+
         [DataMember(Name = "IsExtended")]
         public bool IsExtended { get; set; }
 

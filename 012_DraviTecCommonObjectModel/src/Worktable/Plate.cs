@@ -75,5 +75,13 @@ namespace DraviTec.Common.ObjectModel.Worktable
 
         [DataMember(Name = "OriginY")]
         public double OriginY { get; set; }
+
+        /// <summary>
+        /// A deep copy of the plate with its wells.
+        /// </summary>
+        public Plate DeepClone()
+        {
+            return (Plate)this.Clone();
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
     /// </summary>
     [Serializable]
     [DataContract]
-    public class Position : ObjectModelBase
+    public partial class Position : ObjectModelBase
     {
         [DataMember(Name = "PositionId")]
         public int PositionId { get; set; }
@@ -41,14 +41,9 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "IsMarked")]
         public bool IsMarked { get; set; }
 
-        /// <summary>
-        /// The position's id: the worktable view's name for <see cref="PositionId"/>.
-        /// </summary>
-        public int Id
-        {
-            get { return PositionId; }
-            set { PositionId = value; }
-        }
+        /// <summary>Whether the position is blocked, so that no liquid is put into it.</summary>
+        [DataMember(Name = "IsBlocked")]
+        public bool IsBlocked { get; set; }
 
         /// <summary>
         /// The column of the position: the worktable view's name for <see cref="Column"/>.
@@ -97,6 +92,22 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// </summary>
         [DataMember(Name = "Usage")]
         public int Usage { get; set; }
+
+        /// <summary>
+        /// Whether the other position is at the same row and column.
+        /// </summary>
+        public bool IsPositionEqual(Position other)
+        {
+            return other != null && this.Row == other.Row && this.Column == other.Column;
+        }
+
+        /// <summary>
+        /// Whether the position is in the given column.
+        /// </summary>
+        public bool IsPositionEqual(int column)
+        {
+            return this.Column == column;
+        }
 
         public override string ToString()
         {

@@ -170,6 +170,11 @@ namespace DraviTec.Common.ObjectModel.Worktable
         General,
 
         [EnumMember]
-        QT12
+        QT12,
+
+        /// <summary>
+        /// No type (not applicable): the name the worktable walk uses for None.
+        /// </summary>
+        NA = None
     }
 }

@@ -180,6 +180,33 @@ namespace DraviTec.Common.ObjectModel.Worktable
 
         [DataMember(Name = "Type")]
         public string Type { get; set; }
+
+        /// <summary>
+        /// The type of the liquid the tube holds (its <see cref="LiquidContainer.LiquidTypeSymbolName"/>).
+        /// </summary>
+        public string LiquidType
+        {
+            get { return this.LiquidTypeSymbolName; }
+        }
+
+        /// <summary>
+        /// Clears the liquid ID the tube is planned for.
+        /// </summary>
+        public void RemoveAllLiquidIDs()
+        {
+            this.LiquidID = null;
+        }
+
+        /// <summary>
+        /// Clears the liquid ID the tube is planned for when it is the given one.
+        /// </summary>
+        public void RemoveLiquidID(string liquidID)
+        {
+            if (this.LiquidID == liquidID)
+            {
+                this.LiquidID = null;
+            }
+        }
         #endregion
     }
     #endregion

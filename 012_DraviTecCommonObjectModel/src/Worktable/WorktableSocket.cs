@@ -55,6 +55,10 @@ namespace DraviTec.Common.ObjectModel.Worktable
         [DataMember(Name = "IsExtended")]
         public bool IsExtended { get; set; }
 
+        /// <summary>Whether the socket is available on the instrument.</summary>
+        [DataMember(Name = "IsAvailable")]
+        public bool IsAvailable { get; set; }
+
         [DataMember(Name = "SocketExtensionXName")]
         public string SocketExtensionXName { get; set; }
 

@@ -35,6 +35,21 @@ namespace DraviTec.Common.Infrastructure
         List<WellIdentifier> GetAdapterCalibrationPositions(string socketId, string adapterId, string tubeId);
 
         [OperationContract]
+        bool CheckAdapterXYCalibrationStatus(string socketId, string adapterId);
+
+        [OperationContract]
+        bool CheckAdapterZCalibrationStatus(string adapterId, string tubeId, string positionLabel, string accessoryId);
+
+        [OperationContract]
+        bool CheckPlateXYCalibrationStatus(string socketId, string plateId);
+
+        [OperationContract]
+        bool CheckPlateZCalibrationStatus(string plateId, string adapterId, string accessoryId, string socketName);
+
+        [OperationContract]
+        bool CheckTipRackXYCalibrationStatus(string socketId, string tipRackId);
+
+        [OperationContract]
         VolumeCalibration GetCurrentVolumeCalibration();
 
         [OperationContract]

@@ -44,6 +44,9 @@ namespace DraviTec.Common.Infrastructure
         TipRack GetTipRackFromDB(string tipRackId);
 
         [OperationContract]
+        TipRack GetTipRackForTipCapacity(DraviTec.Common.ObjectModel.DataTypes.QGVolume tipCapacity);
+
+        [OperationContract]
         Tube GetTubeFromDB(string tubeId, string ralsatraMaterialNumber);
 
         [OperationContract]

@@ -10,7 +10,7 @@ namespace DraviTec.Common.Infrastructure
     /// and stopping a run.
     /// </summary>
     [ServiceContract]
-    public interface ICoreEngineRunControlProxy : ICommunicationObject
+    public interface ICoreEngineRunControlProxy : IRunControl, ICommunicationObject
     {
         [OperationContract]
         void UpdateWorkTableWithCalibrationItem(CalibrationWorkList calibrationWorkListItem);

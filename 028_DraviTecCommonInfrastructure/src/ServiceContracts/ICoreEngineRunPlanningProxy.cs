@@ -7,7 +7,7 @@ namespace DraviTec.Common.Infrastructure
     /// Run planning operations of the engine: planning and starting a run.
     /// </summary>
     [ServiceContract]
-    public interface ICoreEngineRunPlanningProxy : ICommunicationObject
+    public interface ICoreEngineRunPlanningProxy : IRunPlanning, ICommunicationObject
     {
         [OperationContract]
         RunTasksAndResults ExecuteRun(RunConfiguration runConfiguration);

@@ -19,5 +19,8 @@ namespace DraviTec.CoreApp.ObjectModel.AuditTrail
         public const int ScheduleService = 6;
 
         public const int ConfigurationSettingsWizard = 7;
+
+        /// <summary>The start of a run.</summary>
+        public const int RunInfo = 8;
     }
 }

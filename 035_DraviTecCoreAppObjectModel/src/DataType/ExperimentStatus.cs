@@ -25,6 +25,7 @@ namespace DraviTec.CoreApp.ObjectModel.DataType
         Complete,
         CompletedWithAWarning,
         Finished,
-        RUN_COMPLETE
+        RUN_COMPLETE,
+        Terminated
     }
 }

@@ -11,6 +11,7 @@ namespace DraviTec.CoreApp.ObjectModel.DataType
         Qp,
         QC_HT,
         EVO,
-        DraviTec
+        DraviTec,
+        DraviTecCube
     }
 }

@@ -8,6 +8,8 @@ namespace DraviTec.CoreApp.ObjectModel.Experiments
         InProgress,
         Paused,
         Aborted,
-        CompletedWithAWarning
+        CompletedWithAWarning,
+        Completed,
+        Error
     }
 }

@@ -70,6 +70,18 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         [DataMember(Name = "ShowPausePopup")]
         public bool ShowPausePopup { get; set; }
 
+        /// <summary>
+        /// Whether the message is a status of the engine, shown in the busy dialog.
+        /// </summary>
+        [DataMember(Name = "IsStatusMessage")]
+        public bool IsStatusMessage { get; set; }
+
+        /// <summary>
+        /// Whether the status message closes the busy dialog instead of showing its text.
+        /// </summary>
+        [DataMember(Name = "CloseBusyDialog")]
+        public bool CloseBusyDialog { get; set; }
+
         [DataMember(Name = "Time")]
         public DateTime Time { get; set; }
 

@@ -10,7 +10,7 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
     /// </summary>
     [Serializable]
     [DataContract]
-    public class Task : ObjectModelBase
+    public partial class Task : ObjectModelBase
     {
         public Task()
         {

@@ -59,6 +59,11 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
         public int? OriginColumn { get; set; }
 
         /// <summary>
+        /// Gets or sets whether the item is a non-recursive target sample, which the reaction list is not rebuilt from.
+        /// </summary>
+        public bool IsNonRecursiveTargetSample { get; set; }
+
+        /// <summary>
         /// Gets or sets the column the well ends up in.
         /// </summary>
         public int FinalColumn { get; set; }

@@ -13,7 +13,7 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
         private bool isSelected;
         private bool isWellReadOnly;
         private OrderType legend;
-        private string originColumn;
+        private int? originColumn;
         private DraviTec.Common.ObjectModel.Worktable.Position wellPosition;
         private double wellDiameter;
         private string wellToolTip;
@@ -83,7 +83,7 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
             }
         }
 
-        public string OriginColumn
+        public int? OriginColumn
         {
             get { return this.originColumn; }
             set

@@ -16,6 +16,7 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
         private RalsatraObservableList<PlateTO> plateTO;
         private RalsatraObservableList<TipRackTO> tipRackTO;
         private bool isAddOnAdapter;
+        private DraviTec.Common.ObjectModel.QIAcubeHT.AdapterCombination adapterCombination;
 
         public AdapterTO()
         {
@@ -44,6 +45,22 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
                 {
                     this.isAddOnAdapter = value;
                     this.OnPropertyChanged("IsAddOnAdapter");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The trough positions the gantry can reach on the adapter.
+        /// </summary>
+        public DraviTec.Common.ObjectModel.QIAcubeHT.AdapterCombination AdapterCombination
+        {
+            get { return this.adapterCombination; }
+            set
+            {
+                if (this.adapterCombination != value)
+                {
+                    this.adapterCombination = value;
+                    this.OnPropertyChanged("AdapterCombination");
                 }
             }
         }

@@ -4,7 +4,7 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
 {
     [Serializable]
-    public class PositionTO : ObjectModelBase
+    public partial class PositionTO : ObjectModelBase
     {
         #region Members
         string label;
@@ -212,6 +212,31 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
             }
         }
         #endregion
+
+        /// <summary>
+        /// The transfer object of a worktable position.
+        /// </summary>
+        public static implicit operator PositionTO(DraviTec.Common.ObjectModel.Worktable.Position position)
+        {
+            if (position == null)
+            {
+                return null;
+            }
+
+            return new PositionTO
+            {
+                Label = position.Label,
+                IsTipAvailable = position.IsTipAvailable,
+                PositionX = position.PosX,
+                PositionY = position.PosY,
+                Row = position.Row,
+                Column = position.Column,
+                PositionId = position.PositionId,
+                IsSelected = position.IsSelected,
+                TipId = position.TipId,
+                Usage = position.Usage.ToString(System.Globalization.CultureInfo.InvariantCulture)
+            };
+        }
 
         #region DeepClone
         /// <summary>

@@ -113,6 +113,15 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
                 }
             }
         }
+
+        /// <summary>
+        /// Gets the type of the socket under the name the experiment wizard's worktable walk uses.
+        /// </summary>
+        public SocketType SampleType
+        {
+            get { return SocketType; }
+        }
+
         public bool IsAvailable
         {
             get { return _isAvailable; }

@@ -168,7 +168,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 PlateId = plate.PlateId,
                                 AdapterName = adapterTo.Name,
                                 Name = plate.Name,
-                                Shape = plate.Shape,
+                                Shape = plate.Shape.ToString(),
                                 PlateType = SocketType.Plate,
                                 Liquid = plate.Wells.Where(w => w.CurrentLiquid != null).Select(w => w.CurrentLiquid).FirstOrDefault()
                             });
@@ -218,7 +218,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 Name = AppData.OutputPlateDetails.Plate.Name, 
                                 AdapterName = AppData.OutputPlateDetails.Plate.CompatibleAdapter.Select(c => c.Name).FirstOrDefault(),
                                 PlateType = SocketType.Plate,
-                                Shape = AppData.OutputPlateDetails.Plate.Shape,
+                                Shape = AppData.OutputPlateDetails.Plate.Shape.ToString(),
                                 OriginX = AppData.OutputPlateDetails.Plate.OriginX,
                                 OriginY = AppData.OutputPlateDetails.Plate.OriginY,
                                 Liquid = AppData.OutputPlateDetails.Plate.Wells.Where(w => w.CurrentLiquid != null).Select(w => w.CurrentLiquid).FirstOrDefault()
@@ -252,7 +252,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 PlateId = plate.PlateId,
                                 AdapterName = adapterTo.Name,
                                 Name = plate.Name,
-                                Shape = plate.Shape,
+                                Shape = plate.Shape.ToString(),
                                 PlateType = SocketType.Input,
                                 Liquid = plate.Wells.Where(w => w.CurrentLiquid != null).Select(w => w.CurrentLiquid).FirstOrDefault()
                             });
@@ -310,7 +310,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 AdapterName =
                                 AppData.InputPlateDetails.Plate.CompatibleAdapter.Select(c => c.Name).FirstOrDefault(),
                                 PlateType = SocketType.Input,
-                                Shape = AppData.InputPlateDetails.Plate.Shape,
+                                Shape = AppData.InputPlateDetails.Plate.Shape.ToString(),
                                 OriginX = AppData.InputPlateDetails.Plate.OriginX,
                                 OriginY = AppData.InputPlateDetails.Plate.OriginY
                             };
@@ -367,7 +367,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                     Name = pla.Name,
                                     AdapterName = pla.CompatibleAdapter.Select(c => c.Name).FirstOrDefault(),
                                     PlateType = SocketType.Default,
-                                    Shape = pla.Shape,
+                                    Shape = pla.Shape.ToString(),
                                     OriginX = pla.OriginX,
                                     OriginY = pla.OriginY,
                                     Liquid = pla.Wells.Where(w => w.CurrentLiquid != null).Select(w => w.CurrentLiquid).FirstOrDefault()
@@ -394,7 +394,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                     Name = pla.Name,
                                     AdapterName = pla.CompatibleAdapter.Select(c => c.Name).FirstOrDefault(),
                                     PlateType = SocketType.Default,
-                                    Shape = pla.Shape,
+                                    Shape = pla.Shape.ToString(),
                                     OriginX = pla.OriginX,
                                     OriginY = pla.OriginY,
                                     Liquid = pla.Wells.Where(w => w.CurrentLiquid != null).Select(w => w.CurrentLiquid).FirstOrDefault()

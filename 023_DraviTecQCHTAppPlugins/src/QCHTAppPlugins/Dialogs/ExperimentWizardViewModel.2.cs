@@ -11,6 +11,8 @@ using Microsoft.Practices.Composite.Regions;
 using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
 using DraviTec.Common.Infrastructure;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
+using SampleTypes = DraviTec.Common.ObjectModel.Worktable.SocketType;
+using SavePlateEvent = DraviTec.QCHTAppPlugins.QIACubeHT.Events.SavePlateEvent;
 using DraviTec.CoreApp.Infrastructure;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;

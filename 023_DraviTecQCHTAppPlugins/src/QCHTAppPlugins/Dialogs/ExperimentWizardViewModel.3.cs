@@ -390,7 +390,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         private string GetDefaultPath()
         {
             string defaultPath = string.Empty;
-            RalsatraObservableList<StandardDirectory> StandardDirectories = _eaController.PluginSettings.StandardDirectoryList;
+            System.Collections.Generic.List<StandardDirectory> StandardDirectories = _eaController.PluginSettings.StandardDirectoryList;
             // The first directory flagged as default is used. A default directory that no longer
             // exists on disk yields an empty path.
             StandardDirectory defaultDirectory = StandardDirectories.Where(std => std.IsDefault).FirstOrDefault();

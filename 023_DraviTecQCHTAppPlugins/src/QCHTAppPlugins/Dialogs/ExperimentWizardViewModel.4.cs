@@ -1,6 +1,7 @@
 namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 {
     using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
+    using DraviTec.QCHTAppPlugins.QIACubeHT;
     using System;
     using System.Collections.Generic;
     using System.Configuration;
@@ -412,7 +413,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                 // Update the repositories with the necessary details
                 AuditTrailMessage message = new AuditTrailMessage()
                 {
-                    Context = (int)AuditActionContext.RunInfo,
+                    Context = (int)AuditTrailContext.RunInfo,
                     LogMessage = qiaMessage.ToString(),
                     LogTime = DateTime.Now,
                     MessageId = qiaMessage.MessageId.Id,
@@ -458,9 +459,9 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             // The plugin name is lower-cased in the current culture before it is compared with the
             // constant.
             IPluginModule corePluginModule = corePlugins.Where(
-                        pluginModule => pluginModule.PluginName.ToLower(
+                        pluginModule => pluginModule.Name.ToLower(
                                     System.Globalization.CultureInfo.CurrentCulture).
-                                        Equals(QIACubeHTConstant.CorePluginName)).FirstOrDefault();
+                                        Equals(QIACubeHTConstants.CorePluginName)).FirstOrDefault();
             CorePluginKey corePluginKey = corePluginModule.PluginKey as CorePluginKey;
 
             // When the plugin key is not a CorePluginKey, the method returns an empty path.

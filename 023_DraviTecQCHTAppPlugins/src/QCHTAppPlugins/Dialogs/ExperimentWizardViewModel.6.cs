@@ -28,11 +28,12 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
-using Resources = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages;
 using ResourcesErrorMessages = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages;
 
 namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 {
+    using Resources = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages;
+
     public partial class ExperimentWizardViewModel : FlexibleWizardViewModelBase, IExperimentWizardViewModel
     {
         private void EventSubscriptionsOnRun()

@@ -65,7 +65,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
       // A user stop is recorded as RunStatus.Failed, while a run failure is recorded as
       // CompletedWithErrors.
       _runControllerProxy.RunStatus = RunStatus.Failed;
-      _viewModelRun.StopRun(Labels.RunProgress_RunStopped_lbl);
+      _viewModelRun.StopRun(Labels.RunProgress_RunStopped_lbl, true, false);
       UnSubscribeEventsAfterRun();
 
       _viewModelRun.EnabledPauseResume = false;
@@ -122,7 +122,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
       _runControllerProxy.RunStatus = RunStatus.CompletedWithErrors;
       UnSubscribeEventsAfterRun();
       //Run stopped and shows the last page of wizard.
-      _viewModelRun.StopRun(Labels.RunProgress_RunFailed_lbl);
+      _viewModelRun.StopRun(Labels.RunProgress_RunFailed_lbl, false, false);
       ExperimentImageState = QIACubeHTIcons.ExperimentInCompletedMode;
 
       // Unlike the stop path, the failure path sets ExperimentStatus to Fail itself before passing

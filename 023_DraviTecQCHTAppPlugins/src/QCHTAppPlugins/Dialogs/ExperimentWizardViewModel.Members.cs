@@ -66,6 +66,27 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             this.eventAggregator = container.Resolve<IEventAggregator>();
             this.instrumentService = container.Resolve<IGlobalVariableService>();
             this.qcht = container.Resolve<IQIACubeHTController>();
+            this.mostRecentlyUsedService = container.Resolve<IMostRecentlyUsedService>();
+            this.coreEngineRobotAccessProxy = container.Resolve<ICoreEngineRobotAccessProxy>();
+            this.setupVM = container.Resolve<ISetupViewModel>();
+            this.plateSelectionVM = container.Resolve<IPlateSelectionViewModel>();
+            this.plateAssignmentVM = container.Resolve<IPlateAssignmentViewModel>();
+            this.workTableVM = container.Resolve<IWorkTableViewModel>();
+            this.runVM = container.Resolve<IRunViewModel>();
+
+            // OnRelease detaches these handlers again.
+            _saveWorkTableViewModel.PropertyChanged += PageViewModelPropertyChanged;
+            _setupViewModel.PropertyChanged += PageViewModelPropertyChanged;
+            _worktableViewModel.PropertyChanged += PageViewModelPropertyChanged;
+            _chemistryWorktableViewModel.PropertyChanged += PageViewModelPropertyChanged;
+            _runViewModel.PropertyChanged += PageViewModelPropertyChanged;
+
+            this.CreateLocalCommands();
+
+            // The wizard takes the experiment or template to load until it is prepared; OnPrepare
+            // unsubscribes both.
+            this.eventAggregator.GetEvent<LoadExperimentEvent>().Subscribe(this.LoadExperiment);
+            this.eventAggregator.GetEvent<LoadExperimentFromTemplateEvent>().Subscribe(this.LoadExperimentFromTemplate);
         }
 
         #region The step pages
@@ -270,6 +291,12 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             set { this.auditTrailRepositoryProxy = value; }
         }
 
+        private IAuditTrailRepositoryProxy _auditTrailRepositoryProxy
+        {
+            get { return this.auditTrailRepositoryProxy; }
+            set { this.auditTrailRepositoryProxy = value; }
+        }
+
         private IMostRecentlyUsedService _mostRecentlyUsedService
         {
             get { return this.mostRecentlyUsedService; }
@@ -312,6 +339,8 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         private bool MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN;
         private bool GPFKONBDKKIJJOFMHMOFHLGILEFPKNKHINGH;
         private bool isRunCancelledOrStopped;
+        private bool _isReviewSelected;
+        private bool _classReviewDoneByUser;
         private bool isImageValidated;
         private bool isValidate;
         private bool _promptReportSaving;

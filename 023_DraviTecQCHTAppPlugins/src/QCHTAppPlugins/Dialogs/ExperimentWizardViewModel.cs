@@ -17,6 +17,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Events;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
+    using SavePlateEvent = DraviTec.QCHTAppPlugins.QIACubeHT.Events.SavePlateEvent;
     using DraviTec.CoreApp.Infrastructure.Interfaces;
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using DraviTec.CoreApp.CommonDialogs;

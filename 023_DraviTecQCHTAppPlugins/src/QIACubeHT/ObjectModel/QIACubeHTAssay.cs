@@ -253,6 +253,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
         }
 
         /// <summary>
+        /// Gets whether the run has started (its start time is set).
+        /// </summary>
+        public bool IsExecutionStarted
+        {
+            get { return this.runInformation != null && this.runInformation.StartTime.HasValue; }
+        }
+
+        /// <summary>
         /// Gets or sets RunInformation
         /// </summary>
         public RunInformation RunInformation

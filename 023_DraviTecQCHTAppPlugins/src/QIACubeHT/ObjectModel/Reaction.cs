@@ -25,6 +25,27 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
         public Liquid Content { get; set; }
 
         /// <summary>
+        /// Gets the sample the reaction holds (its <see cref="Content"/>).
+        /// </summary>
+        public Liquid Sample
+        {
+            get { return this.Content; }
+        }
+
+        /// <summary>
+        /// Gets the sample content of the reaction (its <see cref="Content"/>).
+        /// </summary>
+        public Liquid SampleContent
+        {
+            get { return this.Content; }
+        }
+
+        /// <summary>
+        /// Gets or sets the log of the reaction's pause.
+        /// </summary>
+        public Ralsatra.ApplicationFramework.DataExchange.ObjectModel.ProcessLog PausedLog { get; set; }
+
+        /// <summary>
         /// Gets or sets the column of the sample the reaction comes from.
         /// </summary>
         public int? OriginColumn { get; set; }

@@ -57,6 +57,27 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
             get { return outputColumn; }
         }
 
+        /// <summary>
+        /// Gets or sets the row id; assigned samples have a negative row id.
+        /// </summary>
+        public int RowID { get; set; }
+
+        /// <summary>
+        /// Gets whether the sample is used, i.e. has output columns.
+        /// </summary>
+        public bool IsUsed
+        {
+            get { return this.outputColumn.Count > 0; }
+        }
+
+        /// <summary>
+        /// Gets the position the sample comes from (its <see cref="Position"/>).
+        /// </summary>
+        public Common.ObjectModel.Worktable.Position SourcePosition
+        {
+            get { return this.position; }
+        }
+
         public Common.ObjectModel.Worktable.Position Position
         {
             get

@@ -145,6 +145,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Resources {
             }
         }
         
+        public static string Mru_StartupExperiment_Lbl {
+            get {
+                return ResourceManager.GetString("Mru_StartupExperiment_Lbl", _resourceCulture);
+            }
+        }
+        
         public static string SavePlate_Dialog {
             get {
                 return ResourceManager.GetString("SavePlate_Dialog", _resourceCulture);

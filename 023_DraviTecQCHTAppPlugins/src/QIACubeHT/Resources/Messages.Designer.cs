@@ -92,6 +92,70 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Resources
             }
         }
         
+        public static string Label_1000RackSingleTip
+        {
+            get
+            {
+                return ResourceManager.GetString("Label_1000RackSingleTip", _resourceCulture);
+            }
+        }
+        
+        public static string Label_LinearPickupPlate
+        {
+            get
+            {
+                return ResourceManager.GetString("Label_LinearPickupPlate", _resourceCulture);
+            }
+        }
+        
+        public static string Label_TubeAdpater
+        {
+            get
+            {
+                return ResourceManager.GetString("Label_TubeAdpater", _resourceCulture);
+            }
+        }
+        
+        public static string Label_Position1
+        {
+            get
+            {
+                return ResourceManager.GetString("Label_Position1", _resourceCulture);
+            }
+        }
+        
+        public static string Label_Position2
+        {
+            get
+            {
+                return ResourceManager.GetString("Label_Position2", _resourceCulture);
+            }
+        }
+        
+        public static string Label_Empty
+        {
+            get
+            {
+                return ResourceManager.GetString("Label_Empty", _resourceCulture);
+            }
+        }
+        
+        public static string PlusSymbol
+        {
+            get
+            {
+                return ResourceManager.GetString("PlusSymbol", _resourceCulture);
+            }
+        }
+        
+        public static string NotificationsMessageBox_Body_RunCompleted
+        {
+            get
+            {
+                return ResourceManager.GetString("NotificationsMessageBox_Body_RunCompleted", _resourceCulture);
+            }
+        }
+        
         public static string Blocked_tooltip
         {
             get
@@ -1129,6 +1193,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Resources
             
             public const string SaveExperiment_wrn = "SaveExperiment_wrn";
             
+            public const string AskPersistCurrentWizardState_msg = "AskPersistCurrentWizardState_msg";
+            
             public const string ScanKitBarcode_BarcodeLotNumberHasInvalidChars_msg = "ScanKitBarcode_BarcodeLotNumberHasInvalidChars_msg";
             
             public const string ScanKitBarcode_LotNumberNotProvided_msg = "ScanKitBarcode_LotNumberNotProvided_msg";
@@ -1301,6 +1367,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Resources
             private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _samples_Overwrite_Confirmation;
             private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _saveExpAsTemplate_AuditTrail_msg;
             private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _saveExperiment_wrn;
+            private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _askPersistCurrentWizardState_msg;
             private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _scanKitBarcode_BarcodeLotNumberHasInvalidChars_msg;
             private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _scanKitBarcode_LotNumberNotProvided_msg;
             private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _scanKitBarcode_MaterialNumberHasInvalidChars_msg;
@@ -1419,6 +1486,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Resources
                 _samples_Overwrite_Confirmation = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(Messages.ResourceManager, ResourceNames.Samples_Overwrite_Confirmation, 5190013);
                 _saveExpAsTemplate_AuditTrail_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(Messages.ResourceManager, ResourceNames.SaveExpAsTemplate_AuditTrail_msg, 5190097);
                 _saveExperiment_wrn = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(Messages.ResourceManager, ResourceNames.SaveExperiment_wrn, 5190069);
+                _askPersistCurrentWizardState_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(Messages.ResourceManager, ResourceNames.AskPersistCurrentWizardState_msg, 5190117);
                 _scanKitBarcode_BarcodeLotNumberHasInvalidChars_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(Messages.ResourceManager, ResourceNames.ScanKitBarcode_BarcodeLotNumberHasInvalidChars_msg, 5190046);
                 _scanKitBarcode_LotNumberNotProvided_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(Messages.ResourceManager, ResourceNames.ScanKitBarcode_LotNumberNotProvided_msg, 5190047);
                 _scanKitBarcode_MaterialNumberHasInvalidChars_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(Messages.ResourceManager, ResourceNames.ScanKitBarcode_MaterialNumberHasInvalidChars_msg, 5190048);
@@ -1960,6 +2028,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Resources
                 get
                 {
                     return MessageKeys._saveExperiment_wrn;
+                }
+            }
+            
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AskPersistCurrentWizardState_msg
+            {
+                get
+                {
+                    return MessageKeys._askPersistCurrentWizardState_msg;
                 }
             }
             

@@ -151,6 +151,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         bool IsRunPage { get; set; }
         void RunStarted();
         void SetStateToInvalid();
+        void CancelRun();
         void UpdateContentState(LiquidInformation liquidInformation);
         void UpdateLidState(LidState lidException);
         PlateFile OutputPlateFileDetails(List<TaskTO> taskDetails, string fileName, string comment);
@@ -173,6 +174,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         ExperimentStatus ExperimentStatus { get; set; }
         PluginSettings PluginSettings { get; }
         bool IsActiveExperiment { get; set; }
+        Experiment CurrentExperiment { get; }
         bool IsRunViewModelInitialized { get; set; }
         KitConfiguration KitConfiguration { get;}
         /// <summary>
@@ -186,5 +188,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         void UnsubscribeEvents();
         void SubscribeEvents();
         void ClearBlockedSampleListOfCSV();
+
+        /// <summary>
+        /// The name the plug-in is shown with.
+        /// </summary>
+        string DisplayName { get; }
+
+        /// <summary>
+        /// Shows a notification in the notification area of the task bar; true once it was shown.
+        /// </summary>
+        bool ShowNotification(string title, string message, System.Drawing.Icon icon, EventHandler clicked);
     }
 }

@@ -235,11 +235,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // Each consumption entry falls into exactly one of these two lists, so the two loops
             // together add up every entry's waste volume.
             var enabledstepVol = (from l in script.LiquidConsumption
-                             where QCHTWorkFlowController.OptionalSteps.Any(o => o.IsSelected && o.OptionalStep == l.OptionalStep)
+                             where QCHTWorkFlowController.OptionalSteps.Any(o => o.IsSelected && o.LiquidID == l.LiquidID)
                                   select l).ToList();
 
             var nonenabledstepVol = (from l in script.LiquidConsumption
-                                where !QCHTWorkFlowController.OptionalSteps.Any(o => o.IsSelected && o.OptionalStep == l.OptionalStep)
+                                where !QCHTWorkFlowController.OptionalSteps.Any(o => o.IsSelected && o.LiquidID == l.LiquidID)
                                      select l).ToList();
 
             foreach (var item in enabledstepVol)

@@ -206,16 +206,16 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 			if (topElute != null && combination.Positions.Any(pos => pos.IsUsed == false))
 			{
 				// Take the first position which is unused
-				TroughPosition FirstAvailablePosition = combination.Positions.Where(pos => !pos.IsUsed && pos.SupportedTrough.Type == Ralsatra.Foundation.DataExchange.LiquidContainerModels.LiquidContainerType.LCC1).FirstOrDefault();
+				TroughPosition FirstAvailablePosition = combination.Positions.Where(pos => !pos.IsUsed && pos.SupportedTrough.Type == "LCC1").FirstOrDefault();
 
 				//if no position for position with LCC1, try with position with type LCC2
 				if (FirstAvailablePosition == null)
 				{
 					// Trough types are tried in the order LCC1, then LCC2, then LCC3.
-					FirstAvailablePosition = combination.Positions.Where(pos => !pos.IsUsed && pos.SupportedTrough.Type == Ralsatra.Foundation.DataExchange.LiquidContainerModels.LiquidContainerType.LCC2).FirstOrDefault();
+					FirstAvailablePosition = combination.Positions.Where(pos => !pos.IsUsed && pos.SupportedTrough.Type == "LCC2").FirstOrDefault();
 					if (FirstAvailablePosition == null)
 					{
-						 FirstAvailablePosition = combination.Positions.Where(pos => !pos.IsUsed && pos.SupportedTrough.Type == Ralsatra.Foundation.DataExchange.LiquidContainerModels.LiquidContainerType.LCC3).FirstOrDefault();
+						 FirstAvailablePosition = combination.Positions.Where(pos => !pos.IsUsed && pos.SupportedTrough.Type == "LCC3").FirstOrDefault();
 					}
 				}
 				// CalculateLiquidVolumes must have added a reagent of this type, because reagent1

@@ -41,7 +41,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // IndexOf is zero-based, so the first well gets index 0. A container missing from
                 // the list gives -1, and uint.Parse then throws. This branch returns before Row
                 // and Column are filled.
-                position.Index = uint.Parse(this.OutputPlateDetails.Plate.Wells.IndexOf(liquidContainer)
+                position.Index = uint.Parse(this.OutputPlateDetails.Plate.Wells.IndexOf(liquidContainer as Well)
                     .ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                 position.Label = position.Index.ToString(CultureInfo.InvariantCulture);
@@ -106,7 +106,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             layout = new LabwareLayout();
             // Shape and the well list always come from Plate, so Plate must be set even when a
             // tube is the output.
-            if (this.OutputPlateDetails.Plate.Shape == "Circular")
+            if (this.OutputPlateDetails.Plate.Shape == PlateShape.Circular)
             {
                 layout.Alignment = LabwareAlignment.ColumnMajor;
             }

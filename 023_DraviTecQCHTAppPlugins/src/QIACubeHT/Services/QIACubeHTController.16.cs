@@ -375,10 +375,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // Maintenance tasks are looked up by ID. The due-date lines below dereference each
             // result and its ScheduledDueDate without checks, so all four tasks must be present
             // with a due date.
-            var acknowledgeDetailsPipettorHead = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == "7003").FirstOrDefault();
-            var acknowledgeDetailsPinch = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == "7017").FirstOrDefault();
-            var acknowledgeDetailsVacuum = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == "7015").FirstOrDefault();
-            var acknowledgeDetailsHepaFilterDetails = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == "7025").FirstOrDefault();
+            var acknowledgeDetailsPipettorHead = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7003).FirstOrDefault();
+            var acknowledgeDetailsPinch = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7017).FirstOrDefault();
+            var acknowledgeDetailsVacuum = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7015).FirstOrDefault();
+            var acknowledgeDetailsHepaFilterDetails = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7025).FirstOrDefault();
             // The date uses the current culture's short format. When the task is in the DueDate
             // state, its status text follows after a comma, e.g. "date, status".
             var dueDateofHEPAfilter = acknowledgeDetailsHepaFilterDetails.ServiceTaskStatus != Common.ObjectModel.TaskState.DueDate ? acknowledgeDetailsHepaFilterDetails.ScheduledDueDate.Value.ToShortDateString() : acknowledgeDetailsHepaFilterDetails.ScheduledDueDate.Value.ToShortDateString() + ", " + acknowledgeDetailsHepaFilterDetails.Status;

@@ -1,3 +1,4 @@
+using Constants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
     using DraviTec.CoreApp.Infrastructure.ReportGeneration;
@@ -272,7 +273,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             List<LiquidContainer> sortedList = new List<LiquidContainer>();
             // Wells are walked column by column, then by row, so a run can carry on from the
             // bottom of one column to the top of the next.
-            sortedList = this.qiaCubeHTAssay.OutputPlateDetails.Plate.Wells.OrderBy(n => n.Position.Column).ThenBy(n => n.Position.Row).ToList();
+            sortedList = this.qiaCubeHTAssay.OutputPlateDetails.Plate.Wells.OrderBy(n => n.Position.Column).ThenBy(n => n.Position.Row).ToList<LiquidContainer>();
 
             foreach (var content in sortedList)
             {
@@ -322,8 +323,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             string firstLabel = string.Empty;
             string lastLabel = string.Empty;
             List<LiquidContainer> sortedList = new List<LiquidContainer>();
-            sortedList = this.qiaCubeHTAssay.OutputPlateDetails.Plate.Wells.OrderBy(n => n.Position.Column).ThenBy(n => n.Position.Row).ToList();
-            List<Position> samplePositions = new List<Position>();
+            sortedList = this.qiaCubeHTAssay.OutputPlateDetails.Plate.Wells.OrderBy(n => n.Position.Column).ThenBy(n => n.Position.Row).ToList<LiquidContainer>();
+            List<Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Position> samplePositions = new List<Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Position>();
             // Sample positions come from the loaded plate file if there is one, otherwise from the
             // blocked samples. With neither, only Liquid decides.
             if (this.qiaCubeHTAssay.OutputPlateDetails.PlateFile != null)
@@ -335,7 +336,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 IRalsatraObservableList<Sample> completeSampleList = this.qiaCubeHTAssay.QGAssay.BlockedSampleList;
                 // Blocked samples are matched against output wells by the label of their source
                 // position.
-                samplePositions = completeSampleList.Select(content => content.SourcePosition).ToList();
+                samplePositions = completeSampleList.Select(content => new Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Position { Label = content.SourcePosition.Label }).ToList();
             }
 
             foreach (var content in sortedList)

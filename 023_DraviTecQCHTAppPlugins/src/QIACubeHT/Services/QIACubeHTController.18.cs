@@ -48,16 +48,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 emptyPositionList = new List<string>();
                 if (QIACubeHTAssay.OutputPlateDetails.PlateFile != null)
                 {
-                    // The teaching condition does not depend on the position. So while teaching is
-                    // on and StateIfTeaching equals LAST_PCR_STEP, no position matches and the
-                    // list comes back empty.
-                    emptyPositionList = QIACubeHTAssay.OutputPlateDetails.PlateFile.PlateContent.Positions.Where(p1 => p1.CellContent.CellContentType == PositionCellContentType.Empty && !(QIACubeHTAssay.CommonDet != null && QIACubeHTAssay.CommonDet.Teaching && QIACubeHTAssay.StateIfTeaching == LAST_PCR_STEP)).Select(p2 => p2.DataExchangePlatePositionID).ToList();
+                    emptyPositionList = QIACubeHTAssay.OutputPlateDetails.PlateFile.PlateContent.Positions.Where(p1 => p1.ContentType != PositionContentType.Sample).Select(p2 => p2.Label).ToList();
                 }
                 else if (QIACubeHTAssay.QGAssay.BlockedSampleList.Count > 0)
                 {
                     // Blocked sample positions are used only when there is no plate file. The
                     // early return gives the same result as falling through.
-                    emptyPositionList = QIACubeHTAssay.QGAssay.BlockedSampleList.Select(s1 => s1.Position).ToList();
+                    emptyPositionList = QIACubeHTAssay.QGAssay.BlockedSampleList.Select(s1 => s1.Position.Label).ToList();
                     return GetFormattedPositions(emptyPositionList);
                 }
                 else
@@ -85,14 +82,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 emptyPositionList = new List<string>();
                 if (QIACubeHTAssay.OutputPlateDetails.PlateFile != null)
                 {
-                    // Unlike PositionsNotUsed, this does not apply the teaching exclusion, so
-                    // reports list every empty position.
-                    emptyPositionList = QIACubeHTAssay.OutputPlateDetails.PlateFile.PlateContent.Positions.Where(p1 => p1.CellContent.CellContentType == PositionCellContentType.Empty).Select(p2 => p2.DataExchangePlatePositionID).ToList();
+                    emptyPositionList = QIACubeHTAssay.OutputPlateDetails.PlateFile.PlateContent.Positions.Where(p1 => p1.ContentType != PositionContentType.Sample).Select(p2 => p2.Label).ToList();
                 }
 
                 else if (QIACubeHTAssay.QGAssay.BlockedSampleList.Count > 0)
                 {
-                    emptyPositionList = QIACubeHTAssay.QGAssay.BlockedSampleList.Select(s1 => s1.Position).ToList();
+                    emptyPositionList = QIACubeHTAssay.QGAssay.BlockedSampleList.Select(s1 => s1.Position.Label).ToList();
                 }
             }
 

@@ -316,7 +316,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
                         // The socket is set from whatever run script setupTO already holds.
                         // UpdateSetupTO below sets the same flag again from the same run script.
-                        if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.OutputSocket == RunScriptSocket.enum_Socket1)
+                        if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.OutputSocket == SocketPosition.A1)
                         {
                             KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsOutputSocketA1 = true;
                         }
@@ -500,7 +500,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // Only Socket1 sets the A1 output socket. A null run script or any other socket clears
             // it.
-            if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.OutputSocket == RunScriptSocket.enum_Socket1)
+            if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.OutputSocket == SocketPosition.A1)
             {
                     KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsOutputSocketA1 = true;
             }

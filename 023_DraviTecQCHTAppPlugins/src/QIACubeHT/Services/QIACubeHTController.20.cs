@@ -1,3 +1,4 @@
+using Constants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 {
   using TipRack = DraviTec.Common.ObjectModel.Worktable.TipRack;
@@ -47,13 +48,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
           if (socketTO.SocketName.FirstOrDefault().ToString() == "SocketB2")
           {
             List<Position> positionList = ((TipRack)this.experimentModel.QGAssay.WorktableSetup.SocketB2.SocketContent).PositionList;
-            availableTipCount = positionList.Count(x => x.State == PositionState.Available);
+            availableTipCount = positionList.Count(x => x.IsAvailable);
             requiredTipCount = ((TipRack)this.experimentModel.QGAssay.WorktableSetup.SocketB2.SocketContent).RequiredTipCount;
           }
           else if (socketTO.SocketName.FirstOrDefault().ToString() == "SocketC2")
           {
             List<Position> positionList = ((TipRack)this.experimentModel.QGAssay.WorktableSetup.SocketC2.SocketContent).PositionList;
-            availableTipCount = positionList.Count(x => x.State == PositionState.Available);
+            availableTipCount = positionList.Count(x => x.IsAvailable);
             requiredTipCount = ((TipRack)this.experimentModel.QGAssay.WorktableSetup.SocketC2.SocketContent).RequiredTipCount;
           }
 
@@ -92,7 +93,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         string reactionSocketName = reactionSocket != null ? reactionSocket.SocketName : string.Empty;
 
         List<WorktableSocket> wtStartingSockets = this.experimentModel.QGAssay.WorktableSetup.GetAllNonemptySockets();
-        WorktableSocket wtStartingSocket = wtStartingSockets.Where(x => x.SocketContent.SocketName == Constants.WTSTARTING_SOCKET).FirstOrDefault();
+        WorktableSocket wtStartingSocket = wtStartingSockets.Where(x => x.SocketName == Constants.WTSTARTING_SOCKET).FirstOrDefault();
         string wtStartingSocketName = wtStartingSocket != null ? wtStartingSocket.SocketName : string.Empty;
 
         string exceptionContent = string.Empty;
@@ -187,7 +188,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
           // Each listed column must have a well on the output plate, because container is
           // dereferenced without a null check.
-          LiquidContainer container = this.experimentModel.OutputPlateDetails.Plate.Wells.Where(x => ((ColumnPositionState)x.Position.StateInfo).ColumnNumber == element).FirstOrDefault();
+          LiquidContainer container = this.experimentModel.OutputPlateDetails.Plate.Wells.Where(x => x.Position.Column == element).FirstOrDefault();
           // The reaction must match both the sample output kind, by its content type's
           // NameAttribute name, and the sample name. With no match, the status defaults to
           // "Success".
@@ -258,7 +259,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
           {
             // KitConfiguration resolves to the kit manager's kit here unless the status is
             // Running.
-            packageService.CreateOrUpdatePackage(Common.Infrastructure.InstrumentType.QIACubeHT, this.RunStatus, this.ExperimentFile, this.KitConfiguration.FilePath, string.Empty, this.instrumentService.Instrument, this.AssayBase, _assay.RunInformation.StartTime);
+            packageService.CreateOrUpdatePackage(Common.Infrastructure.InstrumentType.QIACubeHT, this.RunStatus, this.ExperimentFile, this.KitConfiguration.FilePath, string.Empty, this.instrumentService.Instrument, this.AssayBase.AssayBase, _assay.RunInformation.StartTime);
           }
         }
         else if (this.RunStatus != RunStatus.Undefined)
@@ -269,7 +270,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
           // A new service instance is resolved for each call and disposed when the call returns.
           using (var packageService = this.Container.Resolve<ISupportPackageService>())
           {
-            packageService.CreateOrUpdatePackage(Common.Infrastructure.InstrumentType.QIACubeHT, this.RunStatus, this.ExperimentFile, this.kitManager.KitConfiguration.FilePath, string.Empty, this.instrumentService.Instrument, this.AssayBase, _assay.RunInformation.StartTime);
+            packageService.CreateOrUpdatePackage(Common.Infrastructure.InstrumentType.QIACubeHT, this.RunStatus, this.ExperimentFile, this.kitManager.KitConfiguration.FilePath, string.Empty, this.instrumentService.Instrument, this.AssayBase.AssayBase, _assay.RunInformation.StartTime);
           }
         }
       }

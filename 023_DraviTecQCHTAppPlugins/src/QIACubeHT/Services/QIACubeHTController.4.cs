@@ -256,7 +256,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // Blank and nameless samples take their name as LiquidID, so all blanks share one ID
             // and are never numbered.
-            foreach (SampleTO item in inputTO.WorklistSampleList.Where(w => w.Name.IsNullOrWhiteSpaceString() || string.Compare(w.Name, Properties.Resources.BLANK_LABEL, StringComparison.OrdinalIgnoreCase) == 0))
+            foreach (SampleTO item in inputTO.WorklistSampleList.Where(w => string.IsNullOrWhiteSpace(w.Name) || string.Compare(w.Name, Properties.Resources.BLANK_LABEL, StringComparison.OrdinalIgnoreCase) == 0))
             {
                 item.LiquidID = item.Name;
             }

@@ -264,7 +264,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             _qiacubeHTAssay.OutputPlateDetails.Accessory = plateSelectionTO.SelectedOutputPlate.Accessory;
             _qiacubeHTAssay.OutputPlateDetails.IsAdapter = plateSelectionTO.SelectedOutputPlate.LabwareNeedsAdapterForTube;
 
-            foreach (var item in plateSelectionTO.SelectedOutputPlate.Positions)
+            foreach (Well item in plateSelectionTO.SelectedOutputPlate.Positions)
             {
                 _qiacubeHTAssay.OutputPlateDetails.Plate.Wells.Add(item);
                 // Positions become the plate's wells by reference, so Capacity is also written
@@ -331,7 +331,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // The auto-define flag is stored only for the input plate.
             _qiacubeHTAssay.InputPlateDetails.IsAutoDefineSamples = plateSelectionTO.IsAutoDefineSamples;
 
-            foreach (var item in plateSelectionTO.SelectedInputPlate.Positions)
+            foreach (Well item in plateSelectionTO.SelectedInputPlate.Positions)
             {
                 _qiacubeHTAssay.InputPlateDetails.Plate.Wells.Add(item);
                 item.Capacity = plateSelectionTO.SelectedInputPlate.Capacity;

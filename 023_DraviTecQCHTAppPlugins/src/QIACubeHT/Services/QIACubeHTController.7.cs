@@ -151,7 +151,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     // The ERROR resource text is removed from the label before it is shown.
                     var oTO = new OutputPlateItemTO { WellPosition = new Position() { Label = item.Position.Label.Replace(Properties.Resources.ERROR, string.Empty), Row = item.Position.Row, Column = item.Position.Column, PosX = item.Position.PosX, PosY = item.Position.PosY, Diameter = item.Diameter } };
                     oTO.OrderType = OrderType.Empty;
-                    var reaction = _qiaCubeHTAssay.QGAssay.ReactionList.Where(x => x.OriginColumn.Any(y => item.Position.IsPositionEqual(y))).FirstOrDefault();
+                    var reaction = _qiaCubeHTAssay.QGAssay.ReactionList.Where(x => x.OriginColumn.HasValue && item.Position.IsPositionEqual(x.OriginColumn.Value)).FirstOrDefault();
                     if(reaction != null)
                     {
                         oTO.OriginColumn = reaction.OriginColumn;
@@ -226,7 +226,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     
 
                     // Input samples are matched to worklist entries by position label.
-                    var sampleTO = inputPlateTO.WorklistSampleList.Where(x => x.LiquidContainer.Position.Label == assaySample.Position.Label).FirstOrDefault();
+                    var sampleTO = inputPlateTO.WorklistSampleList.Where(x => x.WellPosition.Label == assaySample.Position.Label).FirstOrDefault();
                     if (!sampleTO.OutputColumn.Contains(position))
                     {
                         sampleTO.OutputColumn.Add(position);

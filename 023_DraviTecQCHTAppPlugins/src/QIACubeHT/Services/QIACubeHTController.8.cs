@@ -1,3 +1,4 @@
+using Constants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
 using Tube = DraviTec.Common.ObjectModel.Worktable.Tube;
 using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
 using SampleTO = DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects.SampleTO;
@@ -313,7 +314,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // The runscript is looked up by name, and its column order sets the order in which
             // output columns are filled.
-            RalsatraObservableList<string> colOrder =
+            List<string> colOrder =
                 KitConfiguration.Runscript.Where(x => x.Name == this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault().
                 OutputPlateColumnOrder;
             foreach (string s in colOrder)

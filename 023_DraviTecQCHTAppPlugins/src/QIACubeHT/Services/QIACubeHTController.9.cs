@@ -1,3 +1,4 @@
+using Position = Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Position;
 using CommonServiceLocator;
 using Runscript = DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations.Runscript;
 using Plate = DraviTec.Common.ObjectModel.Worktable.Plate;
@@ -85,7 +86,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // Only used when no plate file is loaded and at least one sample is blocked.
                 var blockedSampleList = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.BlockedSampleList;
-                unTransferredPositions = blockedSampleList.Select(s => s.Position).ToList();
+                unTransferredPositions = blockedSampleList.Select(s => new Position { Label = s.Position.Label, Row = (uint)s.Position.Row, Column = (uint)s.Position.Column }).ToList();
                 KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.Clear();
                 KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.AddRange(unTransferredPositions);
             }
@@ -355,7 +356,20 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         /// </summary>
         public List<Task> LoadSavedRun()
         {
-            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.TaskList;
+            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.TaskList.Select(t => new Task
+            {
+                TaskId = t.TaskId,
+                TaskName = t.TaskName,
+                DisplayName = t.DisplayName,
+                Code = t.Code,
+                CommandName = t.CommandName,
+                IsAdded = t.IsAdded,
+                TaskStatus = t.TaskStatus,
+                RemainingTime = t.RemainingTime,
+                Progress = t.Progress,
+                StartTime = t.StartTime,
+                ShouldDisplayStartTime = t.ShouldDisplayStartTime
+            }).ToList();
         }
 
         /// <summary>

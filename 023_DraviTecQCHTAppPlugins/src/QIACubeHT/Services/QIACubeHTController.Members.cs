@@ -247,7 +247,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
         private ICoreEngineLabwareManagementProxy _coreEngineInstrumentConfigurationProxy
         {
-            set { this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN = value; }
+            set { this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD = value; }
         }
 
         #endregion
@@ -307,7 +307,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private WorkTableTO HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
         private Adapter HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB;
         private bool ICACACDOIDFFPAPBNOHJFIFLAJNCMHPCDCKF;
-        private ICoreEngineLabwareManagementProxy IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN;
+        private ICoreEngineRunControlProxy IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN;
         private string IJPDNMEHEBMMCBPJNLJMIKKABGPGFILPMDJC;
         private int JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO;
         private int JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA;
@@ -321,11 +321,19 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private List<WorktableSocket> PFMJBFKJCOCFHMOEPMFCIFCJFPJEPGADICJO;
         private List<WorktableSocket> NLMKCDMOIBAJDLIKDGNEMNNKLEJDEHJDDBDN;
         private List<WorktableSocket> GFANJAOOFDACICPDKOIJKIFALNEACLBEAACK = new List<WorktableSocket>();
-        private int CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP;
+        private static int CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP;
         private SocketTO FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE;
         private RalsatraObservableList<SocketTO> MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM;
-        private object BPLBCPODBMCOEIIPHPMNOFBEDIGGNFFHEFFG;
+        private static object BPLBCPODBMCOEIIPHPMNOFBEDIGGNFFHEFFG;
 
         #endregion
+
+        /// <summary>
+        /// Whether the well holds a liquid.
+        /// </summary>
+        private static bool IsLiquidPresent(Well well)
+        {
+            return well.Liquid != null;
+        }
     }
 }

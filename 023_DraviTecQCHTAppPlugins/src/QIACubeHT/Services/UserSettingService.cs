@@ -1,3 +1,4 @@
+using UserSettings = DraviTec.CoreApp.ObjectModel.Settings.User.UserSettings;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.CoreApp.Infrastructure;
 using System;

@@ -36,7 +36,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
     /// <summary>
     /// Represents the shape of the labware
     /// </summary>
-    private string shape;
+    private DraviTec.Common.ObjectModel.Worktable.PlateShape shape;
 
     /// <summary>
     /// Instance variable labwareNeedsAdapter denotes whether the Labware needs an adapter or not.
@@ -229,7 +229,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
     /// Gets or sets the shape of the Labware.
     /// </summary>
     /// <value>The shape of the Labware.</value>
-    public string Shape
+    public DraviTec.Common.ObjectModel.Worktable.PlateShape Shape
     {
       get
       {

@@ -41,6 +41,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
         #endregion
 
         #region Properties
+        /// <summary>
+        /// Gets or sets the lysis volumes of the sample that depend on its data type (null when it has none).
+        /// </summary>
+        public DataTypeSpecificLysisTO DataTypeSpecificLysisTO { get; set; }
+
         public string Description
         {
             get { return this.description; }
@@ -83,6 +88,34 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
                 }
             }
         }
+
+        /// <summary>
+        /// Gets the name of the sample (its <see cref="Name"/>).
+        /// </summary>
+        [XmlIgnore]
+        public string SampleName
+        {
+            get { return this.Name; }
+        }
+
+        /// <summary>
+        /// Gets the position of the sample (its <see cref="WellPosition"/>).
+        /// </summary>
+        [XmlIgnore]
+        public Position Position
+        {
+            get { return this.WellPosition; }
+        }
+
+        /// <summary>
+        /// Gets or sets whether the sample cannot be assigned to the output plate.
+        /// </summary>
+        public bool IsUnassignable { get; set; }
+
+        /// <summary>
+        /// Gets or sets the number of the collection tube plate the sample goes to.
+        /// </summary>
+        public int CollectionTubePlateNumber { get; set; }
 
         public string Label
         {

@@ -30,6 +30,15 @@ namespace DraviTec.CoreApp.ObjectModel.Settings.User
             }
         }
 
+        /// <summary>
+        /// Gets a value indicating whether this is the default folder of experiments (the
+        /// Experiment directory).
+        /// </summary>
+        public bool IsDefault
+        {
+            get { return this.directoryType == DirectoryType.Experiment; }
+        }
+
         public string DirectoryPath
         {
             get

@@ -129,6 +129,30 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations
                 }
             }
         }
+
+        /// <summary>
+        /// Gets whether the step is selected for the run (its <see cref="CheckedByDefault"/>).
+        /// </summary>
+        [XmlIgnore]
+        public bool IsSelected
+        {
+            get
+            {
+                return this.CheckedByDefault;
+            }
+        }
+
+        /// <summary>
+        /// Gets the identity of the step in its runscript (its <see cref="VariableName"/>).
+        /// </summary>
+        [XmlIgnore]
+        public string UniqueId
+        {
+            get
+            {
+                return this.VariableName;
+            }
+        }
         #endregion
 
         #region Public Method

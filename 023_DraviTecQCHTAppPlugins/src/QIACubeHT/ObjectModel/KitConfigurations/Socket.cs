@@ -51,6 +51,24 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations
         }
 
         /// <summary>
+        /// Gets or sets the place of the socket in the display order of its carrier.
+        /// </summary>
+        [XmlAttribute]
+        public int DisplayOrder { get; set; }
+
+        /// <summary>
+        /// Gets or sets the carrier the socket is on.
+        /// </summary>
+        [XmlAttribute]
+        public int CarrierId { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the runscript uses the socket's configuration.
+        /// </summary>
+        [XmlAttribute]
+        public ConfigurationState ConfigState { get; set; }
+
+        /// <summary>
         /// Gets or sets the sockets name of type SocketPosition.
         /// </summary>
         /// <value>The sockets name of type SocketPosition.</value>

@@ -335,7 +335,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Settings.UserSetting
             {
                 // The Instrument app setting is compared with the enum's integer written as text.
                 // Any other value falls through to the QIAcubeHT label.
-                if (ConfigurationManager.AppSettings["Instrument"].Equals(((int)Instrument.DraviTecCube).ToString()))
+                if (ConfigurationManager.AppSettings["Instrument"].Equals(((int)CoreApp.ObjectModel.DataType.Instrument.DraviTecCube).ToString()))
 
                     return CoreApp.CommonDialogs.Resources.Labels.Configuration_Settings_GeneExpressionUserSettings_lbl;
                 else

@@ -387,7 +387,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                     {
                         t1.Progress =
                             FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(
-                                t2 => t2.Service.ProgressBarObj.CurrentValue == t1.ServiceId.ToString())
+                                t2 => t2.Service.ProgressBarObj.CurrentValue == t1.ServiceId)
                                 .FirstOrDefault()
                                 .Service.ProgressBarObj.CurrentValue;
                     });

@@ -11,6 +11,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
     using DraviTec.CoreApp.ObjectModel.DataType;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
@@ -150,7 +151,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             calibrationWorkTableTO.SelectedLabwareType = Constants.InformationPage.Plate;
             calibrationWorkTableTO.CoolingBlockRequired = worktableInformation.SelectedSocket.IsCoolingBlockSupported;
             calibrationWorkTableTO.LabwareID =
-                worktableInformation.SelectedSocket.AdapterTO.PlateTO.Select(tx => tx.Id).FirstOrDefault();
+                worktableInformation.SelectedSocket.AdapterTO.PlateTO.Select(tx => tx.PlateId).FirstOrDefault();
             calibrationWorkTableTO.AdapterID = worktableInformation.SelectedSocket.AdapterTO.AdapterId;
             calibrationWorkTableTO.AdapterName = worktableInformation.SelectedSocket.AdapterTO.Name;
             // PlateTO must hold at least one plate, or indexing it throws.
@@ -162,7 +163,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             calibrationWorkTableTO.AllowAutomaticHeightCalibration = this.adapterPlate != null ? this.adapterPlate.AllowAutomaticHeightCalibration : false;
             var adapter = ((ILabwareManagement)coreEngineInstrumentProxy).GetAdapterFromDB(calibrationWorkTableTO.AdapterID);
             calibrationWorkTableTO.AdapterImage.AddRange(adapter.Image);
-            calibrationworklist.LabwareID = worktableInformation.SelectedSocket.AdapterTO.PlateTO.Select(ty => ty.Id).FirstOrDefault();
+            calibrationworklist.LabwareID = worktableInformation.SelectedSocket.AdapterTO.PlateTO.Select(ty => ty.PlateId).FirstOrDefault();
             calibrationworklist.AdapterID = worktableInformation.SelectedSocket.AdapterTO.AdapterId;
             this.CalibrationWorkTableTOList.Add(calibrationWorkTableTO);
             this.CalibrationWorkList.Add(calibrationworklist);
@@ -179,14 +180,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             calibrationWorkTableTO.AdapterName = Constants.InformationPage.Adapter;
             calibrationWorkTableTO.AdapterID = string.Empty;
             calibrationWorkTableTO.LabwareID =
-                worktableInformation.SelectedSocket.PlateTO.Select(tz => tz.Id).FirstOrDefault();
+                worktableInformation.SelectedSocket.PlateTO.Select(tz => tz.PlateId).FirstOrDefault();
             // PlateTO must hold at least one plate, or indexing it throws.
             calibrationWorkTableTO.LabwareName = worktableInformation.SelectedSocket.PlateTO[0].Name;
             calibrationWorkTableTO.CalibrateWorkTablePosition = socketValue;
             calibrationWorkTableTO.WorkTableTO = worktableInformation;
             calibrationWorkTableTO.AllowHeightCalibration = this.adapterPlate != null && this.adapterPlate.AllowHeightCalibration;
             calibrationWorkTableTO.AllowAutomaticHeightCalibration = this.adapterPlate != null ? this.adapterPlate.AllowAutomaticHeightCalibration : false;
-            calibrationworklist.LabwareID = worktableInformation.SelectedSocket.PlateTO.Select(ua => ua.Id).FirstOrDefault();
+            calibrationworklist.LabwareID = worktableInformation.SelectedSocket.PlateTO.Select(ua => ua.PlateId).FirstOrDefault();
             calibrationworklist.AdapterID = string.Empty;
 
             this.CalibrationWorkTableTOList.Add(calibrationWorkTableTO);

@@ -33,5 +33,30 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         private ICoreEngineCalibrationProxy _coreEngineCalibrationProxy;
         private ICoreEngineLabwareManagementProxy _coreEngineLabwareManagementProxy;
         private ICoreEngineRunControlProxy _coreEngineRunControlProxy;
+
+        /// <summary>
+        /// The plate of the selected socket's adapter, whose height calibration flags the
+        /// calibration work table takes over.
+        /// </summary>
+        private Plate adapterPlate;
+
+        /// <summary>
+        /// The tip rack rebuilt with the changed tip positions, sent to the core engine instead of
+        /// the loaded rack.
+        /// </summary>
+        private TipRack _refreshTipRack;
+
+        /// <summary>
+        /// The text given to the core engine connection error.
+        /// </summary>
+        private string IoConnectivityMessage;
+
+        /// <summary>
+        /// The run configuration the worktable page saves: the page's run configuration.
+        /// </summary>
+        private RunConfiguration worktableSettings
+        {
+            get { return this.runConfiguration; }
+        }
     }
 }

@@ -337,7 +337,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                     this.Container.RegisterType<IExceptionDialogUIViewModel, ExceptionDialogUIViewModel>();
                 }
 
-                IConcreteExceptionDialogUIViewModel model = this.Container.Resolve<IConcreteExceptionDialogUIViewModel>();
+                IConcreteExceptionDialogUIViewModel model = (IConcreteExceptionDialogUIViewModel)this.Container.Resolve<IExceptionDialogUIViewModel>();
                 model.ShowErrorReport(ralsatraMessage);
             }));
 

@@ -58,7 +58,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
         {
             // The context menu's CanExecute is static and always true; the other four depend on
             // the selection and TO state.
-            this.ContextMenuUniqueCommand = new RalsatraCommand(this, this.OnContextMenuUniqueCommand, this.OnContextMenuUniqueCommandCanExecute);
+            this.ContextMenuUniqueCommand = new RalsatraCommand(this, this.OnContextMenuUniqueCommand, OnContextMenuUniqueCommandCanExecute);
             this.AssignCommand = new RalsatraCommand(this, this.OnAssignCommand, this.OnAssignCommandCanExecute);
             this.RemoveAssignmentCommand = new RalsatraCommand(this, this.OnRemoveAssignmentCommand, this.OnRemoveAssignmentCommandCanExecute);
             this.BlockedPositionsCommand = new RalsatraCommand(this, this.OnBlockedPositionsCommand, this.OnBlockedPositionsCommandCanExecute);

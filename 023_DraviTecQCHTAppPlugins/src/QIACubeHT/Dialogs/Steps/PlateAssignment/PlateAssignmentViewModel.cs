@@ -449,7 +449,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
         /// Sets the visibility and the dimensions of the input plate
         /// </summary>
         /// <param name="shape">plate shape</param>
-        private void SetPlateVisibilityInput(string shape)
+        private void SetPlateVisibilityInput(PlateShape shape)
         {
             // Visibility defaults to false, so any shape other than the 96 and 384 types hides the
             // rectangular plate and keeps the old input dimensions. The dimensions are the highest
@@ -468,7 +468,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
         /// Sets the visibility and the dimensions of the output plate
         /// </summary>
         /// <param name="shape">plate shape</param>
-        private void SetPlateVisibilityOutput(string shape)
+        private void SetPlateVisibilityOutput(PlateShape shape)
         {
             // Same rules as SetPlateVisibilityInput, applied to the output plate.
             this.IsVisibleOutputRectanglePlate = false;

@@ -4,6 +4,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
   using Ralsatra.ApplicationFramework.Internationalization;
   using Ralsatra.ApplicationFramework.Presentation.Commands;
   using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+  using Ralsatra.ApplicationFramework.Presentation.Dialogs;
   using System;
   using System.Collections.Generic;
   using System.Diagnostics.CodeAnalysis;
@@ -179,7 +180,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
 
           labwareTO.Positions.AddRange(labware.Wells);
           // Capacity is the smallest well volume. For wells of 200, 200 and 150 it is 150.
-          labwareTO.Capacity = labware.Wells.Min(well => well.Volume);
+          labwareTO.Capacity = labware.Wells.Min(well => (double)well.Capacity);
           this.PlateSelectionTO.InputPlate.Add(labwareTO);
         }
 

@@ -49,7 +49,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 string directoryPath = string.Empty;
                 // Only the first directory of type Input is considered. Unlike the output scan,
                 // there is no fallback folder.
-                var inputDirectory = Controller.PluginSettings.StandardDirectoryList.Where(p => p.DirectoryType == StandardDirectoryType.Input).FirstOrDefault();
+                var inputDirectory = Controller.PluginSettings.StandardDirectoryList.Where(p => p.DirectoryType == DraviTec.CoreApp.ObjectModel.Settings.User.DirectoryType.Input).FirstOrDefault();
 
                 if (inputDirectory != null && Directory.Exists(inputDirectory.DirectoryPath))
                 {
@@ -173,7 +173,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             // Only the first file with an equal PlateID is used, and later duplicates are ignored.
             // With no match the result is an empty string, which the callers test with
             // IsNullOrEmpty before trying the CSV file.
-            var matchfile = fileList.Where(rackFile => rackFile.PlateID == plateId).FirstOrDefault();
+            var matchfile = fileList.Where(rackFile => rackFile.PlateId == plateId).FirstOrDefault();
             if (matchfile != null)
             {
                 return matchfile.FileName;
@@ -209,7 +209,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
 
                 List<PlateFileInfo> fileList = new List<PlateFileInfo>();
                 string directoryPath = string.Empty;
-                var inputDirectory = Controller.PluginSettings.StandardDirectoryList.Where(p => p.DirectoryType == StandardDirectoryType.Input).FirstOrDefault();
+                var inputDirectory = Controller.PluginSettings.StandardDirectoryList.Where(p => p.DirectoryType == DraviTec.CoreApp.ObjectModel.Settings.User.DirectoryType.Input).FirstOrDefault();
 
                 // The folder is resolved in order: the plugin's Input directory if it exists, then
                 // the configured scan result directory if it is rooted, otherwise a default folder

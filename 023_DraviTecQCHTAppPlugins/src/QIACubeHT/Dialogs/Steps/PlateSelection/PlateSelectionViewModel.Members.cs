@@ -69,6 +69,30 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             set { this.Controller.LoadedPlateSelectionTO = value; }
         }
 
+        private IList<Plate> labwaresFromService
+        {
+            get { return this.listOfPlates; }
+            set { this.listOfPlates = value; }
+        }
+
+        private LabwareManagerFilterOption ScenarioNameForLabware
+        {
+            get { return this.plateFilterOption; }
+        }
+
+        /// <summary>
+        /// The plates added from rack files, offered again whenever the plate lists are rebuilt.
+        /// </summary>
+        private List<LabwareTO> defaultPlates
+        {
+            get { return this.addedInputLabwares; }
+        }
+
+        /// <summary>
+        /// Holds the samples while the plate lists are rebuilt.
+        /// </summary>
+        private List<SampleTO> SampleList = new List<SampleTO>();
+
         private PlateSelectionTO _currentPlateSelectionTO;
         private PlateSelectionTO _oldPlateSelectionTO;
         private List<LabwareTO> addedInputLabwares = new List<LabwareTO>();

@@ -38,6 +38,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using DraviTec.CoreApp.Infrastructure;
 
     using MessageClass = DraviTec.Common.ObjectModel.DataModel.Monitoring.MessageClass;
+    using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
 
     public partial class RunViewModel : FlexiblePageViewModelBase, IRunViewModel
     {
@@ -70,7 +71,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                 foreach (var validationMessage in this.RunTasksAndResults.ValidationMessageList)
                 {
-                    composite.AppendMessage(validationMessage.GetRalsatraMessage());
+                    composite.AppendMessage(validationMessage.ToRalsatraMessage());
                 }
 
                 // Subscribers to this event receive a null payload.
@@ -113,7 +114,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // Only tasks that are Completed or report progress 100 count. Others keep their
             // DisplayTime.
             var tasks =
-                this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(taskTO => (taskTO.State == TaskStateTO.Completed ||
+                this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(taskTO => (taskTO.State == DraviTec.Common.ObjectModel.DataModel.Monitoring.TaskStatus.Completed ||
                                                                              taskTO.Progress == 100))
                     .ToList();
             foreach (var task in tasks)

@@ -19,6 +19,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using DraviTec.CoreApp.Infrastructure.Events;
     using DraviTec.CoreApp.Infrastructure.Resources;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
+    using SavePlateEvent = DraviTec.QCHTAppPlugins.QIACubeHT.Events.SavePlateEvent;
     using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
@@ -27,6 +28,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using DraviTec.CoreApp.ObjectModel;
     using DraviTec.CoreApp.ObjectModel.Settings;
     using InstrumentType = DraviTec.Common.Infrastructure.InstrumentType;
+    using Labels = DraviTec.CoreApp.Infrastructure.Resources.Labels;
+    using Messages = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages;
     using DraviTec.QCHTCorePlugins.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;

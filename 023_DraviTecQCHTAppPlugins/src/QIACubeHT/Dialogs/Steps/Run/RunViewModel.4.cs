@@ -270,10 +270,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
         public void InitializeAndStartRun(List<DraviTec.Common.ObjectModel.DataModel.Monitoring.Task> runProgressTaskList)
         {
-            // Every task starts from RunStatus.None, whatever state it held before.
+            // Every task starts as not started, whatever state it held before.
             runProgressTaskList.ForEach(task =>
             {
-                task.State = RunStatus.None;
+                task.TaskStatus = TaskStatus.NotStarted;
             });
 
             // The Initialized label is used when the status is empty or already Initialized. Any

@@ -133,7 +133,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                 if (this.BusyDialogViewModel is ViewModelBase && !((ViewModelBase)this.BusyDialogViewModel).IsActive)
                 {
-                    this.BusyDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
+                    this.ErrorDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
                 }
                 GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.Application, commMsg);
             }
@@ -144,7 +144,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                 if (this.BusyDialogViewModel is ViewModelBase && !((ViewModelBase)this.BusyDialogViewModel).IsActive)
                 {
-                    this.BusyDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
+                    this.ErrorDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
                 }
                 GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.Application, commMsg);
             }
@@ -155,7 +155,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                 if (this.BusyDialogViewModel is ViewModelBase && !((ViewModelBase)this.BusyDialogViewModel).IsActive)
                 {
-                    this.BusyDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
+                    this.ErrorDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
                 }
                 GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.Application, commMsg);
             }
@@ -416,7 +416,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                     if (this.BusyDialogViewModel is ViewModelBase && !((ViewModelBase)this.BusyDialogViewModel).IsActive)
                     {
-                        this.BusyDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
+                        this.ErrorDialogViewModel.ShowError(commMsg, ResourcesLabelsPlugin.ErrorDialog_HeaderName_lbl);
                     }
 
                     GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.Application, commMsg);

@@ -46,6 +46,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using System.Drawing.Imaging;
     using System.Drawing;
     using System.Windows.Media;
+    using Constants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
 
     /// <summary>
     /// This class represents the run page of the wizard.
@@ -64,7 +65,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             {
                 // Pause and resume stay disabled until ResumeTimer elapses. The handler below
                 // re-enables them and stops the timer, so the timer acts as a one-shot delay.
-                this.ResumeTimer.Enabled = true;
+                this.resumeRun.Enabled = true;
                 this.EnabledPauseResume = false;
                 this.IsPauseVisible = true;
                 this.IsResumeVisible = false;
@@ -134,7 +135,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 this.EnabledPauseResume = true;
             }
 
-            this.ResumeTimer.Enabled = false;
+            this.resumeRun.Enabled = false;
         }
 
         /// <summary>
@@ -195,7 +196,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
 
                 //to draw plate profile
-                if (outPutPlate.Shape == ShapeFormat.Rectangle)
+                if (outPutPlate.Shape == DraviTec.Common.ObjectModel.Worktable.PlateShape.Rectangular)
                 {
                     // This must run before the loop below. It renders the plate control and stores
                     // the result in Controller.OutputPlateReport, which the loop reads.

@@ -153,6 +153,163 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             get { return this.taskDetailsForReport; }
         }
 
+        private IAuditTrailRepositoryProxy auditTrailRepository
+        {
+            get { return this.audittrailRepositoryObj; }
+            set { this.audittrailRepositoryObj = value; }
+        }
+
+        private List<TaskTO> instrumentControl
+        {
+            get { return this.taskDetailsForReport; }
+        }
+
+        private QCHTGlobalSettings GlobalSettings
+        {
+            get { return this.globalSettings; }
+        }
+
+        private IRunProgressViewWithClockModel runMonitor
+        {
+            get { return this.runProgressDialog; }
+        }
+
+        private ICoreEngineMonitoringProxy FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO
+        {
+            get { return this.coreEngineMonitoringProxy; }
+            set { this.coreEngineMonitoringProxy = value; }
+        }
+
+        private IRemoteStateMonitorController PKHMIOHMNEPNHLIEDOEFKHHBKGMMLCJCKEAM
+        {
+            get { return this.remoteStateMonitorController; }
+        }
+
+        private IRemoteStateMonitorController _brokerClient
+        {
+            get { return this.remoteStateMonitorController; }
+        }
+
+        private QCHTGlobalSettings CDEJOMJDFIBFOFJBKGPEKIMIBGNMJPIHHAIP
+        {
+            get { return this.globalSettings; }
+        }
+
+        private QCHTGlobalSettings _cleaningConfirmation
+        {
+            get { return this.globalSettings; }
+        }
+
+        private List<TaskTO> PGAAEDEGCMFKLKKNMOOAONBEPNJNIICCAJLI
+        {
+            get { return this.taskDetailsForReport; }
+        }
+
+        private List<TaskTO> _runProgressTaskList
+        {
+            get { return this.taskDetailsForReport; }
+        }
+
+        private List<TaskTO> popupDataModel
+        {
+            get { return this.taskDetailsForReport; }
+        }
+
+        /// <summary>
+        /// The run page itself holds the comment written into the plate file.
+        /// </summary>
+        private RunViewModel AcrobatFileData
+        {
+            get { return this; }
+        }
+
+        private IErrorDialogViewModel ParentDialogViewModel
+        {
+            get { return this.errorDialogModel; }
+        }
+
+        private IRunProgressViewWithClockModel timerService
+        {
+            get { return this.runProgressDialog; }
+        }
+
+        private IEventAggregator FileDialogEventAggregator
+        {
+            get { return this.eventAggregator; }
+        }
+
+        private ICoreEngineRunControlProxy RunControlProxy
+        {
+            get
+            {
+                if (this.coreEngineControlProxyObject == null)
+                {
+                    this.coreEngineControlProxyObject = this.Container.Resolve<ICoreEngineRunControlProxy>();
+                }
+
+                return this.coreEngineControlProxyObject;
+            }
+        }
+
+        private ICoreEngineRunPlanningProxy _runPlanning
+        {
+            get
+            {
+                if (this.coreEngineProxyObject == null)
+                {
+                    this.coreEngineProxyObject = this.Container.Resolve<ICoreEngineRunPlanningProxy>();
+                }
+
+                return this.coreEngineProxyObject;
+            }
+        }
+
+        private ICoreEngineLabwareManagementProxy _labwareManagement
+        {
+            get
+            {
+                if (this.coreEngineLabwareManagementProxy == null)
+                {
+                    this.coreEngineLabwareManagementProxy = this.Container.Resolve<ICoreEngineLabwareManagementProxy>();
+                }
+
+                return this.coreEngineLabwareManagementProxy;
+            }
+        }
+
+        private IGlobalVariableService instrumentModel
+        {
+            get { return this.globalVariableService; }
+        }
+
+        private System.Timers.Timer PausePopup
+        {
+            get { return this.pauseTimer; }
+        }
+
+        private DateTime PauseStartTime
+        {
+            get { return this.startPauseTime; }
+            set { this.startPauseTime = value; }
+        }
+
+        /// <summary>
+        /// The application setting that names the folder of the alert sound files.
+        /// </summary>
+        private const string SoundPath = "SoundPath";
+
+        /// <summary>
+        /// The alert sound file of a user interaction.
+        /// </summary>
+        private const string FileName = "FileName";
+
+        private DateTime startPauseTime;
+        private bool _overAllProgressValueChanged;
+        private string DiscoveredReagentKit;
+        private WellTargetSummaryTO WellTargetSummaryTO { get; set; }
+
+        private DateTime pauseTime;
+
         private bool _isIonengineErrorEventOccured;
         private bool _isRunRequestProcessing;
         private bool isRunStopped;

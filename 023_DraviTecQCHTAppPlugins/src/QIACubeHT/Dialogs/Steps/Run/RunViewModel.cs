@@ -49,6 +49,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using PluginMessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages.MessageKeys;
     using PluginLogMessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.LogMessages.MessageKeys;
     using CommonMessageKeys = DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys;
+    using Constants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
     #endregion
 
     /// <summary>

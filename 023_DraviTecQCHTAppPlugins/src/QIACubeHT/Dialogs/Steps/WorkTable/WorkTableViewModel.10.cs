@@ -35,7 +35,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 
         private static bool FilterWasteBottleSocket(SocketName s1)
         {
-            return s1 == SocketName.WASTEBOTTLE;
+            return s1 == SocketName.WasteBottle;
         }
 
         private static bool FilterTipRackAndPositionAvailable(SocketTO s)

@@ -521,7 +521,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             // two racks of 96 positions with 10 checked in one give 96 - 10 + 96 = 182.
             int availableTipCount = this.Worktable.Sockets
                                 .Where(x => x.TipRackTO.Count > 0)
-                                .SelectMany(x => x.TipRackTO).SelectMany(y => y.SelectedPositions)
+                                .SelectMany(x => x.TipRackTO).SelectMany(y => y.Positions)
                                 .Where(z => z.IsChecked == false).Count();
 
             // Set available Tips count

@@ -25,6 +25,7 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 
 using MessageKeys = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages.MessageKeys;
+using Constants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
@@ -216,9 +217,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             SortedSockets.Clear();
             foreach (var socketName in Enum.GetValues(typeof(QCHTSocketName)))
             {
-                if (Worktable.Sockets.Any((obj) => obj.SocketName == (QCHTSocketName)socketName))
+                if (Worktable.Sockets.Any((obj) => obj.SocketName.Any(n => (QCHTSocketName)n == (QCHTSocketName)socketName)))
                 {
-                    this.sortedSockets.Add(Worktable.Sockets.Where((obj) => obj.SocketName == (QCHTSocketName)socketName).FirstOrDefault());
+                    this.sortedSockets.Add(Worktable.Sockets.Where((obj) => obj.SocketName.Any(n => (QCHTSocketName)n == (QCHTSocketName)socketName)).FirstOrDefault());
                 }
             }
             this.sortedSockets = SortedSockets.Distinct().ToList();

@@ -22,6 +22,7 @@ using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube;
 using DraviTec.QCHTCorePlugins.ObjectModel;
 using DraviTec.CoreApp.Controls;
+using DraviTec.Common.ObjectModel.Worktable;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {
@@ -72,7 +73,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 // barcode is looked up.
                 if (worktableInformation.SelectedSocket.PlateTO.Count > 0)
                 {
-                    DisplayImageBytes = this.CreateCoreEngineProxy().GetPlateFromDB(worktableInformation.SelectedSocket.PlateTO.Select(plate => plate.Barcode).FirstOrDefault());
+                    DisplayImageBytes = this.CreateCoreEngineProxy().GetPlateFromDB(worktableInformation.SelectedSocket.PlateTO.Select(plate => plate.PlateId).FirstOrDefault());
 
                     // If no plate is found, imageBytes stays empty and the calibration item is
                     // built without an image.
@@ -83,7 +84,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 }
                 else if (worktableInformation.SelectedSocket.AdapterTO != null && worktableInformation.SelectedSocket.AdapterTO.PlateTO.Count > 0)
                 {
-                    DisplayImageBytes = this.CreateCoreEngineProxy().GetPlateFromDB(worktableInformation.SelectedSocket.AdapterTO.PlateTO.Select(plate => plate.Barcode).FirstOrDefault());
+                    DisplayImageBytes = this.CreateCoreEngineProxy().GetPlateFromDB(worktableInformation.SelectedSocket.AdapterTO.PlateTO.Select(plate => plate.PlateId).FirstOrDefault());
 
                     if (DisplayImageBytes != null)
                     {
@@ -316,16 +317,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             calibrationWorkTableTO.SelectedLabwareType = DraviTec.Common.ObjectModel.Worktable.LabwareType.TipRack.ToString();
             calibrationWorkTableTO.AdapterName = Resources.Labels.Tiprack_lbl;
             calibrationWorkTableTO.AdapterID = string.Empty;
-            // For tip racks, the item's LabwareID is the rack's AdapterId, while the work list
-            // below uses the rack's Barcode.
-            calibrationWorkTableTO.LabwareID = worktableInformation.SelectedSocket.TipRackTO.Select(tipRack => tipRack.AdapterId).FirstOrDefault();
+            // For tip racks, the item's LabwareID and the work list below both use the rack's id.
+            calibrationWorkTableTO.LabwareID = worktableInformation.SelectedSocket.TipRackTO.Select(tipRack => tipRack.TipRackId).FirstOrDefault();
             // Indexing at 0 requires at least one tip rack on the socket.
             calibrationWorkTableTO.LabwareName = worktableInformation.SelectedSocket.TipRackTO[0].Name;
             calibrationWorkTableTO.CalibrateWorkTablePosition = socketValue;
             calibrationWorkTableTO.WorkTableTO = worktableInformation;
 
             ////Added for CR WIN-4515: For Custom Tiprack Calibration
-            calibrationworklist.LabwareID = worktableInformation.SelectedSocket.TipRackTO.Select(tipRack => tipRack.Barcode).FirstOrDefault();
+            calibrationworklist.LabwareID = worktableInformation.SelectedSocket.TipRackTO.Select(tipRack => tipRack.TipRackId).FirstOrDefault();
             calibrationworklist.AdapterID = string.Empty;
 
             // These are added in pairs, keeping the two lists aligned as in the tube branch.

@@ -147,7 +147,162 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         /// <returns>The calibration proxy.</returns>
         private ICoreEngineCalibrationProxy CalibrationService()
         {
-            return this.CoreEngineCalibrationProxy;
+            return this.CreateCalibrationProxy();
+        }
+
+        // The loading views of the worktable page are its socket views.
+        private IInputPlateViewModel sampleLoadingViewModel
+        {
+            get { return this.inputPlateViewModel; }
+        }
+
+        private IReagentViewModel reagentLoadingViewModel
+        {
+            get { return this.reagentViewModel; }
+        }
+
+        private ITipRackViewModel tipLoadingViewModel
+        {
+            get { return this.tipRackViewModel; }
+        }
+
+        private IOutputPlateViewModel eluateLoadingViewModel
+        {
+            get { return this.outputPlateViewModel; }
+        }
+
+        private IWasteBottleViewModel deckLoadingViewModel
+        {
+            get { return this.wasteBottleViewModel; }
+        }
+
+        private IFilterPlateViewModel carrierLoadingViewModel
+        {
+            get { return this.filterPlateViewModel; }
+        }
+
+        private IFilterOutputPlateViewModel adapterTubeLoadingViewModel
+        {
+            get { return this.filterOutputPlateViewModel; }
+        }
+
+        /// <summary>
+        /// The tip rack canvas of the selected socket (the tip rack view model).
+        /// </summary>
+        private ITipRackViewModel ImageCanvasViewModel
+        {
+            get { return this.tipRackViewModel; }
+        }
+
+        private IErrorDialogViewModel DialogHelper
+        {
+            get { return this.errorDlgVM; }
+        }
+
+        // The text the core engine connection error names; each name reads the one field.
+        private string coreEngineEndpoint
+        {
+            get { return this.IoConnectivityMessage; }
+        }
+
+        private string coreEngineModuleName
+        {
+            get { return this.IoConnectivityMessage; }
+        }
+
+        private string CoreEngineNotAvailableMessage
+        {
+            get { return this.IoConnectivityMessage; }
+        }
+
+        private string _errorMsg
+        {
+            get { return this.IoConnectivityMessage; }
+        }
+
+        /// <summary>
+        /// The plan the core engine returned for the last run configuration.
+        /// </summary>
+        private RunConfiguration result;
+
+        private List<WorktableSocket> availableCustomTipRackList;
+
+        private Plate DisplayImageBytes;
+
+        private RalsatraObservableList<byte> ImageBytes = new RalsatraObservableList<byte>();
+
+        private List<SocketTO> sortedSockets
+        {
+            get { return this.sockets; }
+            set { this.sockets = value; }
+        }
+
+        private ICoreEngineRunPlanningProxy coreApiToUse
+        {
+            get { return this.runPlanningProxy; }
+            set { this.runPlanningProxy = value; }
+        }
+
+        private ICoreEngineRunControlProxy _proxy
+        {
+            get { return this.runControlProxy; }
+            set { this.runControlProxy = value; }
+        }
+
+        /// <summary>
+        /// The calibration proxy, created on first use after the last one was closed.
+        /// </summary>
+        /// <returns>The calibration proxy.</returns>
+        private ICoreEngineCalibrationProxy CreateCalibrationProxy()
+        {
+            if (this.calibrationProxy == null)
+            {
+                this.calibrationProxy = this.Container.Resolve<ICoreEngineCalibrationProxy>();
+            }
+
+            return this.calibrationProxy;
+        }
+
+        /// <summary>
+        /// The labware management proxy of the core engine, created on first use.
+        /// </summary>
+        /// <returns>The labware management proxy.</returns>
+        private ICoreEngineLabwareManagementProxy CreateCoreEngineProxy()
+        {
+            if (this.labwareManagementProxy == null || this.labwareManagementProxy.State != CommunicationState.Created && this.labwareManagementProxy.State != CommunicationState.Opened)
+            {
+                this.labwareManagementProxy = this.Container.Resolve<ICoreEngineLabwareManagementProxy>();
+            }
+
+            return this.labwareManagementProxy;
+        }
+
+        /// <summary>
+        /// The run planning proxy of the core engine, created on first use after the last one was closed.
+        /// </summary>
+        /// <returns>The run planning proxy.</returns>
+        private ICoreEngineRunPlanningProxy GetCoreApiToUse()
+        {
+            if (this.runPlanningProxy == null)
+            {
+                this.runPlanningProxy = this.Container.Resolve<ICoreEngineRunPlanningProxy>();
+            }
+
+            return this.runPlanningProxy;
+        }
+
+        /// <summary>
+        /// The run control proxy of the core engine, created on first use after the last one was closed.
+        /// </summary>
+        /// <returns>The run control proxy.</returns>
+        private ICoreEngineRunControlProxy GetProxy()
+        {
+            if (this.runControlProxy == null)
+            {
+                this.runControlProxy = this.Container.Resolve<ICoreEngineRunControlProxy>();
+            }
+
+            return this.runControlProxy;
         }
     }
 }

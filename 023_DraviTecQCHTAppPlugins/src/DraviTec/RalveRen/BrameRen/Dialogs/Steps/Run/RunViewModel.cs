@@ -1,4 +1,5 @@
 using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
+using SavePlateEvent = DraviTec.QCHTAppPlugins.QIACubeHT.Events.SavePlateEvent;
 using DraviTec.CoreApp.Infrastructure.ReportGeneration;
 using BrokerInterface;
 using Unity; using Unity.Lifetime; using Unity.Resolution; using Unity.Injection;
@@ -28,6 +29,8 @@ using DataSetError = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages.M
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 {
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
+    using Labels = DraviTec.CoreApp.Infrastructure.Resources.Labels;
     public partial class RunViewModel : FlexiblePageViewModelBase, IRunViewModel
     {
 
@@ -166,7 +169,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         {
             RunInformation.CompletionTime = DateTime.Now;
             RunInformation.OverallProgressValue = RunProgressViewModel.OverallProgressValue;
-            TaskList.ForEach(t1 =>
+            HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.ForEach(t1 =>
             {
                 // Each task is expected to have an entry with the same Service in the progress
                 // view's task list. The progress copied is that entry's current bar value at the
@@ -176,7 +179,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // Clearing first makes RunInformation hold only this snapshot of TaskList instead of
             // appending to an earlier one.
             RunInformation.TaskList.Clear();
-            RunInformation.TaskList.AddRange(TaskList);
+            RunInformation.TaskList.AddRange(HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC);
             Controller.UpdateRunInformation(RunInformation);
             GetLogger().Log(RalsatraLogLevel.Advanced, RalsatraLogCategory.UI, new RalsatraMessage(LogMessages.MessageKeys.RunCompletedMessage));
             // This writes the backing field directly, so no IsRunFinished change notification is
@@ -230,7 +233,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
             if (((IViewModel)RunProgressViewModel).CanPrepare)
             {
-                ((IViewModel)RunProgressViewModel).Prepare(ScopedRegionManager, true);
+                ((IViewModel)RunProgressViewModel).Prepare(ScopedRegionManager, null, true);
             }
 
             if ((RunProgressViewModel != null) && RunProgressViewModel.CanActivate)

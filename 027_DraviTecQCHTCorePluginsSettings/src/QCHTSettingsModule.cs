@@ -31,7 +31,7 @@ namespace DraviTec.QCHTCorePlugins.Settings
         {
             unityContainer = container;
 
-            PluginKey = new CorePluginKey
+            PluginKey = new DraviTec.QCHTCorePlugins.ObjectModel.Settings.QCHTCorePluginKey
             {
                 Name = PluginName,
                 Instrument = CoreApp.ObjectModel.DataType.Instrument.QIAcuity,

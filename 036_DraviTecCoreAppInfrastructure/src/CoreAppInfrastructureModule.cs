@@ -30,6 +30,7 @@ namespace DraviTec.CoreApp.Infrastructure
             this.container.RegisterType<IMostRecentlyUsedService, MostRecentlyUsedService>(new ContainerControlledLifetimeManager());
             this.container.RegisterType<ICoreEngineStatusCheckService, CoreEngineStatusCheckService>(new ContainerControlledLifetimeManager());
             this.container.RegisterType<IEmailNotification, EmailNotification>();
+            this.container.RegisterType<ISoundNotification, SoundNotification>();
             this.container.RegisterType<ILogAuditTrailMessageForSystemTestService, LogAuditTrailMessageForSystemTestService>();
             this.container.RegisterType<ISupportPackageService, SupportPackageService>();
             this.container.RegisterType<IReportGenerationService, ReportGenerationService>();

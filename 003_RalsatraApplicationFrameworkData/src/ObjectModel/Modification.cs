@@ -67,6 +67,12 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
 		[XmlAttribute]
 		public string SoftwareVersion { get; set; }
 
+		/// <summary>
+		/// The parameter the modification changed.
+		/// </summary>
+		[XmlAttribute]
+		public string Parameter { get; set; }
+
 		public List<Reference> References
 		{
 			get { return references; }

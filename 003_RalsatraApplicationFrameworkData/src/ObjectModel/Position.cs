@@ -58,6 +58,18 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
 		[XmlAttribute]
 		public string Description { get; set; }
 
+		/// <summary>
+		/// The most volume the output sample position takes, where the file gives it.
+		/// </summary>
+		[XmlAttribute]
+		public double OSPMaxVolume { get; set; }
+
+		/// <summary>
+		/// Whether the file gives <see cref="OSPMaxVolume"/>; XmlSerializer sets it on reading.
+		/// </summary>
+		[XmlIgnore]
+		public bool OSPMaxVolumeSpecified { get; set; }
+
 		public PositionContent Content { get; set; }
 
 		[XmlArray("OtherInfo")]

@@ -53,6 +53,15 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
 		[XmlAttribute]
 		public SampleState State { get; set; }
 
+		/// <summary>
+		/// The state as text, as the plate selection keeps it.
+		/// </summary>
+		[XmlIgnore]
+		public string StateValue
+		{
+			get { return State.ToString(); }
+		}
+
 		public Concentration Concentration { get; set; }
 
 		public Composition Composition { get; set; }

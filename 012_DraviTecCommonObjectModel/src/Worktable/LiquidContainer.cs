@@ -69,6 +69,37 @@ namespace DraviTec.Common.ObjectModel.Worktable
         public string LiquidID { get; set; }
 
         /// <summary>
+        /// The label the plate view shows for the container.
+        /// </summary>
+        [DataMember(Name = "Label")]
+        public string Label { get; set; }
+
+        /// <summary>
+        /// The name of the container's place on the labware: its position's label.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return Position != null ? Position.Label : null; }
+        }
+
+        /// <summary>
+        /// Whether the container is a position of the sample input plate.
+        /// </summary>
+        [DataMember(Name = "IsSampleInputPlate")]
+        public bool IsSampleInputPlate { get; set; }
+
+        /// <summary>
+        /// The identity a plate file gave the sample in the container.
+        /// </summary>
+        [DataMember(Name = "Identity")]
+        public string Identity { get; set; }
+
+        /// <summary>
+        /// The padding the plate view draws the container with.
+        /// </summary>
+        public object Padding { get; set; }
+
+        /// <summary>
         /// Marks the container as a sample when it holds a liquid.
         /// </summary>
         public void ActivateSample()

@@ -26,6 +26,12 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// Custom shape
         /// </summary>
         [EnumMember]
-        Custom
+        Custom,
+
+        /// <summary>
+        /// A rack of Eppendorf tubes
+        /// </summary>
+        [EnumMember]
+        EppendorfTube
     }
 }

@@ -153,6 +153,18 @@ namespace DraviTec.Common.ObjectModel.Worktable
         TipDetectorWaste,
 
         [EnumMember]
-        S4
+        S4,
+
+        [EnumMember]
+        PCR_BAY_1,
+
+        [EnumMember]
+        PCR_BAY_2,
+
+        [EnumMember]
+        REF_GRIPPER,
+
+        [EnumMember]
+        PorA
     }
 }

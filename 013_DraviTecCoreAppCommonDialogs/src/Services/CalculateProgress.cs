@@ -42,6 +42,16 @@ namespace DraviTec.CoreApp.CommonDialogs.Services
         public List<Task> Tasks { get; private set; }
 
         /// <summary>
+        /// Gets the subprocess whose tasks the service calculates.
+        /// </summary>
+        public Subprocess Subprocess { get; private set; }
+
+        /// <summary>
+        /// Gets or sets the name of the task whose progress the service calculates.
+        /// </summary>
+        public string Value { get; set; }
+
+        /// <summary>
         /// Initial timing
         /// </summary>
         public double InitialRemainingTime
@@ -71,6 +81,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Services
             : base(eventAggregator, logger)
         {
             Tasks = new List<Task>();
+            Subprocess = new Subprocess();
             ProgressBarObj = new ProgressBarObjectModel();
             _autoResetEvent = new AutoResetEvent(true);
             this.Initialize();

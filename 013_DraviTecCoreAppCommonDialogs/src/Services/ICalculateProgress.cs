@@ -46,6 +46,13 @@ namespace DraviTec.CoreApp.CommonDialogs.Services
     /// <value>The tasks.</value>
     List<DraviTec.Common.ObjectModel.DataModel.Monitoring.Task> Tasks { get; }
 
+    /// <summary>
+    /// Gets the subprocess whose tasks the service calculates.
+    /// </summary>
+    Subprocess Subprocess { get; }
+
+    string Value { get; set; }
+
 #endregion Properties
 
 #region Methods

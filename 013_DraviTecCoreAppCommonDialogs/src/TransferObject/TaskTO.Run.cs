@@ -13,6 +13,12 @@ namespace DraviTec.CoreApp.CommonDialogs.TransferObject
         private bool isEndTimeAssigned;
 
         /// <summary>
+        ///   Gets or sets the machine that runs the task; the run information takes the progress of the
+        ///   tasks that have one.
+        /// </summary>
+        public string Machine { get; set; }
+
+        /// <summary>
         ///   Gets the name of the task (its task name).
         /// </summary>
         public string Name
@@ -27,6 +33,14 @@ namespace DraviTec.CoreApp.CommonDialogs.TransferObject
         {
             get { return this.TaskName; }
             set { this.TaskName = value; }
+        }
+
+        /// <summary>
+        ///   Gets the service that calculates the task's progress (its service).
+        /// </summary>
+        public DraviTec.CoreApp.CommonDialogs.Services.ICalculateProgress Subservice
+        {
+            get { return this.Service; }
         }
 
         /// <summary>

@@ -15,6 +15,11 @@ namespace DraviTec.CoreApp.ObjectModel.DataType
         Successful,
         Completed,
         CompletedWithErrors,
-        Export
+        Export,
+
+        /// <summary>
+        /// The run has not started yet: no status was set.
+        /// </summary>
+        NOT_STARTED = None
     }
 }

@@ -8,5 +8,7 @@ namespace DraviTec.CoreApp.ObjectModel.ReportTO
         public string InstrumentInfo { get; set; }
 
         public string ResultFileName { get; set; }
+
+        public string UserInfo { get; set; }
     }
 }

@@ -17,6 +17,14 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         }
 
         /// <summary>
+        /// Gets the name of the task (its task name).
+        /// </summary>
+        public string Name
+        {
+            get { return this.TaskName; }
+        }
+
+        /// <summary>
         /// Gets whether the task is completed.
         /// </summary>
         public bool IsCompleted

@@ -25,6 +25,15 @@ namespace DraviTec.CoreApp.Controls.TransferObject.PlateControl
             }
         }
 
+        /// <summary>
+        /// Gets or sets the name of the sample (its name).
+        /// </summary>
+        public string SampleName
+        {
+            get { return this.Name; }
+            set { this.Name = value; }
+        }
+
         public double Concentration
         {
             get { return this.concentration; }

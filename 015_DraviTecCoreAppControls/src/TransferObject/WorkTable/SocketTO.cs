@@ -76,6 +76,19 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
             get { return _socketName != null && _socketName.Count > 0 ? _socketName[0].ToString() : null; }
         }
 
+        /// <summary>
+        /// The socket's position on the worktable: its <see cref="Name"/>.
+        /// </summary>
+        public string Position
+        {
+            get { return Name; }
+        }
+
+        /// <summary>
+        /// The record of the check of the socket's labware; null until the socket is checked.
+        /// </summary>
+        public ChequeLogRecordTO ChequeLogRecordTO { get; set; }
+
         public QCHTSocketName QCHTSocketName
         {
             get { return _qchtSocketName; }

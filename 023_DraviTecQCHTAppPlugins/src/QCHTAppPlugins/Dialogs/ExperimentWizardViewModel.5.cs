@@ -68,7 +68,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             // tasks instead of appending duplicates.
             FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.TaskList.Clear();
             FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.TaskList.AddRange(
-                FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.TaskList);
+                FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.TaskList.Select(t => new TaskTO { TaskId = t.TaskId, TaskName = t.TaskName, DisplayName = t.DisplayName, Code = t.Code, CommandName = t.CommandName, IsAdded = t.IsAdded, TaskStatus = t.TaskStatus, RemainingTime = t.RemainingTime, Progress = t.Progress, StartTime = t.StartTime, ShouldDisplayStartTime = t.ShouldDisplayStartTime }));
             // This runs after the task list is rebuilt so the pushed run information carries the
             // current progress values.
             CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.UpdateRunInformation(

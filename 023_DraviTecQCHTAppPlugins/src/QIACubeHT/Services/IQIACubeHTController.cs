@@ -198,5 +198,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         /// Shows a notification in the notification area of the task bar; true once it was shown.
         /// </summary>
         bool ShowNotification(string title, string message, System.Drawing.Icon icon, EventHandler clicked);
+
+        /// <summary>
+        /// Plays the alert sound file; repeated for the time a notification is shown when repeatSound is set.
+        /// </summary>
+        void RunSoundBuzzer(string soundFilePath, bool repeatSound);
     }
 }

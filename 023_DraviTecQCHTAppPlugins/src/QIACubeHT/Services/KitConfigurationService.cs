@@ -178,7 +178,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                         XmlNamespaceManager mgr = new XmlNamespaceManager(document.NameTable);
                         // The elements live in this namespace, so the XPath queries need the bk
                         // prefix to match them.
-                        mgr.AddNamespace("bk", "http://schemastore.ralsatra.com/TalriTro");
+                        mgr.AddNamespace("bk", "http://vendor.example/instrumentsuite/KitConfigurationQIAcubeHT-v01.xsd");
 
                         XmlNode identifierNode = document.SelectSingleNode("//bk:Identifier", mgr);
                         XmlNode productNode = document.SelectSingleNode("//bk:ProductNumber", mgr);

@@ -11,6 +11,7 @@ namespace DraviTec.CoreApp.ObjectModel.Settings.User
     {
         private DirectoryType directoryType;
         private string directoryPath;
+        private string name;
         private bool isPathInvalid;
 
         public DirectoryType DirectoryType
@@ -37,6 +38,26 @@ namespace DraviTec.CoreApp.ObjectModel.Settings.User
         public bool IsDefault
         {
             get { return this.directoryType == DirectoryType.Experiment; }
+        }
+
+        /// <summary>
+        /// Gets or sets the name the plug-in looks the directory up by.
+        /// </summary>
+        public string Name
+        {
+            get
+            {
+                return this.name;
+            }
+
+            set
+            {
+                if (!Equals(this.name, value))
+                {
+                    this.name = value;
+                    this.OnPropertyChanged("Name");
+                }
+            }
         }
 
         public string DirectoryPath

@@ -149,10 +149,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                         IList<CommonObjects.Labware.LabwareAvailability> availableLabware =
                             this.InstrumentConfigurationProxy.GetAvailableLabware(CommonObjects.Labware.FilterOption.plate);
 
-                        // Here the file's LabwareName is compared with the available LabwareType.
+                        // Here the file's LabwareName (the plate id) is compared with the available LabwareId.
                         // The other branches compare the file's LabwareType with the selected
                         // LabwareName.
-                        if (availableLabware.Where(pl => pl.LabwareType.Equals(plateFile.PhysicalLayout.LabwareName)).Count() > 0)
+                        if (availableLabware.Where(pl => pl.LabwareId.Equals(plateFile.PhysicalLayout.LabwareName)).Count() > 0)
                         {
                             CommonObjects.Worktable.Plate plate = this.InstrumentConfigurationProxy.GetPlateFromDB(plateFile.PhysicalLayout.LabwareName);
                             var plateTO = new LabwareTO()
@@ -166,7 +166,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                             plateTO.Positions.AddRange(plate.Wells.ToList());
                             // The plate's capacity is its smallest well, so wells of 200, 200 and
                             // 150 give 150.
-                            plateTO.Capacity = plate.Wells.Min(w => w.Capacity);
+                            plateTO.Capacity = plate.Wells.Min(w => (double)w.Capacity);
                             // The plate is added at the top of the list only if it is not already
                             // there. The selection is then looked up by name, so an entry already
                             // in the list is reused.
@@ -243,7 +243,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                         IList<CommonObjects.Labware.LabwareAvailability> availableLabware =
                             this.InstrumentConfigurationProxy.GetAvailableLabware(CommonObjects.Labware.FilterOption.plate);
 
-                        if (availableLabware.Where(pl => pl.LabwareType.Equals(plateFile.PhysicalLayout.LabwareName)).Count() > 0)
+                        if (availableLabware.Where(pl => pl.LabwareId.Equals(plateFile.PhysicalLayout.LabwareName)).Count() > 0)
                         {
                             CommonObjects.Worktable.Plate plate = this.InstrumentConfigurationProxy.GetPlateFromDB(plateFile.PhysicalLayout.LabwareName);
                             var plateTO = new LabwareTO()
@@ -255,7 +255,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                                 RalsatraMaterialNumber = plate.RalsatraMaterialNumber
                             };
                             plateTO.Positions.AddRange(plate.Wells.ToList());
-                            plateTO.Capacity = plate.Wells.Min(w => w.Capacity);
+                            plateTO.Capacity = plate.Wells.Min(w => (double)w.Capacity);
                             if (!PlateSelectionTO.OutputPlate.Contains(plateTO))
                             {
                                 PlateSelectionTO.OutputPlate.Insert(0, plateTO);

@@ -42,7 +42,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             // Otherwise the folder falls back to the app setting, or to a folder relative to the
             // working directory.
             string defaultDirPath = string.Empty;
-            StandardDirectory inputPlateDirPath = this.Controller.PluginSettings.StandardDirectoryList.Where(directory => directory.Id == QIAutomationDirectorySelection.InputPlate.ToString()).FirstOrDefault();
+            StandardDirectory inputPlateDirPath = this.Controller.PluginSettings.StandardDirectoryList.Where(directory => directory.Name == QIAutomationDirectorySelection.InputPlate.ToString()).FirstOrDefault();
             if (inputPlateDirPath != null && Directory.Exists(inputPlateDirPath.DirectoryPath))
             {
                 defaultDirPath = inputPlateDirPath.DirectoryPath;
@@ -162,7 +162,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             // Same folder fallback as the input file command, keyed on the OutputPlate directory
             // entry.
             string defaultDirPath = string.Empty;
-            StandardDirectory outputPlateDirPath = this.Controller.PluginSettings.StandardDirectoryList.Where(directory => directory.Id == QIAutomationDirectorySelection.OutputPlate.ToString()).FirstOrDefault();
+            StandardDirectory outputPlateDirPath = this.Controller.PluginSettings.StandardDirectoryList.Where(directory => directory.Name == QIAutomationDirectorySelection.OutputPlate.ToString()).FirstOrDefault();
             if (outputPlateDirPath != null && Directory.Exists(outputPlateDirPath.DirectoryPath))
             {
                 defaultDirPath = outputPlateDirPath.DirectoryPath;

@@ -25,6 +25,7 @@ using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using Labels = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Labels;
+using Shape = DraviTec.Common.ObjectModel.Worktable.PlateShape;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
 {

@@ -195,7 +195,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                     this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, message);
                     // RunFailedEvent is published only when the disconnect arrives before the run
                     // has started.
-                    if (this.Controller.RunStatus == CoreApp.ObjectModel.SupportPackage.RunStatus.NOT_STARTED)
+                    if (this.Controller.RunStatus == CoreApp.ObjectModel.DataType.RunStatus.NOT_STARTED)
                     {
                         this.JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD = true;
                         if (this.JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD)

@@ -121,7 +121,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 // The list is cleared before adding, so RunInformation holds exactly the current
                 // tasks instead of accumulating them across calls.
                 this.RunInformation.TaskList.Clear();
-                this.RunInformation.TaskList.AddRange(this.taskList);
+                this.RunInformation.TaskList.AddRange(this.taskList.Select(t => new TaskTO { TaskId = t.TaskId, TaskName = t.TaskName, DisplayName = t.DisplayName, Code = t.Code, CommandName = t.CommandName, IsAdded = t.IsAdded, TaskStatus = t.TaskStatus, RemainingTime = t.RemainingTime, Progress = t.Progress, StartTime = t.StartTime, ShouldDisplayStartTime = t.ShouldDisplayStartTime }));
                 this.Controller.UpdateRunInformation(this.RunInformation);
                 // Set last, so the run counts as stopped only when every step above has succeeded.
                 this.isRunStopped = true;

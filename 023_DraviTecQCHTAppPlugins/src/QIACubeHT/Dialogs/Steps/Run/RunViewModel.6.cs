@@ -176,8 +176,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 // Create Report worker Parameters
                 var tempReportWorkerParameter = new ReportGenerationWorkerParameter { ReportType = this.SelectedReportType };
 
-                // Any report format setting other than FullReport yields a summary report.
-                if (this.Controller.PluginSettings.ReportSettings.ReportFormat == ReportType.FullReport)
+                // An advanced report setting yields the full report; any other a summary report.
+                if (this.Controller.PluginSettings.ReportSettings.ReportType == global::DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings.ReportType.AdvancedReport)
                 {
                     tempReportWorkerParameter.ReportFormat = ReportFormat.FullReport;
                 }

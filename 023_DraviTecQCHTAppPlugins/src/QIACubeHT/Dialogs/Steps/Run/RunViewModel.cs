@@ -236,8 +236,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             base.OnActivate();
             base.GetLogger().Log(RalsatraLogLevel.Trace, RalsatraLogCategory.ApplicationFramework, new RalsatraMessage(PluginLogMessageKeys.ActivatedView_log, this.DisplayName));
 
-            // Any report type other than Summary falls back to Detailed.
-            this.SelectedReportType = this.Controller.PluginSettings.ReportSettings.ReportType == ReportType.Summary ? ReportType.Summary : ReportType.Detailed;
+            // A basic report setting gives the Summary report; any other falls back to Detailed.
+            this.SelectedReportType = this.Controller.PluginSettings.ReportSettings.ReportType == global::DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings.ReportType.BasicReport ? ReportType.Summary : ReportType.Detailed;
 
             if (this.Controller.ExperimentStatus == ExperimentStatus.Paused)
             {
@@ -296,12 +296,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                         this.runInformations.Status = string.Empty;
                     }
 
-                    // Display names come from the static public LabelKeys property whose name
+                    // Display names come from the static public CommonMessageKeys property whose name
                     // equals the task name. For a static property, the instance passed to GetValue
                     // is ignored. Tasks with no matching property show their raw task name.
                     foreach (Task task in this.Controller.RunConfiguration.TaskList)
                     {
-                        var taskConst = typeof(LabelKeys);
+                        var taskConst = typeof(CommonMessageKeys);
                         var tc = new List<System.Reflection.PropertyInfo>();
                         tc.AddRange(taskConst.GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public));
                         var prp = tc.Where(p => p.Name == task.TaskName).SingleOrDefault();

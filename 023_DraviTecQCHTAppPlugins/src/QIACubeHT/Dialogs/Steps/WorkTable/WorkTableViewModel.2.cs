@@ -213,7 +213,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                                 // socket with this first name. A socket that has a tip rack needs
                                 // exactly one match, because the match is written to below.
                                 var existingSocket = this.machineInformation.WorktableSetup.GetAllSockets().
-                                    Where(_ => _.SocketName.Any(i => i == workTableSocketTO.SocketName[0])).
+                                    Where(_ => _.SocketName == workTableSocketTO.SocketName[0].ToString()).
                                     SingleOrDefault();
                                 if (workTableSocketTO.TipRackTO.Count > 0)
                                 {

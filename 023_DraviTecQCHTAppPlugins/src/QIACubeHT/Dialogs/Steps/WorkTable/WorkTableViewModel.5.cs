@@ -177,7 +177,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             if (result != null && result.WorktableSetup != null && this.Worktable != null && result.WasteBottle != null)
             {
                 // Updating the chip requirement tip to UI
-                foreach (SocketTO socket in this.Worktable.Sockets.Where<SocketTO>(obj => obj.ToString() == SocketConstants.InputPlate.ToString()))
+                foreach (SocketTO socket in this.Worktable.Sockets.Where<SocketTO>(obj => obj.SocketType.ToString() == SocketConstants.InputPlate.ToString()))
                 {
                     TipRackTO tip = socket.TipRackTO.FirstOrDefault<TipRackTO>();
                     tip.RequiredTipsForSampleTransfer = result.RequiredTipsForSampleTransferQIAcubeHT;
@@ -233,7 +233,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
             // Loading WasteBottle Page if it has enough data.
             // If WasteBottle null - does not load the view.
-            var wastebottle = this.Worktable.Sockets.Where((obj) => obj.SocketName == SocketConstants.WasteFacility).First<SocketTO>().WasteBottleTO;
+            var wastebottle = this.Worktable.Sockets.Where((obj) => obj.SocketName.Contains(SocketConstants.WasteFacility)).First<SocketTO>().WasteBottleTO;
             if (wastebottle != null)
             {
                 this.LoadWasteBottleView();

@@ -11,6 +11,7 @@ using Ralsatra.ApplicationFramework.Presentation.Utility;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.CoreApp.ObjectModel.DataType;
 using DraviTec.CoreApp.Controls.TransferObject.WorkTable;
+using SocketName = DraviTec.Common.ObjectModel.Worktable.SocketName;
 
 namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 {

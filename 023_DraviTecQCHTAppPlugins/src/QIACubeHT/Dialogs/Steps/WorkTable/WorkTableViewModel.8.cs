@@ -44,7 +44,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             Controller.IsWasteEmpty = true;
         }
       #endregion
-      foreach( WorktableSocket plannedSocket in _worktableSetup.SocketList)
+      foreach( WorktableSocket plannedSocket in _worktableSetup.GetAllSockets())
       {
 
         // Configured sockets are matched by position. Without a match, the planned socket keeps

@@ -5,7 +5,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings
     using DraviTec.CoreApp.ObjectModel.Settings.User;
 
     /// <summary>
-    /// Top-level settings. The three nested settings objects start as null and are never created in
+    /// Top-level settings. The four nested settings objects start as null and are never created in
     /// this class, so readers have to check for null.
     /// </summary>
     [Serializable]
@@ -17,6 +17,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings
         private ReportSettings reportSettings;
         private MailNotificationSettings mailNotificationSettings;
         private HEPAFilterSettings filterSettings;
+        private AlertSettings alertSettings;
 
         public PluginSettings()
         {
@@ -113,6 +114,23 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings
                 {
                     this.filterSettings = value;
                     this.OnPropertyChanged("HEPAFilterSettings");
+                }
+            }
+        }
+
+        public AlertSettings AlertSettings
+        {
+            get
+            {
+                return this.alertSettings;
+            }
+
+            set
+            {
+                if (this.alertSettings != value)
+                {
+                    this.alertSettings = value;
+                    this.OnPropertyChanged("AlertSettings");
                 }
             }
         }

@@ -21,6 +21,8 @@ using Xunit;
 
 namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Tests
 {
+    using DraviTec.CoreApp.Configuration.Tests;
+
     public class VolumeViewModelTests
     {
         private readonly IUnityContainer container = new UnityContainer();

@@ -241,7 +241,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     HEPAFilterSettings = new HEPAFilterSettings
                     {
                         IsHepaFilterSwitchOn = true
-                    }
+                    },
+                    AlertSettings = new AlertSettings()
                 };
 
             userSettings.HEPAFilterSettings.IsImmediately = false;

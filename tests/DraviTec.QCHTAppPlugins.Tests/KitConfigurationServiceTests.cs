@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.KitConfigurations;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 using Microsoft.Practices.Composite.Events;
@@ -66,28 +67,29 @@ namespace DraviTec.QCHTAppPlugins.Tests
         }
 
         [Fact]
-        public void RefreshKitListLoadsTheSignedKitWithTheGivenIdentifier()
+        public void ShippedKitsAreListedAndLoadedAndAnUnsignedKitIsRefused()
         {
-            // The service lists the signed files of the KitConfigurations folder of the
-            // laboratory folder that the test's configuration names.
+            // The kit files that ship, in the KitConfigurations folder of the laboratory folder
+            // that the configuration names, as the build lays them out beside the application.
             string kits = Path.Combine(Directory.GetCurrentDirectory(), ConfigurationManager.AppSettings["Laboratory"], "KitConfigurations");
-            Directory.CreateDirectory(kits);
+            string shipped = Path.Combine(kits, "DNA_Extraction_Kit.xml");
+            string unsigned = Path.Combine(kits, "Unsigned_Kit.xml");
+            File.WriteAllText(unsigned, new TalritroSignerService().StripSignature(File.ReadAllText(shipped)).Replace("DNA Extraction Kit", "Unsigned Kit"));
             try
             {
-                string content = File.ReadAllText(this.WriteKit("CheckedByDefault=\"false\""));
-                File.WriteAllText(Path.Combine(kits, "signed.xml"), content + new TalritroSignerService().GetTalriTroSignatureLine(content));
-                File.WriteAllText(Path.Combine(kits, "unsigned.xml"), content.Replace("Kit A", "Kit B"));
                 var service = new KitConfigurationService(new EventAggregator(), this.logger);
 
-                service.RefreshKitList("Kit A");
+                service.RefreshKitList("RNA Extraction Kit");
 
-                Assert.Equal(new[] { "Kit A" }, service.GiveKitConfigurations());
-                Assert.Equal("Kit A", service.KitConfiguration.Name);
-                Assert.Equal(Path.Combine(kits, "signed.xml"), service.KitConfiguration.FilePath);
+                Assert.Equal(new[] { "DNA Extraction Kit", "RNA Extraction Kit" }, service.GiveKitConfigurations().OrderBy(k => k));
+                Assert.Equal("900002", service.KitConfiguration.ProductNumber);
+                Assert.Equal("DNase digestion", Assert.Single(Assert.Single(service.KitConfiguration.Runscript).OptionalStep).DisplayName);
+                Assert.True(service.ValidateXmlWithXsd(shipped));
+                Assert.True(service.ValidateXmlWithXsd(service.KitConfiguration.FilePath));
             }
             finally
             {
-                Directory.Delete(Path.GetDirectoryName(kits), true);
+                File.Delete(unsigned);
             }
         }
 

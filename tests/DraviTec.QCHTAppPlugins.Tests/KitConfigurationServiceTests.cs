@@ -121,7 +121,7 @@ namespace DraviTec.QCHTAppPlugins.Tests
         /// <summary>
         /// Logger facade that keeps the exceptions it is given.
         /// </summary>
-        private class RecordingLogger : IRalsatraLoggerFacade
+        internal class RecordingLogger : IRalsatraLoggerFacade
         {
             public readonly List<Exception> Exceptions = new List<Exception>();
 

@@ -248,8 +248,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 }
                 else
                 {
-                    intIndexQuote = intIndexQuote + 3;
-                    length = (line.Substring(intIndexQuote).IndexOf("\"", StringComparison.CurrentCultureIgnoreCase)) + intIndexQuote - 1;
+                    // The closing quote is followed by the separator: the field ends before it.
+                    length = intIndexQuote;
                 }
 
                 result = line.Substring(1, length);

@@ -1,9 +1,22 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading;
+using CommonServiceLocator;
+using DraviTec.CoreApp.Configuration.Tests;
+using DraviTec.CoreApp.Infrastructure.ReportGeneration;
+using DraviTec.CoreApp.ObjectModel.ReportTO;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 using Microsoft.Practices.Composite.Events;
+using Microsoft.Practices.Composite.Presentation.Events;
+using Microsoft.Practices.Unity;
+using Microsoft.Reporting.WinForms;
+using Ralsatra.ApplicationFramework.Foundation.Composite.AsyncServices;
+using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Unity;
 using Xunit;
 
 namespace DraviTec.QCHTAppPlugins.Tests
@@ -42,6 +55,46 @@ namespace DraviTec.QCHTAppPlugins.Tests
             File.AppendAllLines(file, new[] { "D4,\"\"" });
             Assert.Empty(reader.ParseCSV(file));
             Assert.Equal(ErrorMessages.MessageKeys.CSVMandatoryFields_msg, Assert.Single(reader.GetErrorList()).MessageId);
+        }
+
+        [Fact]
+        public void RunReportIsSavedWithTheSamplesOfTheRun()
+        {
+            // As the run page does: the report generation announces the run's data sources, a
+            // report viewer is filled with them and the report is saved as PDF.
+            // The events deliver through the UI dispatcher and log through the logger of the
+            // service locator.
+            IUnityContainer locatorContainer = new UnityContainer();
+            locatorContainer.RegisterInstance<IDispatcher>(new InlineDispatcher());
+            locatorContainer.RegisterInstance<IRalsatraLoggerFacade>(new KitConfigurationServiceTests.RecordingLogger());
+            var locator = new UnityServiceLocator(locatorContainer);
+            ServiceLocator.SetLocatorProvider(() => locator);
+            var eventAggregator = new EventAggregator();
+            var service = new ReportGenerationService(eventAggregator, new InlineDispatcher());
+            var parameter = new ReportGenerationWorkerParameter { ReportFileNameForFooter = Path.Combine(this.folder, "Run1.pdf") };
+            parameter.SampleInformationList.Add(new ReactionResultsTO { SampleID = "Sample 1", Output = "B1:A1", Status = "Processed" });
+            parameter.SampleInformationList.Add(new ReactionResultsTO { SampleID = "Sample 2", Output = "B1:B1", Status = "Processed" });
+            var saved = new ManualResetEvent(false);
+            eventAggregator.GetEvent<ReportGenerationCompletedEvent>().Subscribe(
+                args =>
+                {
+                    var reportViewer = new ReportViewer();
+                    service.RefreshReport(reportViewer, args.DataSources);
+                    ReportHelper.SavePdf(reportViewer, args.ReportFileName);
+                    saved.Set();
+                },
+                ThreadOption.PublisherThread,
+                true,
+                null);
+
+            service.GenerateReportAsync(new ServiceHandle(), parameter);
+
+            Assert.True(saved.WaitOne(10000));
+            string report = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(parameter.ReportFileNameForFooter));
+            Assert.StartsWith("%PDF-", report);
+            Assert.Contains("(    SampleID: Sample 1) '", report);
+            Assert.Contains("(    SampleID: Sample 2) '", report);
+            Assert.EndsWith("%%EOF\n", report);
         }
     }
 }

@@ -52,7 +52,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // here.
             if (args.IsFailed)
             {
-                this.HandleWcfException(args.Exception);
+                // A run the engine failed carries no exception: the engine has shown its message.
+                if (args.Exception != null)
+                {
+                    this.HandleWcfException(args.Exception);
+                }
 
                 ////notifying validation error after closing the BusyDialog
                 if (this.BusyDialogViewModel is ViewModelBase &&

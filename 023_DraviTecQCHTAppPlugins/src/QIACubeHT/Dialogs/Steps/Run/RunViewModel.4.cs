@@ -382,11 +382,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                     this.GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.Auditable, new RalsatraMessage(LogMessages.MessageKeys.ExecuteRun_Completed));
 
-                    // The success event is published only after ExecuteRun returns. Remote
-                    // monitoring starts after that.
-                    _eventAggregator.GetEvent<ExecuteRunCompletedEvent>().Publish(new ExecuteRunCompletedEventArgs());
+                    // The completion event is published only after ExecuteRun returns. A failed
+                    // run comes back as null (the engine has reported why): it completes as failed,
+                    // and remote monitoring starts only for a run that has its tasks.
+                    _eventAggregator.GetEvent<ExecuteRunCompletedEvent>().Publish(new ExecuteRunCompletedEventArgs { IsFailed = this.RunTasksAndResults == null });
 
-                    StartRemoteRunMonitoring();
+                    if (this.RunTasksAndResults != null)
+                    {
+                        StartRemoteRunMonitoring();
+                    }
                     
                 }
                 catch (System.ServiceModel.EndpointNotFoundException ex)

@@ -42,6 +42,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             this.labwareZCalibrationViewModels = new RalsatraObservableList<ILabwareZCalibrationViewModel>();
             this.busyDialogViewModel = container.Resolve<IBusyDialogViewModel>();
             this.xyCalibratedEntries = new RalsatraObservableList<CalibrationWorkTableTO>();
+            this.CreateLocalCommands();
         }
     }
 }

@@ -41,6 +41,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
             this._busyDialogViewModel = container.Resolve<IBusyDialogViewModel>();
             this._spotSocketCalibrationWorkTableTOsCompleted = new RalsatraObservableList<CalibrationWorkTableTO>();
             this._socketLabelwareCalibrationWorkTableTOsCompleted = new RalsatraObservableList<CalibrationWorkTableTO>();
+            this.CreateLocalCommands();
         }
     }
 }

@@ -66,9 +66,15 @@ namespace DraviTec.QCHTCorePlugins.Service
             // assembly would report that assembly instead.
             PluginAssembly = Assembly.GetAssembly(GetType());
 
-            // The plug-in is offered only in the "Service" environment. This string is separate
-            // from ServiceIdentifier and Name, so changing one does not change the others.
+            // The plug-in is offered in the "Service" environment, and where the service tabs look
+            // for it: the maintenance and cleaning tabs in "Virtual Instrument", the system-check tab
+            // in "SystemCheckTab", the advanced tab in the environment its "env" app setting names
+            // (with the instrument, "QC_HT"). These strings are separate from ServiceIdentifier and
+            // Name, so changing one does not change the others.
             AvailableInEnvironments.Add(@"Service");
+            AvailableInEnvironments.Add(@"Virtual Instrument");
+            AvailableInEnvironments.Add(@"SystemCheckTab");
+            AvailableInEnvironments.Add(@"QC_HT");
         }
 
         #endregion

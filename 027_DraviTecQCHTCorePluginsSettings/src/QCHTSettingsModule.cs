@@ -42,6 +42,8 @@ namespace DraviTec.QCHTCorePlugins.Settings
             PluginAssembly = Assembly.GetAssembly(GetType());
 
             AvailableInEnvironments.Add("HIMKDMNDBJPFNNBOMFNDEJICLAPACOAKNIE");
+            // The main region looks for the settings plug-in in the configuration environment.
+            AvailableInEnvironments.Add("Config");
         }
 
         public override void Initialize()

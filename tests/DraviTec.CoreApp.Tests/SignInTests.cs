@@ -1,0 +1,84 @@
+namespace DraviTec.CoreApp.Tests
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Web.Security;
+
+    using Microsoft.Practices.Composite.Events;
+    using Ralsatra.ApplicationFramework.Foundation.Composite.Resources;
+    using Ralsatra.ApplicationFramework.TestSupport.Utility;
+    using Ralsatra.GalteLin;
+    using Ralsatra.GalteLin.Model;
+    using Ralsatra.GalteLin.Services;
+    using Ralsatra.GalteLin.Wrapper;
+    using Unity;
+
+    using DraviTec.CoreApp.Utility;
+    using Xunit;
+
+    public class SignInTests
+    {
+        /// <summary>
+        /// Under the application's configuration, on a copy of the Membership.sdf it ships: the
+        /// shipped administrator's first sign-in asks for a new password; a new user signs in, is
+        /// locked out by the fifth wrong password, and signs in again once activated.
+        /// </summary>
+        [Fact]
+        public void UsersSignInAndAreLockedOutAndUnlockedOnTheShippedMembershipDatabase()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "membership-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Membership.sdf"), Path.Combine(folder, "Membership.sdf"));
+            string workingDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                var container = new UnityContainer();
+                new QiaAuthModule(container).Initialize();
+                var authentication = container.Resolve<IAuthenticationService>();
+
+                AuthenticationResult administrator = authentication.CheckCredentials("Admin#123", "administrator");
+                Assert.Equal(AuthenticationStatus.PasswordExpired, administrator.Status);
+                Assert.Equal(new[] { "Administrator" }, administrator.Roles);
+
+                MembershipCreateStatus status;
+                container.Resolve<IMembershipWrapper>().CreateUser("jdoe", "Secret#1", "jdoe@lab.test", null, null, true, out status);
+                Assert.Equal(MembershipCreateStatus.Success, status);
+                container.Resolve<IRolesWrapper>().AddUserToRole("jdoe", "Operator");
+                Assert.Equal(AuthenticationStatus.Success, authentication.CheckCredentials("Secret#1", "jdoe").Status);
+
+                Assert.Equal(
+                    new[] { AuthenticationStatus.InvalidUserNameOrPassword, AuthenticationStatus.InvalidUserNameOrPassword, AuthenticationStatus.InvalidUserNameOrPassword, AuthenticationStatus.InvalidUserNameOrPassword, AuthenticationStatus.PasswordWrongTooManyTimes },
+                    Enumerable.Range(0, 5).Select(i => authentication.CheckCredentials("wrong#1", "jdoe").Status).ToArray());
+                Assert.Equal(AuthenticationStatus.PasswordWrongTooManyTimes, authentication.CheckCredentials("Secret#1", "jdoe").Status);
+
+                container.Resolve<IUserManagementService>().ActivateUser("jdoe");
+                Assert.Equal(AuthenticationStatus.Success, authentication.CheckCredentials("Secret#1", "jdoe").Status);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// The shipped role-permission table: the operator's, the administrator's and the service
+        /// user's (the role the session controller asks for) permissions.
+        /// </summary>
+        [Fact]
+        public void EachRoleGetsItsPermissionsFromTheShippedAssignment()
+        {
+            var permissionProvider = new PermissionProvider(new EventAggregator(), new ConsoleLogger());
+
+            Assert.Equal(new[] { "mayEnterHomeEnvironment", "mayEnterExperimentEnvironment" }, permissionProvider.GetPermissions(new[] { "Operator" }));
+            Assert.Equal(
+                new[] { "mayManageUsers", "mayRequestPasswordViaMail", "CalibrationConfigurationTabAccess", "ViewLabwareManagerTabPermission", "GeneralSettingsPermissionKey", "AdvancedSettingsUpdatePermissionName" },
+                permissionProvider.GetPermissions(new[] { "Administrator" }));
+            Assert.Equal(
+                new[] { "Maintenance_Execute", "Maintenance_Update", "CalibrationConfigurationTabAccess", "InstallationRecordsInstallInstrument", "COMMON_DIALOGS_CALIBRATION", "privilege_calibration", "463" },
+                permissionProvider.GetPermissions(new[] { Messages.ServiceUserKey }));
+        }
+    }
+}

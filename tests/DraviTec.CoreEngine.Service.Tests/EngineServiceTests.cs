@@ -33,7 +33,7 @@ namespace DraviTec.CoreEngine.Service.Tests
         public void LabwareOfTheLibraryIsListedAndFilteredForTheLabwareManager()
         {
             var labware = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement");
-            var all = new LabwareManagerFilterOption { Name = string.Empty, CategoryId = -1, ManufacturerId = -1, SocketName = "PD1", InstrumentName = InstalledDatabase.InstrumentName };
+            var all = new LabwareManagerFilterOption { Name = string.Empty, CategoryId = -1, ManufacturerId = -1, SocketName = "PD1", InstrumentName = "TalriTro" };
 
             IList<Plate> plates = labware.GetAllPlateForLabwareManager(all, false);
             all.Name = "384";
@@ -62,11 +62,11 @@ namespace DraviTec.CoreEngine.Service.Tests
         {
             var calibration = this.engine.Open<ICoreEngineCalibrationProxy>("Calibration");
 
-            bool before = calibration.TipRackCalibrationStatus("PD1");
-            calibration.SaveOrUpdateTipRackCalibration("PD1", "TR200", "service");
+            bool before = calibration.TipRackCalibrationStatus("A2");
+            calibration.SaveOrUpdateTipRackCalibration("A2", "TR200", "service");
 
             Assert.False(before);
-            Assert.True(calibration.TipRackCalibrationStatus("PD1"));
+            Assert.True(calibration.TipRackCalibrationStatus("A2"));
         }
 
         [Fact]

@@ -10,8 +10,8 @@ namespace DraviTec.CoreEngine.Service.Tests
 
     /// <summary>
     /// The engine started once for all tests as Program starts it from a console (simulation on,
-    /// as its configuration sets it), on an installed database in a folder of its own, and
-    /// reached over WCF on localhost at the addresses of the tests' configuration.
+    /// as its configuration sets it), on the databases the build ships (copied into a folder of
+    /// its own), and reached over WCF on localhost at the addresses of the tests' configuration.
     /// </summary>
     public sealed class RunningEngine : IDisposable
     {
@@ -27,7 +27,10 @@ namespace DraviTec.CoreEngine.Service.Tests
             Directory.CreateDirectory(this.Folder);
             AppDomain.CurrentDomain.SetData("DataDirectory", this.Folder);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            InstalledDatabase.Create(this.Folder);
+            foreach (string database in new[] { "CoreEngine.sdf", "AuditTrail.sdf" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, database), Path.Combine(this.Folder, database));
+            }
 
             Program.IsSimulation = true;
             this.serviceHost = new WCFServiceHost();

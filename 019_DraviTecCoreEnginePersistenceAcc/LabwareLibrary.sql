@@ -5,7 +5,7 @@
 -- VersionInfo table, which it reads with plain SQL.
 --
 -- What it holds: the instrument the engine's configuration names (TalriTro, type 2) with the
--- worktable sockets A1, A2 (tip racks), B1, B2, B3, C1, C2 (plates), M1 (the mixing block,
+-- worktable sockets (each its own socket definition) A1, A2 (tip racks), B1, B2, B3, C1, C2 (plates), M1 (the mixing block,
 -- socket id MixShaker) and R1 (the reagent block, socket id ReagentBlockPosition); the plates P96
 -- and P384 with their well layouts; the 1.5 ml tube T1500; the mixing-block and reagent-block
 -- adapters MB and RB (one segment of four T1500 positions each); the tips TIP50 and TIP200 with
@@ -68,16 +68,18 @@ CREATE TABLE VolumeProfileBase (Id  integer primary key autoincrement, LiquidCon
 INSERT INTO VersionInfo VALUES ('1.0', NULL, NULL, NULL, NULL);
 
 INSERT INTO Instrument (Id, Name, InstrumentType) VALUES (1, 'TalriTro', 2);
-INSERT INTO Socket (Id, SocketId, Name, SocketName, PosX, PosY, IsSplIF, InstrumentId) VALUES
-  (1, 'A1', 'A1', 'A1', 20, 20, 0, 1),
-  (2, 'A2', 'A2', 'A2', 160, 20, 0, 1),
-  (3, 'B1', 'B1', 'B1', 20, 120, 0, 1),
-  (4, 'B2', 'B2', 'B2', 160, 120, 0, 1),
-  (5, 'B3', 'B3', 'B3', 300, 220, 0, 1),
-  (6, 'C1', 'C1', 'C1', 20, 220, 0, 1),
-  (7, 'C2', 'C2', 'C2', 160, 220, 0, 1),
-  (8, 'MixShaker', 'M1', 'M1', 300, 20, 0, 1),
-  (9, 'ReagentBlockPosition', 'R1', 'R1', 300, 120, 0, 1);
+INSERT INTO SocketDefinition (Id, SocketDefinitionId, Name) VALUES
+  (1, 'A1', 'A1'), (2, 'A2', 'A2'), (3, 'B1', 'B1'), (4, 'B2', 'B2'), (5, 'B3', 'B3'), (6, 'C1', 'C1'), (7, 'C2', 'C2'), (8, 'M1', 'M1'), (9, 'R1', 'R1');
+INSERT INTO Socket (Id, SocketId, Name, SocketName, PosX, PosY, IsSplIF, InstrumentId, SocketDefinitionId) VALUES
+  (1, 'A1', 'A1', 'A1', 20, 20, 0, 1, 1),
+  (2, 'A2', 'A2', 'A2', 160, 20, 0, 1, 2),
+  (3, 'B1', 'B1', 'B1', 20, 120, 0, 1, 3),
+  (4, 'B2', 'B2', 'B2', 160, 120, 0, 1, 4),
+  (5, 'B3', 'B3', 'B3', 300, 220, 0, 1, 5),
+  (6, 'C1', 'C1', 'C1', 20, 220, 0, 1, 6),
+  (7, 'C2', 'C2', 'C2', 160, 220, 0, 1, 7),
+  (8, 'MixShaker', 'M1', 'M1', 300, 20, 0, 1, 8),
+  (9, 'ReagentBlockPosition', 'R1', 'R1', 300, 120, 0, 1, 9);
 
 INSERT INTO Manufacturer (Id, Name) VALUES (1, 'Ralsatra');
 INSERT INTO Category (Id, Name, Description) VALUES (1, 'Plate', NULL), (2, 'Tube', NULL), (3, 'Adapter', NULL);
@@ -124,11 +126,12 @@ INSERT INTO Tip (Id, TipId, Name, Capacity, Length) VALUES (1, 'TIP50', 'Tip 50 
 INSERT INTO TipRack (Id, TipRackId, Name, OriginX, OriginY, TipId, PlateLayoutId) VALUES (1, 'TR50', 'Tip rack 50 µl', 0, 0, 1, 1), (2, 'TR200', 'Tip rack 200 µl', 0, 0, 2, 1);
 INSERT INTO SocketTipRackMapping (SocketId, TipRackId) VALUES (1, 1), (2, 2);
 
--- The simulated instrument as calibrated.
+-- The simulated instrument as calibrated (the engine matches it by its serial number and by the
+-- type it records in UserId).
 INSERT INTO InstrumentSerialNumber (Id, SerialNumber, WasteBottleVolume, XCounter, YCounter, ZCounter, PCounter, PinchValveCounter, HEPAFilterLastService, VacuumFilterLastService, PipettorHeadLastService, PinchValveLastService, LastConnectedInstrument, InstrumentId, CalibratedInstrumentId) VALUES
   (1, '5092', 0, 0, 0, 0, 0, 0, '2024-01-01 00:00:00', '2024-01-01 00:00:00', '2024-01-01 00:00:00', '2024-01-01 00:00:00', 1, 1, 1);
-INSERT INTO CalibratedInstrument (Id, Comment1, Comment2, PipettorHeadId, UserId, IsAvailable, UpdatedOn, InsertDateTime, CalibrationTimeStamp, WorktableHeightCalibrationOffset, InstrumentId, ProductId, InstrumentSerialNumberId) VALUES
-  (1, '5092', 'TalriTro', 'H1', 'TalriTro', 1, '2024-01-01 00:00:00', '2024-01-01 00:00:00', '2024-01-01 00:00:00', 0, 1, 1, 1);
+INSERT INTO CalibratedInstrument (Id, PipettorHeadId, UserId, IsAvailable, UpdatedOn, InsertDateTime, CalibrationTimeStamp, WorktableHeightCalibrationOffset, InstrumentId, ProductId, InstrumentSerialNumberId) VALUES
+  (1, 'H1', 'TalriTro', 1, '2024-01-01 00:00:00', '2024-01-01 00:00:00', '2024-01-01 00:00:00', 0, 1, 1, 1);
 INSERT INTO EjectorPosition (CalibratedInstrumentId, UserId, PosX, PosY, PosZ, UpdatedOn) VALUES (1, NULL, 450, 20, 70, '2024-01-01 00:00:00');
 INSERT INTO ExecutionDurationMethods (Id, MethodName, NumberOfDataSets, InstrumentId) VALUES (1, 'LossOfStepsAxis', 1, 1);
 INSERT INTO ExecutionDuration (Duration, FloatingAverage, UpdatedOn, ExecutionDurationMethodsId) VALUES (460, 460, '2024-01-01 00:00:00', 1);

@@ -5,12 +5,18 @@ namespace DraviTec.CoreEngine.InventoryManagement
     using EO = ObjectModel.Worktable;
 
     /// <summary>
-    /// Turns the engine's labware entities into the labware the application is sent.
+    /// Turns the engine's labware entities into the labware the application is sent; null for no
+    /// entity (an unknown id).
     /// </summary>
     public static class DataTransformation
     {
         public static Worktable.Plate ConvertPlate(EO.Plate plate, bool isPlateImage)
         {
+            if (plate == null)
+            {
+                return null;
+            }
+
             Worktable.Plate result = new Worktable.Plate
             {
                 PlateId = plate.PlateId,
@@ -37,6 +43,11 @@ namespace DraviTec.CoreEngine.InventoryManagement
 
         public static Worktable.Tube ConvertTube(EO.Tube tube, bool showTubeImage)
         {
+            if (tube == null)
+            {
+                return null;
+            }
+
             Worktable.Tube result = new Worktable.Tube
             {
                 TubeId = tube.TubeId,
@@ -57,6 +68,11 @@ namespace DraviTec.CoreEngine.InventoryManagement
 
         public static Worktable.Adapter ConvertAdapter(EO.Adapter adapter)
         {
+            if (adapter == null)
+            {
+                return null;
+            }
+
             return new Worktable.Adapter
             {
                 AdapterId = adapter.AdapterId,
@@ -74,6 +90,11 @@ namespace DraviTec.CoreEngine.InventoryManagement
 
         public static Worktable.TipRack ConvertTipRack(EO.TipRack tipRack)
         {
+            if (tipRack == null)
+            {
+                return null;
+            }
+
             return new Worktable.TipRack
             {
                 TipRackId = tipRack.TipRackId,

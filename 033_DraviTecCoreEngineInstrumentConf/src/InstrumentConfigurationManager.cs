@@ -515,11 +515,12 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
         }
 
         /// <summary>
-        /// The positions of the adapter, over all its segments.
+        /// The positions of the adapter, over all its segments; null for an unknown adapter.
         /// </summary>
         public List<Position> GetAdapterPositions(string adapterId)
         {
-            return InventoryManagement.GetAdapterFromDB(adapterId).SegmentList.SelectMany(s => s.AdapterPositionList)
+            var adapter = InventoryManagement.GetAdapterFromDB(adapterId);
+            return adapter == null ? null : adapter.SegmentList.SelectMany(s => s.AdapterPositionList)
                 .Select(p => new Position { Label = p.Label, PosX = p.PosX, PosY = p.PosY }).ToList();
         }
 

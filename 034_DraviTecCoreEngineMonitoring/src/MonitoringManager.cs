@@ -255,10 +255,16 @@ namespace DraviTec.CoreEngine.Monitoring
         #region Private Methods
 
         /// <summary>
-        /// The log category of the same name, the core engine category for the engine's own parts.
+        /// The log category of the same name, the core engine category for the engine's own parts;
+        /// the hardware communication goes to the category the hardware log takes (HardwareError).
         /// </summary>
         private static RalsatraLogCategory ToLogCategory(CoreEngineLogCategory logCategory)
         {
+            if (logCategory == CoreEngineLogCategory.Hardware)
+            {
+                return RalsatraLogCategory.HardwareError;
+            }
+
             RalsatraLogCategory category;
             return Enum.TryParse(logCategory.ToString(), out category) ? category : RalsatraLogCategory.CoreEngine;
         }

@@ -62,7 +62,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Tests
                     VacuumFilterLastService = DateTime.Now,
                     PinchValveLastService = DateTime.Now
                 };
-                var calibrated = new CalibratedInstrument { Instrument = instrument, InstrumentSerialNumber = serialNumber, Comment1 = "SN1", PipettorHeadId = "H1", UpdatedOn = DateTime.Now };
+                var calibrated = new CalibratedInstrument { Instrument = instrument, InstrumentSerialNumber = serialNumber, PipettorHeadId = "H1", UpdatedOn = DateTime.Now };
                 session.Save(serialNumber);
                 session.Save(calibrated);
                 transaction.Commit();

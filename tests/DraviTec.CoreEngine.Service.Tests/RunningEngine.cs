@@ -6,6 +6,8 @@ namespace DraviTec.CoreEngine.Service.Tests
     using System.IO;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
+    using System.Threading;
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Settings;
     using Xunit;
 
     /// <summary>
@@ -19,7 +21,7 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         private const string TcpAddress = "net.tcp://127.0.0.1:18732/DraviTecCoreEngine/";
 
-        private readonly WCFServiceHost serviceHost;
+        private WCFServiceHost serviceHost;
 
         public RunningEngine()
         {
@@ -38,6 +40,38 @@ namespace DraviTec.CoreEngine.Service.Tests
         }
 
         public string Folder { get; private set; }
+
+        /// <summary>
+        /// Stops the engine and starts it again on the same database, as the program's next start.
+        /// </summary>
+        public void Restart()
+        {
+            this.serviceHost.Stop();
+            this.serviceHost.Dispose();
+
+            // A thread of its own, as a new process has: nothing of this thread's calls is current there.
+            var start = new Thread(() =>
+            {
+                this.serviceHost = new WCFServiceHost();
+                this.serviceHost.Start();
+            });
+            start.Start();
+            start.Join();
+        }
+
+        /// <summary>
+        /// What the engine has written to one of its logs (Main, Error, Hardware) from the given
+        /// length on.
+        /// </summary>
+        public static string Log(string name, long from = 0)
+        {
+            using (var stream = new FileStream(Path.Combine(GlobalApplicationSettings.LogDirectoryPath, "CoreEngine-" + name + ".log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream))
+            {
+                stream.Position = from;
+                return reader.ReadToEnd();
+            }
+        }
 
         /// <summary>
         /// A channel to one of the engine's request-reply endpoints.

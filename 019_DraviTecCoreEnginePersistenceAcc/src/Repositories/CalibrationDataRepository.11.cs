@@ -61,7 +61,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             }
             else
             {
-                // A fresh object is merged rather than the incoming one. The instrument is
+                // A fresh object is saved rather than the incoming one. The instrument is
                 // attached only by its Id, so no other instrument fields are written.
                 var newVolumeCalibration = new VolumeCalibration();
                 newVolumeCalibration.Id = volumeCalibration.Id;
@@ -69,9 +69,10 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 Thread.Sleep(1);
                 newVolumeCalibration.UpdatedOn = DateTime.Now;
                 newVolumeCalibration.UserId = volumeCalibration.UserId;
-                // Merge returns the persistent copy. Its Id, not the incoming object's, is the one
-                // the child values must reference.
-                var calibrationId = this.Session.Merge(newVolumeCalibration).Id;
+                // Saving inserts the row at once, so its Id is the one the child values reference
+                // (a merged copy gets its Id only when the session flushes).
+                this.Session.Save(newVolumeCalibration);
+                var calibrationId = newVolumeCalibration.Id;
 
                 foreach (var item in volumeCalibration.VolumeCalibrationValues)
                 {

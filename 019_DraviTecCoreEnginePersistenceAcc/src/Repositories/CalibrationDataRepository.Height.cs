@@ -126,7 +126,8 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 newVolumeCalibration.UserId = volumeCalibration.UserId;
                 newVolumeCalibration.UpdatedOn = DateTime.Now;
                 newVolumeCalibration.CalibrationDate = newVolumeCalibration.UpdatedOn;
-                calibrationId = this.Session.Merge(newVolumeCalibration).Id;
+                this.Session.Save(newVolumeCalibration);
+                calibrationId = newVolumeCalibration.Id;
             }
 
             foreach (var item in volumeCalibration.VolumeCalibrationValues)

@@ -24,9 +24,22 @@ namespace DraviTec.CoreEngine.ObjectModel.Calibration
             this.VolumeCalibrationList = new RalsatraObservableList<VolumeCalibration>();
         }
 
-        public string Comment1 { get; set; }
+        /// <summary>
+        /// The serial number of the instrument, which a connected instrument is matched by.
+        /// </summary>
+        public string Comment1
+        {
+            get { return this.InstrumentSerialNumber == null ? null : this.InstrumentSerialNumber.SerialNumber; }
+        }
 
-        public string Comment2 { get; set; }
+        /// <summary>
+        /// The instrument type as the text the engine records in UserId, which a connected
+        /// instrument is matched by.
+        /// </summary>
+        public string Comment2
+        {
+            get { return this.UserId; }
+        }
 
         public string PipettorHeadId { get; set; }
 

@@ -1,0 +1,3 @@
+-- The configuration installer runs this script in a new Lua state with nothing registered in
+-- it, after the labware library update and before the kit files are copied, and reads nothing
+-- back; an error in it fails the installation (LUA_Error). This release has no additional tasks.

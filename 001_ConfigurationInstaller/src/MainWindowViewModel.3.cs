@@ -230,7 +230,7 @@ namespace ConfigurationInstaller
             // Accessories count toward "not empty" even though no accessory loop follows.
             if (pLEAdapterList.Count == 0 && pLEAccessoryList.Count == 0 && pLEPlateList.Count == 0 && pLETubeList.Count == 0)
             {
-                System.Windows.MessageBox.Show(ConfigurationInstaller.Resources.ErrorMessages.PlateLL_Empty.ToString(), ConfigurationInstaller.Resources.ErrorMessages.Message.ToString(), MessageBoxButton.OK, MessageBoxImage.Information);
+                this.ShowPlateLLEmptyMessage();
                 return;
             }
             this.LoadExistingLabwareDatabase();
@@ -326,6 +326,15 @@ namespace ConfigurationInstaller
             }
             #endregion
         }       
+
+        /// <summary>
+        /// The message box stands in a method of its own, so that the merge above also runs where
+        /// WPF does not load (the message box is loaded only when it is shown).
+        /// </summary>
+        private void ShowPlateLLEmptyMessage()
+        {
+            System.Windows.MessageBox.Show(ConfigurationInstaller.Resources.ErrorMessages.PlateLL_Empty.ToString(), ConfigurationInstaller.Resources.ErrorMessages.Message.ToString(), MessageBoxButton.OK, MessageBoxImage.Information);
+        }
        
     }
 }

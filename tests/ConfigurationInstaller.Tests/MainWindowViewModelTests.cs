@@ -40,8 +40,7 @@ namespace ConfigurationInstaller.Tests
                 container.RegisterInstance(databases.Logger);
                 container.RegisterInstance(LabwareDatabases.Stand<IUnitOfWorkFactory>.In(call => LabwareDatabases.Stand<IUnitOfWork>.In(c => null)));
 
-                // The steps of UpdateLabwareLibraryDb for one tube (that method itself also holds
-                // a WPF message box, which does not load here).
+                // The steps of UpdateLabwareLibraryDb for one tube.
                 Call(viewModel, "LoadPlateLabwareLibraryDatabase");
                 Call(viewModel, "LoadExistingLabwareDatabase");
                 var bundled = container.Resolve<ITubeRepositoryProxy>().FillPleTubes().Single();

@@ -84,6 +84,9 @@ INSERT INTO Socket (Id, SocketId, Name, SocketName, PosX, PosY, IsSplIF, Instrum
 INSERT INTO Manufacturer (Id, Name) VALUES (1, 'Ralsatra');
 INSERT INTO Category (Id, Name, Description) VALUES (1, 'Plate', NULL), (2, 'Tube', NULL), (3, 'Adapter', NULL);
 INSERT INTO InstrumentImage (Id, ImageName, "Image") VALUES (1, 'Blank', X'');
+-- Shapes and linear volume profiles: the installer reads labware with its shapes and a plate with its
+-- container's profile (inner joins).
+INSERT INTO Shape (Id, Name) VALUES (1, 'Rectangular'), (2, 'Round');
 
 -- Well layouts, column by column (A1, B1, ... H1, A2, ...), positions in mm from the plate's origin.
 INSERT INTO PlateLayout (Id, Name, GenericLabellingDescription) VALUES (1, '96 (8 x 12)', NULL), (2, '384 (16 x 24)', NULL);
@@ -94,14 +97,16 @@ WITH RECURSIVE col(c) AS (SELECT 1 UNION ALL SELECT c + 1 FROM col WHERE c < 24)
 INSERT INTO PlatePosition (Label, PosX, PosY, Name, PlateLayoutId)
   SELECT char(64 + r) || c, 12.13 + (c - 1) * 4.5, 8.99 + (r - 1) * 4.5, char(64 + r) || c, 2 FROM col, row ORDER BY c, r;
 
-INSERT INTO LiquidContainerSpec (Id, Capacity, NominalCapacity, DeadVolume, AllowLevelSensing, EjectionOnly, MaximalTipSize, MaximalAirEjectVolume, AllowOptimalHeightCalibration, OptimalDeadVolume, ExtendX, ExtendY, ExtendZ, EjectionOffsetOverwriteMM, AbsHeightAt100Percent, AllowAutomaticHeightCalibration) VALUES
-  (1, 200, 200, 10, 1, 0, 200, 20, 0, 10, 127.76, 85.48, 15, 0, 14, 0),
-  (2, 50, 50, 5, 1, 0, 50, 10, 0, 5, 127.76, 85.48, 11, 0, 10, 0),
-  (3, 1500, 1500, 50, 1, 0, 200, 50, 0, 50, 10.8, 10.8, 38, 0, 36, 0);
+INSERT INTO LiquidContainerSpec (Id, Capacity, NominalCapacity, DeadVolume, AllowLevelSensing, EjectionOnly, MaximalTipSize, MaximalAirEjectVolume, AllowOptimalHeightCalibration, OptimalDeadVolume, ExtendX, ExtendY, ExtendZ, EjectionOffsetOverwriteMM, AbsHeightAt100Percent, AllowAutomaticHeightCalibration, ShapeId) VALUES
+  (1, 200, 200, 10, 1, 0, 200, 20, 0, 10, 127.76, 85.48, 15, 0, 14, 0, 2),
+  (2, 50, 50, 5, 1, 0, 50, 10, 0, 5, 127.76, 85.48, 11, 0, 10, 0, 2),
+  (3, 1500, 1500, 50, 1, 0, 200, 50, 0, 50, 10.8, 10.8, 38, 0, 36, 0, 2);
+INSERT INTO VolumeProfileBase (LiquidContainerSpecId, VolumePercent, HeightPercent, IsCalculated) VALUES
+  (1, 0, 0, 0), (1, 100, 100, 0), (2, 0, 0, 0), (2, 100, 100, 0), (3, 0, 0, 0), (3, 100, 100, 0);
 
-INSERT INTO Plate (Id, PlateId, Name, PartNo, RalsatraMaterialNumber, OriginX, OriginY, NeedsAdapter, SocketExtensionX, SocketExtensionY, Description, XYCalibrationPositionId, ImageId, CategoryId, PlateLayoutId, ManufacturerId, LiquidContainerSpecId, AllowHeightCalibration) VALUES
-  (1, 'P96', 'Plate 96', NULL, NULL, 0, 0, 0, 0, 0, '96-well plate, 200 µl wells', 1, 1, 1, 1, 1, 1, 1),
-  (2, 'P384', 'Plate 384', NULL, NULL, 0, 0, 0, 0, 0, '384-well plate, 50 µl wells', 97, 1, 1, 2, 1, 2, 1);
+INSERT INTO Plate (Id, PlateId, Name, PartNo, RalsatraMaterialNumber, OriginX, OriginY, NeedsAdapter, SocketExtensionX, SocketExtensionY, Description, XYCalibrationPositionId, ImageId, CategoryId, PlateLayoutId, ManufacturerId, LiquidContainerSpecId, AllowHeightCalibration, ShapeId) VALUES
+  (1, 'P96', 'Plate 96', NULL, NULL, 0, 0, 0, 0, 0, '96-well plate, 200 µl wells', 1, 1, 1, 1, 1, 1, 1, 1),
+  (2, 'P384', 'Plate 384', NULL, NULL, 0, 0, 0, 0, 0, '384-well plate, 50 µl wells', 97, 1, 1, 2, 1, 2, 1, 1);
 INSERT INTO SocketPlateMapping (SocketId, PlateId) VALUES (3, 1), (4, 1), (5, 1), (6, 1), (7, 1), (6, 2), (7, 2);
 INSERT INTO AvailablePlate (IsAvailable, IsCurrentlyAvailable, PlateId) VALUES (1, 1, 1), (1, 1, 2);
 
@@ -111,9 +116,9 @@ INSERT INTO AvailableTube (IsAvailable, IsCurrentlyAvailable, TubeId) VALUES (1,
 
 -- The mixing block (socket M1) and the reagent block (socket R1): one segment of four positions
 -- each, taking the 1.5 ml tube filled up to 1000 µl.
-INSERT INTO Adapter (Id, AdapterId, Name, PartNo, RalsatraMaterialNumber, OriginX, OriginY, SocketExtensionX, SocketExtensionY, Description, XYCalibrationPositionId, ImageId, CategoryId, ManufacturerId) VALUES
-  (1, 'MB', 'Mixing block', NULL, NULL, 0, 0, 0, 0, 'Mixing block, 4 x 1.5 ml tubes', 1, 1, 3, 1),
-  (2, 'RB', 'Reagent block', NULL, NULL, 0, 0, 0, 0, 'Reagent block, 4 x 1.5 ml tubes', 5, 1, 3, 1);
+INSERT INTO Adapter (Id, AdapterId, Name, PartNo, RalsatraMaterialNumber, OriginX, OriginY, SocketExtensionX, SocketExtensionY, Description, XYCalibrationPositionId, ImageId, CategoryId, ManufacturerId, ShapeId) VALUES
+  (1, 'MB', 'Mixing block', NULL, NULL, 0, 0, 0, 0, 'Mixing block, 4 x 1.5 ml tubes', 1, 1, 3, 1, 1),
+  (2, 'RB', 'Reagent block', NULL, NULL, 0, 0, 0, 0, 'Reagent block, 4 x 1.5 ml tubes', 5, 1, 3, 1, 1);
 INSERT INTO Segment (Id, AdapterId) VALUES (1, 1), (2, 2);
 INSERT INTO AdapterPosition (Id, Label, PosX, PosY, Name, SegmentId) VALUES
   (1, 'A1', 10, 10, 'A1', 1), (2, 'A2', 30, 10, 'A2', 1), (3, 'A3', 50, 10, 'A3', 1), (4, 'A4', 70, 10, 'A4', 1),

@@ -15,8 +15,9 @@ namespace ConfigurationInstaller.Tests
     using Configuration = NHibernate.Cfg.Configuration;
 
     /// <summary>
-    /// The two labware databases the installer works on, new and empty in a folder of their own:
-    /// the bundled "PLE-LL.sdf" and the copied "LabwareLibrary.sdf", each with a session factory,
+    /// The two labware databases the installer works on, new and empty or copies of the shipped
+    /// bundle, in a folder of their own: the bundled "PLE-LL.sdf" and the copied
+    /// "LabwareLibrary.sdf", each with a session factory,
     /// handed out by name as the engine's session factory proxy does.
     /// </summary>
     public sealed class LabwareDatabases : IDisposable
@@ -26,7 +27,8 @@ namespace ConfigurationInstaller.Tests
 
         private readonly Dictionary<string, ISessionFactory> factories = new Dictionary<string, ISessionFactory>();
 
-        public LabwareDatabases()
+        /// <param name="shipped">The shipped bundle, which both databases then start as; null for new ones.</param>
+        public LabwareDatabases(string shipped = null)
         {
             this.Folder = Path.Combine(Path.GetTempPath(), "installer-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(this.Folder);
@@ -34,9 +36,16 @@ namespace ConfigurationInstaller.Tests
             foreach (string name in new[] { Bundled, Library })
             {
                 string connectionString = "Data Source=|DataDirectory|\\" + name;
-                using (var engine = new SqlCeEngine(connectionString))
+                if (shipped != null)
                 {
-                    engine.CreateDatabase();
+                    File.Copy(shipped, Path.Combine(this.Folder, name));
+                }
+                else
+                {
+                    using (var engine = new SqlCeEngine(connectionString))
+                    {
+                        engine.CreateDatabase();
+                    }
                 }
 
                 var configuration = new Configuration();
@@ -47,7 +56,11 @@ namespace ConfigurationInstaller.Tests
                 configuration.SetProperty(NHibernate.Cfg.Environment.QuerySubstitutions, "true 1, false 0");
                 configuration.SetProperty(NHibernate.Cfg.Environment.Hbm2ddlKeyWords, "auto-quote");
                 configuration.AddAssembly("DraviTec.CoreEngine.ObjectModel");
-                new SchemaExport(configuration).Create(false, true);
+                if (shipped == null)
+                {
+                    new SchemaExport(configuration).Create(false, true);
+                }
+
                 this.factories.Add(name, configuration.BuildSessionFactory());
             }
 
@@ -73,6 +86,18 @@ namespace ConfigurationInstaller.Tests
                 }
 
                 transaction.Commit();
+            }
+        }
+
+        /// <summary>Runs a statement on the named database, its one value given as @id.</summary>
+        public void Execute(string name, string sql, string id)
+        {
+            using (var connection = new SqlCeConnection("Data Source=" + Path.Combine(this.Folder, name)))
+            using (var command = new SqlCeCommand(sql, connection))
+            {
+                command.Parameters.AddWithValue("@id", id);
+                connection.Open();
+                command.ExecuteNonQuery();
             }
         }
 

@@ -27,27 +27,34 @@ namespace ConfigurationInstaller.Tests
         }
 
         [Fact]
-        public void LibraryUpdateTakesTheBundledValuesOfAnInstalledTube()
+        public void LabwareMergeUpdatesAndAddsTheShippedLabwareById()
         {
-            using (var databases = new LabwareDatabases())
+            using (var databases = new LabwareDatabases(ShippedInputsTests.Shipped(typeof(MainWindowViewModel), "DefaultRuntimeLLPath")))
             {
-                databases.Store(LabwareDatabases.Bundled, RepositoryProxyTests.Tube("T1", "Bundled"));
-                databases.Store(LabwareDatabases.Library, RepositoryProxyTests.Tube("T1", "Installed"));
                 var viewModel = new MainWindowViewModel();
-                // What the persistence module registers when the installer starts it.
+                // What the installer's start and the persistence module register.
+                ConfigurationInstaller.Logger.InitializeLogger(databases.Folder);
                 var container = (IUnityContainer)typeof(MainWindowViewModel).GetField("container", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewModel);
                 container.RegisterInstance(databases.SessionFactoryProxy);
                 container.RegisterInstance(databases.Logger);
                 container.RegisterInstance(LabwareDatabases.Stand<IUnitOfWorkFactory>.In(call => LabwareDatabases.Stand<IUnitOfWork>.In(c => null)));
+                var tubes = container.Resolve<ITubeRepositoryProxy>();
+                var plates = container.Resolve<IPlateRepositoryProxy>();
+                Tube tube = tubes.FillPleTubes().First();
+                Plate plate = plates.FillPlates().Last();
+                // The library as an older bundle left it: the tube under another name, the plate missing.
+                databases.Execute(LabwareDatabases.Library, "UPDATE Tube SET Name = 'Installed' WHERE TubeId = @id", tube.TubeId);
+                foreach (string table in new[] { "SocketPlateMapping", "AvailablePlate" })
+                {
+                    databases.Execute(LabwareDatabases.Library, "DELETE FROM " + table + " WHERE PlateId IN (SELECT Id FROM Plate WHERE PlateId = @id)", plate.PlateId);
+                }
 
-                // The steps of UpdateLabwareLibraryDb for one tube.
-                Call(viewModel, "LoadPlateLabwareLibraryDatabase");
-                Call(viewModel, "LoadExistingLabwareDatabase");
-                var bundled = container.Resolve<ITubeRepositoryProxy>().FillPleTubes().Single();
-                var installed = container.Resolve<ITubeRepositoryProxy>().FillLLTubes().Single();
-                Call(viewModel, "UpdateExistingTube", installed, bundled);
+                databases.Execute(LabwareDatabases.Library, "DELETE FROM Plate WHERE PlateId = @id", plate.PlateId);
 
-                Assert.Equal("Bundled", container.Resolve<ITubeRepositoryProxy>().FillLLTubes().Single().Name);
+                Call(viewModel, "UpdateLabwareLibraryDb");
+
+                Assert.Equal(tube.Name, tubes.FillLLTubes().Single(t => t.TubeId == tube.TubeId).Name);
+                Assert.Equal(plates.FillPlates().Select(p => p.PlateId), plates.FillLLPlates().Select(p => p.PlateId));
             }
         }
 

@@ -72,7 +72,8 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Services
             PersistenceConfigurationSection config = (PersistenceConfigurationSection) ConfigurationManager.GetSection(Constants.Entry.PersistenceConfig);
             SqlCeConnectionStringBuilder databaseConnectionStringBuilder;
 
-            // Any other name, including null, selects the main database.
+            // A null or empty name selects the main database, any other name the database file of
+            // that name beside it (the name IsProductionDatabaseName compares, e.g. "PLE-LL.sdf").
             if (databaseName == Constants.General.AuditTrail)
             {
                 string auditTrailConnectionString = ConfigurationManager.ConnectionStrings[config.AuditTrailConnectionStringName].ConnectionString;
@@ -82,6 +83,11 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Services
             {
                 string connectionString = ConfigurationManager.ConnectionStrings[config.ConnectionStringName].ConnectionString;
                 databaseConnectionStringBuilder = new SqlCeConnectionStringBuilder(connectionString);
+                if (!string.IsNullOrEmpty(databaseName))
+                {
+                    string dataSource = databaseConnectionStringBuilder.DataSource;
+                    databaseConnectionStringBuilder.DataSource = dataSource.Substring(0, dataSource.LastIndexOf('\\') + 1) + databaseName;
+                }
             }
            
             return databaseConnectionStringBuilder.ToString();

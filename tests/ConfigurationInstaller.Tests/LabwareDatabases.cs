@@ -3,94 +3,63 @@
 namespace ConfigurationInstaller.Tests
 {
     using System;
-    using System.Collections.Generic;
+    using System.Configuration;
     using System.Data.SqlServerCe;
     using System.IO;
-    using System.Runtime.Remoting.Messaging;
-    using System.Runtime.Remoting.Proxies;
-    using DraviTec.CoreEngine.Infrastructure.Interfaces;
-    using NHibernate;
-    using NHibernate.Tool.hbm2ddl;
-    using Ralsatra.ApplicationFramework.Foundation.Logging;
-    using Configuration = NHibernate.Cfg.Configuration;
+    using System.Reflection;
+    using Unity;
 
     /// <summary>
-    /// The two labware databases the installer works on, new and empty or copies of the shipped
-    /// bundle, in a folder of their own: the bundled "PLE-LL.sdf" and the copied
-    /// "LabwareLibrary.sdf", each with a session factory,
-    /// handed out by name as the engine's session factory proxy does.
+    /// The installer as its start and OnOkExecute set it up, from its shipped configuration (the
+    /// test project's App.config is 001's), before its labware merge: the shipped bundle as
+    /// "PLE-LL.sdf" and as the copied library "LabwareLibrary.sdf", in a folder of their own.
     /// </summary>
     public sealed class LabwareDatabases : IDisposable
     {
         public const string Bundled = "PLE-LL.sdf";
         public const string Library = "LabwareLibrary.sdf";
 
-        private readonly Dictionary<string, ISessionFactory> factories = new Dictionary<string, ISessionFactory>();
-
-        /// <param name="shipped">The shipped bundle, which both databases then start as; null for new ones.</param>
-        public LabwareDatabases(string shipped = null)
+        public LabwareDatabases()
         {
             this.Folder = Path.Combine(Path.GetTempPath(), "installer-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(this.Folder);
             AppDomain.CurrentDomain.SetData("DataDirectory", this.Folder);
             foreach (string name in new[] { Bundled, Library })
             {
-                string connectionString = "Data Source=|DataDirectory|\\" + name;
-                if (shipped != null)
-                {
-                    File.Copy(shipped, Path.Combine(this.Folder, name));
-                }
-                else
-                {
-                    using (var engine = new SqlCeEngine(connectionString))
-                    {
-                        engine.CreateDatabase();
-                    }
-                }
-
-                var configuration = new Configuration();
-                configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionDriver, "NHibernate.Driver.SqlServerCeDriver");
-                configuration.SetProperty(NHibernate.Cfg.Environment.Dialect, "NHibernate.Dialect.SQLiteDialect");
-                configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionString, connectionString);
-                configuration.SetProperty(NHibernate.Cfg.Environment.CurrentSessionContextClass, "thread_static");
-                configuration.SetProperty(NHibernate.Cfg.Environment.QuerySubstitutions, "true 1, false 0");
-                configuration.SetProperty(NHibernate.Cfg.Environment.Hbm2ddlKeyWords, "auto-quote");
-                configuration.AddAssembly("DraviTec.CoreEngine.ObjectModel");
-                if (shipped == null)
-                {
-                    new SchemaExport(configuration).Create(false, true);
-                }
-
-                this.factories.Add(name, configuration.BuildSessionFactory());
+                File.Copy(ShippedInputsTests.Shipped(typeof(MainWindowViewModel), "DefaultRuntimeLLPath"), Path.Combine(this.Folder, name));
             }
 
-            this.SessionFactoryProxy = Stand<ISessionFactoryProxy>.In(call => call.MethodName == "GetFactory" ? this.factories[(string)call.InArgs[0]] : null);
-            this.Logger = Stand<IRalsatraLoggerFacade>.In(call => null);
+            // The connection strings the start adds (ModifyAndEncryptConfigFile, whose DPAPI protection
+            // is Windows-only), here in Mono's configuration in memory, with the files in this folder.
+            if (ConfigurationManager.ConnectionStrings["SqlServerCeIdentDb"] == null)
+            {
+                ConfigurationManager.ConnectionStrings.Add(new ConnectionStringSettings("SqlCePLELLDb", "Data Source=|DataDirectory|\\" + Bundled));
+                ConfigurationManager.ConnectionStrings.Add(new ConnectionStringSettings("SqlServerCeIdentDb", "Data Source=|DataDirectory|\\" + Library));
+            }
+
+            // Started in its folder, where hibernate.cfg.xml ships.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Logger.InitializeLogger(this.Folder);
+            this.ViewModel = new MainWindowViewModel();
+            this.Container = (IUnityContainer)typeof(MainWindowViewModel).GetField("container", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this.ViewModel);
+            Logger.RegisterInstance(this.Container);
+            this.Call("InitializePersistenceAccess");
         }
 
         public string Folder { get; private set; }
 
-        public ISessionFactoryProxy SessionFactoryProxy { get; private set; }
+        public MainWindowViewModel ViewModel { get; private set; }
 
-        public IRalsatraLoggerFacade Logger { get; private set; }
+        public IUnityContainer Container { get; private set; }
 
-        /// <summary>Stores the entities in the named database, as the bundle or the library holds them.</summary>
-        public void Store(string name, params object[] entities)
+        /// <summary>Runs a private step of the view model.</summary>
+        public void Call(string method)
         {
-            using (ISession session = this.factories[name].OpenSession())
-            using (ITransaction transaction = session.BeginTransaction())
-            {
-                foreach (object entity in entities)
-                {
-                    session.Save(entity);
-                }
-
-                transaction.Commit();
-            }
+            typeof(MainWindowViewModel).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.ViewModel, null);
         }
 
         /// <summary>Runs a statement on the named database, its one value given as @id.</summary>
-        public void Execute(string name, string sql, string id)
+        public void Execute(string name, string sql, object id)
         {
             using (var connection = new SqlCeConnection("Data Source=" + Path.Combine(this.Folder, name)))
             using (var command = new SqlCeCommand(sql, connection))
@@ -103,40 +72,12 @@ namespace ConfigurationInstaller.Tests
 
         public void Dispose()
         {
-            foreach (ISessionFactory factory in this.factories.Values)
-            {
-                factory.Close();
-            }
-
             try
             {
                 Directory.Delete(this.Folder, true);
             }
             catch (IOException)
             {
-            }
-        }
-
-        /// <summary>An interface implementation whose calls all go to one function.</summary>
-        internal class Stand<T> : RealProxy
-        {
-            private readonly Func<IMethodCallMessage, object> answer;
-
-            private Stand(Func<IMethodCallMessage, object> answer)
-                : base(typeof(T))
-            {
-                this.answer = answer;
-            }
-
-            public static T In(Func<IMethodCallMessage, object> answer)
-            {
-                return (T)new Stand<T>(answer).GetTransparentProxy();
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                return new ReturnMessage(this.answer(call), null, 0, call.LogicalCallContext, call);
             }
         }
     }

@@ -1,12 +1,8 @@
 namespace ConfigurationInstaller.Tests
 {
     using System.Linq;
-    using System.Reflection;
     using ConfigurationInstaller.RepositoryProxy;
-    using DraviTec.CoreEngine.Infrastructure.Interfaces;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
-    using Ralsatra.ApplicationFramework.Foundation.Data;
-    using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Unity;
     using Xunit;
 
@@ -29,17 +25,10 @@ namespace ConfigurationInstaller.Tests
         [Fact]
         public void LabwareMergeUpdatesAndAddsTheShippedLabwareById()
         {
-            using (var databases = new LabwareDatabases(ShippedInputsTests.Shipped(typeof(MainWindowViewModel), "DefaultRuntimeLLPath")))
+            using (var databases = new LabwareDatabases())
             {
-                var viewModel = new MainWindowViewModel();
-                // What the installer's start and the persistence module register.
-                ConfigurationInstaller.Logger.InitializeLogger(databases.Folder);
-                var container = (IUnityContainer)typeof(MainWindowViewModel).GetField("container", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewModel);
-                container.RegisterInstance(databases.SessionFactoryProxy);
-                container.RegisterInstance(databases.Logger);
-                container.RegisterInstance(LabwareDatabases.Stand<IUnitOfWorkFactory>.In(call => LabwareDatabases.Stand<IUnitOfWork>.In(c => null)));
-                var tubes = container.Resolve<ITubeRepositoryProxy>();
-                var plates = container.Resolve<IPlateRepositoryProxy>();
+                var tubes = databases.Container.Resolve<ITubeRepositoryProxy>();
+                var plates = databases.Container.Resolve<IPlateRepositoryProxy>();
                 Tube tube = tubes.FillPleTubes().First();
                 Plate plate = plates.FillPlates().Last();
                 // The library as an older bundle left it: the tube under another name, the plate missing.
@@ -51,16 +40,11 @@ namespace ConfigurationInstaller.Tests
 
                 databases.Execute(LabwareDatabases.Library, "DELETE FROM Plate WHERE PlateId = @id", plate.PlateId);
 
-                Call(viewModel, "UpdateLabwareLibraryDb");
+                databases.Call("UpdateLabwareLibraryDb");
 
                 Assert.Equal(tube.Name, tubes.FillLLTubes().Single(t => t.TubeId == tube.TubeId).Name);
                 Assert.Equal(plates.FillPlates().Select(p => p.PlateId), plates.FillLLPlates().Select(p => p.PlateId));
             }
-        }
-
-        private static void Call(MainWindowViewModel viewModel, string method, params object[] arguments)
-        {
-            typeof(MainWindowViewModel).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewModel, arguments);
         }
     }
 }

@@ -13,12 +13,13 @@ namespace ConfigurationInstaller.Tests
         {
             using (var databases = new LabwareDatabases())
             {
-                databases.Store(LabwareDatabases.Bundled, new Manufacturer { Name = "Bundled" });
-                databases.Store(LabwareDatabases.Library, new Manufacturer { Name = "Installed" });
-                var proxy = new TubeRepositoryProxy(databases.SessionFactoryProxy, databases.Logger, new UnityContainer());
+                var proxy = databases.Container.Resolve<ITubeRepositoryProxy>();
+                Manufacturer bundled = proxy.FillTubeManufacturer().Single();
 
-                Assert.Equal(new[] { "Bundled" }, proxy.FillTubeManufacturer().Select(m => m.Name));
-                Assert.Equal(new[] { "Installed" }, proxy.FillLLTubeManufacturer().Select(m => m.Name));
+                databases.Execute(LabwareDatabases.Library, "UPDATE Manufacturer SET Name = 'Installed' WHERE Id = @id", bundled.Id);
+
+                Assert.Equal(bundled.Name, proxy.FillTubeManufacturer().Single().Name);
+                Assert.Equal("Installed", proxy.FillLLTubeManufacturer().Single().Name);
             }
         }
 
@@ -27,8 +28,7 @@ namespace ConfigurationInstaller.Tests
         {
             using (var databases = new LabwareDatabases())
             {
-                databases.Store(LabwareDatabases.Library, new Manufacturer { Name = "Installed" });
-                var proxy = new TubeRepositoryProxy(databases.SessionFactoryProxy, databases.Logger, new UnityContainer());
+                var proxy = databases.Container.Resolve<ITubeRepositoryProxy>();
 
                 proxy.SaveManufacturer(new Manufacturer { Id = 7, Name = "Copied" });
 
@@ -42,45 +42,30 @@ namespace ConfigurationInstaller.Tests
         {
             using (var databases = new LabwareDatabases())
             {
-                databases.Store(LabwareDatabases.Bundled, new Category { Name = "Bundled" });
-                var proxy = new AdapterRepositoryProxy(databases.SessionFactoryProxy, databases.Logger, new UnityContainer());
+                var proxy = databases.Container.Resolve<IAdapterRepositoryProxy>();
 
-                proxy.SaveCategory(new Category { Id = 3, Name = "Copied" });
+                proxy.SaveCategory(new Category { Id = 7, Name = "Copied" });
 
-                var copied = proxy.FillAdapterCategory().Single();
-                Assert.Equal(3, copied.Id);
-                Assert.Equal(string.Empty, copied.Description);
-                Assert.Equal(new[] { "Bundled" }, proxy.FillPleAdapterCategory().Select(c => c.Name));
+                Assert.Equal(string.Empty, proxy.FillAdapterCategory().Single(c => c.Id == 7).Description);
+                Assert.DoesNotContain(proxy.FillPleAdapterCategory(), c => c.Id == 7);
             }
         }
-    
 
         [Fact]
         public void UpdatedTubeIsWrittenToTheLibraryOnly()
         {
             using (var databases = new LabwareDatabases())
             {
-                databases.Store(LabwareDatabases.Bundled, Tube("T1", "Bundled"));
-                databases.Store(LabwareDatabases.Library, Tube("T1", "Installed"));
-                var proxy = new TubeRepositoryProxy(databases.SessionFactoryProxy, databases.Logger, new UnityContainer());
+                var proxy = databases.Container.Resolve<ITubeRepositoryProxy>();
                 Tube installed = proxy.FillLLTubes().Single();
+                string bundled = installed.Name;
 
                 installed.Name = "Updated";
                 proxy.UpdateTube(installed);
 
                 Assert.Equal("Updated", proxy.FillLLTubes().Single().Name);
-                Assert.Equal("Bundled", proxy.FillPleTubes().Single().Name);
+                Assert.Equal(bundled, proxy.FillPleTubes().Single().Name);
             }
-        }
-
-        internal static object[] Tube(string tubeId, string name)
-        {
-            var manufacturer = new Manufacturer { Name = "Maker" };
-            var image = new InstrumentImage { ImageName = "tube.png", Image = new byte[] { 1 } };
-            var shape = new Shape { Name = "Round" };
-            var spec = new LiquidContainerSpec { Capacity = 1.5, Shape = shape };
-            var tube = new Tube { TubeId = tubeId, Name = name, Manufacturer = manufacturer, InstrumentImage = image, LiquidContainerSpec = spec };
-            return new object[] { manufacturer, image, shape, spec, tube };
         }
     }
 }

@@ -32,7 +32,9 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration
             this.PluginKey = new CorePluginKey()
             {
                 Name = PluginName,
-                Instrument = Instrument.QIACube,
+                // The tabs find the core plug-ins by the instrument name of the InstrumentType
+                // setting, "QIAcubeHT", the instrument the shell and its experiment plug-in name.
+                Instrument = Instrument.QIAcubeHT,
                 PublicToken = PluginToken.QIACubeCalibration
             };
             // The assembly of the runtime type is used, so a subclass in another assembly would

@@ -53,12 +53,12 @@ namespace DraviTec.QCHTCorePlugins.Service
         {
             _container = container;
 
-            // The key combines ServiceIdentifier, the QC_HT instrument and a public token. This is
+            // The key combines ServiceIdentifier, the QIAcubeHT instrument and a public token. This is
             // how the host tells this plug-in apart from other service plug-ins.
             PluginKey = new CorePluginKey
                 {
                     Name = ServiceIdentifier,
-                    Instrument = Instrument.QC_HT,
+                    Instrument = Instrument.QIAcubeHT,
                     PublicToken = @"1"
                 };
 
@@ -69,12 +69,12 @@ namespace DraviTec.QCHTCorePlugins.Service
             // The plug-in is offered in the "Service" environment, and where the service tabs look
             // for it: the maintenance and cleaning tabs in "Virtual Instrument", the system-check tab
             // in "SystemCheckTab", the advanced tab in the environment its "env" app setting names
-            // (with the instrument, "QC_HT"). These strings are separate from ServiceIdentifier and
+            // (with the instrument, "QIAcubeHT"). These strings are separate from ServiceIdentifier and
             // Name, so changing one does not change the others.
             AvailableInEnvironments.Add(@"Service");
             AvailableInEnvironments.Add(@"Virtual Instrument");
             AvailableInEnvironments.Add(@"SystemCheckTab");
-            AvailableInEnvironments.Add(@"QC_HT");
+            AvailableInEnvironments.Add(@"QIAcubeHT");
         }
 
         #endregion

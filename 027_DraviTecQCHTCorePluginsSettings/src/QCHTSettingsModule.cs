@@ -34,7 +34,7 @@ namespace DraviTec.QCHTCorePlugins.Settings
             PluginKey = new DraviTec.QCHTCorePlugins.ObjectModel.Settings.QCHTCorePluginKey
             {
                 Name = PluginName,
-                Instrument = CoreApp.ObjectModel.DataType.Instrument.QIAcuity,
+                Instrument = CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT,
                 PublicToken = "3e82c9dfe3fb9b29",
             };
 

@@ -33,20 +33,22 @@ namespace DraviTec.CoreApp.Tests
         }
 
         /// <summary>
-        /// Under the application's settings, the tabs' instrument names read as the plug-ins
-        /// declare theirs: the calibration tab finds 024 (QIACube), the settings tab and the main
-        /// region 027 (QIAcuity), the system-check tab 026 (QC_HT) by InstrumentType; the
-        /// maintenance and cleaning tabs 026 by DynamicInstrumentVersion; the advanced tab 026 by
-        /// "env", its environment and instrument.
+        /// Under the application's settings, the shell and the plug-ins name one instrument, as the
+        /// plug-ins declare it (Instrument.QIAcubeHT): the experiment tab opens experiments and
+        /// templates when InstrumentType is "QIAcubeHT"; the core tabs find the calibration (024),
+        /// settings (027) and service (026) plug-ins by that name through InstrumentType,
+        /// DynamicInstrumentVersion and "env"; the experiment plug-in (023) is the active one when
+        /// ApplicationName is its name.
         /// </summary>
         [Fact]
-        public void TheTabsLookThePluginsUpUnderTheInstrumentNamesTheyDeclare()
+        public void TheShellAndThePluginsNameOneInstrument()
         {
             var settings = ConfigurationManager.AppSettings;
+            string instrument = Instrument.QIAcubeHT.ToString();
 
-            Assert.Equal(new[] { settings["InstrumentType"], settings["InstrumentType"], settings["InstrumentType"] }, new[] { Instrument.QIACube.ToString(), Instrument.QIAcuity.ToString(), Instrument.QC_HT.ToString() });
-            Assert.Equal(settings["DynamicInstrumentVersion"], Instrument.QC_HT.ToString());
-            Assert.Equal(settings["env"], Instrument.QC_HT.ToString());
+            Assert.Equal("QIAcubeHT", settings["InstrumentType"]);
+            Assert.Equal(new[] { instrument, instrument, instrument }, new[] { settings["InstrumentType"], settings["DynamicInstrumentVersion"], settings["env"] });
+            Assert.Equal(DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants.QIACubeHT, settings["ApplicationName"]);
         }
     }
 }

@@ -51,9 +51,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
     private const string INSTRUMENT_NAME = "QIAcubeHT";
 
     /// <summary>
-    /// Environment the core engine plugin has to be available in
+    /// Environment the core plugin that serves the global settings (the settings plugin) is available in
     /// </summary>
-    private const string CORE_ENGINE_ENVIRONMENT = "CORE_ENVIRONMENT";
+    private const string CORE_ENGINE_ENVIRONMENT = "Config";
 
     /// <summary>
     /// The Unity container
@@ -76,8 +76,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
       };
       this.PluginAssembly = Assembly.GetAssembly(this.GetType());
 
-      // This plugin is available from all environments
+      // This plugin is available from all environments; the shell's look-ups compare environment
+      // names and read no wildcard, and its experiment tab looks for it in "Experiment".
       this.AvailableInEnvironments.Add("*");
+      this.AvailableInEnvironments.Add("Experiment");
 
       // Set the display name and image of the plugin.
       this.DisplayName = Resources.Labels.QIACubeHT_DisplayName;
@@ -113,7 +115,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
         {
           argument.IsDeactivateRun = true;
           ActivateServiceEnvironmentCleaningTabEventArgs args = new ActivateServiceEnvironmentCleaningTabEventArgs(true);
-          this.ChildContainer.Resolve<IEventAggregator>().GetEvent<SwitchEnvironmentEvent>().Publish(new SwitchEnvironmentArguments("SERVICE"));
+          this.ChildContainer.Resolve<IEventAggregator>().GetEvent<SwitchEnvironmentEvent>().Publish(new SwitchEnvironmentArguments("Service"));
           this.ChildContainer.Resolve<IEventAggregator>().GetEvent<ActivateServiceEnvironmentCleaningTabEvent>().Publish(args);
 
           if (!args.IsServiceEnvironmentActive)
@@ -131,7 +133,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
     private QCHTGlobalSettings LoadGlobalSettings()
     {
       IPluginManager pluginManager = this.container.Resolve<IPluginManager>();
-      IPluginModule corePlugin = pluginManager.CorePlugins.Where(p => p.AvailableInEnvironments.Any(environment => environment == QIACubeModule.CORE_ENGINE_ENVIRONMENT) && p.Name == "CoreEngine" && p.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT).FirstOrDefault();
+      IPluginModule corePlugin = pluginManager.CorePlugins.Where(p => p.AvailableInEnvironments.Any(environment => environment == QIACubeModule.CORE_ENGINE_ENVIRONMENT) && p.Name == "Settings" && p.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT).FirstOrDefault();
       object globalSettingsObject = pluginManager.Resolve<ISettingsService>((corePlugin.PluginKey as DraviTec.CoreApp.ObjectModel.Plugin.CorePluginKey)).LoadGlobalSettings();
       return globalSettingsObject as QCHTGlobalSettings;
     }

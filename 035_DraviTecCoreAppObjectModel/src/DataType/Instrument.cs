@@ -5,16 +5,13 @@ namespace DraviTec.CoreApp.ObjectModel.DataType
         QIAcubeHT,
         QIACubeHT,
         QIACUBEHT,
-        Qd = 5,
+        QIACube,
+        QIAcuity,
+        Qd,
         Qp,
         QC_HT,
         EVO,
         DraviTec,
-        DraviTecCube,
-
-        // The QIAcube HT's core plug-ins (calibration, settings) declare it under these names too;
-        // the tabs find them by its name, which reads "QC_HT" (the InstrumentType app setting).
-        QIACube = QC_HT,
-        QIAcuity = QC_HT
+        DraviTecCube
     }
 }

@@ -293,8 +293,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private QCHTGlobalSettings LoadGlobalSettings()
         {
             var pluginManager = this._Container.Resolve<IPluginManager>();
-            var pluginModule = pluginManager.CorePlugins.Where(c => c.AvailableInEnvironments.Any(d => d == Properties.Resources.L_General_PluginEnvironmentRelease)
-            && c.Name == Properties.Resources.C_Plugin_QCHTPluginName && c.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIACUBEHT).FirstOrDefault();
+            // The settings plug-in, which serves the global settings: "Settings", in "Config".
+            var pluginModule = pluginManager.CorePlugins.Where(c => c.AvailableInEnvironments.Any(d => d == "Config")
+            && c.Name == "Settings" && c.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT).FirstOrDefault();
             var settingsService = pluginManager.Resolve<ISettingsService>((pluginModule.PluginKey as CorePluginKey));
 
             return settingsService.LoadGlobalSettings() as QCHTGlobalSettings;

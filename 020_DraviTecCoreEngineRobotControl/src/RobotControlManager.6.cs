@@ -310,10 +310,6 @@ namespace DraviTec.CoreEngine.RobotControl
 		[Microsoft.Practices.Unity.InterceptionExtension.TagAttribute("ServiceCall")]
 		public bool SwitchVacuum(bool switchOn, double targetPressure, bool flowValvePositionOpen)
 		{
-			// as long as a monitoring emulation and a simulation is active
-			if (MonitoringManager.Instrument.InstrumentType != DraviTec.Common.Infrastructure.InstrumentType.NGS)
-				return false;
-
 			bool result = SerialCommunication.Vacuum(globalAxisMap[DraviTec.CoreEngine.Infrastructure.GlobalAxis.Vacuum], switchOn, targetPressure, flowValvePositionOpen);
 
 			// VacuumOn records the command even when the serial call fails. GetVacuumStatus

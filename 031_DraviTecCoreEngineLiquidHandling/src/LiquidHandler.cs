@@ -12,6 +12,7 @@ namespace DraviTec.CoreEngine.LiquidHandling
     using DraviTec.CoreEngine.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
+    using Unity;
     using GlobalAxis = DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults.GlobalAxis;
 
     /// <summary>
@@ -21,6 +22,11 @@ namespace DraviTec.CoreEngine.LiquidHandling
     /// </summary>
     public class LiquidHandler : ILiquidHandling
     {
+        private static IExtractionHandler ExtractionHandler
+        {
+            get { return RobotState.Container.Resolve<IExtractionHandler>(); }
+        }
+
         /// <summary>
         /// Takes a clean tip of the capacity from the worktable; parked tips are not handled.
         /// </summary>
@@ -417,11 +423,21 @@ namespace DraviTec.CoreEngine.LiquidHandling
         }
 
         /// <summary>
-        /// Not called in the engine.
+        /// Detects the plate on the vacuum station under the sealing set pressure: passed when it
+        /// holds the sealing detection pressure, else failed.
         /// </summary>
         public TestResultStatus PlateDetectionTest()
         {
-            throw new NotSupportedException();
+            RobotState.IsStopTestRequested = false;
+            try
+            {
+                ExtractionHandler.PlateDetectionTest(RobotState.RobotConstants.Vacuum.SealingSetPressure).Execute();
+                return TestResultStatus.Passed;
+            }
+            catch (PlateDetectionFailureException)
+            {
+                return TestResultStatus.Failed;
+            }
         }
 
         /// <summary>
@@ -497,11 +513,12 @@ namespace DraviTec.CoreEngine.LiquidHandling
         }
 
         /// <summary>
-        /// Not called in the engine.
+        /// The sealing of the QIAplate is the plate detection test (the application names the
+        /// test "QIAplate sealing or plate detection").
         /// </summary>
         public TestResultStatus QIAplateSealingTest()
         {
-            throw new NotSupportedException();
+            return this.PlateDetectionTest();
         }
 
         /// <summary>
@@ -520,36 +537,30 @@ namespace DraviTec.CoreEngine.LiquidHandling
             throw new NotSupportedException();
         }
 
-        /// <summary>
-        /// Not called in the engine.
-        /// </summary>
         public ILiquidHandlingMethod MovePinchValve(PinchValvePosition pinchValvePosition)
         {
-            throw new NotSupportedException();
+            return ExtractionHandler.MovePinchValve(pinchValvePosition);
         }
 
-        /// <summary>
-        /// Not called in the engine.
-        /// </summary>
         public ILiquidHandlingMethod MoveCarriageToPosition(CarriagePosition targetPosition)
         {
-            throw new NotSupportedException();
+            return ExtractionHandler.MoveCarriageToPosition(targetPosition);
         }
 
-        /// <summary>
-        /// Not called in the engine.
-        /// </summary>
         public bool SwitchVacuum(bool switchOn, double targetPressure, bool flowValvePositionOpen)
         {
-            throw new NotSupportedException();
+            return RobotState.RobotControlManager.SwitchVacuum(switchOn, targetPressure, flowValvePositionOpen);
         }
 
         /// <summary>
-        /// Not called in the engine.
+        /// Reads the vacuum status, which the robot control reports to the application as the
+        /// troubleshooting values.
         /// </summary>
         public void GetVacuumStatus()
         {
-            throw new NotSupportedException();
+            double setPressure, monitoredPressure, pumpPowerPercent;
+            bool pumpState, valveState, vacuumStatus, bottleState;
+            RobotState.RobotControlManager.GetVacuumStatus(out setPressure, out monitoredPressure, out pumpPowerPercent, out pumpState, out valveState, out vacuumStatus, out bottleState);
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace DraviTec.CoreEngine.LiquidHandling
     using Unity.Lifetime;
 
     /// <summary>
-    /// The liquid handling module: registers the liquid handler.
+    /// The liquid handling module: registers the liquid handler and the extraction handler.
     /// </summary>
     public class LiquidHandlingModule : IModule
     {
@@ -20,10 +20,14 @@ namespace DraviTec.CoreEngine.LiquidHandling
             this.container = container;
         }
 
-        /// <inheritdoc />
+        /// <summary>
+        /// Registers the liquid handler and the extraction handler it hands the vacuum station's
+        /// steps to.
+        /// </summary>
         public void Initialize()
         {
             this.container.RegisterType<ILiquidHandling, LiquidHandler>(new ContainerControlledLifetimeManager());
+            this.container.RegisterType<IExtractionHandler, ExtractionHandler>(new ContainerControlledLifetimeManager());
         }
     }
 }

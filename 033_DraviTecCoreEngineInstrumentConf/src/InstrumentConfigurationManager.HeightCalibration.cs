@@ -2,15 +2,16 @@ using System.Collections.Generic;
 using System.Linq;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Worktable;
+using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using Segment = DraviTec.CoreEngine.ObjectModel.Worktable.Segment;
 
 namespace DraviTec.CoreEngine.InstrumentConfiguration
 {
     /// <summary>
-    /// Where the height of a labware is calibrated: a plate at the position its XY calibration
-    /// is done at; a tube at the first position of the adapter's segment that takes it (the
-    /// segment its height calibration belongs to).
+    /// Where the height of a labware is calibrated, by hand or by probing: a plate at the
+    /// position its XY calibration is done at; a tube at the first position of the adapter's
+    /// segment that takes it (the segment its height calibration belongs to).
     /// </summary>
     public partial class InstrumentConfigurationManager
     {
@@ -66,6 +67,30 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
 
             Position2D position = InventoryManagement.GetPositionForWellIdentifier(well);
             RobotControlManager.MoveToXYPosition(position.XPosition, position.YPosition, false);
+        }
+
+        public double CalibratePlateHeight(string plateId, string socketId, string adapterId, string accessoryId, out bool optimalHeightCalibrationDone)
+        {
+            return CalibrateHeight(socketId, plateId, adapterId, null, out optimalHeightCalibrationDone);
+        }
+
+        public double CalibrateAdapterHeight(string adapterId, string tubeId, string socketId, string accessoryId, out bool optimalHeightCalibrationDone)
+        {
+            return CalibrateHeight(socketId, null, adapterId, tubeId, out optimalHeightCalibrationDone);
+        }
+
+        /// <summary>
+        /// Probes the bottom of the labware at its Z calibration position, searching from the far
+        /// end of the Z axis, and gives its height (the Z distance of the bottom from home).
+        /// Whether the calibration is the optimal one the labware's container says.
+        /// </summary>
+        private double CalibrateHeight(string socketName, string plateId, string adapterId, string tubeId, out bool optimalHeightCalibrationDone)
+        {
+            MoveToSocketForZCalibration(socketName, tubeId, plateId, adapterId);
+            WellIdentifier well = GetZCalibrationWells(socketName, plateId, adapterId, tubeId).First();
+            optimalHeightCalibrationDone = InventoryManagement.GetLiquidContainerSpec(well).AllowOptimalHeightCalibration;
+            double bottomSteps = RobotControlManager.DoDetectBottomWithProbeDistance(RobotState.RobotConstants.WorkTableSize[Axis.ZAxis]);
+            return InventoryManagement.GetDistanceForSteps((int)bottomSteps, Axis.ZAxis);
         }
 
         private List<WellIdentifier> GetZCalibrationWells(string socketName, string plateId, string adapterId, string tubeId)

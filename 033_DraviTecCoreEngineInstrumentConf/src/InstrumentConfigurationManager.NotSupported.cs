@@ -102,16 +102,6 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public double CalibrateAdapterHeight(string adapterId, string tubeId, string socketId, string accessoryId, out bool optimalHeightCalibrationDone)
-        {
-            throw new NotSupportedException();
-        }
-
-        public double CalibratePlateHeight(string plateId, string socketId, string adapterId, string accessoryId, out bool optimalHeightCalibrationDone)
-        {
-            throw new NotSupportedException();
-        }
-
         public double AutomaticZCalibration()
         {
             throw new NotSupportedException();
@@ -202,32 +192,12 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public void VacuumPressureTest()
-        {
-            throw new NotSupportedException();
-        }
-
-        public void RectangleTinyStepsStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
         public void CycleAllAxesNewStressTest(int iterations)
         {
             throw new NotSupportedException();
         }
 
-        public void PickupTipsStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
         public double LiquidLevelDetection()
-        {
-            throw new NotSupportedException();
-        }
-
-        public void UnjamPAxis()
         {
             throw new NotSupportedException();
         }

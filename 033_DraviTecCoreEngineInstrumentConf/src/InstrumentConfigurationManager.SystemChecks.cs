@@ -7,7 +7,10 @@ using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Resources;
 using DraviTec.CoreEngine.Infrastructure;
+using DraviTec.CoreEngine.Infrastructure.Exceptions;
+using DraviTec.CoreEngine.Infrastructure.InstrumentConstantTO;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
+using TipRack = DraviTec.Common.ObjectModel.Worktable.TipRack;
 using Instrument = DraviTec.Common.Infrastructure.Instrument;
 using TestAxis = DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults.GlobalAxis;
 
@@ -136,7 +139,62 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
         }
 
         /// <summary>
-        /// Runs the iterations of a stress test until they are done or the test is stopped,
+        /// Moves the head in single steps over the smallest rectangle at the home corner of the
+        /// worktable in every iteration (the robot constants give no tiny steps test position).
+        /// </summary>
+        public void RectangleTinyStepsStressTest(int iterations)
+        {
+            Position2D oneStep = new Position2D { XPosition = 1 / RobotState.RobotConstants.WorkTableStepsPerMM[Axis.XAxis], YPosition = 1 / RobotState.RobotConstants.WorkTableStepsPerMM[Axis.YAxis] };
+            RunStressTest(iterations, () => RobotControlManager.MoveToLocationInTinySteps(new Position2D(), oneStep));
+        }
+
+        /// <summary>
+        /// Picks up a tip of the first tip rack on the worktable and discards it in every
+        /// iteration.
+        /// </summary>
+        public void PickupTipsStressTest(int iterations)
+        {
+            TipRack tipRack = InventoryManagement.Inventory.WorktableSetup.GetAllNonemptySockets().Select(s => s.SocketContent).OfType<TipRack>().FirstOrDefault();
+            if (tipRack == null)
+            {
+                throw new RunOutOfTipsException();
+            }
+
+            RunStressTest(iterations, () =>
+            {
+                GetNewTip(tipRack.TipCapacity);
+                RobotControlManager.DiscardTip();
+            });
+        }
+
+        /// <summary>
+        /// Drives the plunger back by the steps it stands at, with the axis' home power, and homes
+        /// it directly to its home sensor.
+        /// </summary>
+        public void UnjamPAxis()
+        {
+            RobotControlManager.MovePAxisRelativeToUnjam(-RobotState.CurrentPositions[Axis.PAxis], RobotState.RobotConstants.HomePower[Axis.PAxis], true);
+            RobotControlManager.MoveToPAxisHomeDirectly();
+        }
+
+        /// <summary>
+        /// Tests that the vacuum station holds the sealing detection pressure under the sealing
+        /// set pressure (the robot control's vacuum stable test) and reports the result.
+        /// </summary>
+        public void VacuumPressureTest()
+        {
+            RobotState.IsStopTestRequested = false;
+            Vacuum vacuum = RobotState.RobotConstants.Vacuum;
+            double maxPumpPower, minPumpPower, averagePumpEffort;
+            bool stable = RobotControlManager.VacuumStableTest(vacuum.SealingSetPressure, vacuum.SealingDetectionPressure, vacuum.SealingTolerance, vacuum.StableTestStartDelay, vacuum.SealingTolerance, vacuum.StableTestCheckInterval, (int)vacuum.SealingVacuumTimeout, out maxPumpPower, out minPumpPower, out averagePumpEffort);
+            VacuumTestResult result = NewTestResult(new VacuumTestResult());
+            result.OverallResult = !RobotState.CanExecuteTest() ? TestResultStatus.Stopped : stable ? TestResultStatus.Passed : TestResultStatus.Failed;
+            result.VacuumTestResults.Add(new SingleVacuumTestResult { Pressure = vacuum.SealingDetectionPressure, MaximumPumpPower = maxPumpPower, MinimumPumpPower = minPumpPower, AverageHoldingPumpPower = averagePumpEffort, Result = result.OverallResult });
+            MonitoringManager.ReportTestCompletedStatus(result);
+        }
+
+        /// <summary>
+        /// Runs the iterations of a stress test (a negative count: until the test is stopped),
         /// reporting each iteration as it starts and the end of the test.
         /// </summary>
         private void RunStressTest(int iterations, Action iteration)
@@ -144,7 +202,7 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             RobotState.IsStopTestRequested = false;
             try
             {
-                for (int i = 1; i <= iterations && RobotState.CanExecuteTest(); i++)
+                for (int i = 1; (iterations < 0 || i <= iterations) && RobotState.CanExecuteTest(); i++)
                 {
                     ReportServiceMessage(Messages.MessageKeys.CoreEngine_Service_CurrentIteration.Id, i);
                     iteration();

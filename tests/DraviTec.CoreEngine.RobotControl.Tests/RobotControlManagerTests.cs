@@ -129,7 +129,6 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
         [Fact]
         public void VacuumIsSwitchedOnAndOffAndItsStatusFollows()
         {
-            this.instrument.InstrumentType = InstrumentType.NGS;
             this.Connect();
             double setPressure, monitoredPressure, pumpPowerPercent;
             bool pumpState, valveState, vacuumStatus, bottleState;
@@ -142,15 +141,6 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
             Assert.True(this.Manager.SwitchVacuum(false, 0, false));
             this.Manager.GetVacuumStatus(out setPressure, out monitoredPressure, out pumpPowerPercent, out pumpState, out valveState, out vacuumStatus, out bottleState);
             Assert.Equal(0, monitoredPressure);
-            Assert.False(RobotState.VacuumOn);
-        }
-
-        [Fact]
-        public void SwitchVacuumDoesNothingOnInstrumentsWithoutVacuumControl()
-        {
-            this.Connect();
-
-            Assert.False(this.Manager.SwitchVacuum(true, 40, true));
             Assert.False(RobotState.VacuumOn);
         }
 

@@ -154,7 +154,7 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
         /// </summary>
         public void PickupTipsStressTest(int iterations)
         {
-            TipRack tipRack = InventoryManagement.Inventory.WorktableSetup.GetAllNonemptySockets().Select(s => s.SocketContent).OfType<TipRack>().FirstOrDefault();
+            TipRack tipRack = InventoryManagement.Inventory.WorktableSetup?.GetAllNonemptySockets().Select(s => s.SocketContent).OfType<TipRack>().FirstOrDefault();
             if (tipRack == null)
             {
                 throw new RunOutOfTipsException();

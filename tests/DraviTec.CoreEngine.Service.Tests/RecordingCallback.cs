@@ -19,6 +19,12 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         public readonly List<InstrumentState> InstrumentStates = new List<InstrumentState>();
 
+        public readonly List<StatusMessage> Messages = new List<StatusMessage>();
+
+        public TestResult TestResult { get; private set; }
+
+        public double Pressure { get; private set; }
+
         public List<string> Calls
         {
             get { lock (this.calls) { return this.calls.ToList(); } }
@@ -50,6 +56,11 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         public void ReportNonContinuationMessage(StatusMessage statusMessage)
         {
+            lock (this.Messages)
+            {
+                this.Messages.Add(statusMessage);
+            }
+
             this.Record("ReportNonContinuationMessage");
         }
 
@@ -86,11 +97,13 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         public void ReportTestCompletedStatus(TestResult testResult)
         {
+            this.TestResult = testResult;
             this.Record("ReportTestCompletedStatus");
         }
 
         public void ReportTroubleshootingTestsValues(double currentPressure, double targetPressure, double pumpPowerPercent, bool pumpState, PositionType currentPinchValvePosition, PositionType currentCarriagePosition)
         {
+            this.Pressure = currentPressure;
             this.Record("ReportTroubleshootingTestsValues");
         }
 

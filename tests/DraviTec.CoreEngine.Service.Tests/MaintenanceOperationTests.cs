@@ -1,0 +1,127 @@
+namespace DraviTec.CoreEngine.Service.Tests
+{
+    using System.Linq;
+    using System.Threading;
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
+    using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreEngine.Infrastructure;
+    using Xunit;
+
+    /// <summary>
+    /// The maintenance, troubleshooting, stress test and calibration operations of the service
+    /// dialogs, through the contracts on the simulated instrument.
+    /// </summary>
+    [Collection("Engine")]
+    public class MaintenanceOperationTests
+    {
+        private readonly RunningEngine engine;
+
+        private readonly ICoreEngineMaintenanceProxy maintenance;
+
+        public MaintenanceOperationTests(RunningEngine engine)
+        {
+            this.engine = engine;
+            this.maintenance = engine.Open<ICoreEngineMaintenanceProxy>("Maintenance");
+        }
+
+        [Fact]
+        public void TheVacuumIsSwitchedOnAndOffAndItsStatusIsReadBack()
+        {
+            var robot = this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess");
+            RecordingCallback callback = this.Subscribe(MessageClass.Service);
+
+            this.maintenance.SwitchVacuum(true, 30, true);
+            bool switchedOn = robot.GetVacuumStatus();
+            this.maintenance.GetVacuumStatusForTroubleshootingTests();
+            this.maintenance.SwitchVacuum(false, 0, false);
+
+            Assert.True(switchedOn);
+            Assert.False(robot.GetVacuumStatus());
+            Assert.True(callback.WaitFor("ReportTroubleshootingTestsValues", 5000));
+            Assert.Equal(30, callback.Pressure);
+        }
+
+        [Fact]
+        public void ThePinchValveIsMovedToTwoPositions()
+        {
+            this.maintenance.MovePinchValve(PositionType.Waste);
+            PinchValvePosition first = RobotState.CurrentPinchPosition;
+            this.maintenance.MovePinchValve(PositionType.Elution);
+
+            Assert.Equal(PinchValvePosition.WasteOpen, first);
+            Assert.Equal(PinchValvePosition.ElutionOpen, RobotState.CurrentPinchPosition);
+        }
+
+        [Fact]
+        public void TheVacuumPressureAndPlateDetectionTestsPassOnTheSimulatedPressure()
+        {
+            RecordingCallback callback = this.Subscribe(MessageClass.Service);
+
+            this.maintenance.VacuumPressureTest();
+
+            Assert.Equal(TestResultStatus.Passed, this.maintenance.PlateDetectionTest());
+            Assert.True(callback.WaitFor("ReportTestCompletedStatus", 5000));
+            var result = (VacuumTestResult)callback.TestResult;
+            Assert.Equal(TestResultStatus.Passed, result.OverallResult);
+            Assert.Equal(RobotState.RobotConstants.Vacuum.SealingDetectionPressure, result.VacuumTestResults.Single().Pressure);
+        }
+
+        [Fact]
+        public void ThePAxisIsUnjammed()
+        {
+            this.maintenance.HomeAllAxes();
+            this.maintenance.MoveOnPAxisInsteps(300);
+            int jammedAt = RobotState.CurrentPositions[Axis.PAxis];
+
+            this.maintenance.UnjamPAxis();
+
+            Assert.NotEqual(0, jammedAt);
+            Assert.Equal(0, RobotState.CurrentPositions[Axis.PAxis]);
+        }
+
+        [Fact]
+        public void TheTinyStepsStressTestRunsItsIterations()
+        {
+            RecordingCallback callback = this.Subscribe(MessageClass.Service);
+            this.maintenance.MoveAxisAbsolute(RobotAxis.XAxis, 800);
+
+            this.maintenance.RectangleTinyStepsStressTest(2);
+
+            Assert.True(SpinWait.SpinUntil(() => Iterations(callback) == 2, 5000));
+            Assert.Equal(1, RobotState.CurrentPositions[Axis.XAxis]);
+            Assert.Equal(1, RobotState.CurrentPositions[Axis.YAxis]);
+        }
+
+        [Fact]
+        public void ATipPickUpStressTestOnAWorktableWithoutTipsIsAnsweredAsTheCallHandlerShapesIt()
+        {
+            RecordingCallback callback = this.Subscribe(MessageClass.Service);
+            this.engine.Open<ICoreEngineRunControlProxy>("RunControl").UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A1" });
+
+            // The stress test refuses a worktable without tips (RunOutOfTipsException) before its
+            // first iteration; the instrument configuration call handler takes the failure and
+            // the call returns normally.
+            this.maintenance.PickupTipsStressTest(1);
+
+            Assert.False(callback.WaitFor("ReportNonContinuationMessage", 1000));
+        }
+
+        private static int Iterations(RecordingCallback callback)
+        {
+            lock (callback.Messages)
+            {
+                return callback.Messages.Count(m => m.Message.MessageId == DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_Service_CurrentIteration.Id);
+            }
+        }
+
+        private RecordingCallback Subscribe(MessageClass messageClass)
+        {
+            var callback = new RecordingCallback();
+            this.engine.OpenDuplex<ICoreEngineMonitoringProxy>(callback, "Monitoring").Subscribe(messageClass);
+            return callback;
+        }
+    }
+}

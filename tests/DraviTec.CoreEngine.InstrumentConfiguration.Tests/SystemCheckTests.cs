@@ -57,7 +57,8 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration.Tests
                 return null;
             }));
 
-            configuration.CyclePAxisStressTest(5);
+            // The application sends -1 for a test that repeats until it is stopped.
+            configuration.CyclePAxisStressTest(-1);
 
             Assert.Equal(2, homed);
             Assert.Equal(

@@ -1,4 +1,7 @@
+using System;
 using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Ralsatra.ApplicationFramework.Internationalization {
     //--------------------------------------------------------------------
@@ -13,13 +16,16 @@ namespace Ralsatra.ApplicationFramework.Internationalization {
 
         /// <summary>
         /// Formats the text with the given culture. A text with no arguments is returned as it
-        /// is, so braces in it need no escaping.
+        /// is, so braces in it need no escaping; a placeholder beyond the arguments given stays
+        /// in the text as it is (the callers log texts with more placeholders than arguments).
         /// </summary>
         public static string Format(CultureInfo cultureInfo, string format, params object[] args) {
             if (args == null || args.Length == 0) {
                 return format;
             }
-            return string.Format(cultureInfo, format, args);
+            int placeholders = Regex.Matches(format, @"\{(\d+)").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) + 1).DefaultIfEmpty(0).Max();
+            object[] arguments = Enumerable.Range(0, Math.Max(placeholders, args.Length)).Select(i => i < args.Length ? args[i] : "{" + i + "}").ToArray();
+            return string.Format(cultureInfo, format, arguments);
         }
     }
     //--------------------------------------------------------------------

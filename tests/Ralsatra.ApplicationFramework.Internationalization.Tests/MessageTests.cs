@@ -22,6 +22,12 @@ namespace Ralsatra.ApplicationFramework.Internationalization.Tests
         }
 
         [Fact]
+        public void APlaceholderBeyondTheArgumentsStaysInTheText()
+        {
+            Assert.Equal("[X] Moving axis [200]: x={2} [{4}].", StringFormatter.Format(Invariant, "[{0}] Moving axis [{1}]: x={2} [{4}].", "X", 200));
+        }
+
+        [Fact]
         public void MessageOnUnknownKeyGivesTheKey()
         {
             var message = new RalsatraMessage(new MessageKey(Messages.ResourceManager, "NoSuchKey", 7));

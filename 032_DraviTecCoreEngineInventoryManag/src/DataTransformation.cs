@@ -95,7 +95,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 return null;
             }
 
-            return new Worktable.TipRack
+            Worktable.TipRack result = new Worktable.TipRack
             {
                 TipRackId = tipRack.TipRackId,
                 Name = tipRack.Name,
@@ -103,6 +103,14 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 TipName = tipRack.Tip == null ? null : tipRack.Tip.Name,
                 TipCapacity = tipRack.Tip == null ? 0 : tipRack.Tip.Capacity
             };
+
+            // The tip positions of its layout, which the application marks as holding tips.
+            if (tipRack.PlateLayout != null)
+            {
+                result.PositionList.AddRange(tipRack.PlateLayout.PlatePositionList.Select(p => new Worktable.Position { Label = p.Label, PosX = p.PosX, PosY = p.PosY }));
+            }
+
+            return result;
         }
 
         /// <summary>

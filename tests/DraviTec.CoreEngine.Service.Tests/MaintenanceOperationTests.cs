@@ -70,6 +70,23 @@ namespace DraviTec.CoreEngine.Service.Tests
         }
 
         [Fact]
+        public void APlateHeightIsCalibratedAndSaved()
+        {
+            var calibration = this.engine.Open<ICoreEngineCalibrationProxy>("Calibration");
+            this.maintenance.HomeAllAxes();
+            calibration.SaveOrUpdatePlateXYCalibration("B1", "P96", "service");
+            bool optimal;
+
+            double height = calibration.CalibratePlateHeight("P96", "B1", string.Empty, string.Empty, out optimal);
+            calibration.SaveOrUpdatePlateZCalibration("P96", string.Empty, string.Empty, "CalibrationI", "service", height);
+
+            // The simulator finds the bottom 3050 Z steps from home (100 steps per mm).
+            Assert.Equal(30.5, height);
+            Assert.False(optimal);
+            Assert.True(calibration.CheckPlateZCalibrationStatus("P96", string.Empty, string.Empty, "B1"));
+        }
+
+        [Fact]
         public void ThePAxisIsUnjammed()
         {
             this.maintenance.HomeAllAxes();
@@ -86,13 +103,31 @@ namespace DraviTec.CoreEngine.Service.Tests
         public void TheTinyStepsStressTestRunsItsIterations()
         {
             RecordingCallback callback = this.Subscribe(MessageClass.Service);
-            this.maintenance.MoveAxisAbsolute(RobotAxis.XAxis, 800);
+            this.maintenance.HomeAllAxes();
 
             this.maintenance.RectangleTinyStepsStressTest(2);
 
             Assert.True(SpinWait.SpinUntil(() => Iterations(callback) == 2, 5000));
             Assert.Equal(1, RobotState.CurrentPositions[Axis.XAxis]);
             Assert.Equal(1, RobotState.CurrentPositions[Axis.YAxis]);
+        }
+
+        [Fact]
+        public void TheTipPickUpStressTestTakesAndDiscardsATipInEachIteration()
+        {
+            this.engine.Open<ICoreEngineCalibrationProxy>("Calibration").SaveOrUpdateTipRackCalibration("A1", "TR50", "service");
+            // The tip rack as the application sends it once its tips are loaded.
+            TipRack loaded = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement").GetTipRackFromDB("TR50");
+            loaded.PositionList.ForEach(p => p.IsTipAvailable = true);
+            this.engine.Open<ICoreEngineRunControlProxy>("RunControl").UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A1", SocketContent = loaded });
+            RecordingCallback callback = this.Subscribe(MessageClass.Service);
+
+            this.maintenance.PickupTipsStressTest(2);
+
+            Assert.True(SpinWait.SpinUntil(() => Iterations(callback) == 2, 5000));
+            var tipRack = (TipRack)RobotState.InventoryManager.Inventory.WorktableSetup.SocketA1.SocketContent;
+            Assert.Equal(2, tipRack.PositionList.Count(p => !p.IsTipAvailable));
+            Assert.Equal(-1, RobotState.CurrentTip.Capacity);
         }
 
         [Fact]

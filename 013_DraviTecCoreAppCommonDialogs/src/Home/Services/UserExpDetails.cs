@@ -122,7 +122,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Home.Services
             {
                 string dir = ConfigurationManager.AppSettings[AppSettingsKeyMapping.BaseFolder];
                 // QIAcubeHT instruments keep the file under a separate base folder.
-                if (ConfigurationManager.AppSettings[AppSettingsKeyMapping.IstrumentTypeKey].Equals(InstrumentType.QIAcubeHT))
+                if (ConfigurationManager.AppSettings[AppSettingsKeyMapping.IstrumentTypeKey].Equals(InstrumentType.QIAcubeHT.ToString()))
                 {
                     dir = ConfigurationManager.AppSettings[AppSettingsKeyMapping.BaseFolderQHT];
                 }

@@ -3,6 +3,7 @@ using System.IO;
 using DraviTec.CoreApp.Infrastructure.Exceptions;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.CoreApp.ObjectModel.Settings.User;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings;
 using Xunit;
 
 namespace DraviTec.CoreApp.Infrastructure.Tests
@@ -23,6 +24,24 @@ namespace DraviTec.CoreApp.Infrastructure.Tests
 
             File.WriteAllText(this.file, File.ReadAllText(this.file).Replace(@"C:\Reports", @"D:\Elsewhere"));
             Assert.Throws<XmlSerializationServiceException>(() => service.Deserialize<StandardDirectory>(this.file, false));
+        }
+
+        /// <summary>
+        /// The user settings the shell fetches at each sign-in (the experiment plug-in's user setting
+        /// service): UserSettings holding the plug-in's PluginSettings where its type names the
+        /// abstract PluginSettingsBase.
+        /// </summary>
+        [Fact]
+        public void APluginsUserSettingsAreWrittenAndReadBack()
+        {
+            XmlSerializationService service = new XmlSerializationService();
+            UserSettings settings = new UserSettings();
+            settings.UserSpecificPluginSettings.Add(new UserSpecificPluginSettings { UserID = "admin", PluginSettings = new PluginSettings { UserName = "admin" } });
+            service.Serialize(settings, this.file, true);
+
+            UserSpecificPluginSettings loaded = service.Deserialize<UserSettings>(this.file, false).UserSpecificPluginSettings[0];
+            Assert.Equal("admin", loaded.UserID);
+            Assert.Equal("admin", Assert.IsType<PluginSettings>(loaded.PluginSettings).UserName);
         }
     }
 }

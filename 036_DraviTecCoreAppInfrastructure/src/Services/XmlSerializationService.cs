@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Xml.Serialization;
 using DraviTec.CoreApp.Infrastructure.Exceptions;
@@ -12,10 +15,13 @@ namespace DraviTec.CoreApp.Infrastructure.Services
 {
     /// <summary>
     /// Writes objects to XML files and reads them back; a signed file carries the checksum of
-    /// <see cref="TalritroSignerService"/> after its document.
+    /// <see cref="TalritroSignerService"/> after its document. A member typed as an abstract class
+    /// (a plug-in's settings or assay) takes the classes of the loaded assemblies that derive from it.
     /// </summary>
     public class XmlSerializationService : IXmlSerializationService
     {
+        private static readonly Dictionary<Type, XmlSerializer> Serializers = new Dictionary<Type, XmlSerializer>();
+
         private readonly ITalritroSignerService signerService;
 
         public XmlSerializationService()
@@ -33,7 +39,7 @@ namespace DraviTec.CoreApp.Infrastructure.Services
             string content;
             using (StringWriter writer = new Utf8StringWriter())
             {
-                new XmlSerializer(item.GetType()).Serialize(writer, item);
+                SerializerFor(item.GetType()).Serialize(writer, item);
                 content = writer.ToString();
             }
 
@@ -72,12 +78,102 @@ namespace DraviTec.CoreApp.Infrastructure.Services
             {
                 using (StringReader reader = new StringReader(this.signerService.StripSignature(content)))
                 {
-                    return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+                    return (T)SerializerFor(typeof(T)).Deserialize(reader);
                 }
             }
             catch (InvalidOperationException exception)
             {
                 throw new XmlSerializationServiceException(new RalsatraMessage(Messages.MessageKeys.XmlSerialization_InvalidDocument_msg), exception);
+            }
+        }
+
+        /// <summary>
+        /// One serializer per type (one made with extra types is not cached by the framework).
+        /// </summary>
+        private static XmlSerializer SerializerFor(Type type)
+        {
+            lock (Serializers)
+            {
+                XmlSerializer serializer;
+                if (!Serializers.TryGetValue(type, out serializer))
+                {
+                    serializer = new XmlSerializer(type, DerivedTypesOfAbstractMembers(type));
+                    Serializers.Add(type, serializer);
+                }
+
+                return serializer;
+            }
+        }
+
+        /// <summary>
+        /// The public classes of the loaded assemblies (with a parameterless constructor) that derive
+        /// from an abstract class among the property types reached from <paramref name="root"/>.
+        /// </summary>
+        private static Type[] DerivedTypesOfAbstractMembers(Type root)
+        {
+            List<Type> classes = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(LoadableTypes)
+                .Where(t => t.IsPublic && t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters).ToList();
+            List<Type> derived = new List<Type>();
+            HashSet<Type> seen = new HashSet<Type>();
+            Stack<Type> pending = new Stack<Type>(new[] { root });
+            while (pending.Count > 0)
+            {
+                Type type = pending.Pop();
+                if (!seen.Add(type))
+                {
+                    continue;
+                }
+
+                foreach (Type inner in type.HasElementType ? new[] { type.GetElementType() } : type.GetGenericArguments())
+                {
+                    pending.Push(inner);
+                }
+
+                if ((type.Namespace ?? string.Empty).StartsWith("System", StringComparison.Ordinal))
+                {
+                    continue;
+                }
+
+                if (type.IsClass && type.IsAbstract)
+                {
+                    foreach (Type subclass in classes.Where(c => DerivesFrom(c, type)).Except(derived).ToList())
+                    {
+                        derived.Add(subclass);
+                        pending.Push(subclass);
+                    }
+                }
+
+                foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => !p.IsDefined(typeof(XmlIgnoreAttribute), true)))
+                {
+                    pending.Push(property.PropertyType);
+                }
+            }
+
+            return derived.ToArray();
+        }
+
+        private static bool DerivesFrom(Type type, Type baseType)
+        {
+            try
+            {
+                return baseType.IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null;
+            }
+            catch (TypeLoadException)
+            {
+                // A type whose base or fields are in an assembly that is not there (WPF under Mono).
+                return false;
+            }
+        }
+
+        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                return exception.Types.Where(t => t != null);
             }
         }
 

@@ -2,7 +2,11 @@ using System;
 using System.IO;
 using DraviTec.CoreApp.Infrastructure.Exceptions;
 using DraviTec.CoreApp.Infrastructure.Services;
+using DraviTec.CoreApp.ObjectModel.DataType;
+using DraviTec.CoreApp.ObjectModel.Experiments;
+using DraviTec.CoreApp.ObjectModel.Plugin;
 using DraviTec.CoreApp.ObjectModel.Settings.User;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel.ApplicationSettings;
 using Xunit;
 
@@ -42,6 +46,24 @@ namespace DraviTec.CoreApp.Infrastructure.Tests
             UserSpecificPluginSettings loaded = service.Deserialize<UserSettings>(this.file, false).UserSpecificPluginSettings[0];
             Assert.Equal("admin", loaded.UserID);
             Assert.Equal("admin", Assert.IsType<PluginSettings>(loaded.PluginSettings).UserName);
+        }
+
+        /// <summary>
+        /// An experiment as the experiment plug-in saves it and the shell opens it: its plug-in's key
+        /// and its QIACubeHTAssay with a sample.
+        /// </summary>
+        [Fact]
+        public void AnExperimentWithItsAssaysSamplesIsWrittenAndReadBack()
+        {
+            XmlSerializationService service = new XmlSerializationService();
+            QIACubeHTAssay assay = new QIACubeHTAssay();
+            assay.QGAssay.SampleList.Add(new Sample { Name = "Sample 1" });
+            AppPluginKey key = new AppPluginKey { Name = "QIAcubeHT", Instrument = Instrument.QIAcubeHT };
+            service.Serialize(new Experiment { Name = "Experiment 1", PluginKey = key, AssayBase = assay }, this.file, true);
+
+            Experiment loaded = service.Deserialize<Experiment>(this.file, false);
+            Assert.Equal(key, loaded.PluginKey);
+            Assert.Equal("Sample 1", Assert.Single(Assert.IsType<QIACubeHTAssay>(loaded.AssayBase).QGAssay.SampleList).Name);
         }
     }
 }

@@ -4,6 +4,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.Serialization;
+    using System.Xml.Serialization;
     using Ralsatra.ApplicationFramework.Foundation.Model;
     using DraviTec.Common.ObjectModel.DataTypes;
 
@@ -12,6 +13,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
     /// </summary>
     [Serializable]
     [DataContract]
+    [XmlType("WorktableInstrument")]
     public class Instrument : ObjectModelBase
     {
         [DataMember(Name = "Id")]

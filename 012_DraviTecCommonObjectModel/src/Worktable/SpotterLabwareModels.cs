@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using System.Runtime.Serialization;
+using System.Xml.Serialization;
 using DraviTec.Common.ObjectModel.DataTypes;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using System.Diagnostics.CodeAnalysis;
@@ -245,6 +246,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
         }
 
         [DataMember(Name = "AvailableVolume")]
+        [XmlIgnore]
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", Justification = "XY: Required", MessageId = "value")]
         public QGVolume AvailableVolume
         {

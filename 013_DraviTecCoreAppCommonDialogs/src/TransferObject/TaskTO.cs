@@ -1,6 +1,7 @@
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using DraviTec.CoreApp.CommonDialogs.Services;
 using System;
+using System.Xml.Serialization;
 
 namespace DraviTec.CoreApp.CommonDialogs.TransferObject
 {
@@ -94,6 +95,7 @@ namespace DraviTec.CoreApp.CommonDialogs.TransferObject
         /// <summary>
         ///   Gets or sets the service.
         /// </summary>
+        [XmlIgnore]
         public ICalculateProgress Service
         {
             // This reference gives the task's progress source. Replacing it notifies only

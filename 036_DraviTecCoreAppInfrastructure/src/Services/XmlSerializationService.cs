@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Xml.Serialization;
 using DraviTec.CoreApp.Infrastructure.Exceptions;
@@ -145,7 +146,22 @@ namespace DraviTec.CoreApp.Infrastructure.Services
 
                 foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => !p.IsDefined(typeof(XmlIgnoreAttribute), true)))
                 {
-                    pending.Push(property.PropertyType);
+                    // A member that names the classes it holds (its XML elements' types, which the
+                    // serializer takes from it, or the known types of its class's data contract)
+                    // takes those, not every loaded class that derives from its type.
+                    Type[] elementTypes = property.GetCustomAttributes(typeof(XmlElementAttribute), true).Cast<XmlElementAttribute>().Select(a => a.Type).Where(t => t != null).ToArray();
+                    Type[] knownTypes = type.GetCustomAttributes(typeof(KnownTypeAttribute), true).Cast<KnownTypeAttribute>().Select(a => a.Type)
+                        .Where(t => t != property.PropertyType && property.PropertyType.IsAssignableFrom(t)).ToArray();
+                    foreach (Type inner in elementTypes.Length + knownTypes.Length == 0 ? new[] { property.PropertyType } : elementTypes)
+                    {
+                        pending.Push(inner);
+                    }
+
+                    foreach (Type subclass in knownTypes.Except(derived).ToList())
+                    {
+                        derived.Add(subclass);
+                        pending.Push(subclass);
+                    }
                 }
             }
 

@@ -20,6 +20,14 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         private static Dictionary<int, MessageKey> messageKeysById;
         private static int scannedAssemblyCount;
 
+        /// <summary>
+        /// A message read back from an experiment file (the XML serializer sets its members).
+        /// </summary>
+        public DraviTecMessage()
+            : this(0)
+        {
+        }
+
         public DraviTecMessage(int messageId, params object[] parameters)
         {
             MessageId = messageId;

@@ -3,6 +3,7 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
     using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
+    using System.Xml.Serialization;
     using Ralsatra.ApplicationFramework.Internationalization;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.AvailableOption;
     using DraviTec.Common.ObjectModel.Interfaces;
@@ -98,12 +99,14 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
         /// The options offered to the operator, in the order they were added.
         /// </summary>
         [DataMember(Name = "AvailableOptions")]
+        [XmlIgnore]
         public List<IAvailableOption> AvailableOptions { get; private set; }
 
         /// <summary>
         /// The option the operator chose; null while no answer is given.
         /// </summary>
         [DataMember(Name = "SelectedOption")]
+        [XmlIgnore]
         public IAvailableOption SelectedOption { get; set; }
 
         /// <summary>

@@ -25,17 +25,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
         /// <summary>
         /// Holds list of reactions for the assay.
         /// </summary>
-        private IRalsatraObservableList<Reaction_QgAssay> reactionList;
+        private RalsatraObservableList<Reaction_QgAssay> reactionList;
 
         /// <summary>
         /// Holds the list of sample details.
         /// </summary>
-        private IRalsatraObservableList<Sample> sampleList;
+        private RalsatraObservableList<Sample> sampleList;
 
         /// <summary>
         /// Holds the list of samples which were not part of assay execution
         /// </summary>
-        private IRalsatraObservableList<Sample> blockedSampleList;
+        private RalsatraObservableList<Sample> blockedSampleList;
 
         /// <summary>
         /// Holds list of volume calibrated values for the instrument used in assay.
@@ -111,7 +111,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
         /// <summary>
         /// Gets the list of reactions for the assay.
         /// </summary>
-        public IRalsatraObservableList<Reaction_QgAssay> ReactionList
+        public RalsatraObservableList<Reaction_QgAssay> ReactionList
         {
             get
             {
@@ -166,7 +166,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
         /// <summary>
         /// Gets  list of samples 
         /// </summary>
-        public IRalsatraObservableList<Sample> SampleList
+        public RalsatraObservableList<Sample> SampleList
         {
             get
             {
@@ -179,7 +179,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
         /// <summary>
         /// Gets list of blocked samples (The sample which were not part of assay execution)
         /// </summary>
-        public IRalsatraObservableList<Sample> BlockedSampleList
+        public RalsatraObservableList<Sample> BlockedSampleList
         {
             get
             {

@@ -183,14 +183,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             this.UnsubscribeEvents();
 
             // The file is written on a background task, so this method returns before writing
-            // finishes and the caller never sees a failure; errors only go to a crash log.
+            // finishes; SaveExperiment reports the outcome with SaveExperimentEvent, and other
+            // errors go to a crash log.
             Task.Factory.StartNew(() =>
             {
                 try
                 {
                     // This clears the path on the live experiment too, not just in the file.
                     this.currentExperiment.IntermediateSupportPackageFilePath = null;
-                    this.xmlSerializationSrv.Serialize<Experiment>(this.currentExperiment, path, true);
+                    this.SaveExperiment(path);
                 }
                 catch (Exception ex)
                 {

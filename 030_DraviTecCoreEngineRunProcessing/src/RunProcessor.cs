@@ -4,6 +4,7 @@ namespace DraviTec.CoreEngine.RunProcessing
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
+    using System.Threading;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.Worktable;
@@ -21,6 +22,11 @@ namespace DraviTec.CoreEngine.RunProcessing
     /// </summary>
     public class RunProcessor : IRunProcessing
     {
+        /// <summary>
+        /// How often a paused run looks whether it was resumed or stopped.
+        /// </summary>
+        private const int PausePollIntervalInMilliseconds = 100;
+
         private readonly IUnityContainer container;
 
         /// <summary>
@@ -49,6 +55,10 @@ namespace DraviTec.CoreEngine.RunProcessing
 
             InstrumentState stateBeforeRun = monitoringManager.Instrument.InstrumentState;
             monitoringManager.SetAndReportInstrumentState(InstrumentState.RunInProgress);
+
+            // A stop or pause of an earlier run does not carry over into this one.
+            RobotState.IsStopRequested = false;
+            RobotState.IsPaused = false;
             RobotState.IsRunStarted = true;
             RobotState.CurrentlyExecuting = true;
             try
@@ -56,8 +66,14 @@ namespace DraviTec.CoreEngine.RunProcessing
                 Task currentTask = null;
                 foreach (KeyValuePair<int, Command> line in commands)
                 {
-                    // A stop or pause of the user ends the run before the next command.
-                    RobotState.CanExecute(true, true);
+                    // A pause of the user holds the run before the next command until it is
+                    // resumed; a stop ends it.
+                    while (RobotState.IsPaused && !RobotState.IsStopRequested)
+                    {
+                        Thread.Sleep(PausePollIntervalInMilliseconds);
+                    }
+
+                    RobotState.CanExecute(true, false);
                     Command command = line.Value;
                     Task task = result.TaskList.FirstOrDefault(t => t.CommandIdList.ContainsKey(command.CommandId));
                     if (task != currentTask)
@@ -87,12 +103,12 @@ namespace DraviTec.CoreEngine.RunProcessing
                 }
 
                 CompleteTask(monitoringManager, result.TaskList, currentTask);
-                monitoringManager.SetAndReportInstrumentState(stateBeforeRun);
             }
             finally
             {
                 RobotState.IsRunStarted = false;
                 RobotState.CurrentlyExecuting = false;
+                monitoringManager.SetAndReportInstrumentState(stateBeforeRun);
             }
 
             return result;
@@ -139,7 +155,7 @@ namespace DraviTec.CoreEngine.RunProcessing
                 return;
             }
 
-            task.TaskStatus = TaskStatus.InProgress;
+            task.TaskStatus = TaskStatus.Started;
             task.StartTime = DateTime.Now.ToString("T", CultureInfo.InvariantCulture);
             monitoringManager.LogCurrentTaskStarted(task);
             monitoringManager.ReportTaskProgressStatus(taskList);

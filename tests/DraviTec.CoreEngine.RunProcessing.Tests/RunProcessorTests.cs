@@ -33,7 +33,7 @@ namespace DraviTec.CoreEngine.RunProcessing.Tests
 
             // Aspirated with the over-aspiration volume, dispensed without it.
             Assert.Equal(new[] { "BUF-25", "S120", "BUF-25", "S220" }, this.engine.VolumeChanges);
-            Assert.Equal(new[] { "InProgress:0", "InProgress:50", "InProgress:100", "Completed:100" }, this.engine.Progress);
+            Assert.Equal(new[] { "Started:0", "Started:50", "Started:100", "Completed:100" }, this.engine.Progress);
             Assert.Equal(TaskStatus.Completed, result.TaskList.Single().TaskStatus);
             Assert.Equal(0, result.TaskList.Single().RemainingTime);
             Assert.Equal(new[] { InstrumentState.RunInProgress, InstrumentState.EngineInitialized }, this.engine.States.ToArray());
@@ -57,13 +57,51 @@ namespace DraviTec.CoreEngine.RunProcessing.Tests
         }
 
         [Fact]
-        public void ARequestedStopEndsTheRunBeforeTheNextCommand()
+        public void APausedRunWaitsUntilResumedAndAStopEndsARunWithoutStoppingTheNext()
         {
-            RobotState.IsStopRequested = true;
+            int changesWhilePaused = -1;
+            this.OnLine(2, () =>
+            {
+                RobotState.IsPaused = true;
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    System.Threading.Thread.Sleep(300);
+                    changesWhilePaused = this.engine.VolumeChanges.Count;
+                    RobotState.IsPaused = false;
+                });
+            });
+            RunTasksAndResults resumed = this.RunProcessing.ExecuteRun(SimulatedEngine.RunConfiguration(SimulatedEngine.Script));
 
+            this.OnLine(3, () => RobotState.IsStopRequested = true);
             Assert.Throws<UserStoppedRunException>(() => this.RunProcessing.ExecuteRun(SimulatedEngine.RunConfiguration(SimulatedEngine.Script)));
-            Assert.Empty(this.engine.VolumeChanges);
+            this.OnLine(2, () => { });
+            RunTasksAndResults next = this.RunProcessing.ExecuteRun(SimulatedEngine.RunConfiguration(SimulatedEngine.Script));
+
+            // The first transfer was done when the pause came; the second waited for the resume.
+            // The stop came as the second transfer started.
+            Assert.Equal(2, changesWhilePaused);
+            Assert.Equal(TaskStatus.Completed, resumed.TaskList.Single().TaskStatus);
+            Assert.Equal(4 + 2 + 4, this.engine.VolumeChanges.Count);
+            Assert.Equal(TaskStatus.Completed, next.TaskList.Single().TaskStatus);
+            // The stopped run gives the instrument back in the state it found it in.
+            Assert.Equal(InstrumentState.EngineInitialized, this.engine.States[3]);
             Assert.False(RobotState.IsRunStarted);
+        }
+
+        /// <summary>
+        /// Runs the action when the engine reports that it executes the script line.
+        /// </summary>
+        private void OnLine(int lineNumber, System.Action action)
+        {
+            this.engine.Monitoring.With("ReportRunScriptExecutionLine", (System.Func<object[], object>)(a =>
+            {
+                if ((int)a[0] == lineNumber)
+                {
+                    action();
+                }
+
+                return null;
+            }));
         }
     }
 }

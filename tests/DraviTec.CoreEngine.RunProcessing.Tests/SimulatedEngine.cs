@@ -21,7 +21,8 @@ namespace DraviTec.CoreEngine.RunProcessing.Tests
     /// <summary>
     /// The engine as its modules join it for a run, in simulation: the robot control talks to the
     /// RobotSimulator. The monitoring, the robot constants and the inventories are test doubles
-    /// (10 steps per mm); the liquids BUF, S1 and S2 and the tips each sit in a well of their own.
+    /// (10 steps per mm); the liquids BUF, S1 and S2 and the tips each sit in a well of their own,
+    /// and only BUF holds liquid before the run.
     /// </summary>
     public class SimulatedEngine
     {
@@ -80,7 +81,9 @@ namespace DraviTec.CoreEngine.RunProcessing.Tests
                 .Object);
             this.Container.RegisterInstance(new Fake<IRuntimeInventory>()
                 .With("GetCleanTipPosition", this.wells["TIP"])
-                .With("GetWellIdentifierForLiquidWithVolume", (Func<object[], object>)(a => new Dictionary<WellIdentifier, QGVolume> { { this.wells[((Liquid)a[0]).LiquidID], (QGVolume)a[1] } }))
+                .With("GetWellIdentifierForLiquidWithVolume", (Func<object[], object>)(a => ((Liquid)a[0]).LiquidID == "BUF" || ((QGVolume)a[1]).Value <= 0
+                    ? new Dictionary<WellIdentifier, QGVolume> { { this.wells[((Liquid)a[0]).LiquidID], (QGVolume)a[1] } }
+                    : new Dictionary<WellIdentifier, QGVolume>()))
                 .With("UpdateLiquidVolumeDelta", (Func<object[], object>)(a => { this.VolumeChanges.Add(this.Name((WellIdentifier)a[1]) + ((QGVolume)a[0]).Value); return null; }))
                 .Object);
             this.Container.AddNewExtension<Interception>();

@@ -269,7 +269,8 @@ namespace DraviTec.CoreEngine.RunProcessing.Commands
                     }
                     else
                     {
-                        liquidHandling.MoveToWellIdentifier(destinationLiquid, portion, this.PipettingParameters.UseWellHopping).Execute();
+                        // A destination is found by its liquid alone: it may still be empty.
+                        liquidHandling.MoveToWellIdentifier(destinationLiquid, (QGVolume)0, this.PipettingParameters.UseWellHopping).Execute();
                     }
 
                     liquidHandling.DispenseLiquid(portion, this.PipettingParameters, destinationLiquid).Execute();

@@ -17,7 +17,8 @@ namespace DraviTec.CoreEngine.Monitoring
     /// <summary>
     /// Logs through the logger facade and sends status messages, states and progress to the clients
     /// that subscribed over WCF. Status messages go to the clients subscribed to their message class;
-    /// states and progress go to every subscribed client.
+    /// states and progress go to every subscribed client. A client is known by its session: each call
+    /// of a client can bring a new callback proxy of the same session.
     /// </summary>
     public class MonitoringManager : IMonitoringManager
     {
@@ -27,7 +28,7 @@ namespace DraviTec.CoreEngine.Monitoring
 
         private readonly object _syncRoot = new object();
 
-        private readonly Dictionary<MessageClass, List<IMonitoringCallback>> _subscribers = new Dictionary<MessageClass, List<IMonitoringCallback>>();
+        private readonly Dictionary<MessageClass, Dictionary<object, IMonitoringCallback>> _subscribers = new Dictionary<MessageClass, Dictionary<object, IMonitoringCallback>>();
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MonitoringManager"/> class.
@@ -53,17 +54,14 @@ namespace DraviTec.CoreEngine.Monitoring
             IMonitoringCallback callback = _container.Resolve<IOperationContextService>().GetCallbackChannel();
             lock (_syncRoot)
             {
-                List<IMonitoringCallback> callbacks;
+                Dictionary<object, IMonitoringCallback> callbacks;
                 if (!_subscribers.TryGetValue(messageClass, out callbacks))
                 {
-                    callbacks = new List<IMonitoringCallback>();
+                    callbacks = new Dictionary<object, IMonitoringCallback>();
                     _subscribers.Add(messageClass, callbacks);
                 }
 
-                if (!callbacks.Contains(callback))
-                {
-                    callbacks.Add(callback);
-                }
+                callbacks[SubscriberKey(callback)] = callback;
             }
         }
 
@@ -90,10 +88,10 @@ namespace DraviTec.CoreEngine.Monitoring
             IMonitoringCallback callback = _container.Resolve<IOperationContextService>().GetCallbackChannel();
             lock (_syncRoot)
             {
-                List<IMonitoringCallback> callbacks;
+                Dictionary<object, IMonitoringCallback> callbacks;
                 if (_subscribers.TryGetValue(messageClass, out callbacks))
                 {
-                    callbacks.Remove(callback);
+                    callbacks.Remove(SubscriberKey(callback));
                 }
             }
         }
@@ -288,11 +286,11 @@ namespace DraviTec.CoreEngine.Monitoring
             {
                 if (messageClass == null)
                 {
-                    return _subscribers.Values.SelectMany(c => c).Distinct().ToList();
+                    return _subscribers.Values.SelectMany(c => c).GroupBy(c => c.Key).Select(g => g.First().Value).ToList();
                 }
 
-                List<IMonitoringCallback> callbacks;
-                return _subscribers.TryGetValue(messageClass.Value, out callbacks) ? callbacks.ToList() : new List<IMonitoringCallback>();
+                Dictionary<object, IMonitoringCallback> callbacks;
+                return _subscribers.TryGetValue(messageClass.Value, out callbacks) ? callbacks.Values.ToList() : new List<IMonitoringCallback>();
             }
         }
 
@@ -328,11 +326,21 @@ namespace DraviTec.CoreEngine.Monitoring
             _logger.Log(RalsatraLogCategory.Service, ex, true);
             lock (_syncRoot)
             {
-                foreach (List<IMonitoringCallback> callbacks in _subscribers.Values)
+                foreach (Dictionary<object, IMonitoringCallback> callbacks in _subscribers.Values)
                 {
-                    callbacks.Remove(callback);
+                    callbacks.Remove(SubscriberKey(callback));
                 }
             }
+        }
+
+        /// <summary>
+        /// The client of a callback: the session of its channel, the callback itself where it has
+        /// no session.
+        /// </summary>
+        private static object SubscriberKey(IMonitoringCallback callback)
+        {
+            var channel = callback as IContextChannel;
+            return channel != null && channel.SessionId != null ? (object)channel.SessionId : callback;
         }
 
         #endregion

@@ -50,6 +50,20 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             return this.engine.Container.Resolve<IWorktablePlanningAlgorithm>();
         }
 
+        /// <summary>
+        /// The run configuration as the engine receives it from the application over WCF.
+        /// </summary>
+        private static RunConfiguration AsReceived(RunConfiguration runConfiguration)
+        {
+            var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(RunConfiguration));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, runConfiguration);
+                stream.Position = 0;
+                return (RunConfiguration)serializer.ReadObject(stream);
+            }
+        }
+
         private IRunPlanningManager Manager
         {
             get { return this.engine.Container.Resolve<IRunPlanningManager>(); }
@@ -67,7 +81,7 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
         [Fact]
         public void PlanWorktableFillsTheMixingBlockPlacesATipRackAndWritesTheRunScript()
         {
-            RunConfiguration planned = this.Planner().PlanWorktable(PlanningLabware.Run(20));
+            RunConfiguration planned = this.Planner().PlanWorktable(AsReceived(PlanningLabware.Run(20)));
 
             // The free positions are taken in order, the mixing block's first. The master mix
             // (BUF 30 + ENZ 10 for each assay point) is made in its tube, so the transfers into
@@ -78,9 +92,11 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             Assert.Equal("MB", mixBlock.AdapterId);
             Assert.Equal(new[] { "A1:MM:0", "A2:BUF:130", "A3:ENZ:80" }, mixBlock.Tubes.Select(t => t.Position.Label + ":" + t.Liquid.LiquidID + ":" + t.Liquid.Volume.Value));
             Assert.Null(planned.WorktableSetup.SocketR1.SocketContent);
+            // The master mix is made in the mixing block's layer (1), the assay points in the
+            // destination layer (2).
             Assert.Equal(
-                new[] { "BUF;MM;75", "ENZ;MM;25", "MM;P1;20", "MM;P2;20", "S1;P1;5", "S2;P2;5" },
-                planned.Runscript.Script.Split('\n').Where(line => line.StartsWith("TransferLiquid;", StringComparison.Ordinal)).Select(line => string.Join(";", line.Split(';').Skip(2).Take(3))));
+                new[] { "BUF;MM;75;1", "ENZ;MM;25;1", "MM;P1;20;2", "MM;P2;20;2", "S1;P1;5;2", "S2;P2;5;2" },
+                planned.Runscript.Script.Split('\n').Where(line => line.StartsWith("TransferLiquid;", StringComparison.Ordinal)).Select(line => string.Join(";", line.Split(';').Skip(2).Take(3).Concat(line.Split(';').Skip(10).Take(1)))));
 
             // The samples stay in the input plate and the assay points start empty.
             Assert.Equal("Plate 96", ((Plate)planned.WorktableSetup.SocketC1.SocketContent).Name);

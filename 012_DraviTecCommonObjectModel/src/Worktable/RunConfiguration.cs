@@ -158,5 +158,26 @@ namespace DraviTec.Common.ObjectModel.Worktable
 
         [DataMember(Name = "ShowUserWarningMessageForTipRefill")]
         public bool ShowUserWarningMessageForTipRefill { get; set; }        
+
+        /// <summary>
+        /// After the service boundary the task groups hold copies of the graph's edges: they get
+        /// the graph's own edges back, which the graph has put back onto its nodes.
+        /// </summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (gozintograph == null || taskGroups == null)
+            {
+                return;
+            }
+
+            foreach (TaskGroup taskGroup in taskGroups)
+            {
+                for (int index = 0; index < taskGroup.GozintographEdges.Count; index++)
+                {
+                    taskGroup.GozintographEdges[index] = gozintograph.FindEdge(taskGroup.GozintographEdges[index]);
+                }
+            }
+        }
     }
 }

@@ -10,10 +10,12 @@ namespace DraviTec.Common.ObjectModel.DataModel.Monitoring
     /// <summary>
     /// A message as it crosses the service boundary: the id of its message key and its
     /// parameters. The receiver resolves the id to the key of a loaded resource class
-    /// (<see cref="ToRalsatraMessage"/>).
+    /// (<see cref="ToRalsatraMessage"/>). Some exceptions give a whole parameter list as one
+    /// parameter (<see cref="KnownTypeAttribute"/>).
     /// </summary>
     [Serializable]
     [DataContract]
+    [KnownType(typeof(List<string>))]
     public class DraviTecMessage
     {
         private static readonly object syncRoot = new object();

@@ -54,13 +54,13 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.Status = FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunProgressViewModel.RunStatus;
             FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.OverallProgressValue = FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunProgressViewModel.OverallProgressValue;
 
-            // Each task name must match a progress task with a non-empty machine; FirstOrDefault
-            // returns null otherwise, and reading Service from it then throws.
+            // Each task name must match the name of a progress task (the engine's task name);
+            // FirstOrDefault returns null otherwise, and reading Service from it then throws.
             FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.TaskList.ForEach(
                 t1 =>
                     t1.Progress =
                         FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunProgressViewModel.TaskList.Where(
-                            t => t.Service.Value == t1.Name && !string.IsNullOrEmpty(t.Machine))
+                            t => t.Name == t1.Name)
                             .FirstOrDefault()
                             .Service.ProgressBarObj.CurrentValue);
 

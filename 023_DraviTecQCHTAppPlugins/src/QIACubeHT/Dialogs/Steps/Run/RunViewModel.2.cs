@@ -254,12 +254,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             this.RunInformation.Status = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus;
             this.RunInformation.CompletionTime = DateTime.Now;
             this.RunInformation.OverallProgressValue = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.OverallProgressValue;
-            // Each entry must have a task with the same LocalizedName. FirstOrDefault yields null
+            // Each entry must have a progress task of the same name. FirstOrDefault yields null
             // when none matches, and the chained .Service access then fails.
             this.HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.ForEach(t1 =>
             {
                 t1.Progress =
-                    this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(task => task.LocalizedName == t1.Name)
+                    this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(task => task.Name == t1.Name)
                         .FirstOrDefault()
                         .Service.ProgressBarObj.CurrentValue;
             });

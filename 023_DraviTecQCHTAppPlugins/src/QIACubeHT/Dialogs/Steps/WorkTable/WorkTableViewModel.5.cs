@@ -144,6 +144,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 (this.BusyViewModel as BusyDialogViewModel).CaptionText = Resources.Messages.WorktablePlanning_CoreEnginePlanRun_Msg;
                 // Stored in a field, which the block after the finally reads.
                 result = ((IRunPlanning)this.GetCoreApiToUse()).PlanRun(runConfig);
+
+                // The run page executes the plan: its run script, tasks and worktable.
+                if (result != null)
+                {
+                    this.Controller.SaveRunConfiguration(result);
+                }
+
                 this.GetLogger().Log(RalsatraLogLevel.Traceability, RalsatraLogCategory.Application, new RalsatraMessage(Resources.LogMessages.MessageKeys.EndPlanRunMessage));
                 this.GetLogger().Log(RalsatraLogLevel.Traceability, RalsatraLogCategory.Application, new RalsatraMessage(Resources.LogMessages.MessageKeys.StartLabwareCheckAvailabilityMessage));
 

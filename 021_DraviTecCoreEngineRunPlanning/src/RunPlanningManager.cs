@@ -202,6 +202,14 @@ namespace DraviTec.CoreEngine.RunPlanning
             try
             {
                 this.RunPlanningStatus = false;
+
+                // The experiment wizard sends its worktable and an empty graph: the run processing
+                // makes the graph of its samples and plans it.
+                if (runConfiguration != null && runConfiguration.WorktableSetup != null && runConfiguration.Gozintograph != null && runConfiguration.Gozintograph.Nodes.Count == 0)
+                {
+                    return this._runProcessor.PlanWorktableForQIAcubeHT(runConfiguration);
+                }
+
                 var worktablePlanningAlgorithm = this.Container.Resolve<IWorktablePlanningAlgorithm>();
                 return worktablePlanningAlgorithm.PlanWorktable(runConfiguration);
             }

@@ -7,6 +7,7 @@ namespace DraviTec.CoreEngine.RunProcessing
     using System.Threading;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using DraviTec.Common.ObjectModel.DataTypes;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreEngine.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
@@ -139,13 +140,55 @@ namespace DraviTec.CoreEngine.RunProcessing
         }
 
         /// <summary>
-        /// Not called in the engine: the QIAcube HT planning has no caller.
+        /// Plans the run of the experiment wizard, which sends its worktable without a graph: each
+        /// sample of the input plate goes into the liquid of the output plate's well at its
+        /// position, in one task. The worktable planning plans that graph; the plan tells the
+        /// wizard the tips the run takes and the state of the waste bottle.
         /// </summary>
         /// <param name="runConfiguration">The run configuration.</param>
-        /// <returns>Never returns.</returns>
+        /// <returns>The planned run configuration.</returns>
         public RunConfiguration PlanWorktableForQIAcubeHT(RunConfiguration runConfiguration)
         {
-            throw new NotSupportedException();
+            List<WorktableSocket> sockets = runConfiguration.WorktableSetup.GetAllSockets();
+            Plate input = sockets.Where(s => s.SocketType == SocketType.Input).Select(s => s.SocketContent).OfType<Plate>().FirstOrDefault();
+            Plate output = sockets.Where(s => s.SocketType == SocketType.Output).Select(s => s.SocketContent).OfType<Plate>().FirstOrDefault();
+            var sampleTransfer = new TaskGroup { Name = "SampleTransfer", MessageIdForRunScreen = "CoreEngine_MarkSampleTransferFinished" };
+            foreach (Well target in output == null || input == null ? new List<Well>() : output.Wells.Where(w => w.Liquid != null))
+            {
+                Well sample = input.Wells.FirstOrDefault(w => w.Liquid != null && w.Position.Label == target.Position.Label);
+                if (sample != null)
+                {
+                    // The planning tells the liquids of the wells apart by their variation; the
+                    // wizard names them by their id only.
+                    sample.Liquid.VariationId = sample.Liquid.VariationId ?? sample.Liquid.LiquidID;
+                    target.Liquid.VariationId = target.Liquid.VariationId ?? target.Liquid.LiquidID;
+                    var edge = new GozintographEdge { Index = sampleTransfer.GozintographEdges.Count + 1, Volume = sample.Liquid.Volume, TargetVolume = sample.Liquid.Volume, PipettingParameters = new PipettingParameters() };
+                    edge.SourceNode = NodeOf(sample.Liquid, sample.Liquid.Volume);
+                    edge.DestinationNode = NodeOf(target.Liquid, edge.Volume);
+                    edge.SourceNode.OutboundEdges.Add(edge);
+                    edge.DestinationNode.InboundEdges.Add(edge);
+                    runConfiguration.Gozintograph.Nodes.AddRange(new[] { edge.SourceNode, edge.DestinationNode });
+                    runConfiguration.Gozintograph.Edges.Add(edge);
+                    sampleTransfer.GozintographEdges.Add(edge);
+                }
+            }
+
+            runConfiguration.TaskGroups.Add(sampleTransfer);
+            RunConfiguration planned = this.container.Resolve<IWorktablePlanningAlgorithm>().PlanWorktable(runConfiguration);
+
+            // The samples are all the run transfers, so all its tips are those of the sample transfer.
+            planned.TotalRequiredTipsQIAcubeHT = planned.WorktableSetup.GetAllSockets().Select(s => s.SocketContent).OfType<TipRack>().Sum(rack => rack.RequiredTipCount);
+            planned.RequiredTipsForSampleTransferQIAcubeHT = planned.TotalRequiredTipsQIAcubeHT;
+            planned.WasteBottle = this.container.Resolve<IInstrumentConfigurationManager>().GetWasteBottle();
+            return planned;
+        }
+
+        /// <summary>
+        /// A node of the graph for the liquid of a well, with the volume the node stands for.
+        /// </summary>
+        private static GozintographNode NodeOf(Liquid liquid, QGVolume volume)
+        {
+            return new GozintographNode { Liquid = new Liquid { LiquidID = liquid.LiquidID, Name = liquid.Name, VariationId = liquid.VariationId, LiquidTypeSymbolName = liquid.LiquidTypeSymbolName, Volume = volume } };
         }
 
         private static void StartTask(IMonitoringManager monitoringManager, List<Task> taskList, Task task)

@@ -65,6 +65,11 @@ namespace DraviTec.CoreEngine.RunProcessing.Tests
                 RobotState.IsPaused = true;
                 System.Threading.Tasks.Task.Run(() =>
                 {
+                    while (this.engine.VolumeChanges.Count < 2)
+                    {
+                        System.Threading.Thread.Sleep(10);
+                    }
+
                     System.Threading.Thread.Sleep(300);
                     changesWhilePaused = this.engine.VolumeChanges.Count;
                     RobotState.IsPaused = false;

@@ -107,6 +107,9 @@ namespace DraviTec.CoreEngine.RunProcessing
             }
             finally
             {
+                // A stop or pause ends with the run: the robot moves again outside of it.
+                RobotState.IsStopRequested = false;
+                RobotState.IsPaused = false;
                 RobotState.IsRunStarted = false;
                 RobotState.CurrentlyExecuting = false;
                 monitoringManager.SetAndReportInstrumentState(stateBeforeRun);

@@ -18,11 +18,15 @@ namespace DraviTec.CoreEngine.Service.Tests
     /// the simulator, watched by a client subscribed to several message classes.
     /// </summary>
     [Collection("Engine")]
-    public class RunJobTests
+    public class RunJobTests : IDisposable
     {
+        private static readonly MessageClass[] Classes = { MessageClass.TaskProgress, MessageClass.Error, MessageClass.FatalError };
+
         private readonly RunningEngine engine;
 
         private readonly RecordingCallback callback = new RecordingCallback();
+
+        private readonly ICoreEngineMonitoringProxy monitoring;
 
         private readonly ICoreEngineRunPlanningProxy planning;
 
@@ -31,10 +35,10 @@ namespace DraviTec.CoreEngine.Service.Tests
         public RunJobTests(RunningEngine engine)
         {
             this.engine = engine;
-            var monitoring = engine.OpenDuplex<ICoreEngineMonitoringProxy>(this.callback, "Monitoring");
-            foreach (MessageClass messageClass in new[] { MessageClass.TaskProgress, MessageClass.Error, MessageClass.FatalError })
+            this.monitoring = engine.OpenDuplex<ICoreEngineMonitoringProxy>(this.callback, "Monitoring");
+            foreach (MessageClass messageClass in Classes)
             {
-                monitoring.Subscribe(messageClass);
+                this.monitoring.Subscribe(messageClass);
             }
 
             this.planning = engine.Open<ICoreEngineRunPlanningProxy>("RunPlanning");
@@ -72,15 +76,19 @@ namespace DraviTec.CoreEngine.Service.Tests
         {
             System.Threading.Tasks.Task<RunTasksAndResults> run = this.StartRunAndThen(() => this.runControl.PauseRun());
 
-            Assert.False(run.Wait(3000));
+            bool endedWhilePaused = run.Wait(3000);
             this.runControl.ResumeRun();
+            Assert.False(endedWhilePaused);
             Assert.Equal(TaskStatus.Completed, run.Result.TaskList.Single().TaskStatus);
         }
 
         [Fact]
         public void AStoppedRunIsFollowedByARunThatCompletes()
         {
-            System.Threading.Tasks.Task<RunTasksAndResults> stopped = this.StartRunAndThen(() => this.runControl.StopRun());
+            // Stopped while it holds paused after its first transfer.
+            System.Threading.Tasks.Task<RunTasksAndResults> stopped = this.StartRunAndThen(() => this.runControl.PauseRun());
+            Assert.True(SpinWait.SpinUntil(() => this.callback.Calls.Count(c => c == "ReportTaskProgressStatus") == 2, 5000));
+            this.runControl.StopRun();
 
             Assert.Null(stopped.Result);
             Assert.Equal(TaskStatus.Completed, this.planning.ExecuteRun(this.LoadTips(this.Plan())).TaskList.Single().TaskStatus);
@@ -116,6 +124,21 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.Null(this.planning.PlanRun(new RunConfiguration { WorktableSetup = null }));
 
             Assert.Equal(new[] { MessageKeys.CoreEngine_NoSuitableLabware.Id, ErrorMessageKeys.CoreEngine_InsufficientPlanningInfo.Id }, this.UserMessages(2));
+        }
+
+        /// <summary>
+        /// Unsubscribes the client and takes the tip racks off the run's worktable, which the next
+        /// tests find without tips.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (MessageClass messageClass in Classes)
+            {
+                this.monitoring.Unsubscribe(messageClass);
+            }
+
+            this.runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A1" });
+            this.runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A2" });
         }
 
         /// <summary>

@@ -23,6 +23,8 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         private WCFServiceHost serviceHost;
 
+        private ICommunicationObject duplexChannel;
+
         public RunningEngine()
         {
             this.Folder = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
@@ -84,12 +86,21 @@ namespace DraviTec.CoreEngine.Service.Tests
         }
 
         /// <summary>
-        /// A channel to the engine's monitoring, which calls back the given object.
+        /// A channel to the engine's monitoring, which calls back the given object. The channel an
+        /// earlier test opened is closed first: the engine's TCP endpoint takes only so many
+        /// sessions at once, and a further client waits until one times out.
         /// </summary>
         public T OpenDuplex<T>(object callback, string endpoint)
         {
+            if (this.duplexChannel != null)
+            {
+                this.duplexChannel.Abort();
+            }
+
             Binding binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
-            return new DuplexChannelFactory<T>(new InstanceContext(callback), binding, new EndpointAddress(TcpAddress + endpoint)).CreateChannel();
+            T channel = new DuplexChannelFactory<T>(new InstanceContext(callback), binding, new EndpointAddress(TcpAddress + endpoint)).CreateChannel();
+            this.duplexChannel = (ICommunicationObject)channel;
+            return channel;
         }
 
         public void Dispose()

@@ -88,14 +88,14 @@ INSERT INTO InstrumentImage (Id, ImageName, "Image") VALUES (1, 'Blank', X'');
 -- container's profile (inner joins).
 INSERT INTO Shape (Id, Name) VALUES (1, 'Rectangular'), (2, 'Round');
 
--- Well layouts, column by column (A1, B1, ... H1, A2, ...), positions in mm from the plate's origin.
+-- Well layouts, column by column (A01, B01, ... H01, A02, ...), positions in mm from the plate's origin.
 INSERT INTO PlateLayout (Id, Name, GenericLabellingDescription) VALUES (1, '96 (8 x 12)', NULL), (2, '384 (16 x 24)', NULL);
 WITH RECURSIVE col(c) AS (SELECT 1 UNION ALL SELECT c + 1 FROM col WHERE c < 24), row(r) AS (SELECT 1 UNION ALL SELECT r + 1 FROM row WHERE r < 16)
 INSERT INTO PlatePosition (Label, PosX, PosY, Name, PlateLayoutId)
-  SELECT char(64 + r) || c, 14.38 + (c - 1) * 9, 11.24 + (r - 1) * 9, char(64 + r) || c, 1 FROM col, row WHERE c <= 12 AND r <= 8 ORDER BY c, r;
+  SELECT char(64 + r) || printf('%02d', c), 14.38 + (c - 1) * 9, 11.24 + (r - 1) * 9, char(64 + r) || printf('%02d', c), 1 FROM col, row WHERE c <= 12 AND r <= 8 ORDER BY c, r;
 WITH RECURSIVE col(c) AS (SELECT 1 UNION ALL SELECT c + 1 FROM col WHERE c < 24), row(r) AS (SELECT 1 UNION ALL SELECT r + 1 FROM row WHERE r < 16)
 INSERT INTO PlatePosition (Label, PosX, PosY, Name, PlateLayoutId)
-  SELECT char(64 + r) || c, 12.13 + (c - 1) * 4.5, 8.99 + (r - 1) * 4.5, char(64 + r) || c, 2 FROM col, row ORDER BY c, r;
+  SELECT char(64 + r) || printf('%02d', c), 12.13 + (c - 1) * 4.5, 8.99 + (r - 1) * 4.5, char(64 + r) || printf('%02d', c), 2 FROM col, row ORDER BY c, r;
 
 INSERT INTO LiquidContainerSpec (Id, Capacity, NominalCapacity, DeadVolume, AllowLevelSensing, EjectionOnly, MaximalTipSize, MaximalAirEjectVolume, AllowOptimalHeightCalibration, OptimalDeadVolume, ExtendX, ExtendY, ExtendZ, EjectionOffsetOverwriteMM, AbsHeightAt100Percent, AllowAutomaticHeightCalibration, ShapeId) VALUES
   (1, 200, 200, 10, 1, 0, 200, 20, 0, 10, 127.76, 85.48, 15, 0, 14, 0, 2),
@@ -121,8 +121,8 @@ INSERT INTO Adapter (Id, AdapterId, Name, PartNo, RalsatraMaterialNumber, Origin
   (2, 'RB', 'Reagent block', NULL, NULL, 0, 0, 0, 0, 'Reagent block, 4 x 1.5 ml tubes', 5, 1, 3, 1, 1);
 INSERT INTO Segment (Id, AdapterId) VALUES (1, 1), (2, 2);
 INSERT INTO AdapterPosition (Id, Label, PosX, PosY, Name, SegmentId) VALUES
-  (1, 'A1', 10, 10, 'A1', 1), (2, 'A2', 30, 10, 'A2', 1), (3, 'A3', 50, 10, 'A3', 1), (4, 'A4', 70, 10, 'A4', 1),
-  (5, 'A1', 10, 10, 'A1', 2), (6, 'A2', 30, 10, 'A2', 2), (7, 'A3', 50, 10, 'A3', 2), (8, 'A4', 70, 10, 'A4', 2);
+  (1, 'A01', 10, 10, 'A01', 1), (2, 'A02', 30, 10, 'A02', 1), (3, 'A03', 50, 10, 'A03', 1), (4, 'A04', 70, 10, 'A04', 1),
+  (5, 'A01', 10, 10, 'A01', 2), (6, 'A02', 30, 10, 'A02', 2), (7, 'A03', 50, 10, 'A03', 2), (8, 'A04', 70, 10, 'A04', 2);
 INSERT INTO SegmentTubeMapping (SegmentId, TubeId, TargetVolumeInSegment) VALUES (1, 1, 1000), (2, 1, 1000);
 INSERT INTO SocketAdapterMapping (SocketId, AdapterId) VALUES (8, 1), (9, 2);
 INSERT INTO AvailableAdapter (IsAvailable, IsCurrentlyAvailable, AdapterId) VALUES (1, 1, 1), (1, 1, 2);

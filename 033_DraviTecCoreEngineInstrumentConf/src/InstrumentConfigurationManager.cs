@@ -549,8 +549,8 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
         }
 
         /// <summary>
-        /// Puts the socket, with what it holds, into the worktable of the run in place of the
-        /// socket of the same name.
+        /// Puts the socket, with what it holds and its type, into the worktable of the run in place
+        /// of the socket of the same name.
         /// </summary>
         public void UpdateWorkTableWithSocket(WorktableSocket workTableSocket)
         {
@@ -565,6 +565,7 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             if (socket != null)
             {
                 socket.SocketContent = workTableSocket.SocketContent;
+                socket.SocketType = workTableSocket.SocketType;
             }
         }
 

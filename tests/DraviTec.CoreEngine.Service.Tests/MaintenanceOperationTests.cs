@@ -45,14 +45,31 @@ namespace DraviTec.CoreEngine.Service.Tests
         }
 
         [Fact]
-        public void ThePinchValveIsMovedToTwoPositions()
+        public void ThePinchValveAndTheCarriageAreMovedToTwoPositions()
         {
-            this.maintenance.MovePinchValve(PositionType.Waste);
-            PinchValvePosition first = RobotState.CurrentPinchPosition;
-            this.maintenance.MovePinchValve(PositionType.Elution);
+            // A filter socket holding an adapter with its plate, put on the worktable as the
+            // system check puts its vacuum adapter there; the carriage goes under the plate's A01.
+            var labware = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement");
+            Adapter adapter = labware.GetAdapterFromDB("MB");
+            adapter.Plate = labware.GetPlateFromDB("P96");
+            this.engine.Open<ICoreEngineRunControlProxy>("RunControl").UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "M1", SocketType = SocketType.Filter, SocketContent = adapter });
 
-            Assert.Equal(PinchValvePosition.WasteOpen, first);
+            this.maintenance.MovePinchValve(PositionType.Waste);
+            PinchValvePosition firstValve = RobotState.CurrentPinchPosition;
+            this.maintenance.HomeAllAxes();
+            this.maintenance.MoveCarriageToPosition(PositionType.Waste);
+            CarriagePosition firstCarriage = RobotState.CarriagesPosition;
+            int underPlate = RobotState.CurrentPositions[Axis.LateralCarriage];
+            this.maintenance.MovePinchValve(PositionType.Elution);
+            this.maintenance.HomeAllAxes();
+            this.maintenance.MoveCarriageToPosition(PositionType.Elution);
+
+            Assert.Equal(PinchValvePosition.WasteOpen, firstValve);
             Assert.Equal(PinchValvePosition.ElutionOpen, RobotState.CurrentPinchPosition);
+            Assert.Equal(CarriagePosition.Left, firstCarriage);
+            Assert.Equal(CarriagePosition.Right, RobotState.CarriagesPosition);
+            Assert.NotEqual(0, underPlate);
+            Assert.Equal(underPlate, RobotState.CurrentPositions[Axis.LateralCarriage]);
         }
 
         [Fact]
@@ -121,6 +138,7 @@ namespace DraviTec.CoreEngine.Service.Tests
             loaded.PositionList.ForEach(p => p.IsTipAvailable = true);
             this.engine.Open<ICoreEngineRunControlProxy>("RunControl").UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A1", SocketContent = loaded });
             RecordingCallback callback = this.Subscribe(MessageClass.Service);
+            this.maintenance.HomeAllAxes();
 
             this.maintenance.PickupTipsStressTest(2);
 

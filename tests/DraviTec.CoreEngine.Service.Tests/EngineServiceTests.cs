@@ -148,8 +148,8 @@ namespace DraviTec.CoreEngine.Service.Tests
         [Fact]
         public void ARunIsRunOnTheSimulatorAndItsStatusIsCalledBackToTheApplication()
         {
-            var callback = new RecordingCallback();
-            var monitoring = this.engine.OpenDuplex<ICoreEngineMonitoringProxy>(callback, "Monitoring");
+            var monitoring = this.engine.Monitoring();
+            RecordingCallback callback = this.engine.Callback;
             monitoring.Subscribe(MessageClass.TaskProgress);
             var planning = this.engine.Open<ICoreEngineRunPlanningProxy>("RunPlanning");
 

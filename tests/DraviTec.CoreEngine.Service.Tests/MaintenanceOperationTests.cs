@@ -172,9 +172,8 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         private RecordingCallback Subscribe(MessageClass messageClass)
         {
-            var callback = new RecordingCallback();
-            this.engine.OpenDuplex<ICoreEngineMonitoringProxy>(callback, "Monitoring").Subscribe(messageClass);
-            return callback;
+            this.engine.Monitoring().Subscribe(messageClass);
+            return this.engine.Callback;
         }
     }
 }

@@ -107,6 +107,26 @@ namespace DraviTec.CoreEngine.Service.Tests
             this.Record("ReportTroubleshootingTestsValues");
         }
 
+        /// <summary>
+        /// Forgets what the engine has called back so far.
+        /// </summary>
+        public void Clear()
+        {
+            lock (this.calls)
+            {
+                this.calls.Clear();
+                this.InstrumentStates.Clear();
+            }
+
+            lock (this.Messages)
+            {
+                this.Messages.Clear();
+            }
+
+            this.TestResult = null;
+            this.Pressure = 0;
+        }
+
         private void Record(string operation)
         {
             lock (this.calls)

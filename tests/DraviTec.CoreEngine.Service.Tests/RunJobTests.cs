@@ -24,7 +24,7 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         private readonly RunningEngine engine;
 
-        private readonly RecordingCallback callback = new RecordingCallback();
+        private readonly RecordingCallback callback;
 
         private readonly ICoreEngineMonitoringProxy monitoring;
 
@@ -35,7 +35,8 @@ namespace DraviTec.CoreEngine.Service.Tests
         public RunJobTests(RunningEngine engine)
         {
             this.engine = engine;
-            this.monitoring = engine.OpenDuplex<ICoreEngineMonitoringProxy>(this.callback, "Monitoring");
+            this.monitoring = engine.Monitoring();
+            this.callback = engine.Callback;
             foreach (MessageClass messageClass in Classes)
             {
                 this.monitoring.Subscribe(messageClass);
@@ -224,7 +225,7 @@ namespace DraviTec.CoreEngine.Service.Tests
             var plate = new Plate { PlateId = "P96", Name = "Plate 96" };
             plate.Wells.AddRange(liquids.Select((id, row) => new Well
             {
-                Position = new Position { Label = (char)('A' + row) + "1" },
+                Position = new Position { Label = (char)('A' + row) + "01" },
                 Capacity = (QGVolume)200,
                 Liquid = new Liquid { LiquidID = id, Name = id, Volume = (QGVolume)volume }
             }));

@@ -7,6 +7,7 @@ namespace DraviTec.CoreEngine.Service.Tests
     using System.ServiceModel;
     using System.ServiceModel.Channels;
     using System.Threading;
+    using DraviTec.Common.Infrastructure;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Settings;
     using Xunit;
 
@@ -23,7 +24,7 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         private WCFServiceHost serviceHost;
 
-        private ICommunicationObject duplexChannel;
+        private ICoreEngineMonitoringProxy monitoring;
 
         public RunningEngine()
         {
@@ -43,6 +44,8 @@ namespace DraviTec.CoreEngine.Service.Tests
 
         public string Folder { get; private set; }
 
+        public RecordingCallback Callback { get; } = new RecordingCallback();
+
         /// <summary>
         /// Stops the engine and starts it again on the same database, as the program's next start.
         /// </summary>
@@ -50,6 +53,11 @@ namespace DraviTec.CoreEngine.Service.Tests
         {
             this.serviceHost.Stop();
             this.serviceHost.Dispose();
+            if (this.monitoring != null)
+            {
+                ((ICommunicationObject)this.monitoring).Abort();
+                this.monitoring = null;
+            }
 
             // A thread of its own, as a new process has: nothing of this thread's calls is current there.
             var start = new Thread(() =>
@@ -86,21 +94,21 @@ namespace DraviTec.CoreEngine.Service.Tests
         }
 
         /// <summary>
-        /// A channel to the engine's monitoring, which calls back the given object. The channel an
-        /// earlier test opened is closed first: the engine's TCP endpoint takes only so many
-        /// sessions at once, and a further client waits until one times out.
+        /// The application's one monitoring client (a channel to the engine's monitoring that calls
+        /// back <see cref="Callback"/>), its record cleared for the test that asks for it. One
+        /// client serves all tests, as one serves the application: Mono's TCP listener takes only
+        /// so many sessions, and a client closed or aborted does not always give its session back.
         /// </summary>
-        public T OpenDuplex<T>(object callback, string endpoint)
+        public ICoreEngineMonitoringProxy Monitoring()
         {
-            if (this.duplexChannel != null)
+            if (this.monitoring == null || ((ICommunicationObject)this.monitoring).State > CommunicationState.Opened)
             {
-                this.duplexChannel.Abort();
+                Binding binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
+                this.monitoring = new DuplexChannelFactory<ICoreEngineMonitoringProxy>(new InstanceContext(this.Callback), binding, new EndpointAddress(TcpAddress + "Monitoring")).CreateChannel();
             }
 
-            Binding binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
-            T channel = new DuplexChannelFactory<T>(new InstanceContext(callback), binding, new EndpointAddress(TcpAddress + endpoint)).CreateChannel();
-            this.duplexChannel = (ICommunicationObject)channel;
-            return channel;
+            this.Callback.Clear();
+            return this.monitoring;
         }
 
         public void Dispose()

@@ -1,4 +1,4 @@
--- The labware library the engine is installed with: the engine's database (CoreEngine.sdf) and
+-- The labware library the engine is installed with: the engine's database (LabwareLibrary.sdf) and
 -- the installer's input ..\LL\PLE-LL.sdf are made from this text by the build (sqlite3; the SQL
 -- Server Compact stand-in opens the file as SQLite). The schema is the one NHibernate's hbm2ddl
 -- makes from 029's mappings (hibernate.cfg.xml keeps it up to date on start), plus the installer's

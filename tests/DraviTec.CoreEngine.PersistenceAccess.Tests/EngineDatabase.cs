@@ -27,7 +27,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Tests
             Directory.CreateDirectory(this.Folder);
             AppDomain.CurrentDomain.SetData("DataDirectory", this.Folder);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            using (var engine = new SqlCeEngine("Data Source=|DataDirectory|\\CoreEngine.sdf"))
+            using (var engine = new SqlCeEngine("Data Source=|DataDirectory|\\LabwareLibrary.sdf"))
             {
                 engine.CreateDatabase();
             }

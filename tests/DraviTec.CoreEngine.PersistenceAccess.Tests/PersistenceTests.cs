@@ -38,9 +38,9 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Tests
 
                 // The audit trail has a connection string of its own; another name is the file of that name beside the main database.
                 Assert.Contains("AuditTrail.sdf", database.Service.GetConnectionStringFor(Constants.General.AuditTrail));
-                Assert.Contains("CoreEngine.sdf", database.Service.GetConnectionStringFor(string.Empty));
+                Assert.Contains("LabwareLibrary.sdf", database.Service.GetConnectionStringFor(string.Empty));
                 Assert.Contains("|DataDirectory|\\Other.sdf", database.Service.GetConnectionStringFor("Other.sdf"));
-                Assert.True(database.Service.IsProductionDatabaseName("coreengine.SDF"));
+                Assert.True(database.Service.IsProductionDatabaseName("labwarelibrary.SDF"));
             }
         }
 

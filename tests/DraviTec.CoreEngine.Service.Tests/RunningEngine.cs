@@ -32,7 +32,7 @@ namespace DraviTec.CoreEngine.Service.Tests
             Directory.CreateDirectory(this.Folder);
             AppDomain.CurrentDomain.SetData("DataDirectory", this.Folder);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string database in new[] { "CoreEngine.sdf", "AuditTrail.sdf" })
+            foreach (string database in new[] { "LabwareLibrary.sdf", "AuditTrail.sdf" })
             {
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, database), Path.Combine(this.Folder, database));
             }

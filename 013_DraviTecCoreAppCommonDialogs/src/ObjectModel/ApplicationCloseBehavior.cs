@@ -535,7 +535,7 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
         private bool IsOneOrMoreModalDialogActive()
         {
             var iregionManager = Container.Resolve<IRegionManager>();
-            var viewCollection = iregionManager.Regions["DialogRegion"].ActiveViews;
+            var viewCollection = iregionManager.Regions["ModalDialogRegion"].ActiveViews;
             if (viewCollection.Count() > 0)
             {
                 // Only the first active view is checked. An authentication dialog in front does

@@ -1,0 +1,59 @@
+namespace DraviTec.CoreApp.Tests
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Resources;
+    using System.Text;
+
+    using DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs;
+    using DraviTec.CoreApp.CommonDialogs.ObjectModel;
+    using Xunit;
+    using CalibrationConstants = DraviTec.QCHTCorePlugins.InstrumentCalibration.Constants;
+    using ExperimentConstants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
+
+    public class RegionTests
+    {
+        /// <summary>
+        /// Each region a page is prepared in is held by the compiled XAML of the view that shows the
+        /// page: the file dialog's options, the movement page's axis movement, the tip rack
+        /// calibration page's pipettor position, the worktable page's socket and filter output plate pages.
+        /// </summary>
+        [Theory]
+        [InlineData("DraviTec.CoreApp.CommonDialogs", "src/dialogs/filedialogs/extendedopenfiledialogview.baml", ExtendedOpenFileDialogViewModel.ChildDialogRegion)]
+        [InlineData("DraviTec.CoreApp.CommonDialogs", "src/dialogs/service/steps/advanced/movementview.baml", "Wizard_Advanced_Region")]
+        [InlineData("DraviTec.QCHTCorePlugins.InstrumentCalibration", "src/dialogs/tipracksforqiacube.baml", CalibrationConstants.RegionNames.PipettorRegionName)]
+        [InlineData("DraviTec.QCHTAppPlugins", "src/qiacubeht/dialogs/steps/worktable/worktableview.baml", ExperimentConstants.WorkTable)]
+        [InlineData("DraviTec.QCHTAppPlugins", "src/qiacubeht/dialogs/steps/worktable/worktableview.baml", "FilterOutputPlatePage")]
+        public void EachPageIsPreparedInARegionItsViewHolds(string assembly, string view, string region)
+        {
+            Assert.True(Holds(assembly, view, region));
+        }
+
+        /// <summary>
+        /// File > Exit looks for open dialogs in the region the dialogs are shown in, which the shell
+        /// holds (the one region name the check reads, taken from its IL: the method names a WPF view).
+        /// </summary>
+        [Fact]
+        public void ExitLooksForOpenDialogsInARegionTheShellHolds()
+        {
+            MethodInfo check = typeof(ApplicationCloseBehavior).GetMethod("IsOneOrMoreModalDialogActive", BindingFlags.Instance | BindingFlags.NonPublic);
+            byte[] il = check.GetMethodBody().GetILAsByteArray();
+            string region = Enumerable.Range(0, il.Length - 4).Where(i => il[i] == 0x72 && il[i + 4] == 0x70).Select(i => check.Module.ResolveString(BitConverter.ToInt32(il, i + 1))).Single();
+
+            Assert.True(Holds("DraviTec.CoreApp", "src/shell.baml", region));
+        }
+
+        /// <summary>Whether a view's BAML holds the text, as it keeps an attribute's value: length-prefixed.</summary>
+        private static bool Holds(string assembly, string view, string text)
+        {
+            using (Stream baml = new ResourceManager(assembly + ".g", Assembly.Load(assembly)).GetStream(view))
+            using (var bytes = new MemoryStream())
+            {
+                baml.CopyTo(bytes);
+                return Encoding.GetEncoding("iso-8859-1").GetString(bytes.ToArray()).Contains((char)text.Length + text);
+            }
+        }
+    }
+}

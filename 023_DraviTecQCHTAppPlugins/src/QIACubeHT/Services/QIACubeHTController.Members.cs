@@ -272,7 +272,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
         private List<Sample> _blockedSampleList = new List<Sample>();
 
-        private List<RalsatraMessageBase> ErrorList = new List<RalsatraMessageBase>();
+        /// <summary>
+        /// The errors of the last CSV import: the list CsvFileErrorMsg gives the plate selection page.
+        /// </summary>
+        private List<RalsatraMessageBase> ErrorList
+        {
+            get { return this.HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG; }
+            set { this.HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG = value; }
+        }
 
         private bool _hasValidPlan;
 
@@ -303,7 +310,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private bool FMJFEGCDMIPAHOHGICLALFOEBNIBDHFFFKNE;
         private IUserSettingService GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ;
         private System.Windows.Media.Imaging.BitmapImage GJJODAJNKAAMANCEBCOFDFJBPAHCLHCKJLBO;
-        private List<RalsatraMessageBase> HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG;
+        private List<RalsatraMessageBase> HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG = new List<RalsatraMessageBase>();
         private WorkTableTO HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
         private Adapter HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB;
         private bool ICACACDOIDFFPAPBNOHJFIFLAJNCMHPCDCKF;

@@ -50,6 +50,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             this.eventAggregator = container.Resolve<IEventAggregator>();
             this._eventAggregator = this.eventAggregator;
             this.globalVariableService = container.Resolve<IGlobalVariableService>();
+
+            // The run configuration the page plans and saves, and the worktable setup that the
+            // planning pass fills: the configuration's own, its sockets at the positions of the
+            // page's sockets (their names).
+            this.runConfiguration = new RunConfiguration();
+            this.worktableSetup = this.runConfiguration.WorktableSetup;
+            this.worktableSetup.GetAllSockets().ForEach(socket => socket.Position = socket.SocketPositionName);
         }
 
         private IEventAggregator EventAggregator
@@ -117,7 +124,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             get { return this.runConfiguration; }
         }
 
-        private ManualResetEvent _slim = new ManualResetEvent(true);
+        private ManualResetEvent _slim = new ManualResetEvent(false);
         private ManualResetEvent _signalForBackgroundMethodRunning = new ManualResetEvent(true);
         private SocketTO _socket;
         private bool isWellPositionIndependant;

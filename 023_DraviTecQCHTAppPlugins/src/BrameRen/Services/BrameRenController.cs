@@ -41,6 +41,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             Justification = "BM: Required")]
         public WorkTableTO PrepareWorkTableSetup()
         {
+            // The run configuration the worktable is planned with, created before the first plan:
+            // the chosen run script filled with the experiment's samples and settings.
+            if (this.RunConfiguration == null)
+            {
+                this.RunConfiguration = new RunConfiguration();
+                this.PopulateRunscriptVariables();
+            }
+
             // The sockets field is replaced on every call, so each call starts from an empty list
             // rather than appending to the previous layout.
             workTableSockets = new RalsatraObservableList<SocketTO>();

@@ -94,6 +94,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
             // A plain List<T>, unlike the other collections. Adding or removing pauses raises no
             // change notification, and insertion order is the order kept.
             this.pauseExceptions = new List<PauseDuringRun>();
+            // A new experiment's worktable: empty sockets, which the worktable page looks up.
+            this.worktableSetup = new DraviTec.Common.ObjectModel.Worktable.WorktableSetup();
         }
 
         #region properties

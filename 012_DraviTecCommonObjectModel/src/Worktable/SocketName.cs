@@ -165,6 +165,12 @@ namespace DraviTec.Common.ObjectModel.Worktable
         REF_GRIPPER,
 
         [EnumMember]
-        PorA
+        PorA,
+
+        [EnumMember]
+        B3,
+
+        [EnumMember]
+        Carrier
     }
 }

@@ -24,6 +24,6 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
         /// <summary>
         /// The carrier position named by the calibration work items.
         /// </summary>
-        Carrier = 1000
+        Carrier = SocketName.Carrier
     }
 }

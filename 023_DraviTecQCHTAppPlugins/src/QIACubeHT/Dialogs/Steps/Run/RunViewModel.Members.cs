@@ -63,6 +63,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             this.run = container;
             this.eventAggregator = container.Resolve<IEventAggregator>();
             this.globalVariableService = container.Resolve<IGlobalVariableService>();
+
+            // The run progress window, the engine's monitoring client whose message classes the
+            // run subscribes, and the run's task lists.
+            this.runProgressDialog = container.Resolve<IRunProgressViewWithClockModel>();
+            this.coreEngineMonitoringProxy = container.Resolve<ICoreEngineMonitoringProxy>();
+            this.taskList = new List<Task>();
+            this.tskLst = new List<Task>();
+            this.taskDetailsForReport = new List<TaskTO>();
         }
 
         private IEventAggregator EventAggregator

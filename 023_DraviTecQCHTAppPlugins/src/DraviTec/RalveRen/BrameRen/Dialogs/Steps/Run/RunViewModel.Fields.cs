@@ -44,6 +44,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         private int _rowShapesOutput;
         private RunTasksAndResults _runTasksAndResults;
         private ReportType _selectedReportType;
-        private List<Task> _taskList;
+
+        /// <summary>
+        /// The tasks of the run (RunViewModel.cs's task list).
+        /// </summary>
+        private List<Task> _taskList
+        {
+            get { return this.taskList; }
+        }
     }
 }

@@ -48,8 +48,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // examined.
             this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.StartRun();
 
-            // When the run neither failed nor produced validation messages, nothing else happens
-            // here.
+            // A run that neither failed nor produced validation messages is completed.
             if (args.IsFailed)
             {
                 // A run the engine failed carries no exception: the engine has shown its message.
@@ -110,6 +109,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                     this.GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.UserInterface, new RalsatraMessage(LogMessages.MessageKeys.RunValidationCompletedMessage));
                 }
             }
+            else
+            {
+                // The engine has executed every task of the run: the run is completed.
+                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Publish(null);
+            }
         }
 
         private void ShowStartTime()
@@ -148,6 +152,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.FatalError);
                 this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.DebugMessage);
                 this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.Debug3);
+                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.Error);
 
                 this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeEvent>().Subscribe(this.UnSubscribeEvents);
                 this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<CoreEngineSynchronousMessageEvent>().Subscribe(this.ShowMessage);

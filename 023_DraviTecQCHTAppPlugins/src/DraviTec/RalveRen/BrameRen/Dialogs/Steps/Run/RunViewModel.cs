@@ -54,6 +54,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                     _monitoring.Unsubscribe(MessageClass.SystemState);
                     _monitoring.Unsubscribe(MessageClass.FaultState);
                     _monitoring.Unsubscribe(MessageClass.HostComputerControl);
+                    _monitoring.Unsubscribe(MessageClass.Error);
                 }
 
             }

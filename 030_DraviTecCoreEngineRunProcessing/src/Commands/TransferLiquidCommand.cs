@@ -196,8 +196,8 @@ namespace DraviTec.CoreEngine.RunProcessing.Commands
                 ";",
                 ScriptName,
                 this.CommandId.ToString(CultureInfo.InvariantCulture),
-                this.SourceLiquid.LiquidID,
-                string.Join(",", this.DestinationLiquids.Select(liquid => liquid.LiquidID)),
+                ToScriptId(this.SourceLiquid.LiquidID),
+                string.Join(",", this.DestinationLiquids.Select(liquid => ToScriptId(liquid.LiquidID))),
                 ToScriptValue(this.Volume),
                 ToScriptValue(this.SelectedTipCapacity > (QGVolume)0 ? this.SelectedTipCapacity : this.SelectTipCapacity(0)),
                 ToScriptValue(this.PipettingParameters.OverAspirationVolume),
@@ -222,8 +222,8 @@ namespace DraviTec.CoreEngine.RunProcessing.Commands
 
             var command = new TransferLiquidCommand();
             command.CommandId = int.Parse(fields[1], NumberStyles.Integer, CultureInfo.InvariantCulture);
-            command.SourceLiquid = findLiquid(fields[2].Trim());
-            command.DestinationLiquids.AddRange(fields[3].Split(',').Select(id => findLiquid(id.Trim())));
+            command.SourceLiquid = findLiquid(FromScriptId(fields[2]));
+            command.DestinationLiquids.AddRange(fields[3].Split(',').Select(id => findLiquid(FromScriptId(id))));
             command.TargetLiquid = command.DestinationLiquids.First();
             command.Volume = ParseVolume(fields[4]);
             command.SelectedTipCapacity = ParseVolume(fields[5]);
@@ -365,6 +365,23 @@ namespace DraviTec.CoreEngine.RunProcessing.Commands
                 remaining -= portion;
                 yield return portion;
             }
+        }
+
+        /// <summary>
+        /// Writes a liquid id into a field of the script line, its separators (',' and ';') and
+        /// other characters escaped, so that the id is read back whole.
+        /// </summary>
+        private static string ToScriptId(string liquidId)
+        {
+            return Uri.EscapeDataString(liquidId);
+        }
+
+        /// <summary>
+        /// Reads a liquid id back from a field of the script line (see <see cref="ToScriptId"/>).
+        /// </summary>
+        private static string FromScriptId(string field)
+        {
+            return Uri.UnescapeDataString(field.Trim());
         }
 
         private static string ToScriptValue(QGVolume volume)

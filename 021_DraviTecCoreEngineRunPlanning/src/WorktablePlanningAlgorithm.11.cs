@@ -376,22 +376,24 @@ namespace DraviTec.CoreEngine.RunPlanning
                             continue;
                         }
 
-                        // Only an empty socket matching the mapping is used, so racks already on
-                        // the worktable and racks placed earlier in this loop are never replaced.
-                        var availableSocket = this.runConfiguration.WorktableSetup.GetAllSockets().Where(socket => socket.SocketContent == null && socket.SocketName.Equals(socketTipRackMapping.Socket.SocketName)).FirstOrDefault();
+                        // The socket of the mapping is used when it is empty or holds a rack of
+                        // this type; a socket holding other content is never replaced.
+                        var availableSocket = this.runConfiguration.WorktableSetup.GetAllSockets().Where(socket => (socket.SocketContent == null || (socket.SocketContent is TipRack && ((TipRack)socket.SocketContent).TipRackId == suitableTipRack.TipRackId)) && socket.SocketName.Equals(socketTipRackMapping.Socket.SocketName)).FirstOrDefault();
 
                         if (availableSocket != null)
                         {
-                            // Each placement gets a new rack whose positions all start with no tip
-                            // available. The template from the repository is not changed.
-                            selectiveTipRackList = new TipRack();
+                            // The rack the socket holds takes the tips and keeps its positions;
+                            // otherwise the placement gets a new rack. The positions of the layout
+                            // that the rack lacks start with no tip available. The template from
+                            // the repository is not changed.
+                            selectiveTipRackList = availableSocket.SocketContent as TipRack ?? new TipRack();
                             selectiveTipRackList.Name = suitableTipRack.Name;
                             selectiveTipRackList.TipRackId = suitableTipRack.TipRackId;
                             selectiveTipRackList.TipId = suitableTipRack.Tip.TipId;
                             selectiveTipRackList.TipName = suitableTipRack.Tip.Name;
                             selectiveTipRackList.TipCapacity = suitableTipRack.Tip.Capacity;
 
-                            foreach (PlatePosition platePosition in suitableTipRack.PlateLayout.PlatePositionList)
+                            foreach (PlatePosition platePosition in suitableTipRack.PlateLayout.PlatePositionList.Where(layout => !selectiveTipRackList.PositionList.Any(position => position.Label == layout.Label)))
                             {
                                 selectiveTipRackList.PositionList.Add(new Position() { IsTipAvailable = false, Label = platePosition.Label, PosX = platePosition.PosX, PosY = platePosition.PosY });
                             }

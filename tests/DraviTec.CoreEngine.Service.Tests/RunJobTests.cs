@@ -202,9 +202,9 @@ namespace DraviTec.CoreEngine.Service.Tests
         /// <summary>
         /// What the wizard sends: the worktable with the samples on the input plate, the wells
         /// they go to on the output plate and a tip rack, the controller's run script (none yet)
-        /// and no graph, task groups or tasks.
+        /// and no graph, task groups or tasks: samples S1, S2, ... of the given volume into E1, E2, ...
         /// </summary>
-        private static RunConfiguration WizardRequest()
+        internal static RunConfiguration WizardRequest(double volume = 50, int samples = 2)
         {
             var request = new RunConfiguration();
             foreach (WorktableSocket socket in request.WorktableSetup.GetAllSockets())
@@ -213,9 +213,9 @@ namespace DraviTec.CoreEngine.Service.Tests
             }
 
             request.WorktableSetup.SocketC1.SocketType = SocketType.Input;
-            request.WorktableSetup.SocketC1.SocketContent = Plate(50, "S1", "S2");
+            request.WorktableSetup.SocketC1.SocketContent = Plate(volume, Enumerable.Range(1, samples).Select(i => "S" + i).ToArray());
             request.WorktableSetup.SocketC2.SocketType = SocketType.Output;
-            request.WorktableSetup.SocketC2.SocketContent = Plate(0, "E1", "E2");
+            request.WorktableSetup.SocketC2.SocketContent = Plate(0, Enumerable.Range(1, samples).Select(i => "E" + i).ToArray());
             request.WorktableSetup.SocketA2.SocketContent = new TipRack { TipRackId = "TR200", Name = "Tip rack 200 µl", TipId = "TIP200" };
             return request;
         }

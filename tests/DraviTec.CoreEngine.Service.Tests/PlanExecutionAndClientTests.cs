@@ -1,0 +1,50 @@
+namespace DraviTec.CoreEngine.Service.Tests
+{
+    using System;
+    using System.Linq;
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using DraviTec.Common.ObjectModel.Worktable;
+    using Xunit;
+
+    /// <summary>
+    /// The tips of the wizard's rack, the run of the plan given after another plan, and a
+    /// monitoring client that went away, over WCF on the shipped database.
+    /// </summary>
+    [Collection("Engine")]
+    public class PlanExecutionAndClientTests : IDisposable
+    {
+        private readonly RunningEngine engine;
+
+        private readonly ICoreEngineRunPlanningProxy planning;
+
+        public PlanExecutionAndClientTests(RunningEngine engine)
+        {
+            this.engine = engine;
+            this.planning = engine.Open<ICoreEngineRunPlanningProxy>("RunPlanning");
+            var calibration = engine.Open<ICoreEngineCalibrationProxy>("Calibration");
+            calibration.SaveOrUpdateAdapterXYCalibration("M1", "MB", "service");
+            calibration.SaveOrUpdateAdapterXYCalibration("R1", "RB", "service");
+        }
+
+        [Fact]
+        public void TheWizardsRequestTakingTips200PlansOneTipPerSampleInItsRack()
+        {
+            RunConfiguration planned = this.planning.PlanRun(RunJobTests.WizardRequest(80, 3));
+
+            Assert.Equal(3, planned.TotalRequiredTipsQIAcubeHT);
+            Assert.Equal(3, ((TipRack)planned.WorktableSetup.SocketA2.SocketContent).RequiredTipCount);
+            Assert.False(planned.ShowUserWarningMessageForTipRefill);
+        }
+
+        /// <summary>
+        /// Takes the tip racks off the run's worktable, which the next tests find without tips.
+        /// </summary>
+        public void Dispose()
+        {
+            var runControl = this.engine.Open<ICoreEngineRunControlProxy>("RunControl");
+            runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A1" });
+            runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A2" });
+        }
+    }
+}

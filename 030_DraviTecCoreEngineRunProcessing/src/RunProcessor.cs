@@ -49,6 +49,9 @@ namespace DraviTec.CoreEngine.RunProcessing
                 throw errors[0];
             }
 
+            // The run configuration's worktable is the final one before the instrument starts: its
+            // liquids and tips, not those of the last plan, are the run's.
+            this.container.Resolve<IRuntimeInventory>().UpdateWorktableSetup(runConfiguration.WorktableSetup);
             IMonitoringManager monitoringManager = this.container.Resolve<IMonitoringManager>();
             ILiquidHandling liquidHandling = this.container.Resolve<ILiquidHandling>();
             var result = new RunTasksAndResults();

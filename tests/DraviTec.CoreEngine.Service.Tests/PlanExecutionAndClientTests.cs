@@ -37,6 +37,16 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.False(planned.ShowUserWarningMessageForTipRefill);
         }
 
+        [Fact]
+        public void ARunPlannedBeforeAnotherPlanRunsItsOwnWorktable()
+        {
+            RunConfiguration first = this.planning.PlanRun(RunJobTests.WizardRequest());
+            Assert.NotNull(this.planning.PlanRun(RunJobTests.WizardRequest(20)));
+            ((TipRack)first.WorktableSetup.SocketA1.SocketContent).PositionList.ForEach(position => position.IsTipAvailable = true);
+
+            Assert.Equal(TaskStatus.Completed, this.planning.ExecuteRun(first)?.TaskList.Single().TaskStatus);
+        }
+
         /// <summary>
         /// Takes the tip racks off the run's worktable, which the next tests find without tips.
         /// </summary>

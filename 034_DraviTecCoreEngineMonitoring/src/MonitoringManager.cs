@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using Unity;
@@ -317,6 +318,11 @@ namespace DraviTec.CoreEngine.Monitoring
             {
                 DropSubscriber(callback, ex);
             }
+            catch (IOException ex)
+            {
+                // Mono's TCP channel gives the socket's own failure when the client has just gone.
+                DropSubscriber(callback, ex);
+            }
 
             return false;
         }
@@ -326,9 +332,12 @@ namespace DraviTec.CoreEngine.Monitoring
             _logger.Log(RalsatraLogCategory.Service, ex, true);
             lock (_syncRoot)
             {
+                // Found by the callback it holds: a channel that went away no longer has the
+                // session it was subscribed under (Mono gives it another).
+                List<object> clients = _subscribers.Values.SelectMany(c => c).Where(c => c.Value == callback).Select(c => c.Key).ToList();
                 foreach (Dictionary<object, IMonitoringCallback> callbacks in _subscribers.Values)
                 {
-                    callbacks.Remove(SubscriberKey(callback));
+                    clients.ForEach(client => callbacks.Remove(client));
                 }
             }
         }

@@ -47,6 +47,22 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.Equal(TaskStatus.Completed, this.planning.ExecuteRun(first)?.TaskList.Single().TaskStatus);
         }
 
+        [Fact]
+        public void AClientThatAbortedIsDroppedAndTheNextReportsLogNoError()
+        {
+            ICoreEngineMonitoringProxy monitoring = this.engine.Monitoring();
+            monitoring.Subscribe(MessageClass.TaskProgress);
+            monitoring.Abort();
+
+            // The first run's reports find the client gone and drop it; the run goes on.
+            Assert.NotNull(this.planning.ExecuteRun(SmallRun.Configuration()));
+            long mainLog = RunningEngine.Log("Main").Length, errorLog = RunningEngine.Log("Error").Length;
+            this.planning.ExecuteRun(SmallRun.Configuration());
+
+            Assert.Equal(string.Empty, RunningEngine.Log("Error", errorLog));
+            Assert.DoesNotContain("Error", RunningEngine.Log("Main", mainLog));
+        }
+
         /// <summary>
         /// Takes the tip racks off the run's worktable, which the next tests find without tips.
         /// </summary>

@@ -255,18 +255,25 @@ namespace DraviTec.CoreEngine.InventoryManagement
             return PlateRepository.FillAllAvailableTipTypes().FirstOrDefault(t => t.Capacity == tipCapacity.Value);
         }
 
+        /// <summary>
+        /// The labware the manager's filter finds (here and below for plates and tubes), on the
+        /// connected instrument: the application's filters name no instrument.
+        /// </summary>
         public IList<Worktable.Adapter> GetAllAdapterForLabwareManager(LabwareManagerFilterOption filterOptions)
         {
+            filterOptions.InstrumentName = ConnectedInstrument.InstrumentType.ToString();
             return AdapterRepository.FillAdapterForLabwareManager(filterOptions).Select(DataTransformation.ConvertAdapter).ToList();
         }
 
         public IList<Worktable.Plate> GetAllPlateForLabwareManager(LabwareManagerFilterOption filterOptions, bool isPlateImage = false)
         {
+            filterOptions.InstrumentName = ConnectedInstrument.InstrumentType.ToString();
             return PlateRepository.FillPlateForLabwareManager(filterOptions).Select(p => DataTransformation.ConvertPlate(p, isPlateImage)).ToList();
         }
 
         public IList<Worktable.Tube> GetAllTubeForLabwareManager(LabwareManagerFilterOption filterOptions, bool showTubeImage = false)
         {
+            filterOptions.InstrumentName = ConnectedInstrument.InstrumentType.ToString();
             return TubeRepository.FillTubeForLabwareManager(filterOptions).Select(t => DataTransformation.ConvertTube(t, showTubeImage)).ToList();
         }
 

@@ -49,7 +49,7 @@ namespace DraviTec.CoreEngine.Service.Tests
         public void LabwareOfTheLibraryIsListedAndFilteredForTheLabwareManager()
         {
             var labware = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement");
-            var all = new LabwareManagerFilterOption { Name = string.Empty, CategoryId = -1, ManufacturerId = -1, SocketName = "PD1", InstrumentName = "TalriTro" };
+            var all = new LabwareManagerFilterOption { Name = string.Empty, CategoryId = -1, ManufacturerId = -1, SocketName = "All", InstrumentName = "TalriTro" };
 
             IList<Plate> plates = labware.GetAllPlateForLabwareManager(all, false);
             all.Name = "384";

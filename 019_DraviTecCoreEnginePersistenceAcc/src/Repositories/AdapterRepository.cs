@@ -93,7 +93,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 query = query.Where(p => p.PartNo != null && p.PartNo.ToUpperInvariant().Equals(filterOptions.PartNumber.ToUpperInvariant())).ToList();
             }
 
-            query = query.Where(m => m.SocketAdapterMappingList.Any(k => k.Socket.Name == filterOptions.SocketName || SdkConstants.Str_All.ToUpperInvariant() == filterOptions.SocketName.ToUpperInvariant())).ToList();
+            query = query.Where(m => m.SocketAdapterMappingList.Any(k => k.Socket.Name == filterOptions.SocketName || string.IsNullOrEmpty(filterOptions.SocketName) || SdkConstants.Str_All.ToUpperInvariant() == filterOptions.SocketName.ToUpperInvariant())).ToList();
             query = query.Where(m => IsOnInstrument(m, filterOptions.InstrumentName)).ToList();
 
             if (filterOptions.AvailableLabwareOnly)

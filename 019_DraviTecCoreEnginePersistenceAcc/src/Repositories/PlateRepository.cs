@@ -275,7 +275,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             // A value of -1 in CategoryId or ManufacturerId turns that filter off.
             int dafaultCategoryId = -1;
             int dafaultManufacturerId = -1;
-            string dafaultSocketName = "PD1";
+            string dafaultSocketName = SdkConstants.Str_All;
 
             IList<Plate> query = null;
             // A null or empty Name gives the pattern "%%", which matches every non-null name.
@@ -296,11 +296,12 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 query = query.Where(p => p.PartNo.ToUpperInvariant().Equals(filterOptions.PartNumber.ToUpperInvariant())).ToList();
             }
 
-            // If SocketName equals "PD1" in any case, every socket mapping passes and no socket
-            // filtering happens. Otherwise the socket name must match exactly, including case. For
-            // example, "pd1" keeps every plate that has any mapping, while "PD2" keeps only plates
-            // mapped to a socket named "PD2". Plates with no socket mapping are always dropped.
-            query = query.Where(m => m.SocketPlateMappingList.Any(k => k.Socket.Name == filterOptions.SocketName || dafaultSocketName.ToUpperInvariant() == filterOptions.SocketName.ToUpperInvariant())).ToList();
+            // If SocketName is empty or equals "All" in any case (the tubes' and adapters' value),
+            // every socket mapping passes and no socket filtering happens. Otherwise the socket
+            // name must match exactly, including case. For example, "all" keeps every plate that
+            // has any mapping, while "B2" keeps only plates mapped to a socket named "B2". Plates
+            // with no socket mapping are always dropped.
+            query = query.Where(m => m.SocketPlateMappingList.Any(k => k.Socket.Name == filterOptions.SocketName || string.IsNullOrEmpty(filterOptions.SocketName) || dafaultSocketName.ToUpperInvariant() == filterOptions.SocketName.ToUpperInvariant())).ToList();
             query = query.Where(m => m.SocketPlateMappingList.Any(k => k.Socket.Instrument.Name.ToUpperInvariant().Equals(filterOptions.InstrumentName.ToUpperInvariant()))).ToList();
             query = CompatibleTubeForPlate(filterOptions, query);
 

@@ -173,8 +173,8 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public IList<Tube> FillTubeForLabwareManager(LabwareManagerFilterOption filterOptions)
         {
             IList<Tube> query = null;
-            // A value of -1 in ManufacturerId or CategoryId, or the "all" constant in SocketName,
-            // turns that condition off.
+            // A value of -1 in ManufacturerId or CategoryId, or the "all" constant or nothing in
+            // SocketName, turns that condition off.
             int dafaultManufacturerId = -1;
             string dafaultSocketName = SdkConstants.Str_All;
             int dafaultCategoryId = -1;
@@ -209,7 +209,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             query = query.Where(
                                 m => m.SegmentTubeMappingList.Any(
                                 n => n.Segment.Adapter.SocketAdapterMappingList.Any(
-                                    k => k.Socket.Name == filterOptions.SocketName || dafaultSocketName.ToUpperInvariant() == filterOptions.SocketName.ToUpperInvariant())
+                                    k => k.Socket.Name == filterOptions.SocketName || string.IsNullOrEmpty(filterOptions.SocketName) || dafaultSocketName.ToUpperInvariant() == filterOptions.SocketName.ToUpperInvariant())
                                     && n.Segment.Adapter.SocketAdapterMappingList.Any(
                                         k => k.Socket.Instrument.Name.ToUpperInvariant().Equals(filterOptions.InstrumentName.ToUpperInvariant()))
                                     && (n.Segment.Adapter.Category.Id == filterOptions.CategoryId || dafaultCategoryId == filterOptions.CategoryId))).ToList();

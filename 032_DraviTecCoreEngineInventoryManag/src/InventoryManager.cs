@@ -297,13 +297,17 @@ namespace DraviTec.CoreEngine.InventoryManagement
         }
 
         /// <summary>
-        /// The labware of the kind chosen with its availability on the connected instrument.
+        /// The labware of the kind chosen with its availability on the connected instrument; with
+        /// None all of it, unfiltered.
         /// </summary>
         public IList<LabwareAvailability> GetAvailableLabware(FilterOption labwareType)
         {
             string instrumentName = ConnectedInstrument.InstrumentType.ToString();
             switch (labwareType)
             {
+                case FilterOption.None:
+                    return PlateRepository.FillAvailablePlateForLabwareManager(instrumentName).Concat(TubeRepository.FillAvailableTubeForLabwareManager(instrumentName))
+                        .Concat(AdapterRepository.FillAvailableAdapterForLabwareManager(instrumentName)).ToList();
                 case FilterOption.Adapter:
                 case FilterOption.AdaptersTubes:
                     return AdapterRepository.FillAvailableAdapterForLabwareManager(instrumentName);

@@ -38,6 +38,10 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 result.Image.AddRange(plate.InstrumentImage.Image);
             }
 
+            // The sockets it goes on and the adapters that take it, which the calibration's
+            // labware page offers.
+            result.CompatibleSockets.AddRange(plate.SocketPlateMappingList.Select(m => ConvertSocket(m.Socket)));
+            result.CompatibleAdapter.AddRange(plate.SegmentPlateMappingList.Select(m => m.Segment.Adapter).Distinct().Select(ConvertAdapter));
             return result;
         }
 
@@ -63,6 +67,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 result.Image.AddRange(tube.InstrumentImage.Image);
             }
 
+            result.CompatibleAdapter.AddRange(tube.SegmentTubeMappingList.Select(m => m.Segment.Adapter).Distinct().Select(ConvertAdapter));
             return result;
         }
 
@@ -73,7 +78,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 return null;
             }
 
-            return new Worktable.Adapter
+            Worktable.Adapter result = new Worktable.Adapter
             {
                 AdapterId = adapter.AdapterId,
                 Name = adapter.Name,
@@ -86,6 +91,13 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 IsAvailable = adapter.AvailableAdapterList.Any(a => a.IsAvailable),
                 IsCurrentlyAvailable = adapter.AvailableAdapterList.Any(a => a.IsCurrentlyAvailable)
             };
+            result.CompatibleSockets.AddRange(adapter.SocketAdapterMappingList.Select(m => ConvertSocket(m.Socket)));
+            return result;
+        }
+
+        private static Worktable.Socket ConvertSocket(EO.Socket socket)
+        {
+            return new Worktable.Socket { Id = socket.Id, Name = socket.Name, InstrumentId = socket.Instrument.Id };
         }
 
         public static Worktable.TipRack ConvertTipRack(EO.TipRack tipRack)

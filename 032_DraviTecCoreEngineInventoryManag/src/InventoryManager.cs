@@ -169,14 +169,22 @@ namespace DraviTec.CoreEngine.InventoryManagement
         }
 
         /// <summary>
-        /// The calibrated XY position of the socket.
+        /// The calibrated XY position of the socket; before its calibration, the socket's position
+        /// with the robot constants' default calibration offset, as the well positions take it.
         /// </summary>
         public Position2D GetCurrentSocketXYCalibrationPosition(string socketName)
         {
             SocketXYCalibration calibration = CalibrationDataRepository.GetCurrentSocketXYCalibration(ConnectedInstrument, socketName);
             if (calibration == null)
             {
-                throw new UncalibratedPositionException();
+                Socket socket = CalibrationDataRepository.GetSocketDetails(socketName, ConnectedInstrument.InstrumentType.ToString());
+                if (socket == null)
+                {
+                    throw new UncalibratedPositionException();
+                }
+
+                Infrastructure.InstrumentConstantTO.Socket offset = RobotState.RobotConstants.RetrieveDefaultCalibrationOffset(socketName);
+                return new Position2D { XPosition = socket.PosX + offset.XAxis, YPosition = socket.PosY + offset.YAxis, SocketName = socketName };
             }
 
             return new Position2D { XPosition = calibration.PosX, YPosition = calibration.PosY, SocketName = socketName };

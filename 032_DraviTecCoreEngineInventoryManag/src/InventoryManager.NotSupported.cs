@@ -139,11 +139,6 @@ namespace DraviTec.CoreEngine.InventoryManagement
             throw new NotSupportedException();
         }
 
-        public bool IsTipRackSuitableForSocket(string tipRackId, string socketName)
-        {
-            throw new NotSupportedException();
-        }
-
         public bool IsTubeSuitableForPosition(string tubeId, string adapterId, string positionLabel)
         {
             throw new NotSupportedException();

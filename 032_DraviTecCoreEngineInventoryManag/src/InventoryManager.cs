@@ -354,6 +354,14 @@ namespace DraviTec.CoreEngine.InventoryManagement
                 .Select(m => m.TipRack).Distinct().Select(DataTransformation.ConvertTipRack).ToList();
         }
 
+        /// <summary>
+        /// Whether the library puts the tip rack on the socket.
+        /// </summary>
+        public bool IsTipRackSuitableForSocket(string tipRackId, string socketName)
+        {
+            return PlateRepository.IsTipRackSuitableForSocket(tipRackId, socketName);
+        }
+
         public byte[] FillLabwareImage(FilterOption filterOption, string labwareId)
         {
             return PlateRepository.FillLabwareImage(filterOption, labwareId);

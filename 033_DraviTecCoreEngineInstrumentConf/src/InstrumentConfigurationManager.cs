@@ -360,11 +360,18 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
         }
 
         /// <summary>
-        /// The tip rack to calibrate on the socket: the first one the socket takes.
+        /// The tip rack to calibrate on the socket: the first one the library puts there, full of
+        /// tips as it is put on the socket (its tip pick-up is tested after the calibration).
         /// </summary>
         public TipRack GetTipRackForTipRackCalibration(string socketName)
         {
-            return InventoryManagement.CompatibleTipRackForSocket(socketName).FirstOrDefault();
+            TipRack tipRack = InventoryManagement.GetAllTipRacksFromDBForConnectedInstrument().FirstOrDefault(t => InventoryManagement.IsTipRackSuitableForSocket(t.TipRackId, socketName));
+            if (tipRack != null)
+            {
+                tipRack.PositionList.ForEach(p => p.IsTipAvailable = true);
+            }
+
+            return tipRack;
         }
 
         public void EmptyWasteBottle()

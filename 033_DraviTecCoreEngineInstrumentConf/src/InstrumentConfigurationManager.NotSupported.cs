@@ -82,11 +82,6 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public List<WorktableSocket> CalculateRequiredTipsForCalibration(List<CalibrationWorkList> calibrationWorkList)
-        {
-            throw new NotSupportedException();
-        }
-
         public void CalibrateTipEjector()
         {
             throw new NotSupportedException();

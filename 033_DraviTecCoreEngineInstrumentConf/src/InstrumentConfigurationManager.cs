@@ -374,6 +374,24 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             return tipRack;
         }
 
+        /// <summary>
+        /// The tips the calibration of the work list takes (200 µl, as the height calibration asks
+        /// for them), one for each item: a rack of them at the diluent tip detector, the first
+        /// reagent position, and one at the waste tip detector, the second.
+        /// </summary>
+        public List<WorktableSocket> CalculateRequiredTipsForCalibration(List<CalibrationWorkList> calibrationWorkList)
+        {
+            List<WorktableSocket> sockets = new List<WorktableSocket>();
+            foreach (SocketName socketName in new[] { SocketName.TipDetectorDiluent, SocketName.TipDetectorWaste })
+            {
+                TipRack tipRack = GetTipRackForTipCapacity(new QGVolume(200));
+                tipRack.RequiredTipCount = calibrationWorkList.Count;
+                sockets.Add(new WorktableSocket { SocketName = socketName.ToString(), SocketContent = tipRack });
+            }
+
+            return sockets;
+        }
+
         public void EmptyWasteBottle()
         {
             InventoryManagement.EmptyWasteBottle();

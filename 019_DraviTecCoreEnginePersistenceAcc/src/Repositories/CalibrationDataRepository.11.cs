@@ -54,9 +54,11 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 }
 
                 // UpdatedOn alone decides which entry is overwritten next. The pause keeps this
-                // timestamp from equalling one taken just before.
+                // timestamp from equalling one taken just before. The imported calibration is
+                // the current one (the newest CalibrationDate).
                 Thread.Sleep(1);
                 oldVolumeCalibration.UpdatedOn = DateTime.Now;
+                oldVolumeCalibration.CalibrationDate = oldVolumeCalibration.UpdatedOn;
                 this.Session.SaveOrUpdate(oldVolumeCalibration);
             }
             else
@@ -68,6 +70,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 newVolumeCalibration.CalibratedInstrument = new CalibratedInstrument { Id = volumeCalibration.CalibratedInstrument.Id };
                 Thread.Sleep(1);
                 newVolumeCalibration.UpdatedOn = DateTime.Now;
+                newVolumeCalibration.CalibrationDate = newVolumeCalibration.UpdatedOn;
                 newVolumeCalibration.UserId = volumeCalibration.UserId;
                 // Saving inserts the row at once, so its Id is the one the child values reference
                 // (a merged copy gets its Id only when the session flushes).

@@ -5,7 +5,7 @@ namespace DraviTec.Common.ObjectModel.Calibration
 
     /// <summary>
     /// One entry of the EjectorPosition list of a <see cref="CalibratedInstrument"/> as it is exported and
-    /// imported.
+    /// imported, with the values the engine stores for it.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -22,5 +22,14 @@ namespace DraviTec.Common.ObjectModel.Calibration
 
         [DataMember(Name = "CalibratedInstrumentId")]
         public int CalibratedInstrumentId { get; set; }
+
+        [DataMember(Name = "PosX")]
+        public double PosX { get; set; }
+
+        [DataMember(Name = "PosY")]
+        public double PosY { get; set; }
+
+        [DataMember(Name = "PosZ")]
+        public double PosZ { get; set; }
     }
 }

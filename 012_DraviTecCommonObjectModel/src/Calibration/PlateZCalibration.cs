@@ -5,7 +5,7 @@ namespace DraviTec.Common.ObjectModel.Calibration
 
     /// <summary>
     /// One entry of the PlateZCalibration list of a <see cref="CalibratedInstrument"/> as it is exported and
-    /// imported.
+    /// imported, with the values the engine stores for it.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -22,5 +22,20 @@ namespace DraviTec.Common.ObjectModel.Calibration
 
         [DataMember(Name = "CalibratedInstrumentId")]
         public int CalibratedInstrumentId { get; set; }
+
+        [DataMember(Name = "PosZ")]
+        public double PosZ { get; set; }
+
+        [DataMember(Name = "Method")]
+        public string Method { get; set; }
+
+        [DataMember(Name = "PlateId")]
+        public string PlateId { get; set; }
+
+        [DataMember(Name = "AdapterId")]
+        public string AdapterId { get; set; }
+
+        [DataMember(Name = "AccessoryId")]
+        public string AccessoryId { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace DraviTec.Common.ObjectModel.Calibration
 
     /// <summary>
     /// One entry of the TipOffset list of a <see cref="CalibratedInstrument"/> as it is exported and
-    /// imported.
+    /// imported, with the values the engine stores for it.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -22,5 +22,17 @@ namespace DraviTec.Common.ObjectModel.Calibration
 
         [DataMember(Name = "CalibratedInstrumentId")]
         public int CalibratedInstrumentId { get; set; }
+
+        [DataMember(Name = "OffsetValue")]
+        public double OffsetValue { get; set; }
+
+        [DataMember(Name = "OffsetZ")]
+        public int OffsetZ { get; set; }
+
+        [DataMember(Name = "TipLength")]
+        public int TipLength { get; set; }
+
+        [DataMember(Name = "TipId")]
+        public string TipId { get; set; }
     }
 }

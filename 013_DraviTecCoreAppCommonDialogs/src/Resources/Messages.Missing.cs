@@ -1,7 +1,8 @@
 namespace DraviTec.CoreApp.CommonDialogs.Resources
 {
     /// <summary>
-    /// Messages strings the code reads that the other pieces of the class do not declare; text is the key.
+    /// Messages strings the code reads that the other pieces of the class do not declare; text is the key (Empty's is
+    /// empty: the calibration's labware page asks for every socket with it).
     /// </summary>
     public partial class Messages
     {

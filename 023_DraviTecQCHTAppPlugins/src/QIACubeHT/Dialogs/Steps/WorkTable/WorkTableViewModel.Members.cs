@@ -132,9 +132,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         private bool isCoreEngineAvailable;
         private bool _isCalibrationFailed;
 
-        private bool IsTheFirtValidationCompleted { get; set; }
+        // A new page plans on its first load (OnViewLoaded), and each completed pass sets this
+        // again; a load back from the run page clears it, so the work table is not planned again.
+        private bool IsTheFirtValidationCompleted { get; set; } = true;
 
-        private bool IsReagentLoadingDone { get; set; }
+        // Nothing holds the page back from loading its reagents: the planning pass plans them.
+        private bool IsReagentLoadingDone { get; set; } = true;
 
         private bool IsEditMode { get; set; }
 

@@ -74,7 +74,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     socketTo.SocketName.Add(
                         (SocketName)
                             Enum.Parse(typeof(SocketName),
-                                Enum.GetName(typeof(ObjectModel.KitConfigurations.Socket), worktableSocket.Name)));
+                                Enum.GetName(typeof(ObjectModel.KitConfigurations.SocketPosition), worktableSocket.Name)));
 
                     //Checking the worktable socket enity content if it is of type TipRack
                     if (worktableSocket.SocketContent.GetType() == typeof(ObjectModel.KitConfigurations.TipRack))
@@ -180,7 +180,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 PlateType = SocketType.Plate,
                                 Liquid = plate.Wells.Where(w => w.CurrentLiquid != null).Select(w => w.CurrentLiquid).FirstOrDefault()
                             });
-                            socketTo.SocketType = SocketType.Plate;
+                            socketTo.SocketType = SocketType.Output;
                             socketTo.AdapterTO = adapterTo;
                         }
                         //Checking if adapter has tube on it
@@ -212,7 +212,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                                 HumanReadableLiquidType =
                                                     t.CurrentLiquid != null ? t.CurrentLiquid.HumanReadableType : null
                                             }));
-                            socketTo.SocketType = SocketType.Plate;
+                            socketTo.SocketType = SocketType.Output;
                             socketTo.AdapterTO = outputAdapterTubeTO;
                         }
                         else
@@ -231,7 +231,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 OriginY = AppData.OutputPlateDetails.Plate.OriginY,
                                 Liquid = AppData.OutputPlateDetails.Plate.Wells.Where(w => w.CurrentLiquid != null).Select(w => w.CurrentLiquid).FirstOrDefault()
                             };
-                            socketTo.SocketType = SocketType.Plate;
+                            socketTo.SocketType = SocketType.Output;
                             socketTo.PlateTO.Add(plateTo);
                         }
 

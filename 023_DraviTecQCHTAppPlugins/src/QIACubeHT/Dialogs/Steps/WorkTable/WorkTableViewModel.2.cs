@@ -255,10 +255,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                             this.CoreEnginePlanRun(this.machineInformation);
                             if (this.Worktable != null)
                             {
-                                // This expects a LiquidWasteBag socket with at least one waste
-                                // entry. Otherwise the dereference throws and the catch below
-                                // handles it.
-                                SocketTO wasteSockets = Worktable.Sockets.Where(s => s.SocketName.Contains(SocketName.LiquidWasteBag)).FirstOrDefault();
+                                // The waste entry of the master tip rack socket, which the
+                                // pass created with the waste bottle above.
+                                SocketTO wasteSockets = Worktable.Sockets.Where(s => s.SocketName.Contains(SocketName.FormMasterTipRack)).FirstOrDefault();
                                 WasteTO wasteTO = wasteSockets.WasteBottleTO.FirstOrDefault();
                                 // Projected waste after the run. For example, 1500 current plus
                                 // 600 required gives 2100, which reaches a capacity of 2000, so

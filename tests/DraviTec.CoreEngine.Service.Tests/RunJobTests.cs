@@ -207,11 +207,6 @@ namespace DraviTec.CoreEngine.Service.Tests
         internal static RunConfiguration WizardRequest(double volume = 50, int samples = 2)
         {
             var request = new RunConfiguration();
-            foreach (WorktableSocket socket in request.WorktableSetup.GetAllSockets())
-            {
-                socket.SocketId = socket.SocketName;
-            }
-
             request.WorktableSetup.SocketC1.SocketType = SocketType.Input;
             request.WorktableSetup.SocketC1.SocketContent = Plate(volume, Enumerable.Range(1, samples).Select(i => "S" + i).ToArray());
             request.WorktableSetup.SocketC2.SocketType = SocketType.Output;

@@ -24,17 +24,21 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// </summary>
         public const string SocketC2ExtensionName = "C2Extension";
 
+        /// <summary>
+        /// The sockets of the instrument, each with the id, name and position name the labware
+        /// library gives it (the run planning finds the sockets a plate fits by their ids).
+        /// </summary>
         public WorktableSetup()
         {
-            SocketA1 = new WorktableSocket { SocketName = "A1", SocketPositionName = "A1" };
-            SocketA2 = new WorktableSocket { SocketName = "A2", SocketPositionName = "A2" };
-            SocketB1 = new WorktableSocket { SocketName = "B1", SocketPositionName = "B1" };
-            SocketB2 = new WorktableSocket { SocketName = "B2", SocketPositionName = "B2" };
-            SocketB3 = new WorktableSocket { SocketName = "B3", SocketPositionName = "B3" };
-            SocketC1 = new WorktableSocket { SocketName = "C1", SocketPositionName = "C1" };
-            SocketC2 = new WorktableSocket { SocketName = "C2", SocketPositionName = "C2" };
-            SocketM1 = new WorktableSocket { SocketName = "M1", SocketPositionName = "M1" };
-            SocketR1 = new WorktableSocket { SocketName = "R1", SocketPositionName = "R1" };
+            SocketA1 = new WorktableSocket { SocketId = "A1", SocketName = "A1", SocketPositionName = "A1" };
+            SocketA2 = new WorktableSocket { SocketId = "A2", SocketName = "A2", SocketPositionName = "A2" };
+            SocketB1 = new WorktableSocket { SocketId = "B1", SocketName = "B1", SocketPositionName = "B1" };
+            SocketB2 = new WorktableSocket { SocketId = "B2", SocketName = "B2", SocketPositionName = "B2" };
+            SocketB3 = new WorktableSocket { SocketId = "B3", SocketName = "B3", SocketPositionName = "B3" };
+            SocketC1 = new WorktableSocket { SocketId = "C1", SocketName = "C1", SocketPositionName = "C1" };
+            SocketC2 = new WorktableSocket { SocketId = "C2", SocketName = "C2", SocketPositionName = "C2" };
+            SocketM1 = new WorktableSocket { SocketId = "MixShaker", SocketName = "M1", SocketPositionName = "M1" };
+            SocketR1 = new WorktableSocket { SocketId = "ReagentBlockPosition", SocketName = "R1", SocketPositionName = "R1" };
             ExtensionSockets = new List<WorktableSocket>();
             Quadrant = new Quadrant();
         }

@@ -140,4 +140,19 @@ INSERT INTO CalibratedInstrument (Id, PipettorHeadId, UserId, IsAvailable, Updat
 INSERT INTO EjectorPosition (CalibratedInstrumentId, UserId, PosX, PosY, PosZ, UpdatedOn) VALUES (1, NULL, 450, 20, 70, '2024-01-01 00:00:00');
 INSERT INTO ExecutionDurationMethods (Id, MethodName, NumberOfDataSets, InstrumentId) VALUES (1, 'LossOfStepsAxis', 1, 1);
 INSERT INTO ExecutionDuration (Duration, FloatingAverage, UpdatedOn, ExecutionDurationMethodsId) VALUES (460, 460, '2024-01-01 00:00:00', 1);
+-- The reagent troughs the experiment wizard plans a kit's buffers in, one buffer a trough
+-- (GetAdapterTroughCombinationsForQIAcubeHT): a second segment of the reagent block RB (socket R1)
+-- of four 100 ml troughs, each holding a buffer for 96 samples above its dead volume. Ids are
+-- taken from the rows just added, so that other blocks may add rows before this one.
+INSERT INTO LiquidContainerSpec (Capacity, NominalCapacity, DeadVolume, AllowLevelSensing, EjectionOnly, MaximalTipSize, MaximalAirEjectVolume, AllowOptimalHeightCalibration, OptimalDeadVolume, ExtendX, ExtendY, ExtendZ, EjectionOffsetOverwriteMM, AbsHeightAt100Percent, AllowAutomaticHeightCalibration, ShapeId) VALUES
+  (100000, 100000, 5000, 1, 0, 200, 50, 0, 5000, 20, 80, 45, 0, 42, 0, 1);
+INSERT INTO VolumeProfileBase (LiquidContainerSpecId, VolumePercent, HeightPercent, IsCalculated)
+  SELECT max(Id), 0, 0, 0 FROM LiquidContainerSpec UNION ALL SELECT max(Id), 100, 100, 0 FROM LiquidContainerSpec;
+INSERT INTO Tube (TubeId, Name, PartNo, RalsatraMaterialNumber, IsTrough, Description, LiquidContainerSpecId, ManufacturerId, ImageId, PositionSpan)
+  SELECT 'TRG100', 'Trough 100 ml', NULL, NULL, 1, 'Reagent trough, 100 ml', max(Id), 1, 1, 1 FROM LiquidContainerSpec;
+INSERT INTO AvailableTube (IsAvailable, IsCurrentlyAvailable, TubeId) SELECT 1, 1, Id FROM Tube WHERE TubeId = 'TRG100';
+INSERT INTO Segment (AdapterId) SELECT Id FROM Adapter WHERE AdapterId = 'RB';
+INSERT INTO AdapterPosition (Label, PosX, PosY, Name, SegmentId) SELECT 'B01', 10, 40, 'B01', max(Id) FROM Segment UNION ALL
+  SELECT 'B02', 30, 40, 'B02', max(Id) FROM Segment UNION ALL SELECT 'B03', 50, 40, 'B03', max(Id) FROM Segment UNION ALL SELECT 'B04', 70, 40, 'B04', max(Id) FROM Segment;
+INSERT INTO SegmentTubeMapping (SegmentId, TubeId, TargetVolumeInSegment) SELECT max(Segment.Id), Tube.Id, 95000 FROM Segment, Tube WHERE TubeId = 'TRG100';
 COMMIT;

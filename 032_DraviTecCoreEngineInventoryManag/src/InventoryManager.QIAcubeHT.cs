@@ -11,13 +11,15 @@ namespace DraviTec.CoreEngine.InventoryManagement
     public partial class InventoryManager
     {
         /// <summary>
-        /// One combination per adapter calibrated on the socket: the positions of the adapter
-        /// whose segment takes a trough, each with that trough (its capacity and dead volume).
+        /// One combination per adapter calibrated on the socket (named as the worktable names it,
+        /// R1; the calibrations hold the socket's id): the positions of the adapter whose segment
+        /// takes a trough, each with that trough (its capacity and dead volume).
         /// </summary>
         public List<AdapterCombination> GetAdapterTroughCombinationsForQIAcubeHT(string socketName)
         {
             List<AdapterCombination> combinations = new List<AdapterCombination>();
-            foreach (Adapter adapter in CalibrationDataRepository.CompatibleAdapterForSocket(ConnectedInstrument, socketName))
+            string socketId = CalibrationDataRepository.GetSocketDetails(socketName, ConnectedInstrument.InstrumentType.ToString()).SocketId;
+            foreach (Adapter adapter in CalibrationDataRepository.CompatibleAdapterForSocket(ConnectedInstrument, socketId))
             {
                 AdapterCombination combination = new AdapterCombination();
                 foreach (Segment segment in adapter.SegmentList)

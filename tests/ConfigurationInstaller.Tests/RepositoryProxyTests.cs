@@ -57,14 +57,14 @@ namespace ConfigurationInstaller.Tests
             using (var databases = new LabwareDatabases())
             {
                 var proxy = databases.Container.Resolve<ITubeRepositoryProxy>();
-                Tube installed = proxy.FillLLTubes().Single();
+                Tube installed = proxy.FillLLTubes().Single(t => t.TubeId == "T1500");
                 string bundled = installed.Name;
 
                 installed.Name = "Updated";
                 proxy.UpdateTube(installed);
 
-                Assert.Equal("Updated", proxy.FillLLTubes().Single().Name);
-                Assert.Equal(bundled, proxy.FillPleTubes().Single().Name);
+                Assert.Equal("Updated", proxy.FillLLTubes().Single(t => t.TubeId == "T1500").Name);
+                Assert.Equal(bundled, proxy.FillPleTubes().Single(t => t.TubeId == "T1500").Name);
             }
         }
     }

@@ -86,7 +86,8 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration.Tests
             var adapter = new EO.Adapter { AdapterId = "TROUGHADAPTER" };
             adapter.SegmentList.Add(troughSegment);
             adapter.SegmentList.Add(tubeSegment);
-            calibrationData.With("CompatibleAdapterForSocket", (Func<object[], object>)(args => (string)args[1] == "R1" ? new List<EO.Adapter> { adapter, new EO.Adapter { AdapterId = "TUBEADAPTER" } } : new List<EO.Adapter>()));
+            calibrationData.With("GetSocketDetails", (Func<object[], object>)(args => new EO.Socket { SocketId = (string)args[0] == "R1" ? "ReagentBlockPosition" : (string)args[0] }))
+                .With("CompatibleAdapterForSocket", (Func<object[], object>)(args => (string)args[1] == "ReagentBlockPosition" ? new List<EO.Adapter> { adapter, new EO.Adapter { AdapterId = "TUBEADAPTER" } } : new List<EO.Adapter>()));
 
             AdapterCombination combination = Assert.Single(configuration.GetAdapterTroughCombinationsForQIAcubeHT("R1"));
 

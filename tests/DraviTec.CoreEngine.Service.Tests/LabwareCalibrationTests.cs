@@ -61,11 +61,12 @@ namespace DraviTec.CoreEngine.Service.Tests
             var filter = new LabwareManagerFilterOption { AvailableLabwareOnly = true, CategoryId = -1, ManufacturerId = -1, SocketName = string.Empty, Name = string.Empty, PartNumber = string.Empty };
 
             IList<Plate> plates = this.labware.GetAllPlateForLabwareManager(filter, false);
-            Tube tube = this.labware.GetAllTubeForLabwareManager(filter, false).Single();
+            IList<Tube> tubes = this.labware.GetAllTubeForLabwareManager(filter, false);
+            Tube tube = tubes.Single(t => t.TubeId == "T1500");
 
             Assert.Equal(new[] { "B1", "B2", "B3", "C1", "C2" }, plates.Single(p => p.PlateId == "P96").CompatibleSockets.Select(s => s.Name).OrderBy(n => n));
             Assert.True(plates.Single(p => p.PlateId == "P384").IsCurrentlyAvailable);
-            Assert.Equal("T1500", tube.TubeId);
+            Assert.Equal(new[] { "T1500", "TRG100" }, tubes.Select(t => t.TubeId).OrderBy(id => id));
             Assert.Equal(new[] { "MB", "RB" }, tube.CompatibleAdapter.Select(a => a.AdapterId).OrderBy(id => id));
         }
 

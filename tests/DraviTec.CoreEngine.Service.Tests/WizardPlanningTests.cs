@@ -1,0 +1,42 @@
+namespace DraviTec.CoreEngine.Service.Tests
+{
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel.DataTypes;
+    using DraviTec.Common.ObjectModel.QIAcubeHT;
+    using Xunit;
+
+    /// <summary>
+    /// The engine calls of the experiment wizard's plate selection and worktable pages, with the
+    /// arguments the pages build, on the shipped database.
+    /// </summary>
+    [Collection("Engine")]
+    public class WizardPlanningTests
+    {
+        private readonly RunningEngine engine;
+
+        public WizardPlanningTests(RunningEngine engine)
+        {
+            this.engine = engine;
+        }
+
+        [Fact]
+        public void TheKitsReagentsArePlannedInTheTroughsOfTheReagentBlockOnR1()
+        {
+            var calibration = this.engine.Open<ICoreEngineCalibrationProxy>("Calibration");
+            calibration.SaveOrUpdateAdapterXYCalibration("R1", "RB", "service");
+
+            // As PopulateAdapterCombinations asks: the socket by its name, SocketPosition.R1.
+            AdapterCombination troughs = Assert.Single(this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement").GetAdapterTroughCombinationsForQIAcubeHT("R1"));
+
+            Assert.Equal(4, troughs.Positions.Count);
+            Assert.All(troughs.Positions, p => Assert.Equal("R1", p.AdapterName));
+            Assert.All(troughs.Positions, p => Assert.Equal("RB", p.AdapterId));
+
+            // A trough holds the most a shipped kit's reagent takes for 96 samples (wash buffer,
+            // 800 µl each) above its dead volume.
+            TroughPosition trough = troughs.Positions[0];
+            Assert.True(trough.SupportedTrough.Capacity - trough.SupportedTrough.DeadVolume >= (QGVolume)(800 * 96));
+            Assert.True(calibration.CheckAdapterXYCalibrationStatus("R1", "RB"));
+        }
+    }
+}

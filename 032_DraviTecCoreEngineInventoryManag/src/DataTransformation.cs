@@ -1,6 +1,8 @@
 namespace DraviTec.CoreEngine.InventoryManagement
 {
+    using System.Collections.Generic;
     using System.Linq;
+    using Common.ObjectModel.DataTypes;
     using Worktable = Common.ObjectModel.Worktable;
     using EO = ObjectModel.Worktable;
 
@@ -42,6 +44,22 @@ namespace DraviTec.CoreEngine.InventoryManagement
             // labware page offers.
             result.CompatibleSockets.AddRange(plate.SocketPlateMappingList.Select(m => ConvertSocket(m.Socket)));
             result.CompatibleAdapter.AddRange(plate.SegmentPlateMappingList.Select(m => m.Segment.Adapter).Distinct().Select(ConvertAdapter));
+
+            // The wells of its layout, each of the plate's container, which the experiment
+            // wizard's plate selection offers its samples; rows and columns counted from 1 in
+            // the order of the positions' Y and X.
+            if (plate.PlateLayout != null && plate.LiquidContainerSpec != null)
+            {
+                List<double> rows = plate.PlateLayout.PlatePositionList.Select(p => p.PosY).Distinct().OrderBy(y => y).ToList();
+                List<double> columns = plate.PlateLayout.PlatePositionList.Select(p => p.PosX).Distinct().OrderBy(x => x).ToList();
+                result.Wells.AddRange(plate.PlateLayout.PlatePositionList.Select(p => new Worktable.Well
+                {
+                    Position = new Worktable.Position { Label = p.Label, PosX = p.PosX, PosY = p.PosY, Row = rows.IndexOf(p.PosY) + 1, Column = columns.IndexOf(p.PosX) + 1 },
+                    Capacity = (QGVolume)plate.LiquidContainerSpec.Capacity,
+                    DeadVolume = (QGVolume)plate.LiquidContainerSpec.DeadVolume
+                }));
+            }
+
             return result;
         }
 

@@ -1,8 +1,11 @@
 namespace DraviTec.CoreEngine.Service.Tests
 {
+    using System.Linq;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataTypes;
+    using DraviTec.Common.ObjectModel.Labware;
     using DraviTec.Common.ObjectModel.QIAcubeHT;
+    using DraviTec.Common.ObjectModel.Worktable;
     using Xunit;
 
     /// <summary>
@@ -37,6 +40,20 @@ namespace DraviTec.CoreEngine.Service.Tests
             TroughPosition trough = troughs.Positions[0];
             Assert.True(trough.SupportedTrough.Capacity - trough.SupportedTrough.DeadVolume >= (QGVolume)(800 * 96));
             Assert.True(calibration.CheckAdapterXYCalibrationStatus("R1", "RB"));
+        }
+
+        [Fact]
+        public void ThePlateSelectionPageGetsThePlatesWithTheWellsOfTheirLayout()
+        {
+            // As the plate selection page's filter is on activation.
+            var filter = new LabwareManagerFilterOption { CategoryId = -1, ManufacturerId = -1, SocketName = string.Empty, InstrumentId = -1 };
+
+            Plate plate = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement").GetAllPlateForLabwareManager(filter, false).Single(p => p.PlateId == "P96");
+
+            Assert.Equal(96, plate.Wells.Count);
+            Assert.Equal((QGVolume)200, plate.Wells.Min(w => w.Capacity));
+            Well b3 = plate.Wells.Single(w => w.Position.Label == "B03");
+            Assert.Equal(new[] { 2, 3 }, new[] { b3.Position.Row, b3.Position.Column });
         }
     }
 }

@@ -40,6 +40,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             : base(container)
         {
             this.eventAggregator = container.Resolve<IEventAggregator>();
+
+            // The entries the plate lists offer besides the library's plates, each named by the
+            // text it shows (the QIAPure entry, which no resource names, by its own name): the
+            // input plate while none is chosen (the empty 96 well plate), the last entry of the
+            // input list, the output plate while none is chosen, the QIAPure output; and the
+            // kit's default input labware, none in the shipped kits.
+            this.empty96WellPlate = this.emptyInputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectInputPlate_lbl, DisplayName = Labels.PlateSelection_SelectInputPlate_lbl };
+            this.emptyPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOtherLabware_lbl, DisplayName = Labels.PlateSelection_SelectOtherLabware_lbl };
+            this.emptyOutputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOutputPlate_lbl, DisplayName = Labels.PlateSelection_SelectOutputPlate_lbl };
+            this.qiaPureSample = new LabwareTO { LabwareName = "qiaPureSample", DisplayName = "qiaPureSample" };
+            this.defaultInputSelection = new LabwareTO();
         }
 
         private IEventAggregator _eventAggregator

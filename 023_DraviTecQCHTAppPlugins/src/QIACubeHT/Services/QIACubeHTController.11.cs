@@ -32,7 +32,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                   Name = ((TipRack)worktableSocket.SocketContent).Name,
                                   RequiredTipCount =((TipRack)worktableSocket.SocketContent).RequiredTipCount,
                                   TipId =((TipRack)worktableSocket.SocketContent).TipId,
-                                  TipName =((TipRack)worktableSocket.SocketContent).TipName
+                                  TipName =((TipRack)worktableSocket.SocketContent).TipName,
+                                  Capacity = ((TipRack)worktableSocket.SocketContent).TipCapacity
                               };
 
             // Each Position becomes a PositionTO through the conversion chosen by Select<Position,

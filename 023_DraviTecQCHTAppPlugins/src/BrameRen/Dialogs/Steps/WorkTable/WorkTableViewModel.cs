@@ -137,7 +137,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                         this.LoadOutputPlateView();
                     }
 
-                    if (this.Worktable.SelectedSocket.SocketType == SocketType.Tip)
+                    if (this.Worktable.SelectedSocket.SocketType == SocketType.TipRack)
                     {
                         this.LoadTipRackSocketView();
                     }

@@ -8,9 +8,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     internal static class SocketConstants
     {
         /// <summary>
-        /// The type of the socket that holds the input plate.
+        /// The type of the sockets that hold the tip racks for the input plate's samples (the
+        /// type the controller and the planning pass give a socket with a tip rack).
         /// </summary>
-        public const SocketType InputPlate = SocketType.InputPlate;
+        public const SocketType InputPlate = SocketType.TipRack;
 
         /// <summary>
         /// The socket of the waste bottle.

@@ -183,6 +183,19 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             // the tip and waste values keep whatever they held before.
             if (result != null && result.WorktableSetup != null && this.Worktable != null && result.WasteBottle != null)
             {
+                // The tip racks the plan places go onto the page's sockets of the same name that
+                // hold none (a new experiment's kit sockets), for the user to load.
+                foreach (WorktableSocket planned in result.WorktableSetup.GetAllSockets().Where(s => s.SocketContent is TipRack))
+                {
+                    SocketTO socketTO = this.Worktable.Sockets.FirstOrDefault(s => s.Name == planned.SocketName && s.TipRackTO.Count == 0);
+                    if (socketTO != null)
+                    {
+                        socketTO.TipRackTO.Add(this.Controller.GetTipRackSocket(planned));
+                        socketTO.SocketType = SocketType.TipRack;
+                        socketTO.IsAvailable = true;
+                    }
+                }
+
                 // Updating the chip requirement tip to UI
                 foreach (SocketTO socket in this.Worktable.Sockets.Where<SocketTO>(obj => obj.SocketType.ToString() == SocketConstants.InputPlate.ToString()))
                 {

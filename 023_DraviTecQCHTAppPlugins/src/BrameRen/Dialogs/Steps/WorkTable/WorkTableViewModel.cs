@@ -224,11 +224,16 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                     tipRack.PositionList.AddRange(collection.Select(x => new Position
                                 {
                                     PositionId = x.PositionId,
+                                    Label = x.Label,
                                     IsAvailable = x.IsAvailable,
                                     IsSelected = x.IsSelected
                                 }));
                     worktableSocket.SocketContent = tipRack;
                 }
+
+                // The run page executes the controller's run configuration, whose worktable the
+                // engine's run takes its tips from: the loaded rack goes there as well.
+                this.Controller.RunConfiguration.WorktableSetup.GetAllSockets().First(s => s.SocketName == worktableSocket.SocketName).SocketContent = worktableSocket.SocketContent;
 
                 using (new WaitCursorBlock())
                 {
@@ -312,6 +317,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 this._refreshTipRack.PositionList.AddRange(collection.Select(x => new Position
                                 {
                                     PositionId = x.PositionId,
+                                    Label = x.Label,
                                     IsAvailable = x.IsAvailable,
                                     IsSelected = x.IsSelected
                                 }));

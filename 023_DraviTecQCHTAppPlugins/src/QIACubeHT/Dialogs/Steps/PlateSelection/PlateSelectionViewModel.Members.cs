@@ -44,8 +44,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             // The entries the plate lists offer besides the library's plates, each named by the
             // text it shows (the QIAPure entry, which no resource names, by its own name): the
             // input plate while none is chosen (the empty 96 well plate), the last entry of the
-            // input list, the output plate while none is chosen, the QIAPure output; and the
-            // kit's default input labware, none in the shipped kits.
+            // input list, the output plate while none is chosen, the QIAPure output; and an
+            // empty default-labware entry (a kit's default plate is selected as the library's
+            // plate it names).
             this.empty96WellPlate = this.emptyInputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectInputPlate_lbl, DisplayName = Labels.PlateSelection_SelectInputPlate_lbl };
             this.emptyPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOtherLabware_lbl, DisplayName = Labels.PlateSelection_SelectOtherLabware_lbl };
             this.emptyOutputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOutputPlate_lbl, DisplayName = Labels.PlateSelection_SelectOutputPlate_lbl };

@@ -2,6 +2,7 @@ namespace DraviTec.CoreEngine.Service.Tests
 {
     using System.Linq;
     using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataTypes;
     using DraviTec.Common.ObjectModel.Labware;
     using DraviTec.Common.ObjectModel.QIAcubeHT;
@@ -9,8 +10,8 @@ namespace DraviTec.CoreEngine.Service.Tests
     using Xunit;
 
     /// <summary>
-    /// The engine calls of the experiment wizard's plate selection and worktable pages, with the
-    /// arguments the pages build, on the shipped database.
+    /// The engine calls of the experiment wizard's plate selection, worktable and run pages, with
+    /// the arguments the pages build, on the shipped database.
     /// </summary>
     [Collection("Engine")]
     public class WizardPlanningTests
@@ -54,6 +55,26 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.Equal((QGVolume)200, plate.Wells.Min(w => w.Capacity));
             Well b3 = plate.Wells.Single(w => w.Position.Label == "B03");
             Assert.Equal(new[] { 2, 3 }, new[] { b3.Position.Row, b3.Position.Column });
+        }
+
+        [Fact]
+        public void TheRunReportFindsTheServiceTasksItListsByTheirIds()
+        {
+            // As the application sends the settings' defaults (AdvancedSettingsService), and the
+            // run page asks for the tasks when the run starts (SaveExperimentRunDetails).
+            var maintenance = this.engine.Open<ICoreEngineMaintenanceProxy>("Maintenance");
+            maintenance.FillMaintenanceSetting(new MaintenanceSetting { HEPAFilterMaxTime = 6, PipettorHeadMaxTime = 12, VacuumFilterMaxTime = 6, PinchValveMaxTime = 12, PinchValveUsageLimit = 5000, PipettorHeadUsageLimit = 300000 });
+            try
+            {
+                var tasks = maintenance.GetListOfAcknowledgeDetails(this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess").FetchConnectedInstrument());
+
+                // The pipettor head, pinch valve, vacuum filter and HEPA filter tasks.
+                Assert.All(new[] { 7003, 7017, 7015, 7025 }, id => Assert.True(tasks.Single(t => t.Id == id).ScheduledDueDate.HasValue));
+            }
+            finally
+            {
+                maintenance.FillMaintenanceSetting(null);
+            }
         }
     }
 }

@@ -212,6 +212,9 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             serviceTaskInfo.AcknowledgeDate = null;
             serviceTaskInfo.ScheduledDueDate = GetNextService(task, connectedInstrument);
             serviceTaskInfo.ServiceTask = task;
+            // The ids by which the run report finds the pipettor head, pinch valve, vacuum filter
+            // and HEPA filter tasks.
+            serviceTaskInfo.Id = task == ServiceTask.PipettorHead ? 7003 : task == ServiceTask.PinchValve ? 7017 : task == ServiceTask.VacuumFilter ? 7015 : task == ServiceTask.HEPAFilter ? 7025 : 0;
             serviceTaskInfo.Status = GetStatus(task, connectedInstrument);
             serviceTaskInfo.ServiceTaskStatus = GetTaskState(task, connectedInstrument);
             return serviceTaskInfo;

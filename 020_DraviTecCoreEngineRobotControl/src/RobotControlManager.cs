@@ -492,8 +492,9 @@ namespace DraviTec.CoreEngine.RobotControl
         }
 
         /// <summary>
-        /// Maps each engine axis to the instrument axis of the same name. Only the gripper, tip and
-        /// channel axes are covered, so a lookup of any other axis fails.
+        /// Maps each engine axis to the instrument axis of the same name, and the UV lamp and the
+        /// HEPA filter to the devices UVLight and HEPAFan. Only these are covered, so a lookup of
+        /// any other axis fails.
         /// </summary>
         private Dictionary<GlobalAxis, Axis> CreateDeviceMap()
         {
@@ -528,11 +529,21 @@ namespace DraviTec.CoreEngine.RobotControl
                 DeviceMap.Add(GlobalAxis.RightChannelAxis, Axis.RightChannelAxis);
             }
 
+            if (!DeviceMap.ContainsKey(GlobalAxis.Lamp))
+            {
+                DeviceMap.Add(GlobalAxis.Lamp, Axis.UVLight);
+            }
+
+            if (!DeviceMap.ContainsKey(GlobalAxis.HEPAFilter))
+            {
+                DeviceMap.Add(GlobalAxis.HEPAFilter, Axis.HEPAFan);
+            }
+
             return DeviceMap;
         }
 
         /// <summary>
-        /// Inverse of DeviceMap. The two must list the same six pairs, or a round trip between them
+        /// Inverse of DeviceMap. The two must list the same eight pairs, or a round trip between them
         /// loses an axis.
         /// </summary>
         private Dictionary<Axis, GlobalAxis> CreateAxisMap()
@@ -566,6 +577,16 @@ namespace DraviTec.CoreEngine.RobotControl
             if (!AxisMap.ContainsKey(Axis.RightChannelAxis))
             {
                 AxisMap.Add(Axis.RightChannelAxis, GlobalAxis.RightChannelAxis);
+            }
+
+            if (!AxisMap.ContainsKey(Axis.UVLight))
+            {
+                AxisMap.Add(Axis.UVLight, GlobalAxis.Lamp);
+            }
+
+            if (!AxisMap.ContainsKey(Axis.HEPAFan))
+            {
+                AxisMap.Add(Axis.HEPAFan, GlobalAxis.HEPAFilter);
             }
 
             return AxisMap;

@@ -6,11 +6,14 @@ using Unity;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel;
 using DraviTec.Common.ObjectModel.Calibration;
+using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Inventory;
 using DraviTec.Common.ObjectModel.Labware;
+using DraviTec.Common.ObjectModel.Resources;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreEngine.Infrastructure;
+using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.InventoryManagement;
 using Instrument = DraviTec.Common.Infrastructure.Instrument;
@@ -202,7 +205,8 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
 
         /// <summary>
         /// Keeps the UV lamp on for the duration in seconds, or until StopUVLampOperation turns it
-        /// off, and then switches it off.
+        /// off, and then switches it off; the application's UV lamp page is told that the lamp
+        /// completed its duration or was stopped by the user.
         /// </summary>
         public void OperateUVLampForDuration(long duration)
         {
@@ -213,7 +217,9 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
                 Thread.Sleep(UVLampPollIntervalInMilliseconds);
             }
 
+            StatusMessage message = RobotState.IsUVLampOn ? new StatusMessage(MessageClass.Finished, false, Messages.MessageKeys.CoreEngine_UVLampCompleted.Id) : new UserStoppedUVLampOperationException().GetStatusMessage();
             RobotControlManager.SwitchUVLamp(false);
+            MonitoringManager.ReportNonContinuationMessage(message, CoreEngineLogCategory.CoreEngine);
         }
 
         public bool IsUVLampOn()

@@ -1,0 +1,75 @@
+namespace DraviTec.CoreEngine.Service.Tests
+{
+    using System.Linq;
+    using System.Threading;
+    using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using Xunit;
+    using ErrorKeys = DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys;
+    using MessageKeys = DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys;
+    using Task = System.Threading.Tasks.Task;
+
+    /// <summary>
+    /// The service pages' devices, counters, acknowledgements and tests, through the contracts
+    /// with the arguments the application sends.
+    /// </summary>
+    [Collection("Engine")]
+    public class MaintenanceJobTests
+    {
+        private readonly RunningEngine engine;
+        private readonly ICoreEngineMaintenanceProxy maintenance;
+        private readonly ICoreEngineRobotAccessProxy robot;
+
+        public MaintenanceJobTests(RunningEngine engine)
+        {
+            this.engine = engine;
+            this.maintenance = engine.Open<ICoreEngineMaintenanceProxy>("Maintenance");
+            this.robot = engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess");
+        }
+
+        [Fact]
+        public void TheUVLampIsOnForItsDurationOrUntilStoppedAndTheHEPAFilterIsSwitchedOnAndOff()
+        {
+            var monitoring = this.engine.Monitoring();
+            monitoring.Subscribe(MessageClass.Finished);
+            monitoring.Subscribe(MessageClass.Error);
+
+            // The UV lamp page: on for its duration (seconds) on a call of its own, then off.
+            Task completed = Task.Run(() => this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess").OperateUVLampForDuration(2));
+            bool onWhileRunning = SpinWait.SpinUntil(() => this.maintenance.IsUVLampOn(), 1500);
+            completed.Wait(10000);
+            bool onAfterDuration = this.maintenance.IsUVLampOn();
+
+            // Switched off long before its duration (Mono serves the calls to one endpoint one
+            // after another, so the general page's switch ends it, not StopUVLampOperation).
+            Task stopped = Task.Run(() => this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess").OperateUVLampForDuration(600));
+            SpinWait.SpinUntil(() => this.maintenance.IsUVLampOn(), 1500);
+            this.maintenance.SwitchUVLamp(false);
+            bool stoppedInTime = stopped.Wait(5000);
+            this.maintenance.SwitchUVLamp(true);
+            this.robot.StopUVLampOperation();
+
+            this.maintenance.SwitchHEPAFilter(true);
+            bool hepaOn = this.maintenance.IsHEPAFilterOn();
+            this.maintenance.SwitchHEPAFilter(false);
+            monitoring.Unsubscribe(MessageClass.Finished);
+            monitoring.Unsubscribe(MessageClass.Error);
+
+            Assert.True(onWhileRunning);
+            Assert.False(onAfterDuration);
+            Assert.True(stoppedInTime);
+            Assert.False(this.maintenance.IsUVLampOn());
+            Assert.Equal(new[] { MessageKeys.CoreEngine_UVLampCompleted.Id, ErrorKeys.CoreEngine_UVLampOperationStoppedByUser.Id }, Messages(this.engine.Callback));
+            Assert.True(hepaOn);
+            Assert.False(this.maintenance.IsHEPAFilterOn());
+        }
+
+        private static int[] Messages(RecordingCallback callback)
+        {
+            lock (callback.Messages)
+            {
+                return callback.Messages.Select(m => m.Message.MessageId).ToArray();
+            }
+        }
+    }
+}

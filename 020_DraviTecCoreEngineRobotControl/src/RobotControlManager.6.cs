@@ -299,7 +299,8 @@ namespace DraviTec.CoreEngine.RobotControl
 		}
 
 		/// <summary>
-		/// Switches the vacuum[pump and valve] on or off.
+		/// Switches the vacuum[pump and valve] on or off. A stop of the vacuum (IsStopVacuumRequested)
+		/// holds until then: the vacuum waits that follow a switch run again.
 		/// </summary>
 		/// <param name="switchOn">if set to <c>true</c> switches vacuum on, otherwise off.</param>
 		/// <param name="targetPressure">The target pressure.</param>
@@ -310,6 +311,7 @@ namespace DraviTec.CoreEngine.RobotControl
 		[Microsoft.Practices.Unity.InterceptionExtension.TagAttribute("ServiceCall")]
 		public bool SwitchVacuum(bool switchOn, double targetPressure, bool flowValvePositionOpen)
 		{
+			DraviTec.CoreEngine.Infrastructure.RobotState.IsStopVacuumRequested = false;
 			bool result = SerialCommunication.Vacuum(globalAxisMap[DraviTec.CoreEngine.Infrastructure.GlobalAxis.Vacuum], switchOn, targetPressure, flowValvePositionOpen);
 
 			// VacuumOn records the command even when the serial call fails. GetVacuumStatus

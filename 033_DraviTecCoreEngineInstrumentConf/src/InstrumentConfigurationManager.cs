@@ -242,8 +242,13 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             return RobotState.VacuumOn;
         }
 
+        /// <summary>
+        /// Switches the vacuum off; a vacuum wait still running gives up (the robot control's
+        /// WaitForVacuum) until the vacuum is switched again.
+        /// </summary>
         public void StopVacuum()
         {
+            RobotControlManager.SwitchVacuum(false, 0, false);
             RobotState.IsStopVacuumRequested = true;
         }
 

@@ -4,6 +4,7 @@ namespace DraviTec.CoreEngine.Service.Tests
     using System.Threading;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+    using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
     using Xunit;
     using ErrorKeys = DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys;
     using MessageKeys = DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys;
@@ -62,6 +63,19 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.Equal(new[] { MessageKeys.CoreEngine_UVLampCompleted.Id, ErrorKeys.CoreEngine_UVLampOperationStoppedByUser.Id }, Messages(this.engine.Callback));
             Assert.True(hepaOn);
             Assert.False(this.maintenance.IsHEPAFilterOn());
+        }
+
+        [Fact]
+        public void AStoppedVacuumIsOffAndTheVacuumIsUsedAgainAfterIt()
+        {
+            this.maintenance.SwitchVacuum(true, 30, true);
+
+            // The run's vacuum dialog and the system check stop it through the robot access.
+            this.robot.StopVacuum();
+
+            Assert.False(this.robot.GetVacuumStatus());
+            // Builds the vacuum, holds it and releases it again.
+            Assert.Equal(TestResultStatus.Passed, this.maintenance.PlateDetectionTest());
         }
 
         private static int[] Messages(RecordingCallback callback)

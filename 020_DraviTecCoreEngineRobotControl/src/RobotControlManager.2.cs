@@ -86,6 +86,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 }
 
                 SerialCommunication.MoveAxis(axis, steps, power, false, waitForCompletion);
+                RobotState.InventoryManager.IncreaseAxisUsage(axis);
             }
         }
 
@@ -169,6 +170,8 @@ namespace DraviTec.CoreEngine.RobotControl
                 // Offsets are sent as relative steps with power 0 and the final argument true;
                 // MoveToXYPosition passes false for absolute targets.
                 SerialCommunication.MoveXY(xSteps, ySteps, 0, 0, true);
+                RobotState.InventoryManager.IncreaseAxisUsage(Axis.XAxis);
+                RobotState.InventoryManager.IncreaseAxisUsage(Axis.YAxis);
             }
         }
 
@@ -266,6 +269,8 @@ namespace DraviTec.CoreEngine.RobotControl
                 }
             }
             SerialCommunication.MoveXY(xSteps, ySteps, 0, 0, false);
+            RobotState.InventoryManager.IncreaseAxisUsage(Axis.XAxis);
+            RobotState.InventoryManager.IncreaseAxisUsage(Axis.YAxis);
         }
 
 
@@ -330,6 +335,8 @@ namespace DraviTec.CoreEngine.RobotControl
 
                 //move to safety position
                 SerialCommunication.MoveXY(xSteps, ySteps, RobotState.RobotConstants.HomePower[Axis.XAxis], RobotState.RobotConstants.HomePower[Axis.YAxis], false);
+                RobotState.InventoryManager.IncreaseAxisUsage(Axis.XAxis);
+                RobotState.InventoryManager.IncreaseAxisUsage(Axis.YAxis);
                 //reset axis speed to default values
                 SetAxisSpeed(GlobalAxis.XyAxis, AxisSpeed.MediumSpeed);
 

@@ -76,6 +76,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 }
 
                 SerialCommunication.MoveAxis(axis, steps, power, true, waitForCompletion);
+                RobotState.InventoryManager.IncreaseAxisUsage(axis);
             }
         }
 
@@ -89,6 +90,7 @@ namespace DraviTec.CoreEngine.RobotControl
         public void MovePAxisToPosition(double steps, int power, bool wait = true)
         {
             SerialCommunication.MoveAxis(Axis.PAxis, GetStepsForDistance(steps, Axis.PAxis), power, false, wait);
+            RobotState.InventoryManager.IncreaseAxisUsage(Axis.PAxis);
         }
 
         /// <summary>
@@ -101,6 +103,7 @@ namespace DraviTec.CoreEngine.RobotControl
         public void MovePAxisRelativeToUnjam(int distanceInsteps, int power, bool wait)
         {
             SerialCommunication.MoveAxis(Axis.PAxis, distanceInsteps, power, true, wait);
+            RobotState.InventoryManager.IncreaseAxisUsage(Axis.PAxis);
         }
 
         /// <summary>

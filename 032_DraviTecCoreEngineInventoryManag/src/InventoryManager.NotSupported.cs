@@ -314,11 +314,6 @@ namespace DraviTec.CoreEngine.InventoryManagement
             throw new NotSupportedException();
         }
 
-        public void IncreaseAxisUsage(Axis axis)
-        {
-            throw new NotSupportedException();
-        }
-
         public CoreEngineSupportFile FetchLabwareLibraryFile()
         {
             throw new NotSupportedException();

@@ -613,12 +613,55 @@ namespace DraviTec.CoreEngine.InventoryManagement
 
         public InstrumentSerialNumber FetchInstrumentCounter(Instrument connectedInstrument)
         {
+            SaveCountedMoves();
             return CalibrationDataRepository.FetchInstrumentCounter(connectedInstrument);
         }
 
         public void SaveAllAxisCountersToDB(InstrumentSerialNumber instrumentCounters)
         {
             CalibrationDataRepository.SaveAllAxisCountersToDB(instrumentCounters);
+        }
+
+        /// <summary>
+        /// Counts a move of the axis in the counters of the connected instrument that the engine
+        /// holds (RobotState.InstrumentSerialNumber, none before the robot is initialised). They
+        /// are written to the database before the counters or the service schedule are read, before
+        /// a service is acknowledged and when the engine stops.
+        /// </summary>
+        public void IncreaseAxisUsage(Axis axis)
+        {
+            InstrumentSerialNumber counters = RobotState.InstrumentSerialNumber;
+            if (counters == null)
+            {
+                return;
+            }
+
+            switch (axis)
+            {
+                case Axis.XAxis:
+                    counters.XCounter++;
+                    break;
+                case Axis.YAxis:
+                    counters.YCounter++;
+                    break;
+                case Axis.ZAxis:
+                    counters.ZCounter++;
+                    break;
+                case Axis.PAxis:
+                    counters.PCounter++;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Writes the counts of the moves so far (IncreaseAxisUsage) to the instrument's record.
+        /// </summary>
+        private void SaveCountedMoves()
+        {
+            if (RobotState.InstrumentSerialNumber != null)
+            {
+                SaveAllAxisCountersToDB(RobotState.InstrumentSerialNumber);
+            }
         }
 
         /// <summary>
@@ -645,6 +688,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
 
         public int GetUsageCount(RobotAxis axis)
         {
+            SaveCountedMoves();
             return CalibrationDataRepository.GetUsageCount(axis);
         }
 
@@ -655,6 +699,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
 
         public bool IsAnyTaskDue(Instrument connectedInstrument)
         {
+            SaveCountedMoves();
             return CalibrationDataRepository.IsAnyTaskDue(connectedInstrument);
         }
 
@@ -665,6 +710,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
 
         public List<ScheduleServiceTask> GetScheduleServiceTask(Instrument connectedInstrument)
         {
+            SaveCountedMoves();
             return CalibrationDataRepository.GetScheduleServiceTask(connectedInstrument);
         }
 
@@ -673,18 +719,26 @@ namespace DraviTec.CoreEngine.InventoryManagement
             return CalibrationDataRepository.GetTaskState(serviceTask, connectedInstrument);
         }
 
+        /// <summary>
+        /// Records the service; the counters the engine holds are written before and read back
+        /// after it, so a counter the service resets stays reset.
+        /// </summary>
         public void SaveAcknowledge(ServiceTaskInfo serviceTaskInfo)
         {
+            SaveCountedMoves();
             CalibrationDataRepository.SaveAcknowledge(serviceTaskInfo);
+            RobotState.InstrumentSerialNumber = CalibrationDataRepository.FetchInstrumentCounter(ConnectedInstrument);
         }
 
         public ServiceTaskInfo GetAcknowledgeDetails(Instrument connectedInstrument, ServiceTask task)
         {
+            SaveCountedMoves();
             return CalibrationDataRepository.GetAcknowledgeDetails(connectedInstrument, task);
         }
 
         public List<ServiceTaskInfo> GetListOfAcknowledgeDetails(Instrument connectedInstrument)
         {
+            SaveCountedMoves();
             return CalibrationDataRepository.GetListOfAcknowledgeDetails(connectedInstrument);
         }
 

@@ -3,10 +3,12 @@ namespace DraviTec.CoreEngine.Service.Tests
     using System.Linq;
     using System.Threading;
     using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
     using Xunit;
     using ErrorKeys = DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys;
+    using Instrument = DraviTec.Common.Infrastructure.Instrument;
     using MessageKeys = DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys;
     using Task = System.Threading.Tasks.Task;
 
@@ -76,6 +78,20 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.False(this.robot.GetVacuumStatus());
             // Builds the vacuum, holds it and releases it again.
             Assert.Equal(TestResultStatus.Passed, this.maintenance.PlateDetectionTest());
+        }
+
+        [Fact]
+        public void TheAxisCountersRiseWithTheMoves()
+        {
+            Instrument instrument = this.robot.FetchConnectedInstrument();
+            this.maintenance.HomeAllAxes();
+            int x = this.maintenance.GetUsageCount(RobotAxis.XAxis);
+
+            this.maintenance.MoveAxisAbsolute(RobotAxis.XAxis, 800);
+            this.maintenance.MoveAxisAbsolute(RobotAxis.XAxis, 0);
+
+            Assert.Equal(x + 2, this.maintenance.GetUsageCount(RobotAxis.XAxis));
+            Assert.Equal(x + 2, this.maintenance.FetchInstrumentCounter(instrument).XCounter);
         }
 
         private static int[] Messages(RecordingCallback callback)

@@ -389,8 +389,8 @@ namespace DraviTec.CoreEngine.Service
         /// </summary>
         public void Stop()
         {
-            // Preserves the current run worktable before logging the stop. The container must
-            // still be alive here, so Dispose has to come after Stop.
+            // Preserves the current run worktable and the axis counters before logging the stop. The
+            // container must still be alive here, so Dispose has to come after Stop.
             IMonitoringManager monitoring = _container.Resolve<IMonitoringManager>();
 
             // Save worktable serialized
@@ -399,6 +399,11 @@ namespace DraviTec.CoreEngine.Service
             {
                 _container.Resolve<IWorkTableSerializationService>().PreserveWorktable(serializing);
             }
+
+            // Preserve all axis counters, on a thread of its own: under Mono a completed
+            // TransactionScope stays current on the thread that started the engine, and no
+            // session opens there.
+            System.Threading.Tasks.Task.Factory.StartNew(() => _container.Resolve<IInventoryManagement>().SaveAllAxisCountersToDB(Infrastructure.RobotState.InstrumentSerialNumber), System.Threading.Tasks.TaskCreationOptions.LongRunning).Wait();
 
             monitoring.Log(RalsatraLogLevel.Info, CoreEngineLogCategory.Service, new RalsatraMessage(Messages.MessageKeys.DraviTecCoreEngineServiceStopped, monitoring.Instrument.InstrumentType.ToString()));
         }

@@ -227,15 +227,31 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
                     return;
                 }
 
-                RobotControlManager.MoveAxisToPosition(axis, RobotState.RobotConstants.WorkTableSize[axis], 0, true);
+                MoveToFarEnd(axis);
                 losses[axis].Add(RobotControlManager.MeasureAndLogLossOfSteps(axis));
             }
         }
 
         private void CycleAxis(Axis axis)
         {
-            RobotControlManager.MoveAxisToPosition(axis, RobotState.RobotConstants.WorkTableSize[axis], 0, true);
+            MoveToFarEnd(axis);
             RobotControlManager.MoveToAxisHome(axis);
+        }
+
+        /// <summary>
+        /// Moves the axis to the far end of the worktable; the P axis, whose positions are steps,
+        /// through the robot control's P axis move.
+        /// </summary>
+        private void MoveToFarEnd(Axis axis)
+        {
+            if (axis == Axis.PAxis)
+            {
+                RobotControlManager.MovePAxisToPosition(RobotState.RobotConstants.WorkTableSize[axis], 0, true);
+            }
+            else
+            {
+                RobotControlManager.MoveAxisToPosition(axis, RobotState.RobotConstants.WorkTableSize[axis], 0, true);
+            }
         }
 
         private void ReportServiceMessage(int messageId, params object[] parameters)

@@ -94,6 +94,26 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.Equal(x + 2, this.maintenance.FetchInstrumentCounter(instrument).XCounter);
         }
 
+        [Fact]
+        public void TheLossOfStepsTestAndThePAxisStressTestsRunAllTheirIterations()
+        {
+            var monitoring = this.engine.Monitoring();
+            monitoring.Subscribe(MessageClass.Service);
+            this.maintenance.HomeAllAxes();
+
+            this.maintenance.LossOfStepsTest(1);
+            this.maintenance.CyclePAxisStressTest(2);
+            this.maintenance.CycleAllAxesStressTest(2);
+            this.maintenance.LossOfStepsStressTest(2);
+
+            Assert.True(SpinWait.SpinUntil(() => Messages(this.engine.Callback).Count(id => id == MessageKeys.CoreEngine_Service_CurrentIteration.Id) == 6, 5000));
+            // A result for each of the four axes (the simulator's homing always finds 3050 steps,
+            // so its axes count as having lost steps).
+            var result = (LossOfStepsTestResult)this.engine.Callback.TestResult;
+            Assert.Equal(new[] { "XAxis", "YAxis", "ZAxis", "PAxis" }, result.AxisAndLossOfStepsTestResultList.Select(p => p.GlobalAxis.ToString()));
+            monitoring.Unsubscribe(MessageClass.Service);
+        }
+
         private static int[] Messages(RecordingCallback callback)
         {
             lock (callback.Messages)

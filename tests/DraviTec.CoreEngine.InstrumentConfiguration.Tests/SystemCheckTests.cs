@@ -21,6 +21,7 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration.Tests
             var movedTo = new List<Tuple<Axis, double>>();
             var zLosses = new Queue<double>(new[] { 0d, 3d });
             robot.With("MoveAxisToPosition", (Func<object[], object>)(args => { movedTo.Add(Tuple.Create((Axis)args[0], (double)args[1])); return null; }))
+                .With("MovePAxisToPosition", (Func<object[], object>)(args => { movedTo.Add(Tuple.Create(Axis.PAxis, (double)args[0])); return null; }))
                 .With("MeasureAndLogLossOfSteps", (Func<object[], object>)(args => (Axis)args[0] == Axis.ZAxis ? zLosses.Dequeue() : 0d));
             TestResult reported = null;
             monitoring.With("ReportTestCompletedStatus", (Func<object[], object>)(args => reported = (TestResult)args[0]));

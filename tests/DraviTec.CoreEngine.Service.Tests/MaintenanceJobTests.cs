@@ -1,5 +1,6 @@
 namespace DraviTec.CoreEngine.Service.Tests
 {
+    using System;
     using System.Linq;
     using System.Threading;
     using DraviTec.Common.Infrastructure;
@@ -112,6 +113,35 @@ namespace DraviTec.CoreEngine.Service.Tests
             var result = (LossOfStepsTestResult)this.engine.Callback.TestResult;
             Assert.Equal(new[] { "XAxis", "YAxis", "ZAxis", "PAxis" }, result.AxisAndLossOfStepsTestResultList.Select(p => p.GlobalAxis.ToString()));
             monitoring.Unsubscribe(MessageClass.Service);
+        }
+
+        [Fact]
+        public void AnAcknowledgedServiceGetsTodaysDateAndResetsItsCounter()
+        {
+            Instrument instrument = this.robot.FetchConnectedInstrument();
+            this.maintenance.FillMaintenanceSetting(new MaintenanceSetting { HEPAFilterMaxTime = 6, PipettorHeadMaxTime = 12, VacuumFilterMaxTime = 6, PinchValveMaxTime = 12, PinchValveUsageLimit = 5000, PipettorHeadUsageLimit = 300000 });
+            this.maintenance.HomeAllAxes();
+            this.maintenance.MoveOnPAxisInsteps(300);
+
+            // The HEPA filter page's task, and the pipettor head task as the schedule names it.
+            this.Acknowledge(instrument, ServiceTask.HEPAFilterReplacement);
+            ServiceTask pipettorHead = this.maintenance.GetScheduleServiceTask(instrument).Single(t => t.ServiceTask == ServiceTask.PipettorHeadService).ServiceTask;
+            this.Acknowledge(instrument, pipettorHead);
+            int afterAcknowledgement = this.maintenance.GetUsageCount(RobotAxis.PAxis);
+            this.maintenance.MoveOnPAxisInsteps(100);
+
+            Assert.Equal(DateTime.Today, this.maintenance.FetchInstrumentCounter(instrument).HEPAFilterLastService.Date);
+            Assert.Equal(DateTime.Today, this.maintenance.FetchInstrumentCounter(instrument).PipettorHeadLastService.Date);
+            Assert.Equal(0, afterAcknowledgement);
+            Assert.Equal(1, this.maintenance.GetUsageCount(RobotAxis.PAxis));
+        }
+
+        private void Acknowledge(Instrument instrument, ServiceTask task)
+        {
+            ServiceTaskInfo acknowledgement = this.maintenance.GetAcknowledgeDetails(instrument, task);
+            acknowledgement.AcknowledgeDate = DateTime.Now;
+            acknowledgement.IsCompletedSuccessfully = true;
+            this.maintenance.SaveAcknowledge(acknowledgement);
         }
 
         private static int[] Messages(RecordingCallback callback)

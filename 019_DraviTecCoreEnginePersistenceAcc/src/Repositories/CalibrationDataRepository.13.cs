@@ -134,26 +134,33 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                         if (serialNumberCounter != null && service.IsCompleted)
                         {
                             // The counter to reset is chosen from ServiceTask, not from the Task
-                            // text stored in history.
+                            // text stored in history; a task goes by each name the schedule and the
+                            // application's pages give it.
                             switch (serviceTaskInfo.ServiceTask)
                             {
                                 case ServiceTask.HEPAFilter:
+                                case ServiceTask.HepaFilterChange:
+                                case ServiceTask.HEPAFilterReplacement:
                                     // Last-service dates take the current local time at save, not
                                     // the acknowledge date the caller supplied.
                                     serialNumberCounter.HEPAFilterLastService = DateTime.Now;
                                     break;
 
                                 case ServiceTask.PinchValve:
+                                case ServiceTask.PinchValveService:
                                     serialNumberCounter.PinchValveLastService = DateTime.Now;
                                     serialNumberCounter.PinchValveCounter = 0;
                                     break;
 
                                 case ServiceTask.PipettorHead:
+                                case ServiceTask.PipettorHeadService:
                                     serialNumberCounter.PipettorHeadLastService = DateTime.Now;
                                     serialNumberCounter.PCounter = 0;
                                     break;
 
                                 case ServiceTask.VacuumFilter:
+                                case ServiceTask.VacuumFilterChange:
+                                case ServiceTask.ReplaceVacuumFilter:
                                     serialNumberCounter.VacuumFilterLastService = DateTime.Now;
                                     break;
 
@@ -161,14 +168,17 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                                 // date. The HEPA and vacuum filter tasks only record a date, since
                                 // they have no counter here.
                                 case ServiceTask.X:
+                                case ServiceTask.XAxis:
                                     serialNumberCounter.XCounter = 0;
                                     break;
 
                                 case ServiceTask.Y:
+                                case ServiceTask.YAxis:
                                     serialNumberCounter.YCounter = 0;
                                     break;
 
                                 case ServiceTask.Z:
+                                case ServiceTask.ZAxis:
                                     serialNumberCounter.ZCounter = 0;
                                     break;
 

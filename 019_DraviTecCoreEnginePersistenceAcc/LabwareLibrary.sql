@@ -127,6 +127,17 @@ INSERT INTO SegmentTubeMapping (SegmentId, TubeId, TargetVolumeInSegment) VALUES
 INSERT INTO SocketAdapterMapping (SocketId, AdapterId) VALUES (8, 1), (9, 2);
 INSERT INTO AvailableAdapter (IsAvailable, IsCurrentlyAvailable, AdapterId) VALUES (1, 1, 1), (1, 1, 2);
 
+-- The labware the vacuum pressure system check (026) asks for by name: an adapter with one segment
+-- that takes its plate (a 96-well plate).
+INSERT INTO Plate (PlateId, Name, PartNo, RalsatraMaterialNumber, OriginX, OriginY, NeedsAdapter, SocketExtensionX, SocketExtensionY, Description, XYCalibrationPositionId, ImageId, CategoryId, PlateLayoutId, ManufacturerId, LiquidContainerSpecId, AllowHeightCalibration, ShapeId) VALUES
+  ('CHECKVACUUMPRESSURE_PLATE', 'Vacuum pressure check plate', NULL, NULL, 0, 0, 1, 0, 0, 'Plate of the vacuum pressure check', 1, 1, 1, 1, 1, 1, 0, 1);
+INSERT INTO Adapter (AdapterId, Name, PartNo, RalsatraMaterialNumber, OriginX, OriginY, SocketExtensionX, SocketExtensionY, Description, XYCalibrationPositionId, ImageId, CategoryId, ManufacturerId, ShapeId) VALUES
+  ('CHECKVACUUMPRESSURE_ADAPTER', 'Vacuum pressure check adapter', NULL, NULL, 0, 0, 0, 0, 'Adapter of the vacuum pressure check', NULL, 1, 3, 1, 1);
+INSERT INTO Segment (AdapterId) SELECT Id FROM Adapter WHERE AdapterId = 'CHECKVACUUMPRESSURE_ADAPTER';
+INSERT INTO SegmentPlateMapping (PlateId, SegmentId, PosX, PosY)
+  SELECT Plate.Id, Segment.Id, 0, 0 FROM Plate, Segment JOIN Adapter ON Segment.AdapterId = Adapter.Id
+  WHERE Plate.PlateId = 'CHECKVACUUMPRESSURE_PLATE' AND Adapter.AdapterId = 'CHECKVACUUMPRESSURE_ADAPTER';
+
 INSERT INTO Tip (Id, TipId, Name, Capacity, Length) VALUES (1, 'TIP50', 'Tip 50 µl', 50, 31), (2, 'TIP200', 'Tip 200 µl', 200, 51);
 INSERT INTO TipRack (Id, TipRackId, Name, OriginX, OriginY, TipId, PlateLayoutId) VALUES (1, 'TR50', 'Tip rack 50 µl', 0, 0, 1, 1), (2, 'TR200', 'Tip rack 200 µl', 0, 0, 2, 1);
 INSERT INTO SocketTipRackMapping (SocketId, TipRackId) VALUES (1, 1), (2, 2);

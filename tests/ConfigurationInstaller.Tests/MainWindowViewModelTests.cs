@@ -33,7 +33,7 @@ namespace ConfigurationInstaller.Tests
                 Plate plate = plates.FillPlates().Last();
                 // The library as an older bundle left it: the tube under another name, the plate missing.
                 databases.Execute(LabwareDatabases.Library, "UPDATE Tube SET Name = 'Installed' WHERE TubeId = @id", tube.TubeId);
-                foreach (string table in new[] { "SocketPlateMapping", "AvailablePlate" })
+                foreach (string table in new[] { "SocketPlateMapping", "SegmentPlateMapping", "AvailablePlate" })
                 {
                     databases.Execute(LabwareDatabases.Library, "DELETE FROM " + table + " WHERE PlateId IN (SELECT Id FROM Plate WHERE PlateId = @id)", plate.PlateId);
                 }

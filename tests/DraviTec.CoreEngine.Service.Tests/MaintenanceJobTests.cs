@@ -7,6 +7,7 @@ namespace DraviTec.CoreEngine.Service.Tests
     using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
+    using DraviTec.Common.ObjectModel.Worktable;
     using Xunit;
     using ErrorKeys = DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys;
     using Instrument = DraviTec.Common.Infrastructure.Instrument;
@@ -134,6 +135,23 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.Equal(DateTime.Today, this.maintenance.FetchInstrumentCounter(instrument).PipettorHeadLastService.Date);
             Assert.Equal(0, afterAcknowledgement);
             Assert.Equal(1, this.maintenance.GetUsageCount(RobotAxis.PAxis));
+        }
+
+        [Fact]
+        public void TheSystemCheckFindsItsVacuumLabwareAndReachesTheVacuumPressureTest()
+        {
+            this.engine.Monitoring().Subscribe(MessageClass.Service);
+
+            // As 026's vacuum pressure page asks for its labware and starts its test.
+            Adapter adapter = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement").GetAdapterFromDB("CHECKVACUUMPRESSURE_ADAPTER");
+            adapter.Plate = adapter.CompatiblePlates.FirstOrDefault(p => p.PlateId == "CHECKVACUUMPRESSURE_PLATE");
+            this.engine.Open<ICoreEngineRunControlProxy>("RunControl").UpdateWorkTableWithSocket(new WorktableSocket { SocketType = SocketType.Adapter, SocketContent = adapter, SocketName = "CHECKVACUUMPRESSURE_SOCKETNAME" });
+            this.maintenance.GetEstimatedTimeForSystemCheck(1, "CheckVacuumPressure");
+            this.maintenance.VacuumPressureTest();
+
+            Assert.True(this.engine.Callback.WaitFor("ReportTestCompletedStatus", 5000));
+            Assert.IsType<VacuumTestResult>(this.engine.Callback.TestResult);
+            this.engine.Monitoring().Unsubscribe(MessageClass.Service);
         }
 
         private void Acknowledge(Instrument instrument, ServiceTask task)

@@ -3,6 +3,7 @@ namespace DraviTec.CoreEngine.LiquidHandling
     using System;
     using System.Collections.Generic;
     using System.Globalization;
+    using System.Threading;
     using DraviTec.Common.ObjectModel.Inventory;
     using DraviTec.Common.ObjectModel.Worktable;
     using DraviTec.CoreEngine.Infrastructure;
@@ -69,9 +70,30 @@ namespace DraviTec.CoreEngine.LiquidHandling
         /// </summary>
         public void ExecuteCarriageMovement(CarriagePosition targetPosition)
         {
+            this.MoveCarriage(targetPosition, false, false);
+        }
+
+        /// <summary>
+        /// Releases the vacuum and, after the pause (ms), moves the carriage to the position,
+        /// rising with the drips shaken or touched off.
+        /// </summary>
+        public ILiquidHandlingMethod MoveCarriage(CarriagePosition carriagePosition, int preMovePause, bool shakeOffDrips, bool touchOffDrips)
+        {
+            return new LiquidHandlingMethod(
+                "MoveCarriage",
+                () =>
+                {
+                    Robot.VacuumRelease();
+                    Thread.Sleep(preMovePause);
+                    this.MoveCarriage(carriagePosition, shakeOffDrips, touchOffDrips);
+                });
+        }
+
+        private void MoveCarriage(CarriagePosition targetPosition, bool shakeOffDrips, bool touchOffDrips)
+        {
             Vacuum vacuum = RobotState.RobotConstants.Vacuum;
             Position2D position = Robot.Get2DPositionFromCarriagePosition(targetPosition);
-            Robot.RiseCarriage(false, false, false);
+            Robot.RiseCarriage(shakeOffDrips, touchOffDrips, false);
             Robot.MoveAxisToPosition(Axis.LateralCarriage, position.XPosition, vacuum.MovePower, true);
             Robot.MoveAxisToPosition(Axis.VerticalCarriageLeft, vacuum.SocketHeightFloor, vacuum.MovePower, true);
             RobotState.CarriagesPosition = targetPosition;
@@ -121,14 +143,6 @@ namespace DraviTec.CoreEngine.LiquidHandling
         /// Not called in the engine.
         /// </summary>
         public ILiquidHandlingMethod OpenSystemTest()
-        {
-            throw new NotSupportedException();
-        }
-
-        /// <summary>
-        /// Not called in the engine.
-        /// </summary>
-        public ILiquidHandlingMethod MoveCarriage(CarriagePosition carriagePosition, int preMovePause, bool shakeOffDrips, bool touchOffDrips)
         {
             throw new NotSupportedException();
         }

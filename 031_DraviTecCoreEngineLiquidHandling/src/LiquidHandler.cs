@@ -481,11 +481,15 @@ namespace DraviTec.CoreEngine.LiquidHandling
         }
 
         /// <summary>
-        /// Not called in the engine.
+        /// Moves the carriage from the waste to the elution position and back; passed when neither
+        /// carriage axis lost a step.
         /// </summary>
         public TestResultStatus TransferCarriageMoveTest()
         {
-            throw new NotSupportedException();
+            ExtractionHandler.MoveCarriageToPosition(CarriagePosition.Left).Execute();
+            ExtractionHandler.MoveCarriageToPosition(CarriagePosition.Right).Execute();
+            ExtractionHandler.MoveCarriageToPosition(CarriagePosition.Left).Execute();
+            return CarriageLostNoStep();
         }
 
         /// <summary>
@@ -497,11 +501,14 @@ namespace DraviTec.CoreEngine.LiquidHandling
         }
 
         /// <summary>
-        /// Not called in the engine.
+        /// Moves the carriage to the elution position, then to the waste position rising with the
+        /// drips shaken off; passed when neither carriage axis lost a step.
         /// </summary>
         public TestResultStatus TransferCarriagePostElutionShakeAndMoveTest()
         {
-            throw new NotSupportedException();
+            ExtractionHandler.MoveCarriageToPosition(CarriagePosition.Right).Execute();
+            ExtractionHandler.MoveCarriage(CarriagePosition.Left, 0, true, false).Execute();
+            return CarriageLostNoStep();
         }
 
         /// <summary>
@@ -569,6 +576,16 @@ namespace DraviTec.CoreEngine.LiquidHandling
         public bool UpdateWorktableForVacuumPressureTest()
         {
             throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Passed when neither carriage axis lost a step, as the robot control measures it on the
+        /// axis' way home.
+        /// </summary>
+        private static TestResultStatus CarriageLostNoStep()
+        {
+            List<double> losses = new[] { Axis.VerticalCarriageLeft, Axis.LateralCarriage }.Select(RobotState.RobotControlManager.MeasureAndLogLossOfSteps).ToList();
+            return losses.All(loss => loss == 0) ? TestResultStatus.Passed : TestResultStatus.Failed;
         }
 
         /// <summary>

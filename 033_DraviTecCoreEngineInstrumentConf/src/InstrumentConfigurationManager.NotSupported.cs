@@ -187,11 +187,6 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
             throw new NotSupportedException();
         }
 
-        public void CycleAllAxesNewStressTest(int iterations)
-        {
-            throw new NotSupportedException();
-        }
-
         public double LiquidLevelDetection()
         {
             throw new NotSupportedException();

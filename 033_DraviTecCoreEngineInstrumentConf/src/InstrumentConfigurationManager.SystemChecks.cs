@@ -131,6 +131,15 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
         }
 
         /// <summary>
+        /// The cycle of all axes of CycleAllAxesStressTest: the interface describes the two alike and
+        /// the stress test page waits for the same iteration and end messages.
+        /// </summary>
+        public void CycleAllAxesNewStressTest(int iterations)
+        {
+            CycleAllAxesStressTest(iterations);
+        }
+
+        /// <summary>
         /// Moves the plunger to its far end and home again in every iteration.
         /// </summary>
         public void CyclePAxisStressTest(int iterations)

@@ -2,12 +2,14 @@ namespace DraviTec.CoreEngine.Service.Tests
 {
     using System;
     using System.Linq;
+    using System.Text.RegularExpressions;
     using System.Threading;
     using DraviTec.Common.Infrastructure;
     using DraviTec.Common.ObjectModel;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
     using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreEngine.Infrastructure;
     using Xunit;
     using ErrorKeys = DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys;
     using Instrument = DraviTec.Common.Infrastructure.Instrument;
@@ -152,6 +154,38 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.True(this.engine.Callback.WaitFor("ReportTestCompletedStatus", 5000));
             Assert.IsType<VacuumTestResult>(this.engine.Callback.TestResult);
             this.engine.Monitoring().Unsubscribe(MessageClass.Service);
+        }
+
+        [Fact]
+        public void TheNewCycleStressTestAndTheTransferCarriageTestsRun()
+        {
+            var monitoring = this.engine.Monitoring();
+            monitoring.Subscribe(MessageClass.Service);
+            this.maintenance.HomeAllAxes();
+            this.maintenance.CycleAllAxesNewStressTest(2);
+
+            // The vacuum labware on a filter socket, under whose plate the carriage goes.
+            var labware = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement");
+            Adapter adapter = labware.GetAdapterFromDB("CHECKVACUUMPRESSURE_ADAPTER");
+            adapter.Plate = labware.GetPlateFromDB("CHECKVACUUMPRESSURE_PLATE");
+            var runControl = this.engine.Open<ICoreEngineRunControlProxy>("RunControl");
+            runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "M1", SocketType = SocketType.Filter, SocketContent = adapter });
+            long mainLog = RunningEngine.Log("Main").Length, errorLog = RunningEngine.Log("Error").Length;
+            TestResultStatus move = this.maintenance.TransferCarriageMoveTest();
+            long hardwareLog = RunningEngine.Log(".txt").Length;
+            TestResultStatus shakeAndMove = this.maintenance.TransferCarriagePostElutionShakeAndMoveTest();
+            int lateralMoves = Regex.Matches(RunningEngine.Log(".txt", hardwareLog), @"\[X-Axis\] Moving").Count;
+            runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "M1" });
+            monitoring.Unsubscribe(MessageClass.Service);
+
+            Assert.True(SpinWait.SpinUntil(() => Messages(this.engine.Callback).Count(id => id == MessageKeys.CoreEngine_Service_CurrentIteration.Id) == 2, 5000));
+            // Both carriage axes measured after each test; the simulator's homing always finds
+            // 3050 steps, so they count as having lost steps.
+            Assert.Equal(4, Regex.Matches(RunningEngine.Log("Main", mainLog), "loss of steps").Count);
+            // The drips shaken off sideways before the second test's move.
+            Assert.True(lateralMoves >= 2 * (RobotState.RobotConstants.Vacuum.DripsShakeIterations + 1), lateralMoves.ToString());
+            Assert.Equal(new[] { TestResultStatus.Failed, TestResultStatus.Failed }, new[] { move, shakeAndMove });
+            Assert.Equal(string.Empty, RunningEngine.Log("Error", errorLog));
         }
 
         private void Acknowledge(Instrument instrument, ServiceTask task)

@@ -11,7 +11,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
     /// The save file dialog and the run message dialog are built from XAML: the component their
     /// InitializeComponent loads is in the assembly's compiled resources and holds the elements the
     /// code-behind wires, the region the save dialog's view model fills, and the run message
-    /// dialog's bindings to its view model's commands and IsVisible* flags.
+    /// dialog's bindings to its caption, message text, commands and IsVisible* flags.
     /// </summary>
     public class ViewXamlTests
     {
@@ -24,7 +24,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             "lblFileType txtEnteredPath txtEnteredFolderPath cmbFilteritems btnOk btnCancel ColumnHeaderAsText ItemList SubmitCommand " +
             ExtendedSaveFileDialogViewModel.ChildDialogRegion)]
         [InlineData("src/dialogs/runmessagedialog/runmessagedialog_3",
-            "RunMessageDialogView_LayoutRoot txtDialogCaption txtDialogBody DialogHeader " +
+            "RunMessageDialogView_LayoutRoot txtDialogCaption txtDialogBody DialogHeader ErrorDescription " +
             "btnIgnore IgnoreCommand IsVisibleIgnore btnRefill RefillCommand IsVisibleRefill btnRetry RetryCommand IsVisibleRetry " +
             "btnStopRun StopCommand IsVisibleStop btnOK OkayCommand IsVisibleOkay btnCancel CancelCommand IsVisibleCancel " +
             "btnEjectTipAndRetry EjectTipAndRetryCommand IsVisibleEjectTipAndRetry btnNo NoCommand IsVisibleNo btnYes YesCommand IsVisibleYes " +

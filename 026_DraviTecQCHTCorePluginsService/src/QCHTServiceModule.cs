@@ -131,7 +131,7 @@ namespace DraviTec.QCHTCorePlugins.Service
         private void RegisterSystemCheck()
         {
             // System check shares the maintenance condition. Changing one of these checks without
-            // the others changes which wizard set the module exposes for a given feature setting.
+            // the other changes which wizard set the module exposes for a given feature setting.
             if (!FeatureBundle.IsBarcodeDisable)
             {
                 ChildContainer.RegisterType<ISystemCheckWizardViewModel, SystemCheckWizardViewModel>();
@@ -161,8 +161,7 @@ namespace DraviTec.QCHTCorePlugins.Service
         private void RegisterMaintenance()
         {
             // Maintenance is registered only when IsBarcodeDisable is false, the same condition as
-            // system check. Cleaning procedure uses the opposite condition, so with either flag
-            // value exactly one of the two wizard groups is registered.
+            // system check. Cleaning procedure is registered whatever the flag says.
             if (FeatureBundle.IsBarcodeDisable)
             {
                 return;
@@ -186,34 +185,31 @@ namespace DraviTec.QCHTCorePlugins.Service
         /// </summary>
         private void RegisterCleaningProcedure()
         {
-            // Cleaning procedure is registered only when IsBarcodeDisable is true, the inverse of
-            // maintenance and system check. Resolving these types from ChildContainer when the
-            // flag is false gets no mapping for the interfaces.
-            if (FeatureBundle.IsBarcodeDisable)
-            {
-                ChildContainer.RegisterType<ICleaningProcedureWizardViewModel, CleaningProcedureWizardViewModel>();
-                ChildContainer.RegisterType<ICleaningProcedureWizardView, CleaningProcedureWizardView>();
-                ChildContainer.InjectAssociatedViewType<CleaningProcedureWizardViewModel, CleaningProcedureWizardView>();
+            // Cleaning procedure is registered whatever IsBarcodeDisable says: the Service
+            // environment activates the cleaning tab first, and the experiment plug-in asks for it
+            // after a run and before shutdown.
+            ChildContainer.RegisterType<ICleaningProcedureWizardViewModel, CleaningProcedureWizardViewModel>();
+            ChildContainer.RegisterType<ICleaningProcedureWizardView, CleaningProcedureWizardView>();
+            ChildContainer.InjectAssociatedViewType<CleaningProcedureWizardViewModel, CleaningProcedureWizardView>();
 
-                ChildContainer.RegisterType<ICleaningAfterRunPageViewModel, CleaningAfterRunPageViewModel>();
-                ChildContainer.RegisterType<ICleaningAfterRunPageView, CleaningAfterRunPageView>();
-                ChildContainer.InjectAssociatedViewType<CleaningAfterRunPageViewModel, CleaningAfterRunPageView>();
-                ChildContainer.RegisterType<ICleaningAfterRunController, CleaningAfterRunController>();
+            ChildContainer.RegisterType<ICleaningAfterRunPageViewModel, CleaningAfterRunPageViewModel>();
+            ChildContainer.RegisterType<ICleaningAfterRunPageView, CleaningAfterRunPageView>();
+            ChildContainer.InjectAssociatedViewType<CleaningAfterRunPageViewModel, CleaningAfterRunPageView>();
+            ChildContainer.RegisterType<ICleaningAfterRunController, CleaningAfterRunController>();
 
-                ChildContainer.RegisterType<IDailyCleaningPageViewModel, DailyCleaningPageViewModel>();
-                ChildContainer.RegisterType<IDailyCleaningPageView, DailyCleaningPageView>();
-                ChildContainer.InjectAssociatedViewType<DailyCleaningPageViewModel, DailyCleaningPageView>();
-                ChildContainer.RegisterType<IDailyCleaningController, DailyCleaningController>();
+            ChildContainer.RegisterType<IDailyCleaningPageViewModel, DailyCleaningPageViewModel>();
+            ChildContainer.RegisterType<IDailyCleaningPageView, DailyCleaningPageView>();
+            ChildContainer.InjectAssociatedViewType<DailyCleaningPageViewModel, DailyCleaningPageView>();
+            ChildContainer.RegisterType<IDailyCleaningController, DailyCleaningController>();
 
-                ChildContainer.RegisterType<IEmptyWasteBottlePageViewModel, EmptyWasteBottlePageViewModel>();
-                ChildContainer.RegisterType<IEmptyWasteBottlePageView, EmptyWasteBottlePageView>();
-                ChildContainer.InjectAssociatedViewType<EmptyWasteBottlePageViewModel, EmptyWasteBottlePageView>();
+            ChildContainer.RegisterType<IEmptyWasteBottlePageViewModel, EmptyWasteBottlePageViewModel>();
+            ChildContainer.RegisterType<IEmptyWasteBottlePageView, EmptyWasteBottlePageView>();
+            ChildContainer.InjectAssociatedViewType<EmptyWasteBottlePageViewModel, EmptyWasteBottlePageView>();
 
-                ChildContainer.RegisterType<IUVLampViewModel, UVLampViewModel>();
-                ChildContainer.RegisterType<IUVLampView, UVLampView>();
-                ChildContainer.InjectAssociatedViewType<UVLampViewModel, UVLampView>();
+            ChildContainer.RegisterType<IUVLampViewModel, UVLampViewModel>();
+            ChildContainer.RegisterType<IUVLampView, UVLampView>();
+            ChildContainer.InjectAssociatedViewType<UVLampViewModel, UVLampView>();
 
-            }
         }
 
 

@@ -181,10 +181,10 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Daily
         private QCHTGlobalSettings LoadGlobalSettings()
         {
             var pluginmanager = this.Container.Resolve<IPluginManager>();
-            // Selects the daily cleaning core plugin for EVO in the instrument environment. Its
-            // settings service supplies the global settings.
+            // Selects the settings core plugin of the QIAcubeHT in the configuration environment, as
+            // the experiment plug-in does. Its settings service supplies the global settings.
             var pluginToload = pluginmanager.CorePlugins
-                .Where(t => t.AvailableInEnvironments.Any(e => e == Environment.Instrument) && t.Name == PluginNames.DailyCleaningPlugin && t.PluginKey.Instrument == Instrument.EVO).FirstOrDefault();
+                .Where(t => t.AvailableInEnvironments.Any(e => e == "Config") && t.Name == "Settings" && t.PluginKey.Instrument == Instrument.QIAcubeHT).FirstOrDefault();
             var settingsService = pluginmanager.Resolve<ISettingsService>(pluginToload.PluginKey as CorePluginKey);
             return settingsService.LoadGlobalSettings() as QCHTGlobalSettings;
         }

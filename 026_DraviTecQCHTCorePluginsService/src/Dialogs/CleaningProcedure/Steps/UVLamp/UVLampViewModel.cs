@@ -5,7 +5,6 @@ using DraviTec.CoreApp.ObjectModel.Plugin;
 using DraviTec.QCHTCorePlugins.Service.Resources;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
-using System.Configuration;
 using System.Linq;
 
 namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.UVLamp
@@ -57,20 +56,16 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.UVLam
         }
 
         /// <summary>
-        /// Returns the UV lamp cleaning duration from the global settings of the "QCPluginService"
-        /// core plugin. The plugin must be available in the current development environment type
-        /// and match the CurrentInstrument app setting.
+        /// Returns the UV lamp cleaning duration from the global settings of the "Settings" core
+        /// plugin of the QIAcubeHT in the "Config" environment, found as the experiment plug-in finds it.
         /// </summary>
         private int LoadUVLampDuration()
         {
             var pluginManager = Container.Resolve<IPluginManager>();
-            // The CurrentInstrument app setting must be present; the match below compares its text
-            // exactly, including case, with the instrument's string form.
-            string instrument = ConfigurationManager.AppSettings["CurrentInstrument"].ToString();
             var pluginInfo = (from pg in pluginManager.CorePlugins
                               where
-                              pg.AvailableInEnvironments.Any(availableInEnvironments => availableInEnvironments == Ralsatra.ApplicationFramework.Foundation.DevelopmentEnvironment.Constants.DevelopmentEnvironmentType) &&
-                          pg.Name == "QCPluginService" && pg.PluginKey.Instrument.ToString() == instrument
+                              pg.AvailableInEnvironments.Any(availableInEnvironments => availableInEnvironments == "Config") &&
+                          pg.Name == "Settings" && pg.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT
                               select pg).FirstOrDefault();
             var settingsService = pluginManager.Resolve<ISettingsService>(pluginInfo.PluginKey as CorePluginKey);
             return settingsService.LoadGlobalSettings().UVLampCleaningDuration.Value;

@@ -260,7 +260,8 @@ namespace ConfigurationInstaller
                     // passIndex + 1 reads element 0, the first key name, not a password.
                     var passIndex = Array.IndexOf(list, "Password");
                     dbPass = Path.Split(new char[] { '=', ';', })[passIndex + 1];
-                    return list[1];
+                    // |DataDirectory| is the engine's own folder, as the engine expands it.
+                    return list[1].Replace("|DataDirectory|", System.IO.Path.GetDirectoryName(coreEngineExePath));
                 }
             }
             else

@@ -1,6 +1,9 @@
 namespace ConfigurationInstaller.Tests
 {
+    using System;
+    using System.IO;
     using System.Linq;
+    using System.Reflection;
     using ConfigurationInstaller.RepositoryProxy;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
     using Unity;
@@ -20,6 +23,26 @@ namespace ConfigurationInstaller.Tests
             viewModel.ProgressPercentage = 100;
             Assert.True(viewModel.IsOKEnabled);
             Assert.True(viewModel.IsBackEnabled);
+        }
+
+        /// <summary>
+        /// The run's first step on the installed engine (its program, shipped config and database
+        /// beside the tests): the library its SqlServerCeIdentDb names, copied as the run copies it,
+        /// then merged.
+        /// </summary>
+        [Fact]
+        public void FirstStepFindsTheLibraryFromTheShippedEngineConfigAndTheMergeUpdatesIt()
+        {
+            using (var databases = new LabwareDatabases())
+            {
+                string engine = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DraviTec.CoreEngine.Service.exe");
+                var library = (string)typeof(MainWindowViewModel).GetMethod("GetCurrentLabwareLibraryPath", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(databases.ViewModel, new object[] { engine });
+                File.Copy(library, Path.Combine(databases.Folder, LabwareDatabases.Library), true);
+
+                databases.Call("UpdateLabwareLibraryDb");
+
+                Assert.True((bool)typeof(MainWindowViewModel).GetField("IsLabwareLibraryUpdated", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(databases.ViewModel));
+            }
         }
 
         [Fact]

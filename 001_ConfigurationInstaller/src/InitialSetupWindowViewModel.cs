@@ -531,10 +531,10 @@ namespace ConfigurationInstaller
             foreach (var processInstance in processByName)
             {
                 string fullFileName = processInstance.MainModule.FileName;
-                // Everything from the last "Bin" onward is cut off, so the remaining install
-                // folder name tells which instance is running. Only a process whose folder
-                // contains the instrument's name blocks the setup.
-                string filePath = fullFileName.Remove(fullFileName.LastIndexOf("Bin"));
+                // Everything from the last "Bin" in any case (the folders end in "bin") onward is
+                // cut off, so the remaining install folder name tells which instance is running.
+                // Only a process whose folder contains the instrument's name blocks the setup.
+                string filePath = fullFileName.Remove(fullFileName.LastIndexOf("Bin", StringComparison.OrdinalIgnoreCase));
                 if (filePath.Contains("DraviTec"))
                 {
                     RalsatraMessage message = new RalsatraMessage(ConfigurationInstaller.Resources.ErrorMessages.MessageKeys.QG_Running_Error);
@@ -550,7 +550,7 @@ namespace ConfigurationInstaller
             foreach (var processInstance in processByName)
             {
                 string fullFileName = processInstance.MainModule.FileName;
-                string filePath = fullFileName.Remove(fullFileName.LastIndexOf("Bin"));
+                string filePath = fullFileName.Remove(fullFileName.LastIndexOf("Bin", StringComparison.OrdinalIgnoreCase));
                 if (filePath.Contains("QIAcubeHT"))
                 {
                     RalsatraMessage message = new RalsatraMessage(ConfigurationInstaller.Resources.ErrorMessages.MessageKeys.QCHT_Running_Error);

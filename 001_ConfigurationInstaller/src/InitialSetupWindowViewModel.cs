@@ -56,11 +56,13 @@ namespace ConfigurationInstaller
 
         public InitialSetupWindowViewModel()
         {
-            // The order of these steps matters. The already-started check comes before the shared
-            // config file is changed. The logger is initialized before anything is logged. The
-            // signer is registered before VerifyDataSetupSignature resolves it.
+            // The order of these steps matters. The logger is initialized before anything is
+            // logged, also for a user who is not an administrator. The already-started check
+            // comes before the shared config file is changed. The signer is registered before
+            // VerifyDataSetupSignature resolves it.
             // CheckTargetSystemAvailability sets instrumentName, pluginName and configListedFiles,
             // which the running checks and the welcome text read later.
+            Logger.InitializeLogger(GetTargetAppLogDirectoryPath());
             if (this.IsUserAdministrator())
             {
                 if (IsAlreadyStarted())
@@ -71,7 +73,6 @@ namespace ConfigurationInstaller
                     this.Shutdown();
                 }
                 ModifyAndEncryptConfigFile();
-                Logger.InitializeLogger(GetTargetAppLogDirectoryPath());
                 LogSoftwareDetails("Source", FileVersionInfo.GetVersionInfo(Path.Combine(Path.Combine(Directory.GetCurrentDirectory(), ConfigInstExe))).ProductVersion, ConfigInstExe);
                 Logger.RegisterInstance(this.container);
                 this.container.RegisterType<ITalritroSignerService, TalritroSignerService>();

@@ -51,6 +51,17 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             this.calibratedHistoryData = new RalsatraObservableList<CalibrationHistory>();
             this.calibrationWorkTableTO = new RalsatraObservableList<CalibrationWorkTableTO>();
             this.calibrationWorkListCollection = new List<CalibrationWorkList>();
+            // The labware sockets of the library (the tip rack sockets A1 and A2 are the tip rack page's),
+            // one SocketTO each, shared by the page's Sockets and its WorktableTO.
+            this.Sockets = new RalsatraObservableList<SocketTO>();
+            foreach (SocketName socketName in new[] { SocketName.B1, SocketName.B2, SocketName.B3, SocketName.C1, SocketName.C2, SocketName.M1, SocketName.R1 })
+            {
+                SocketTO socket = new SocketTO();
+                socket.SocketName.Add(socketName);
+                this.Sockets.Add(socket);
+            }
+
+            this.WorktableTO = new WorkTableTO(this.Sockets);
         }
     }
 }

@@ -51,6 +51,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             this.calibratedHistoryData = new RalsatraObservableList<CalibrationHistory>();
             this.calibrationWorkTableTO = new RalsatraObservableList<CalibrationWorkTableTO>();
             this.calibrationWorkListCollection = new List<CalibrationWorkList>();
+            this.plates = new List<Plate>();
+            this.tubes = new List<Tube>();
             // The labware sockets of the library (the tip rack sockets A1 and A2 are the tip rack page's),
             // one SocketTO each, shared by the page's Sockets and its WorktableTO.
             this.Sockets = new RalsatraObservableList<SocketTO>();

@@ -53,6 +53,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             this.calibrationWorkListCollection = new List<CalibrationWorkList>();
             this.plates = new List<Plate>();
             this.tubes = new List<Tube>();
+            this.labwareTO = new RalsatraObservableList<LabwareTO>();
             // The labware sockets of the library (the tip rack sockets A1 and A2 are the tip rack page's),
             // one SocketTO each, shared by the page's Sockets and its WorktableTO.
             this.Sockets = new RalsatraObservableList<SocketTO>();

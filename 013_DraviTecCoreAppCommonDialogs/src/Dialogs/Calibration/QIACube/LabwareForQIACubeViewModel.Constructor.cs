@@ -65,6 +65,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             }
 
             this.WorktableTO = new WorkTableTO(this.Sockets);
+            this.CreateLocalCommands();
         }
     }
 }

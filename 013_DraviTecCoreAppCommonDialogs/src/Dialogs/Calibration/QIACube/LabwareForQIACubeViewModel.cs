@@ -532,8 +532,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     this.WorktableTO.ResetSelections();
                     this.ChooseSocketPositionsForWithoutAdapter();
 
-                    // Each call replaces oldWorkTableTO with a fresh deep clone, so only the clone
-                    // taken for the last socket is kept.
                     foreach (SocketTO item in this.WorktableTO.Sockets)
                     {
                         this.SetOldWorktableTO(item);
@@ -747,10 +745,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
         /// <param name="socket">SocketTO instance.</param>
         private void SetOldWorktableTO(SocketTO socket)
         {
-            // The snapshot is a deep clone of the worktable as it is now. It is replaced on every
-            // call and is taken before SetOldSocketValues runs.
-            this.oldWorkTableTO = this.WorktableTO.DeepCloneWithoutPersistenceInformation();
+            // SetOldSocketValues takes the snapshot, a deep clone of the worktable as it is now, and
+            // it is cleared once the socket values are set: the page's other actions run only while
+            // no snapshot is held.
             this.SetOldSocketValues(socket);
+            this.oldWorkTableTO = null;
         }
 
         /// <summary>

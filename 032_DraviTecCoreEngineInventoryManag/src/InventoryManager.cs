@@ -293,6 +293,7 @@ namespace DraviTec.CoreEngine.InventoryManagement
             string instrumentName = ConnectedInstrument.InstrumentType.ToString();
             switch (filterOptions)
             {
+                case FilterOption.None:
                 case FilterOption.Adapter:
                 case FilterOption.AdaptersTubes:
                     return AdapterRepository.FillFilterValuesForLabwareManager(instrumentName);
@@ -305,8 +306,8 @@ namespace DraviTec.CoreEngine.InventoryManagement
         }
 
         /// <summary>
-        /// The labware of the kind chosen with its availability on the connected instrument; with
-        /// None all of it, unfiltered.
+        /// The labware of the kind chosen with its availability on the connected instrument; None
+        /// is the labware manager's adapter step, which saves what it lists as AdaptersTubes.
         /// </summary>
         public IList<LabwareAvailability> GetAvailableLabware(FilterOption labwareType)
         {
@@ -314,8 +315,6 @@ namespace DraviTec.CoreEngine.InventoryManagement
             switch (labwareType)
             {
                 case FilterOption.None:
-                    return PlateRepository.FillAvailablePlateForLabwareManager(instrumentName).Concat(TubeRepository.FillAvailableTubeForLabwareManager(instrumentName))
-                        .Concat(AdapterRepository.FillAvailableAdapterForLabwareManager(instrumentName)).ToList();
                 case FilterOption.Adapter:
                 case FilterOption.AdaptersTubes:
                     return AdapterRepository.FillAvailableAdapterForLabwareManager(instrumentName);

@@ -46,12 +46,21 @@ namespace DraviTec.CoreEngine.Service.Tests
         }
 
         [Fact]
-        public void TheAdapterPageListsTheAdaptersWithTheReagentSocket()
+        public void TheAdapterStepListsTheAdaptersWithTheReagentSocketAndSavesOne()
         {
-            IList<LabwareAvailability> all = this.labware.GetAvailableLabware(FilterOption.None);
+            // As AdapterViewModel lists them and LabwareManagerViewModel saves the one toggled.
+            IList<LabwareAvailability> adapters = this.labware.GetAvailableLabware(FilterOption.None);
+            LabwareAvailability mixingBlock = adapters.Single(a => a.LabwareId == "MB");
+            mixingBlock.IsCurrentlyAvailable = false;
+            bool saved = this.labware.SaveLabwareAvailability(new List<LabwareAvailability> { mixingBlock }, FilterOption.AdaptersTubes);
+            bool availableAfterSave = this.labware.GetAvailableLabware(FilterOption.AdaptersTubes).Single(a => a.LabwareId == "MB").IsCurrentlyAvailable;
+            mixingBlock.IsCurrentlyAvailable = true;
+            this.labware.SaveLabwareAvailability(new List<LabwareAvailability> { mixingBlock }, FilterOption.AdaptersTubes);
 
-            Assert.Contains(all, a => a.LabwareId == "MB");
-            Assert.Contains(all, a => a.LabwareId == "RB" && a.CompatibleSockets.Any(s => s.Name == "R1"));
+            Assert.Equal(new[] { "MB", "RB" }, adapters.Select(a => a.LabwareId).OrderBy(id => id));
+            Assert.Contains(adapters, a => a.LabwareId == "RB" && a.CompatibleSockets.Any(s => s.Name == "R1"));
+            Assert.True(saved);
+            Assert.False(availableAfterSave);
         }
 
         [Fact]

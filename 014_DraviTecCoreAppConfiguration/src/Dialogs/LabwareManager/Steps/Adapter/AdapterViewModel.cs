@@ -173,7 +173,7 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.Steps.Adapter
         /// </summary>
         private void ReloadCoreEngineData(EmptyEventArgument args)
         {
-            // FilterOption.None asks for all labware, unfiltered.
+            // FilterOption.None asks for the adapters, which this step lists and saves.
             ICoreEngineLabwareManagementProxy proxy = Container.Resolve<ICoreEngineLabwareManagementProxy>();
             bool isM1Exist = false;
             bool isR1Exist = false;

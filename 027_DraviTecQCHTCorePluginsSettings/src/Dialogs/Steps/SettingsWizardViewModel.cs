@@ -36,6 +36,14 @@ namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps
         }
 
         /// <summary>
+        /// Finishing is allowed only while every page is valid.
+        /// </summary>
+        protected override bool CanFinish()
+        {
+            return this.AreAllPagesValid;
+        }
+
+        /// <summary>
         /// Saves the settings of each page that has unsaved changes.
         /// </summary>
         protected override void OnFinishWizard()

@@ -1,7 +1,10 @@
 namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps
 {
     using Unity;
+    using Ralsatra.ApplicationFramework.Internationalization;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
+    using DraviTec.QCHTCorePlugins.Settings.Resources;
     using Advanced;
     using GlobalSetting;
 
@@ -50,6 +53,14 @@ namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps
         {
             if (this.globalSettingViewModel.AreSettingsChanged)
             {
+                // The page only flags a support package export path that does not exist; its message is shown here.
+                if (!this.globalSettingViewModel.IsStandardExportPathValid)
+                {
+                    IInformationDialogViewModel information = this.Container.Resolve<IInformationDialogViewModel>();
+                    information.ShowInformation(new RalsatraMessage(Messages.MessageKeys.Configuration_Settings_GlobalSettings_StandardExportPath_Validation_msg), Labels.Information_lbl);
+                    return;
+                }
+
                 this.globalSettingViewModel.SaveSettings();
             }
 

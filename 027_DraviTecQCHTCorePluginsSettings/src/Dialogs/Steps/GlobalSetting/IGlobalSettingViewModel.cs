@@ -13,6 +13,11 @@ namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps.GlobalSetting
         bool AreSettingsChanged { get; }
 
         /// <summary>
+        /// Gets a value indicating whether the support package export path exists.
+        /// </summary>
+        bool IsStandardExportPathValid { get; }
+
+        /// <summary>
         /// Saves the settings.
         /// </summary>
         void SaveSettings();

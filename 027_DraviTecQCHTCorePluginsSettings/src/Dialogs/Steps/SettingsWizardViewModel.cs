@@ -54,11 +54,11 @@ namespace DraviTec.QCHTCorePlugins.Settings.Dialogs.Steps
             if (this.globalSettingViewModel.AreSettingsChanged)
             {
                 // The page only flags a support package export path that does not exist; its message is shown here.
+                // The settings are saved all the same: the default folder is made by the first support package.
                 if (!this.globalSettingViewModel.IsStandardExportPathValid)
                 {
                     IInformationDialogViewModel information = this.Container.Resolve<IInformationDialogViewModel>();
                     information.ShowInformation(new RalsatraMessage(Messages.MessageKeys.Configuration_Settings_GlobalSettings_StandardExportPath_Validation_msg), Labels.Information_lbl);
-                    return;
                 }
 
                 this.globalSettingViewModel.SaveSettings();

@@ -112,7 +112,9 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
         /// <summary>
         /// Initializes a new instance of the <see cref="TipRacksForQIACubeViewModel"/> class with
         /// the events and the busy dialog from the plug-in's container, no pipettor position
-        /// view models yet (OnViewLoaded adds one per socket) and its commands.
+        /// view models yet (OnViewLoaded adds one per socket), its worktable of the engine's two
+        /// tip-rack sockets (A1 selected, then A2; socketList holds the same sockets), its
+        /// commands, and the handler by which it hears the wizard select the other socket.
         /// </summary>
         public TipRacksForQIACubeViewModel(IUnityContainer container, IEventAggregator eventAggregator)
             : base(container)
@@ -121,7 +123,21 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
             this.busyDialogViewModel = container.Resolve<IBusyDialogViewModel>();
             this.pipettorPositionList = new Dictionary<SocketName, IPipettorPositionViewModel>();
             this.sortedSockets = new List<SocketTO>();
+            var tipRackSockets = new RalsatraObservableList<SocketTO>();
+            foreach (SocketName socketName in new[] { SocketName.A1, SocketName.A2 })
+            {
+                var socket = new SocketTO();
+                socket.SocketName.Add(socketName);
+                tipRackSockets.Add(socket);
+            }
+
+            this.Worktable = new WorkTableTO(tipRackSockets);
+            this.socketList = this.Worktable.Sockets;
+            this.Worktable.SelectedSocket = this.Worktable.Sockets[0];
+            this.Worktable.SelectedSocket.IsSelected = true;
+            this.SelectedSocket = this.Worktable.SelectedSocket;
             this.CreateLocalCommands();
+            this.AddHandler();
         }
 
         #endregion Constructor

@@ -112,6 +112,28 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Tests
             Assert.Equal(new[] { "A1", "A2" }, calibration.Arguments("TipRackCalibrationStatus"));
         }
 
+        /// <summary>
+        /// The wizard's Next selects the second rack on the page's worktable. The page's handler of
+        /// that choice asks about an unsaved position with WPF's MessageBoxResult, so Mono runs
+        /// none of it: that the page hears the choice is read from its worktable's listeners, and
+        /// the switch of the pipettor view it makes runs on its own.
+        /// </summary>
+        [Fact]
+        public void ThePageHearsTheSecondRackChosenAndShowsItsOwnPipettorView()
+        {
+            var tipRacks = (TipRacksForQIACubeViewModel)container.Resolve<ITipRacksForQIACubeViewModel>();
+            tipRacks.Prepare(null);
+            tipRacks.Activate();
+            tipRacks.ViewLoaded();
+
+            var listeners = (Delegate)typeof(PropertyChangedBase).GetField("PropertyChanged", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tipRacks.Worktable);
+            Assert.Contains(listeners.GetInvocationList(), listener => listener.Target == tipRacks);
+            typeof(TipRacksForQIACubeViewModel).GetMethod("CheckSocketName", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tipRacks, new object[] { tipRacks.SortedSockets[1] });
+            Assert.Equal(SocketName.A2, tipRacks.SortedSockets[1].SocketName.Single());
+            Assert.Equal(new[] { "Activate", "Deactivate" }, pipettorViews[0].Calls.Where(c => c == "Activate" || c == "Deactivate"));
+            Assert.Contains("Activate", pipettorViews[1].Calls);
+        }
+
         /// <summary>An engine contract that also keeps the arguments of each call.</summary>
         private class Engine<T> : ServiceFake<T> where T : class
         {

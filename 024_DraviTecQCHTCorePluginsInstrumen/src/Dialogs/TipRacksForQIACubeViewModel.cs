@@ -793,7 +793,7 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                     GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Important, new RalsatraMessage(LogMessages.MessageKeys.Calibration_UserSelection_log, confirmationResult));
                     if (confirmationResult == MessageBoxResult.OK)
                     {
-                        // Confirming discards the unsaved position. For Pipettor1 and Pipettor3
+                        // Confirming discards the unsaved position. For the A1 and A2
                         // sockets, CheckSocketName then runs CancelCommand through
                         // ShowPipettorForSocket while Cancel is still enabled, and that re-enables
                         // the other pages.
@@ -875,16 +875,16 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
         /// <param name="socket">The socket.</param>
         private void CheckSocketName(SocketTO socket)
         {
-            // Only Pipettor1 and Pipettor3 switch the pipettor view. Any other socket leaves
-            // currentVM as it is.
-            if (socket.SocketName.First().Equals(SocketName.Pipettor1))
+            // Only the page's tip-rack sockets, A1 and A2, switch the pipettor view. Any other
+            // socket leaves currentVM as it is.
+            if (socket.SocketName.First().Equals(SocketName.A1))
             {
-                ShowPipettorForSocket(SocketName.Pipettor1);
+                ShowPipettorForSocket(SocketName.A1);
 
             }
-            if (socket.SocketName.First().Equals(SocketName.Pipettor3))
+            if (socket.SocketName.First().Equals(SocketName.A2))
             {
-                ShowPipettorForSocket(SocketName.Pipettor3);
+                ShowPipettorForSocket(SocketName.A2);
             }
         }
 

@@ -14,8 +14,12 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration
 
         public static class IdentifierVariable
         {
-            /// <summary>The name of the production environment, the only one with automatic tip calibration.</summary>
-            public const string PROD = "PROD";
+            /// <summary>
+            /// The name of the environment the calibration wizard is in, the only one with automatic
+            /// tip calibration: the display name the environment selector publishes as the user
+            /// enters the configuration environment (the application's EnvironmentSelctor_ConfigLbl).
+            /// </summary>
+            public const string PROD = "EnvironmentSelctor_ConfigLbl";
         }
 
         /// <summary>

@@ -113,6 +113,39 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Tests
         }
 
         /// <summary>
+        /// In the configuration environment, as the environment selector names it, Perform
+        /// Calibration moves to the selected rack's socket and Save stores it there.
+        /// </summary>
+        [Fact]
+        public void TipRackCalibrationCalibratesAndSavesTheSelectedRack()
+        {
+            var wizard = container.Resolve<CalibrationWizardViewModel>();
+            wizard.Prepare(null);
+            var tipRacks = (TipRacksForQIACubeViewModel)container.Resolve<ITipRacksForQIACubeViewModel>();
+            if (!UriParser.IsKnownScheme("pack"))
+            {
+                UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
+            }
+
+            var environments = new EnvironmentRegistry();
+            new EnvironmentConfigurationProvider(environments, events).ConfigureBasicEnvironments();
+            string configuration = environments.RegisteredEnvironments.Single(e => e.EnvironmentKey == "Config").DisplayName;
+            events.GetEvent<CheckCalibrationForCurrentEnvironmentEvent>().Publish(new CheckCalibrationForCurrentEnvironmentEventArgs(configuration));
+            wizard.NextCommand.Execute(EmptyCommandArgument.Empty);
+            tipRacks.Activate();
+            tipRacks.ViewLoaded();
+
+            events.GetEvent<PerformCalibrationClickEvent>().Publish(new PerformCalibrationClickEventArgs());
+            Assert.True(SpinWait.SpinUntil(() => calibration.Arguments("MoveToSocket").Any(), 5000));
+            tipRacks.SaveXYPositionCommand.Execute(EmptyCommandArgument.Empty);
+            Assert.True(SpinWait.SpinUntil(() => calibration.Arguments("SaveOrUpdateTipRackCalibration").Any(), 5000));
+
+            Assert.Equal(new[] { "A1" }, calibration.Arguments("MoveToSocket"));
+            Assert.Equal("TR50", calibration.Arguments("SaveOrUpdateTipRackCalibration", 1).Single());
+            Assert.True(tipRacks.Worktable.Sockets[0].IsLoaded);
+        }
+
+        /// <summary>
         /// The wizard's Next selects the second rack on the page's worktable. The page's handler of
         /// that choice asks about an unsaved position with WPF's MessageBoxResult, so Mono runs
         /// none of it: that the page hears the choice is read from its worktable's listeners, and

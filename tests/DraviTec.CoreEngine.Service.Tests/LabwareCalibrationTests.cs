@@ -130,15 +130,23 @@ namespace DraviTec.CoreEngine.Service.Tests
         }
 
         [Fact]
-        public void TheTipRefillPageGetsTheTwoTipDetectorSocketsWithATipForEachItem()
+        public void TheTipRefillPageGetsTheTwoTipDetectorSocketsWithATipForEachItemAndItsRefilledRacksReachTheWorktable()
         {
             var workList = new List<CalibrationWorkList> { new CalibrationWorkList { LabwareID = "P96", SocketPosition = "B" }, new CalibrationWorkList { LabwareID = "T1500", AdapterID = "MB", SocketPosition = "M" } };
+            var runControl = this.engine.Open<ICoreEngineRunControlProxy>("RunControl");
 
             List<WorktableSocket> sockets = this.calibration.CalculateRequiredTipsForCalibration(workList);
+            // The page sends each rack the user refilled under its socket's name, with the tips loaded.
+            sockets.ForEach(s => ((TipRack)s.SocketContent).PositionList.Take(2).ToList().ForEach(p => p.IsTipAvailable = true));
+            runControl.UpdateWorkTableWithSocketList(sockets);
+            List<WorktableSocket> racks = runControl.GetWorktableSetupFromLastRun().GetAllNonemptySockets().Where(s => s.SocketName.StartsWith("TipDetector", StringComparison.Ordinal)).ToList();
+            runControl.UpdateWorkTableWithSocketList(sockets.Select(s => new WorktableSocket { SocketName = s.SocketName }).ToList());
 
             Assert.Equal(new[] { "TipDetectorDiluent", "TipDetectorWaste" }, sockets.Select(s => s.SocketName));
             Assert.All(sockets.Select(s => (TipRack)s.SocketContent), r => Assert.Equal(200, r.TipCapacity));
             Assert.All(sockets.Select(s => (TipRack)s.SocketContent), r => Assert.Equal(2, r.RequiredTipCount));
+            Assert.Equal(new[] { "TipDetectorDiluent", "TipDetectorWaste" }, racks.Select(s => s.SocketName));
+            Assert.All(racks.Select(s => (TipRack)s.SocketContent), r => Assert.Equal(2, r.PositionList.Count(p => p.IsTipAvailable)));
         }
 
         [Fact]

@@ -26,7 +26,8 @@ namespace DraviTec.Common.ObjectModel.Worktable
 
         /// <summary>
         /// The sockets of the instrument, each with the id, name and position name the labware
-        /// library gives it (the run planning finds the sockets a plate fits by their ids).
+        /// library gives it (the run planning finds the sockets a plate fits by their ids), and the
+        /// tip racks of the two tip detectors, under the names the tip refill sends them.
         /// </summary>
         public WorktableSetup()
         {
@@ -39,6 +40,8 @@ namespace DraviTec.Common.ObjectModel.Worktable
             SocketC2 = new WorktableSocket { SocketId = "C2", SocketName = "C2", SocketPositionName = "C2" };
             SocketM1 = new WorktableSocket { SocketId = "MixShaker", SocketName = "M1", SocketPositionName = "M1" };
             SocketR1 = new WorktableSocket { SocketId = "ReagentBlockPosition", SocketName = "R1", SocketPositionName = "R1" };
+            SocketTipDetectorDiluent = new WorktableSocket { SocketName = "TipDetectorDiluent", SocketPositionName = "TipDetectorDiluent" };
+            SocketTipDetectorWaste = new WorktableSocket { SocketName = "TipDetectorWaste", SocketPositionName = "TipDetectorWaste" };
             ExtensionSockets = new List<WorktableSocket>();
             Quadrant = new Quadrant();
         }
@@ -71,6 +74,18 @@ namespace DraviTec.Common.ObjectModel.Worktable
         public WorktableSocket SocketR1 { get; set; }
 
         /// <summary>
+        /// The tip rack at the diluent tip detector, which the calibration's tip refill fills.
+        /// </summary>
+        [DataMember(Name = "SocketTipDetectorDiluent")]
+        public WorktableSocket SocketTipDetectorDiluent { get; set; }
+
+        /// <summary>
+        /// The tip rack at the waste tip detector, which the calibration's tip refill fills.
+        /// </summary>
+        [DataMember(Name = "SocketTipDetectorWaste")]
+        public WorktableSocket SocketTipDetectorWaste { get; set; }
+
+        /// <summary>
         /// Sockets added for extended labware, such as the extensions of C1 and C2.
         /// </summary>
         [DataMember(Name = "Quadrant")]
@@ -84,7 +99,7 @@ namespace DraviTec.Common.ObjectModel.Worktable
         /// </summary>
         public List<WorktableSocket> GetAllSockets()
         {
-            var sockets = new List<WorktableSocket> { SocketA1, SocketA2, SocketB1, SocketB2, SocketB3, SocketC1, SocketC2, SocketM1, SocketR1 };
+            var sockets = new List<WorktableSocket> { SocketA1, SocketA2, SocketB1, SocketB2, SocketB3, SocketC1, SocketC2, SocketM1, SocketR1, SocketTipDetectorDiluent, SocketTipDetectorWaste };
             sockets.AddRange(ExtensionSockets);
             return sockets.Where(s => s != null).ToList();
         }

@@ -14,6 +14,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
   using Ralsatra.ApplicationFramework.Foundation.Logging;
   using Ralsatra.ApplicationFramework.Presentation;
   using Ralsatra.ApplicationFramework.Presentation.Events;
+  using Ralsatra.ApplicationFramework.Presentation.Undo;
   using Ralsatra.ApplicationFramework.Presentation.Utility;
   using Microsoft.Practices.Composite.Events;
   using Microsoft.Practices.Composite.Presentation.Commands;
@@ -172,6 +173,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
         this.RegisterKitBarcodeDialogView();
 
         this.RegisterQIACubeHTController();
+
+        // Each experiment's controller and each dialog that records undo steps (samples, kit
+        // barcode, clogged wells) gets an undo manager of its own, as deep as UndoManager's default.
+        this.ChildContainer.RegisterType<IUndoManager, UndoManager>(new InjectionConstructor(typeof(IEventAggregator), 10));
         this.RegisterKitConfigurationService();
         this.RegisterBarcodeValidationService();
         this.container.Resolve<IPluginManager>().AddPlugin(this);

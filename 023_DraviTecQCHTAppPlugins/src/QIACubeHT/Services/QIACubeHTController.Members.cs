@@ -45,6 +45,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             this._dataService = container.Resolve<IGlobalVariableService>();
             this._configDataService = container.Resolve<IKitConfigurationService>();
             this._xmlSerializationService = container.Resolve<IXmlSerializationService>();
+            this._undoManager = container.Resolve<IUndoManager>();
             this._lstFaultyLiquids = new List<Tuple<Guid, List<Position>, StatusMessage>>();
         }
 
@@ -299,7 +300,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
         #region Fields used under their obfuscated names
 
-        private IUndoManager AKBKPDLLGFGHKNNOHOJAJICHBFBDNGCBHNCD;
+        private IUndoManager AKBKPDLLGFGHKNNOHOJAJICHBFBDNGCBHNCD
+        {
+            get { return this._undoManager; }
+        }
+
         private bool CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO;
         private ICoreEngineCalibrationProxy CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH;
         private WasteBottleStatus DAGODDLNEAOGIAHPFFLPLEDOPLMDNEDPDLKO;

@@ -34,6 +34,17 @@ namespace DraviTec.QCHTAppPlugins.Tests
         }
 
         [Fact]
+        public void TheWizardGivesEachPageItsController()
+        {
+            MethodDefinition constructor = Type(Wizard).Methods.Single(m => m.IsConstructor && !m.IsStatic);
+            var given = constructor.Body.Instructions
+                .Where(i => (i.Operand as MethodReference)?.Name == "set_Controller" && (i.Previous.Operand as FieldReference)?.Name == "qcht")
+                .Select(i => ((FieldReference)i.Previous.Previous.Previous.Operand).Name);
+
+            Assert.Equal(new[] { "plateAssignmentVM", "plateSelectionVM", "runVM", "setupVM", "workTableVM" }, given.OrderBy(n => n));
+        }
+
+        [Fact]
         public void ThePlateAssignmentPageActivatesAndAssigns()
         {
             // The page's activation and Assign, with the controller's methods they call.

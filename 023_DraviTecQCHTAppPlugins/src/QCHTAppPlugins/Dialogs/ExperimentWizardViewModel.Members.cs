@@ -74,6 +74,14 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             this.workTableVM = container.Resolve<IWorkTableViewModel>();
             this.runVM = container.Resolve<IRunViewModel>();
 
+            // The pages work on this wizard's experiment: each gets the wizard's controller (the
+            // controller is registered per resolve, so a page resolving its own would get another).
+            this.setupVM.Controller = this.qcht;
+            this.plateSelectionVM.Controller = this.qcht;
+            this.plateAssignmentVM.Controller = this.qcht;
+            this.workTableVM.Controller = this.qcht;
+            this.runVM.Controller = this.qcht;
+
             // OnRelease detaches these handlers again.
             _saveWorkTableViewModel.PropertyChanged += PageViewModelPropertyChanged;
             _setupViewModel.PropertyChanged += PageViewModelPropertyChanged;

@@ -45,6 +45,22 @@ namespace DraviTec.QCHTAppPlugins.Tests
         }
 
         [Fact]
+        public void ANewExperimentSetsWhatNextAndStartRead()
+        {
+            // A wizard constructed, given a new experiment, prepared and activated sets each field
+            // that Next (on the plate assignment page among others) and Start read; the navigation
+            // flags are set on activation for an experiment in edit mode, where a new one starts.
+            MethodDefinition imageState = Type(Wizard).Properties.Single(p => p.Name == "ExperimentImageState").GetMethod;
+            FieldReference image = (FieldReference)imageState.Body.Instructions.Single(i => i.OpCode.Code == Code.Ldfld).Operand;
+            Assert.Contains(Type(Wizard).Methods.Where(m => m.IsConstructor).SelectMany(m => m.Body.Instructions),
+                i => (i.Operand as MethodReference)?.Name == "get_ExperimentInEditMode" && (i.Next.Operand as FieldReference)?.Name == image.Name);
+            IEnumerable<FieldDefinition> read = Reads(Wizard, "OnNextCommandCanExecute", "StartCommandCanExecute").Where(f => f.DeclaringType == Type(Wizard));
+            ISet<FieldDefinition> written = Writes(Wizard, ".ctor", "LoadExperiment", "OnPrepare", "OnActivate");
+
+            Assert.Empty(read.Where(f => !written.Contains(f)).Select(f => f.Name));
+        }
+
+        [Fact]
         public void ThePlateAssignmentPageActivatesAndAssigns()
         {
             // The page's activation and Assign, with the controller's methods they call.

@@ -20,6 +20,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Setup;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Events;
+    using DraviTec.QCHTAppPlugins.QIACubeHT.Icons;
     using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
     using static DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages;
     using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
@@ -45,7 +46,8 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         private string _fileName;
         private string _filePath;
         private bool _hasUnsavedChanges;
-        private Uri _imageState;
+        // A new experiment is in edit mode; a load, a run or a stop sets the other modes.
+        private Uri _imageState = QIACubeHTIcons.ExperimentInEditMode;
         private bool _isSaved;
         private bool _isStopEnabled;
     }

@@ -342,15 +342,40 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 
         #region State used under other or obfuscated names
 
-        private bool NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD;
-        private bool JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC;
+        /// <summary>
+        /// The two navigation flags: the review of the plate assignment done (which also lets Next
+        /// leave a worktable page that has no worktable) and selected. SetupWorktableVisibility
+        /// sets both for an editable experiment on an idle instrument, and clears them when the
+        /// instrument is busy.
+        /// </summary>
+        private bool NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD
+        {
+            get { return this._classReviewDoneByUser; }
+            set { this._classReviewDoneByUser = value; }
+        }
+
+        private bool JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC
+        {
+            get { return this._isReviewSelected; }
+            set { this._isReviewSelected = value; }
+        }
+
         private bool MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN;
         private bool GPFKONBDKKIJJOFMHMOFHLGILEFPKNKHINGH;
         private bool isRunCancelledOrStopped;
         private bool _isReviewSelected;
         private bool _classReviewDoneByUser;
         private bool isImageValidated;
-        private bool isValidate;
+
+        /// <summary>
+        /// Whether the wizard's pages are enabled for editing and running: Start needs it.
+        /// </summary>
+        private bool isValidate
+        {
+            get { return this.IsEnabledWizardPages; }
+            set { this.IsEnabledWizardPages = value; }
+        }
+
         private bool _promptReportSaving;
         private bool PageStateUpdated { get; set; }
         private bool IsEditExperimentMiscellaneous { get; set; }

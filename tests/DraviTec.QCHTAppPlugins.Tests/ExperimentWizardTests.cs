@@ -2,8 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection;
+using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
+using Microsoft.Practices.Composite.Events;
 using Mono.Cecil;
 using Mono.Cecil.Cil;
+using Unity;
 using Xunit;
 
 namespace DraviTec.QCHTAppPlugins.Tests
@@ -61,10 +66,39 @@ namespace DraviTec.QCHTAppPlugins.Tests
         }
 
         [Fact]
+        public void DefineSamplesTheAddPlateEntriesAndScanInReachTheirDialogs()
+        {
+            IUnityContainer container = new UnityContainer();
+            container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            var page = new PlateSelectionViewModel(container);
+            page.PlateSelectionTO = new PlateSelectionTO();
+            Invoke(page, "SelectInputPlate", new object[] { null });
+            Invoke(page, "SelectOutputplate", new object[] { null });
+
+            Assert.NotNull(page.DefineSampleCommand);
+            Assert.NotNull(page.ScanInInputPlateFileCommand);
+            // The view hands the entry without a labware id that ends each list to the page, which
+            // opens the labware browser for the entry it adds plates with.
+            object adding = typeof(PlateSelectionViewModel).GetField("addingAdapterInput", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+            Assert.Same(adding, page.PlateSelectionTO.InputPlate.Last());
+            Assert.Same(adding, page.PlateSelectionTO.OutputPlate.Last());
+            Assert.Null(page.PlateSelectionTO.OutputPlate.Last().LabwareId);
+            // The sample and kit barcode dialogs record their undo steps in an undo manager the
+            // plug-in registers; the paths read no field that nothing sets.
+            Assert.Contains("Ralsatra.ApplicationFramework.Presentation.Undo.IUndoManager", Registered());
+            Assert.Empty(Unset(Steps + "PlateSelection.PlateSelectionViewModel", "OnDefineSampleCommandExecute", "GetOtherLabwareForInput", "GetOtherLabwareForOutput", "OnScanInInputPlateFileCommandExecute", "OnUndoEnd"));
+        }
+
+        [Fact]
         public void ThePlateAssignmentPageActivatesAndAssigns()
         {
             // The page's activation and Assign, with the controller's methods they call.
             Assert.Empty(Unset(Steps + "PlateAssignment.PlateAssignmentViewModel", "OnActivate", "OnAssignCommand"));
+        }
+
+        private static object Invoke(object target, string method, params object[] arguments)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
         }
 
         private static TypeDefinition Type(string name)

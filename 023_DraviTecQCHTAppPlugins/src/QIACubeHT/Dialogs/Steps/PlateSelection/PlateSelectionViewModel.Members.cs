@@ -42,16 +42,19 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             this.eventAggregator = container.Resolve<IEventAggregator>();
 
             // The entries the plate lists offer besides the library's plates, each named by the
-            // text it shows (the QIAPure entry, which no resource names, by its own name): the
-            // input plate while none is chosen (the empty 96 well plate), the last entry of the
-            // input list, the output plate while none is chosen, the QIAPure output; and an
+            // text it shows: the input plate while none is chosen (the empty 96 well plate, put
+            // back when adding a plate is cancelled), the entry that adds other labware through
+            // the labware browser (the last entry of both lists: the input list's empty plate,
+            // the output list's QIAPure option; the view hands either to the browser, as it has
+            // no labware id), the output plate while none is chosen (put back likewise); and an
             // empty default-labware entry (a kit's default plate is selected as the library's
             // plate it names).
-            this.empty96WellPlate = this.emptyInputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectInputPlate_lbl, DisplayName = Labels.PlateSelection_SelectInputPlate_lbl };
-            this.emptyPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOtherLabware_lbl, DisplayName = Labels.PlateSelection_SelectOtherLabware_lbl };
-            this.emptyOutputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOutputPlate_lbl, DisplayName = Labels.PlateSelection_SelectOutputPlate_lbl };
-            this.qiaPureSample = new LabwareTO { LabwareName = "qiaPureSample", DisplayName = "qiaPureSample" };
+            this.addingPlateInput = this.empty96WellPlate = this.emptyInputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectInputPlate_lbl, DisplayName = Labels.PlateSelection_SelectInputPlate_lbl };
+            this.addingAdapterInput = this.emptyPlate = this.qiaPureSample = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOtherLabware_lbl, DisplayName = Labels.PlateSelection_SelectOtherLabware_lbl };
+            this.addingPlateOutput = this.emptyOutputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectOutputPlate_lbl, DisplayName = Labels.PlateSelection_SelectOutputPlate_lbl };
             this.defaultInputSelection = new LabwareTO();
+
+            this.CreateLocalCommands();
         }
 
         private IEventAggregator _eventAggregator
@@ -65,6 +68,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
         }
 
         private PlateSelectionTO _internalTransferObject
+        {
+            get { return this.plateSelectionTO; }
+        }
+
+        private PlateSelectionTO _currentPlateSelectionTO
         {
             get { return this.plateSelectionTO; }
         }
@@ -105,7 +113,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
         /// </summary>
         private List<SampleTO> SampleList = new List<SampleTO>();
 
-        private PlateSelectionTO _currentPlateSelectionTO;
         private PlateSelectionTO _oldPlateSelectionTO;
         private List<LabwareTO> addedInputLabwares = new List<LabwareTO>();
         private List<LabwareTO> addedOutputLabwares = new List<LabwareTO>();
@@ -118,8 +125,20 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
         private LabwareTO addingPlateOutput;
         private LabwareTO qiaPureSample;
         private LabwareTO defaultInputSelection;
-        private LabwareTO _defaultInputPlateLabwareTO;
-        private LabwareTO MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO;
+
+        /// <summary>
+        /// The default-labware entry, as the scan-in and the undo of the plate selection name it.
+        /// </summary>
+        private LabwareTO _defaultInputPlateLabwareTO
+        {
+            get { return this.defaultInputSelection; }
+        }
+
+        private LabwareTO MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO
+        {
+            get { return this.defaultInputSelection; }
+        }
+
         private bool KHEHFCGFMAHGDMBEKJNLBJMMCIHKADBEEAIB;
         private bool isNewOutputPlateSelected;
         private bool isPlateSelectionTOPropertyChangedEventSubscribed;

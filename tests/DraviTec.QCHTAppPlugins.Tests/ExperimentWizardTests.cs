@@ -3,11 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using DraviTec.Common.Infrastructure;
+using DraviTec.Common.ObjectModel.Labware;
+using DraviTec.CoreApp.CommonDialogs.Tests;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection;
+using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects;
 using Microsoft.Practices.Composite.Events;
 using Mono.Cecil;
 using Mono.Cecil.Cil;
+using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Unity;
 using Xunit;
 
@@ -87,6 +93,32 @@ namespace DraviTec.QCHTAppPlugins.Tests
             // plug-in registers; the paths read no field that nothing sets.
             Assert.Contains("Ralsatra.ApplicationFramework.Presentation.Undo.IUndoManager", Registered());
             Assert.Empty(Unset(Steps + "PlateSelection.PlateSelectionViewModel", "OnDefineSampleCommandExecute", "GetOtherLabwareForInput", "GetOtherLabwareForOutput", "OnScanInInputPlateFileCommandExecute", "OnUndoEnd"));
+        }
+
+        [Fact]
+        public void ARackFileScannedInLeavesNoClosedProxyForTheNextLookUp()
+        {
+            IUnityContainer container = new UnityContainer();
+            container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
+            var proxies = new List<RecordingProxy<ICoreEngineLabwareManagementProxy>>();
+            container.RegisterFactory<ICoreEngineLabwareManagementProxy>(c =>
+            {
+                var proxy = new RecordingProxy<ICoreEngineLabwareManagementProxy>();
+                proxy.Answers["GetAvailableLabware"] = new List<LabwareAvailability>();
+                proxies.Add(proxy);
+                return proxy.Proxy;
+            });
+            var selection = new PlateSelectionTO { SelectedInputPlate = new LabwareTO { LabwareName = Labels.PlateSelection_SelectInputPlate_lbl } };
+            var page = new PlateSelectionViewModel(container) { PlateSelectionTO = selection };
+            var plateFile = new PlateFile();
+            plateFile.Modifications.Add(new Modification { Parameter = "SAMPLE_OVERAGE_VOLUME" });
+
+            Invoke(page, "IsLoadedInputPlateFileValid", plateFile);
+            Invoke(page, "FetchPlateResult");
+
+            Assert.Equal(2, proxies.Count);
+            Assert.All(proxies, proxy => Assert.Equal("Close", proxy.Calls.Last()));
         }
 
         [Fact]

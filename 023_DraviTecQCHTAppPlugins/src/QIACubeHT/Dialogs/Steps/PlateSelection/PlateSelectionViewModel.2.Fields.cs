@@ -22,10 +22,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
     using TransferObjects;
 
     /// <summary>
-    /// The backing fields of the properties in PlateSelectionViewModel.2.cs, which no piece declares.
+    /// The labware proxy of the properties in PlateSelectionViewModel.2.cs and .3.cs, held in the
+    /// proxy field that the pieces also clear under other names once they have closed it.
     /// </summary>
     public partial class PlateSelectionViewModel
     {
-        private ICoreEngineLabwareManagementProxy instrumentConfigurationProxy;
+        private ICoreEngineLabwareManagementProxy instrumentConfigurationProxy
+        {
+            get { return this.proxy; }
+            set { this.proxy = value; }
+        }
     }
 }

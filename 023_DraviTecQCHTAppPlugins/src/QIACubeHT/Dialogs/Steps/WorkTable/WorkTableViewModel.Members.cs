@@ -57,6 +57,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             this.runConfiguration = new RunConfiguration();
             this.worktableSetup = this.runConfiguration.WorktableSetup;
             this.worktableSetup.GetAllSockets().ForEach(socket => socket.Position = socket.SocketPositionName);
+
+            // The sorted sockets the planning pass fills.
+            this.sockets = new List<SocketTO>();
         }
 
         private IEventAggregator EventAggregator

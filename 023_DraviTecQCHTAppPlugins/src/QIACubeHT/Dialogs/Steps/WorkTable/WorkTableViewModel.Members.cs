@@ -58,8 +58,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             this.worktableSetup = this.runConfiguration.WorktableSetup;
             this.worktableSetup.GetAllSockets().ForEach(socket => socket.Position = socket.SocketPositionName);
 
-            // The sorted sockets the planning pass fills.
+            // The sorted sockets the planning pass fills, the lists the calibrate labware dialog
+            // is given, and the page's commands.
             this.sockets = new List<SocketTO>();
+            this.calibrationWorkList = new List<CalibrationWorkList>();
+            this._calibrationWorkTableTOList = new RalsatraObservableList<CalibrationWorkTableTO>();
+            this.CreateLocalCommands();
         }
 
         private IEventAggregator EventAggregator

@@ -59,10 +59,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             this.worktableSetup.GetAllSockets().ForEach(socket => socket.Position = socket.SocketPositionName);
 
             // The sorted sockets the planning pass fills, the lists the calibrate labware dialog
-            // is given, and the page's commands.
+            // is given, the error dialog the page shows its messages in (under both its names),
+            // and the page's commands.
             this.sockets = new List<SocketTO>();
             this.calibrationWorkList = new List<CalibrationWorkList>();
             this._calibrationWorkTableTOList = new RalsatraObservableList<CalibrationWorkTableTO>();
+            this.errorDlgVM = container.Resolve<IErrorDialogViewModel>();
+            this._errorDialogHandle = this.errorDlgVM;
             this.CreateLocalCommands();
         }
 

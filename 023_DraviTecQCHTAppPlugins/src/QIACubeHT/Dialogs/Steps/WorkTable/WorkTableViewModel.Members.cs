@@ -77,7 +77,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         private IBusyDialogViewModel busyDialogViewModel
         {
             get { return this.busyDlgVM; }
-            set { this.busyDlgVM = value; }
+            set { this.busyDlgVM = value; this._busyDialogHandle = value; }
         }
 
         private IBusyDialogViewModel busyViewModel

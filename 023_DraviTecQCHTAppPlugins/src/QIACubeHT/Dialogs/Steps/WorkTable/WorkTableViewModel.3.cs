@@ -118,9 +118,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         private bool _isWorkTableUndo;
 
         /// <summary>
-        /// Auto reset event
+        /// Auto reset event: the one the page's activation creates.
         /// </summary>
-        private AutoResetEvent _autoResetEvent;
+        private AutoResetEvent _autoResetEvent { get { return this.waitEvent; } set { this.waitEvent = value; } }
         /// <summary>
         /// Field to store IsRevalidateCallRequired
         /// </summary>

@@ -71,6 +71,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             this.taskList = new List<Task>();
             this.tskLst = new List<Task>();
             this.taskDetailsForReport = new List<TaskTO>();
+
+            // The page's commands.
+            this.CreateLocalCommands();
         }
 
         private IEventAggregator EventAggregator

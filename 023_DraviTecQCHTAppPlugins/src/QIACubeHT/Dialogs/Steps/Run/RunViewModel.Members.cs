@@ -72,7 +72,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             this.tskLst = new List<Task>();
             this.taskDetailsForReport = new List<TaskTO>();
 
-            // The page's commands.
+            // The error dialog the page shows its messages in, and the page's commands.
+            this.errorDialogModel = container.Resolve<IErrorDialogViewModel>();
             this.CreateLocalCommands();
         }
 

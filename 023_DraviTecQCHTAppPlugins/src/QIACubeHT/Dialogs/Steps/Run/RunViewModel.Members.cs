@@ -72,8 +72,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             this.tskLst = new List<Task>();
             this.taskDetailsForReport = new List<TaskTO>();
 
-            // The error dialog the page shows its messages in, and the page's commands.
+            // The error dialog the page shows its messages in, the lab broker the run is
+            // reported to, and the page's commands.
             this.errorDialogModel = container.Resolve<IErrorDialogViewModel>();
+            this.remoteStateMonitorController = container.Resolve<IRemoteStateMonitorController>();
             this.CreateLocalCommands();
         }
 

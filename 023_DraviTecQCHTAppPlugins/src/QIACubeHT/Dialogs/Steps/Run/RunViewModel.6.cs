@@ -89,7 +89,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 // and must stay caught before it, or the compiler rejects the unreachable clause.
                 try
                 {
-                    ((IRunControl)this.instrumentControl).ResumeRun();
+                    ((IRunControl)this.RunControlProxy).ResumeRun();
                 }
                 catch (EndpointNotFoundException exception)
                 {

@@ -351,12 +351,12 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 
             this.IsStopEnabled = false;
             this.ExperimentImageState = QIACubeHTIcons.ExperimentInCompletedMode;
-            this.ExperimentStatus = ExperimentStatus.Resume;
+            this.ExperimentStatus = ExperimentStatus.RUN_COMPLETE;
             this.Data.ActiveExperimentStatus = this.ExperimentStatus;
             this.Experiment.ExperimentStatus = this.ExperimentStatus;
 
-            // The save runs after the status is set to Resume, so it sees the completed state. The
-            // audit entry below is written only after the save call.
+            // The save runs after the status is set to RUN_COMPLETE, so it sees the completed
+            // state. The audit entry below is written only after the save call.
             this.SaveCommand.Execute(null);
             this.ReevaluateCommandsCanExecute();
             this.PageStateUpdated = true;//For editing after running experiment.

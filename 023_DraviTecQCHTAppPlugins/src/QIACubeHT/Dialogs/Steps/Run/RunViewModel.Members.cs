@@ -318,7 +318,16 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         private const string FileName = "FileName";
 
         private DateTime startPauseTime;
-        private bool _overAllProgressValueChanged;
+
+        /// <summary>
+        /// Whether the cleaning question is asked after the run (the global settings' choice).
+        /// </summary>
+        private bool _overAllProgressValueChanged
+        {
+            get { return this._displayCleaningConfirmation; }
+            set { this._displayCleaningConfirmation = value; }
+        }
+
         private string DiscoveredReagentKit;
         private WellTargetSummaryTO WellTargetSummaryTO { get; set; }
 

@@ -341,7 +341,16 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         private bool JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD;
         private bool GDDGJJAPOJGAFHLCJOCKPNIMPAHPLEMNBEIC;
         private bool PJDPJFPIACKDIMNGDFAELJLEOLAJNMCELOGE;
-        private bool LLDJIEDLCEKBLMKLPEOCLMHJEBMODFNEMFJJ;
+
+        /// <summary>
+        /// Whether the run has finished (IsRunFinished), set as the run completes.
+        /// </summary>
+        private bool LLDJIEDLCEKBLMKLPEOCLMHJEBMODFNEMFJJ
+        {
+            get { return this._isRunFinished; }
+            set { this._isRunFinished = value; }
+        }
+
         private DateTime LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA;
         private DateTime BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK;
         private IDisposable PNCONGCOACNCCPPAFHAGJPGBPMBMMHEDNAHN;

@@ -184,7 +184,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
         private WellTargetSummaryTO errorLogInfoDataGrid;
 
-        private bool runStated;
+        private bool runStated { get { return this.isRunStarted; } }
 
         private bool runCompleted;
 

@@ -52,6 +52,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
             this._selectedWells = new List<WellPositionControl>();
             this._markedPositions = new RalsatraObservableList<MarkedPositionTO>();
             this._warningMessage = new StringBuilder();
+            this._cloggingDialogTO = new CloggingDialogTO();
+            this.CreateLocalCommands();
         }
     }
 }

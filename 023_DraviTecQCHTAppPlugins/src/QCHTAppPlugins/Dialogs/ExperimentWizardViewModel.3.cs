@@ -234,6 +234,9 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 
                 //Current experiment status set
                 ExperimentStatus = ExperimentStatus.Running;
+                // A run starts from a planned and loaded deck: after it completes, the worktable
+                // page stays enabled (UpdatePageEnability's RUN_COMPLETE branch).
+                DeckSetupFinished = true;
                 _eventAggregator.GetEvent<RunStartedEvent>().Publish(new RunStartedEventArguments
                 {
                     Status = ExperimentStatusInfrastructure.Running,

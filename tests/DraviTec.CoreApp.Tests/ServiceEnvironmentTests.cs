@@ -21,6 +21,8 @@ namespace DraviTec.CoreApp.Tests
     {
         private const string Service = "DraviTec.QCHTCorePlugins.Service";
 
+        private const string CommonDialogs = "DraviTec.CoreApp.CommonDialogs";
+
         /// <summary>
         /// Under the application's settings (IsBarcodeDisable as app.config leaves it), the service
         /// plug-in registers each wizard the cleaning, maintenance and system-check tabs resolve.
@@ -41,24 +43,26 @@ namespace DraviTec.CoreApp.Tests
         }
 
         /// <summary>
-        /// The UV lamp and daily cleaning pages look for the plug-in by the name and an environment
-        /// the settings plug-in declares, and resolve from it what it registers.
+        /// The UV lamp and daily cleaning pages (their durations) and the step-loss check (its
+        /// iterations) look for the plug-in by the name and an environment the settings plug-in
+        /// declares, and resolve from it what it registers.
         /// </summary>
         [Theory]
-        [InlineData(Service + ".Dialogs.CleaningProcedure.Steps.UVLamp.UVLampViewModel")]
-        [InlineData(Service + ".Dialogs.CleaningProcedure.Steps.DailyCleaning.DailyCleaningController")]
-        public void TheCleaningPagesTakeTheirDurationsFromTheSettingsPlugin(string page)
+        [InlineData(Service, Service + ".Dialogs.CleaningProcedure.Steps.UVLamp.UVLampViewModel")]
+        [InlineData(Service, Service + ".Dialogs.CleaningProcedure.Steps.DailyCleaning.DailyCleaningController")]
+        [InlineData(CommonDialogs, CommonDialogs + ".Dialogs.Service.Steps.CheckStepLoss.CheckStepLossController")]
+        public void TheServicePagesTakeTheirSettingsFromTheSettingsPlugin(string assembly, string page)
         {
             TypeDefinition settings = Type("DraviTec.QCHTCorePlugins.Settings", "DraviTec.QCHTCorePlugins.Settings.QCHTSettingsModule");
             string name = (string)settings.Fields.Single(field => field.Name == "PluginName").Constant;
             IEnumerable<string> environments = settings.Methods.Single(method => method.IsConstructor && !method.IsStatic).Body.Instructions
                 .Where(instruction => instruction.OpCode.Code == Code.Ldstr && (instruction.Next.Operand as MethodReference)?.Name == "Add")
                 .Select(instruction => (string)instruction.Operand);
-            ISet<string> strings = new HashSet<string>(Instructions(Type(Service, page)).Where(instruction => instruction.OpCode.Code == Code.Ldstr).Select(instruction => (string)instruction.Operand));
+            ISet<string> strings = new HashSet<string>(Instructions(Type(assembly, page)).Where(instruction => instruction.OpCode.Code == Code.Ldstr).Select(instruction => (string)instruction.Operand));
 
             Assert.Contains(name, strings);
             Assert.True(strings.Overlaps(environments));
-            Assert.Subset(Registered(settings, false), Resolved(Type(Service, page)));
+            Assert.Subset(Registered(settings, false), Resolved(Type(assembly, page)));
         }
 
         private static TypeDefinition Type(string assembly, string type)

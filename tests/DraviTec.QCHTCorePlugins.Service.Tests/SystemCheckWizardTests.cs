@@ -68,6 +68,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Tests
 
             Assert.Equal(5, wizard.Pages.Count);
             Assert.IsType<ConnectionCheckPageViewModel>(wizard.CurrentPage);
+            Assert.True(((CheckStepLossPageViewModel)wizard.Pages[2]).IsInInitialState);
         }
     }
 }

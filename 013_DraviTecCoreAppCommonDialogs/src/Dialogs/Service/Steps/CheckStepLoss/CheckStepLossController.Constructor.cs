@@ -44,6 +44,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
             this.systemCheckService = systemCheckService;
             this.busyDialog = container.Resolve<IBusyDialogViewModel>();
             this.logAuditTrailMessageForSystemTestService = logAuditTrailMessageForSystemTestService;
+            this.InitializeStateMachine();
         }
     }
 }

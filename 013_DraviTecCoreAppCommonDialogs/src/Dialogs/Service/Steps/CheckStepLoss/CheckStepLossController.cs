@@ -307,9 +307,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
             // produces can be received.
             this.SubscribeMonitorMessage();
             double timeRequired = 0;
-            // Requires the ConfiguredInstrument app setting, a matching core plugin and a
-            // LossOfStepsIterations value. This call is outside the try below, so its exceptions
-            // propagate to the caller.
+            // Requires the settings plug-in and a LossOfStepsIterations value. This call is outside
+            // the try below, so its exceptions propagate to the caller.
             this.GetStepLossIterations();
             var maintenanceProxy = this.Container.Resolve<ICoreEngineMaintenanceProxy>();
             try
@@ -410,10 +409,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
         private void GetStepLossIterations()
         {
             var pluginManager = this.Container.Resolve<IPluginManager>();
-            string instrument = ConfigurationManager.AppSettings["ConfiguredInstrument"].ToString();
-            // FirstOrDefault returns null when no plugin matches, and the next line then throws a
-            // NullReferenceException.
-            IPluginModule corePluginInfo = pluginManager.CorePlugins.Where(c => c.AvailableInEnvironments.Any(e => e == "TalriTro") && c.Name == "DraviTec.CoreApp.SampleProcessing" && c.PluginKey.Instrument.ToString() == instrument).FirstOrDefault();
+            // The settings plug-in, found as the experiment plug-in finds it. FirstOrDefault returns
+            // null when no plugin matches, and the next line then throws a NullReferenceException.
+            IPluginModule corePluginInfo = pluginManager.CorePlugins.Where(c => c.AvailableInEnvironments.Any(e => e == "Config") && c.Name == "Settings" && c.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT).FirstOrDefault();
             var settingsService = pluginManager.Resolve<ISettingsService>((corePluginInfo.PluginKey) as CorePluginKey);
             var advancesSettings = settingsService.LoadAdvancedSettings();
             this.lossOfStepIterations = advancesSettings.LossOfStepsIterations.Value;

@@ -46,6 +46,19 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
         }
     }
 
+    /// <summary>A recording proxy that also keeps the arguments of each call.</summary>
+    internal class ArgumentsProxy<T> : RecordingProxy<T>
+    {
+        public readonly Dictionary<string, object[]> Arguments = new Dictionary<string, object[]>();
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            this.Arguments[call.MethodName] = call.Args;
+            return base.Invoke(msg);
+        }
+    }
+
     internal class EngineStatus : ICoreEngineStatusCheckService
     {
         public bool IsCoreEngineRunning { get; set; }

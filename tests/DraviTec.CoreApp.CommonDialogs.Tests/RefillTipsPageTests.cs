@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
 using CommonServiceLocator;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Calibration;
@@ -61,19 +60,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             var tipRack = new TipRack { TipRackId = "TR200", TipId = "TIP200", TipCapacity = 200, RequiredTipCount = 2 };
             tipRack.PositionList.AddRange(new[] { "A01", "B01", "C01" }.Select(label => new Position { Label = label }));
             return new WorktableSocket { SocketName = socketName, SocketContent = tipRack };
-        }
-
-        /// <summary>A recording proxy that also keeps the arguments of each call.</summary>
-        private class ArgumentsProxy<T> : RecordingProxy<T>
-        {
-            public readonly Dictionary<string, object[]> Arguments = new Dictionary<string, object[]>();
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                this.Arguments[call.MethodName] = call.Args;
-                return base.Invoke(msg);
-            }
         }
     }
 }

@@ -2,10 +2,12 @@ using System.Linq;
 using System.Threading;
 using CommonServiceLocator;
 using DraviTec.Common.Infrastructure;
+using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlignment;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.ConnectionCheck;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead;
 using DraviTec.CoreApp.Infrastructure.Services;
 using Microsoft.Practices.Composite.Events;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
 using Unity;
 using Xunit;
 
@@ -14,15 +16,15 @@ using Xunit;
 namespace DraviTec.CoreApp.CommonDialogs.Tests
 {
     /// <summary>
-    /// The system check steps of the service environment: the connection check and the cycling of
-    /// the pipettor head, each a workflow over the engine's proxies.
+    /// The system check steps of the service environment: the connection check, the cycling of the
+    /// pipettor head and the home opto alignment check, each a workflow over the engine's proxies.
     /// </summary>
     public class ServiceWorkflowControllerTests
     {
         private readonly EngineStatus engine = new EngineStatus { IsCoreEngineRunning = true };
         private readonly GlobalVariableService globals = new GlobalVariableService { InstrumentState = InstrumentState.Connected };
         private readonly RecordingProxy<ICoreEngineRobotAccessProxy> robot = new RecordingProxy<ICoreEngineRobotAccessProxy>();
-        private readonly RecordingProxy<ICoreEngineMaintenanceProxy> maintenance = new RecordingProxy<ICoreEngineMaintenanceProxy>();
+        private readonly ArgumentsProxy<ICoreEngineMaintenanceProxy> maintenance = new ArgumentsProxy<ICoreEngineMaintenanceProxy>();
 
         public ServiceWorkflowControllerTests()
         {
@@ -117,6 +119,28 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             controller.PerformTransition(CyclePipettorHeadTrigger.Stop);
             Assert.Equal(CyclePipettorHeadState.Stopped, controller.CurrentState);
             Assert.Empty(this.maintenance.Calls);
+        }
+
+        [Fact]
+        public void CheckHomeOptoAlignment_RunsOnTheEngineAndStopsBehindTheBusyDialog()
+        {
+            this.globals.InstrumentState = InstrumentState.Initialized;
+            var busyDialog = new RecordingProxy<IBusyDialogViewModel>();
+            IUnityContainer container = this.CreateContainer();
+            container.RegisterInstance(busyDialog.Proxy);
+            container.RegisterInstance(new RecordingProxy<ICoreEngineMonitoringProxy>().Proxy);
+            var controller = new CheckHomeOptoAlignmentController(new EventAggregator(), new NullLogger(), container, this.engine, new SystemCheckService(), new RecordingProxy<ILogAuditTrailMessageForSystemTestService>().Proxy);
+
+            controller.PerformTransition(CheckHomeOptoAlignmentTrigger.EmptyWorkTable);
+            controller.PerformTransition(CheckHomeOptoAlignmentTrigger.CheckHomeOptoAlignment);
+            controller.PerformTransition(CheckHomeOptoAlignmentTrigger.Stop);
+
+            Assert.Equal(CheckHomeOptoAlignmentState.Stopped, controller.CurrentState);
+            // Each proxy is closed after its call (get_State, Close).
+            Assert.Equal(new[] { "GetEstimatedTimeForSystemCheck", "CheckHomeOptoAlignment", "StopTest" }, this.maintenance.Calls.Where(call => call != "get_State" && call != "Close").ToArray());
+            // The engine looks the check's recorded durations up by this name (null faults there).
+            Assert.Equal("CheckHomeOptoAlignment", this.maintenance.Arguments["GetEstimatedTimeForSystemCheck"][1]);
+            Assert.Equal(new[] { "Show" }, busyDialog.Calls.ToArray());
         }
 
         [Fact]

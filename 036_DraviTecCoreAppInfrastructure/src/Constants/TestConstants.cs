@@ -7,5 +7,8 @@ namespace DraviTec.CoreApp.Infrastructure.Constants
     {
         /// <summary>The loss-of-steps check of the axes.</summary>
         public const string LossOfStepsAxis = "LossOfStepsAxis";
+
+        /// <summary>The alignment check of the axes' home sensors (the engine's CheckHomeOptoAlignment).</summary>
+        public const string CheckHomeOptoAlignment = "CheckHomeOptoAlignment";
     }
 }

@@ -4,6 +4,7 @@ using Unity.Lifetime;
 using Unity.Resolution;
 using static DraviTec.CoreApp.CommonDialogs.Resources.LogMessages;
 using DraviTec.CoreApp.Infrastructure.BaseClasses;
+using DraviTec.CoreApp.Infrastructure.Constants;
 using DraviTec.CoreApp.Infrastructure.CoreEngineProxy;
 using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Events.InstrumentStatus;
@@ -37,6 +38,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlig
             this.m_CoreEngineStatusCheckService = coreEngineStatusCheckService;
             this.m_SystemCheckService = systemCheckService;
             this.m_LogAuditTrail = logAuditTrail;
+            this.m_BusyDialogView = container.Resolve<IBusyDialogViewModel>();
+            this.m_SystemTestName = TestConstants.CheckHomeOptoAlignment;
+            this.InitializeStateMachine();
         }
     }
 }

@@ -43,14 +43,15 @@ namespace DraviTec.CoreApp.Tests
         }
 
         /// <summary>
-        /// The UV lamp and daily cleaning pages (their durations) and the step-loss check (its
-        /// iterations) look for the plug-in by the name and an environment the settings plug-in
-        /// declares, and resolve from it what it registers.
+        /// The UV lamp (its texts and its controller) and daily cleaning pages (their durations) and
+        /// the step-loss check (its iterations) look for the plug-in by the name and an environment
+        /// the settings plug-in declares, and resolve from it what it registers.
         /// </summary>
         [Theory]
         [InlineData(Service, Service + ".Dialogs.CleaningProcedure.Steps.UVLamp.UVLampViewModel")]
         [InlineData(Service, Service + ".Dialogs.CleaningProcedure.Steps.DailyCleaning.DailyCleaningController")]
         [InlineData(CommonDialogs, CommonDialogs + ".Dialogs.Service.Steps.CheckStepLoss.CheckStepLossController")]
+        [InlineData(CommonDialogs, CommonDialogs + ".Dialogs.Service.Steps.UVLamp.UVLampController")]
         public void TheServicePagesTakeTheirSettingsFromTheSettingsPlugin(string assembly, string page)
         {
             TypeDefinition settings = Type("DraviTec.QCHTCorePlugins.Settings", "DraviTec.QCHTCorePlugins.Settings.QCHTSettingsModule");

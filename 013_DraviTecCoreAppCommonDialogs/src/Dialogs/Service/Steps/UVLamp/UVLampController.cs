@@ -423,11 +423,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
         private void SetUVLampDuration()
         {
             var coreEnginePluginManager = this.Container.Resolve<IPluginManager>();
-            // The Instrument app setting must exist. If it is missing, ToString throws here.
-            var instrument = ConfigurationManager.AppSettings[SystemParameters.Instrument].ToString();
-            // A core plugin must match the main environment, the device and the configured
-            // instrument. If none matches, the next line fails on a null module.
-            var corePluginModule = coreEnginePluginManager.CorePlugins.Where(c => c.AvailableInEnvironments.Any(d => d == AppEnvironment.Main) && c.Name == Device.Id && c.PluginKey.Instrument.ToString() == instrument).FirstOrDefault();
+            // The settings plug-in, found as the experiment plug-in finds it. If none matches, the
+            // next line fails on a null module.
+            var corePluginModule = coreEnginePluginManager.CorePlugins.Where(c => c.AvailableInEnvironments.Any(d => d == "Config") && c.Name == "Settings" && c.PluginKey.Instrument == DraviTec.CoreApp.ObjectModel.DataType.Instrument.QIAcubeHT).FirstOrDefault();
             // The setting is in minutes. StartUVLamp converts it to seconds for the lamp call.
             this.inputFromUser = coreEnginePluginManager.Resolve<ISettingsService>(corePluginModule.PluginKey as CorePluginKey).LoadGlobalSettings().UVLampCleaningDuration.Value;
         }

@@ -7,8 +7,10 @@ namespace DraviTec.CoreEngine.Service.Tests
     using DraviTec.Common.ObjectModel.DataModel.Monitoring;
     using DraviTec.Common.ObjectModel.DataModel.Monitoring.TestResults;
     using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreApp.CommonDialogs.Resources.SharedDisplayNames;
     using DraviTec.CoreEngine.Infrastructure;
     using Xunit;
+    using Sockets = DraviTec.CoreApp.CommonDialogs.Resources.Enums.Socket;
 
     /// <summary>
     /// The maintenance, troubleshooting, stress test and calibration operations of the service
@@ -146,6 +148,26 @@ namespace DraviTec.CoreEngine.Service.Tests
             var tipRack = (TipRack)RobotState.InventoryManager.Inventory.WorktableSetup.SocketA1.SocketContent;
             Assert.Equal(2, tipRack.PositionList.Count(p => !p.IsTipAvailable));
             Assert.Equal(-1, RobotState.CurrentTip.Capacity);
+        }
+
+        [Fact]
+        public void TheMovementPagesGetTipPicksATipFromTheLibrarysRack()
+        {
+            var robot = this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess");
+            var runControl = this.engine.Open<ICoreEngineRunControlProxy>("RunControl");
+
+            // As 013's movement page gets a tip (InstrumentType is not _18Head): its rack with the
+            // first tip loaded, on its socket, then a tip of the rack's capacity.
+            TipRack tipRack = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement").GetTipRackFromDB(SharedDisplayNames.N096_InOneTip_1_19_7ul);
+            tipRack.PositionList.FirstOrDefault().IsTipAvailable = true;
+            runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = Sockets.Tips_8, SocketContent = tipRack });
+            bool picked = robot.GetNewTip(tipRack.TipCapacity);
+            string tipId = RobotState.CurrentTip.TipId;
+            robot.EjectTip(true);
+            runControl.UpdateWorkTableWithSocket(new WorktableSocket { SocketName = Sockets.Tips_8 });
+
+            Assert.True(picked);
+            Assert.Equal("TIP50", tipId);
         }
 
         [Fact]

@@ -35,6 +35,7 @@ namespace DraviTec.CoreApp.Instrument
             this.container.RegisterType<ICyclerEnvironmentViewModel, CyclerEnvironmentViewModel>();
             this.container.RegisterType<ICyclerEnvironmentView, CyclerEnvironmentView>();
             this.container.InjectAssociatedViewType<CyclerEnvironmentViewModel, CyclerEnvironmentView>();
+            this.container.InjectAssociatedPreviewViewModelType<CyclerEnvironmentViewModel, CyclerStatusPreviewViewModel>();
 
             // The status preview the shell's cycler status view resolves on each activation.
             this.container.RegisterType<ICyclerStatusPreviewViewModel, CyclerStatusPreviewViewModel>();

@@ -66,11 +66,12 @@ namespace DraviTec.CoreApp.Tests
             Assert.Subset(Registered(settings, false), Resolved(Type(assembly, page)));
         }
 
-        private static TypeDefinition Type(string assembly, string type)
+        internal static TypeDefinition Type(string assembly, string type)
         {
             var resolver = new DefaultAssemblyResolver();
             resolver.AddSearchDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, assembly + ".dll");
+            // The application is an .exe, named as such; a library is named without its .dll.
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, assembly.EndsWith(".exe") ? assembly : assembly + ".dll");
             return AssemblyDefinition.ReadAssembly(path, new ReaderParameters { AssemblyResolver = resolver }).MainModule.GetType(type);
         }
 

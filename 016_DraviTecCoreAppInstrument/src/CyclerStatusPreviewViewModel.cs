@@ -144,6 +144,7 @@ namespace DraviTec.CoreApp.Instrument
             this.eventAggregator.GetEvent<RunCompletedEvent>().Subscribe(this.OnRunCompleted);
             this.eventAggregator.GetEvent<DeactivateRunCheckEvent>().Subscribe(this.InstrumentRunChanged);
             this.eventAggregator.GetEvent<StepChangedEvent>().Subscribe(this.OnStepChanged);
+            this.eventAggregator.GetEvent<InstrumentStatusEvent>().Subscribe(this.OnInstrumentStateChange);
         }
 
         /// <summary>
@@ -326,6 +327,7 @@ namespace DraviTec.CoreApp.Instrument
 
             // Unsubscribe to step change event on Deactivate
             this.eventAggregator.GetEvent<StepChangedEvent>().Unsubscribe(this.OnStepChanged);
+            this.eventAggregator.GetEvent<InstrumentStatusEvent>().Unsubscribe(this.OnInstrumentStateChange);
         }
 
         /// <summary>

@@ -28,11 +28,29 @@ namespace DraviTec.CoreApp.Infrastructure
             {
                 if (this.hostEnvironmentViewModel != value)
                 {
+                    if (this.hostEnvironmentViewModel != null)
+                    {
+                        this.hostEnvironmentViewModel.ViewModelStateChanged -= this.HostEnvironmentViewModel_ViewModelStateChanged;
+                    }
+
                     this.hostEnvironmentViewModel = value;
+                    if (value != null)
+                    {
+                        value.ViewModelStateChanged += this.HostEnvironmentViewModel_ViewModelStateChanged;
+                    }
+
                     this.OnPropertyChanged("HostEnvironmentViewModel");
                     this.OnPropertyChanged("Environment");
                 }
             }
+        }
+
+        /// <summary>
+        /// The host environment entered Prepared or Active: IsEnvironmentActive may have changed.
+        /// </summary>
+        private void HostEnvironmentViewModel_ViewModelStateChanged(object sender, System.EventArgs e)
+        {
+            this.OnPropertyChanged("IsEnvironmentActive");
         }
 
         /// <summary>

@@ -65,5 +65,16 @@ namespace DraviTec.CoreApp.Tests
 
             Assert.Equal(InstrumentState.RunInProgress, this.globals.InstrumentState);
         }
+
+        /// <summary>The preview hears its environment become active and marks its text for it.</summary>
+        [Fact]
+        public void ThePreviewFollowsItsEnvironmentsActivation()
+        {
+            var preview = (CyclerStatusPreviewViewModel)this.environment.PreviewViewModel;
+
+            this.environment.Activate();
+
+            Assert.True(preview.IsEnvironmentFontChange);
+        }
     }
 }

@@ -1,6 +1,7 @@
 namespace DraviTec.CoreApp.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Reflection;
@@ -9,6 +10,8 @@ namespace DraviTec.CoreApp.Tests
 
     using DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs;
     using DraviTec.CoreApp.CommonDialogs.ObjectModel;
+    using Mono.Cecil;
+    using Mono.Cecil.Cil;
     using Xunit;
     using CalibrationConstants = DraviTec.QCHTCorePlugins.InstrumentCalibration.Constants;
     using ExperimentConstants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
@@ -43,6 +46,27 @@ namespace DraviTec.CoreApp.Tests
             string region = Enumerable.Range(0, il.Length - 4).Where(i => il[i] == 0x72 && il[i + 4] == 0x70).Select(i => check.Module.ResolveString(BitConverter.ToInt32(il, i + 1))).Single();
 
             Assert.True(Holds("DraviTec.CoreApp", "src/shell.baml", region));
+        }
+
+        /// <summary>
+        /// The main region shows the cycler status strip with the other bars: ShowBasicDialogs
+        /// prepares the cycler status in a region the main region's view holds, and activates it
+        /// (read from its IL: the main region names WPF types).
+        /// </summary>
+        [Fact]
+        public void TheMainRegionShowsTheCyclerStatusInARegionItsViewHolds()
+        {
+            Instruction resolve = ServiceEnvironmentTests.Type("DraviTec.CoreApp.exe", "DraviTec.CoreApp.Dialogs.MainRegionViewModel")
+                .Methods.Single(method => method.Name == "ShowBasicDialogs").Body.Instructions
+                .Single(instruction => (instruction.Operand as GenericInstanceMethod)?.Name == "Resolve" && ((GenericInstanceMethod)instruction.Operand).GenericArguments[0].Name == "ICyclerStatusViewModel");
+            var after = new List<Instruction>();
+            for (Instruction next = resolve.Next; next != null; next = next.Next)
+            {
+                after.Add(next);
+            }
+
+            Assert.True(Holds("DraviTec.CoreApp", "src/dialogs/mainregionview.baml", (string)after.First(instruction => instruction.OpCode.Code == Code.Ldstr).Operand));
+            Assert.Contains(after, instruction => (instruction.Operand as MethodReference)?.Name == "Activate");
         }
 
         /// <summary>Whether a view's BAML holds the text, as it keeps an attribute's value: length-prefixed.</summary>

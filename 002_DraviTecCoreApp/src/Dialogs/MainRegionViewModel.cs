@@ -105,6 +105,10 @@ namespace DraviTec.CoreApp.Dialogs
 			menuBarViewModel = Container.Resolve<IMenuBarViewModel>();
 			menuBarViewModel.Prepare(regionManager, "MainMenuRegion", true);
 			menuBarViewModel.Activate();			                              
+
+			cyclerStatusViewModel = Container.Resolve<ICyclerStatusViewModel>();
+			cyclerStatusViewModel.Prepare(regionManager, "CyclerStatusRegion", true);
+			cyclerStatusViewModel.Activate();
 		}
         
 	    /// <summary>

@@ -15,6 +15,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
     internal class RecordingProxy<T> : RealProxy
     {
         public readonly List<string> Calls = new List<string>();
+        public readonly List<object[]> Arguments = new List<object[]>();
         public readonly Dictionary<string, object> Answers = new Dictionary<string, object>();
 
         public RecordingProxy()
@@ -33,6 +34,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             lock (this.Calls)
             {
                 this.Calls.Add(call.MethodName);
+                this.Arguments.Add(call.Args);
             }
 
             object answer;

@@ -378,7 +378,7 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
                         .Subscribe(this.CheckCoreEngineStatus);
                 // The remote subscription comes last, so engine messages find the local handlers
                 // ready.
-                monitoringProxy.Subscribe(MessageClass.CoreEngine);
+                monitoringProxy.Subscribe(MessageClass.Information);
             }
             catch (EndpointNotFoundException endpointNotFoundException)
             {
@@ -404,7 +404,7 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
           // SubscribeNeededEvents stay until cancel or self-unsubscribe.
           this._eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Unsubscribe(this.ShowMessage);
           this._eventAggregator.GetEvent<CoreEngineAsynchronousMessageEvent>().Unsubscribe(this.ShowMessageForAsynchronous);
-          monitoringProxy.Unsubscribe(MessageClass.CoreEngine);
+          monitoringProxy.Unsubscribe(MessageClass.Information);
         }
 
         /// <summary>

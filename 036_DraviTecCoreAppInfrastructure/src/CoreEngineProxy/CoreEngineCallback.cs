@@ -57,6 +57,12 @@ namespace DraviTec.CoreApp.Infrastructure.CoreEngineProxy
         public void ReportNonContinuationMessage(StatusMessage statusMessage)
         {
             this.eventAggregator.GetEvent<CoreEngineAsynchronousMessageEvent>().Publish(new CoreEngineAsynchronousMessageEventArguments(statusMessage));
+
+            // The engine's safe shutdown ends with this message; the application's close waits for it.
+            if (statusMessage.Message.MessageId == DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_ShutdownComplete.Id)
+            {
+                this.eventAggregator.GetEvent<ApplicationCloseEvent>().Publish(new ApplicationCloseEventArgs { Message = statusMessage });
+            }
         }
 
         public CloggingWellDialogTO ReportShowCloggingWellDialog(CloggingWellDialogTO cloggingWellDialogTO)

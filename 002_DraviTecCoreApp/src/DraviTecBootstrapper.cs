@@ -295,6 +295,8 @@ namespace DraviTec.CoreApp {
             // Registered as a singleton, so the configuration task and later resolutions share the
             // same provider instance.
             Container.RegisterType<IEnvironmentConfigurationProvider, EnvironmentConfigurationProvider>(new ContainerControlledLifetimeManager());
+            // Replaces the framework's manager, so that closing the main window takes File > Exit's path.
+            Container.RegisterType<IApplicationManager, DraviTecApplicationManager>(new ContainerControlledLifetimeManager());
             ConfigureServiceCallPolicy();
         }
 

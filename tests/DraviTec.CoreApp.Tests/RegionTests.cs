@@ -69,6 +69,29 @@ namespace DraviTec.CoreApp.Tests
             Assert.Contains(after, instruction => (instruction.Operand as MethodReference)?.Name == "Activate");
         }
 
+        /// <summary>
+        /// Closing the main window takes File > Exit's close: the shell's XAML attaches
+        /// WindowClosingBehavior, which asks the registered application manager to
+        /// CloseApplication(); the manager the bootstrapper registers over the framework's runs there
+        /// what File > Exit runs (read from the IL: the behaviour and the close name WPF types).
+        /// </summary>
+        [Fact]
+        public void ClosingTheMainWindowTakesTheCloseOfFileExit()
+        {
+            const string CloseApplication = "System.Void Ralsatra.ApplicationFramework.Presentation.MVVM.IApplicationManager::CloseApplication()";
+            Assert.True(Holds("DraviTec.CoreApp", "src/shell.baml", "Ralsatra.ApplicationFramework.Presentation.Behaviors.WindowClosingBehavior"));
+            Assert.Contains(CloseApplication, ServiceEnvironmentTests.Instructions(ServiceEnvironmentTests.Type("Ralsatra.ApplicationFramework.Presentation", "Ralsatra.ApplicationFramework.Presentation.Behaviors.WindowClosingBehavior")).Select(instruction => (instruction.Operand as MethodReference)?.FullName));
+
+            TypeDefinition manager = ServiceEnvironmentTests.Type("DraviTec.CoreApp.exe", "DraviTec.CoreApp.DraviTecBootstrapper")
+                .Methods.Single(method => method.Name == "ConfigureContainer").Body.Instructions.Select(instruction => instruction.Operand as GenericInstanceMethod)
+                .Last(called => called?.Name == "RegisterType" && called.GenericArguments[0].Name == "IApplicationManager").GenericArguments[1].Resolve();
+            MethodReference exit = ServiceEnvironmentTests.Type("DraviTec.CoreApp.exe", "DraviTec.CoreApp.Dialogs.MenuBarViewModel")
+                .Methods.Single(method => method.Name == "OnExitCommandExecute").Body.Instructions.Select(instruction => instruction.Operand as MethodReference)
+                .Last(called => called != null);
+            Assert.Equal("ApplicationClose", exit.Name);
+            Assert.Contains(exit.FullName, manager.Methods.Single(method => method.Name == "CloseApplication" && !method.HasParameters).Body.Instructions.Select(instruction => (instruction.Operand as MethodReference)?.FullName));
+        }
+
         /// <summary>Whether a view's BAML holds the text, as it keeps an attribute's value: length-prefixed.</summary>
         private static bool Holds(string assembly, string view, string text)
         {

@@ -76,7 +76,7 @@ namespace DraviTec.CoreApp.Tests
         }
 
         /// <summary>The instructions of the type's methods and of its nested types' (its lambdas).</summary>
-        private static IEnumerable<Instruction> Instructions(TypeDefinition type)
+        internal static IEnumerable<Instruction> Instructions(TypeDefinition type)
         {
             return type.Methods.Where(method => method.HasBody).SelectMany(method => method.Body.Instructions)
                 .Concat(type.NestedTypes.SelectMany(Instructions));

@@ -98,7 +98,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Utility
         /// Close the application by shutting down the instance and disposing any
         /// boot strappers and containers.
         /// </summary>
-        public void CloseApplication()
+        public virtual void CloseApplication()
         {
             ExecuteCloseApplication(null, true);
         }

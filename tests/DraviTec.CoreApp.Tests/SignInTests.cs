@@ -7,6 +7,7 @@ namespace DraviTec.CoreApp.Tests
 
     using Microsoft.Practices.Composite.Events;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Resources;
+    using Ralsatra.ApplicationFramework.Presentation.Dialogs.Security;
     using Ralsatra.ApplicationFramework.TestSupport.Utility;
     using Ralsatra.GalteLin;
     using Ralsatra.GalteLin.Model;
@@ -14,6 +15,7 @@ namespace DraviTec.CoreApp.Tests
     using Ralsatra.GalteLin.Wrapper;
     using Unity;
 
+    using DraviTec.CoreApp.Configuration.Services;
     using DraviTec.CoreApp.Utility;
     using Xunit;
 
@@ -27,17 +29,8 @@ namespace DraviTec.CoreApp.Tests
         [Fact]
         public void UsersSignInAndAreLockedOutAndUnlockedOnTheShippedMembershipDatabase()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "membership-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Membership.sdf"), Path.Combine(folder, "Membership.sdf"));
-            string workingDirectory = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = folder;
-            try
+            OnACopyOfTheShippedMembershipDatabase((container, authentication) =>
             {
-                var container = new UnityContainer();
-                new QiaAuthModule(container).Initialize();
-                var authentication = container.Resolve<IAuthenticationService>();
-
                 AuthenticationResult administrator = authentication.CheckCredentials("Admin#123", "administrator");
                 Assert.Equal(AuthenticationStatus.PasswordExpired, administrator.Status);
                 Assert.Equal(new[] { "Administrator" }, administrator.Roles);
@@ -55,12 +48,29 @@ namespace DraviTec.CoreApp.Tests
 
                 container.Resolve<IUserManagementService>().ActivateUser("jdoe");
                 Assert.Equal(AuthenticationStatus.Success, authentication.CheckCredentials("Secret#1", "jdoe").Status);
-            }
-            finally
+            });
+        }
+
+        /// <summary>
+        /// A new password under the shipped settings (the change-password dialog's policy, the
+        /// provider's rules): one the provider refuses fails the dialog's own check, which shows its
+        /// too-weak message, and the old password stays; one the dialog's check passes is stored.
+        /// </summary>
+        [Fact]
+        public void ThePasswordDialogRefusesWhatTheProviderRefusesAndWhatItAcceptsIsStored()
+        {
+            OnACopyOfTheShippedMembershipDatabase((container, authentication) =>
             {
-                Environment.CurrentDirectory = workingDirectory;
-                Directory.Delete(folder, true);
-            }
+                PasswordPolicyType policy = container.Resolve<ISecurityConfiguration>().PasswordPolicyType;
+
+                Assert.Equal(AuthenticationStatus.NewPasswordTooWeak, authentication.ChangePassword("Admin#123", "Abc#12", "administrator").Status);
+                Assert.False(PasswordValidator.Validate("Abc#12", policy));
+                Assert.Equal(AuthenticationStatus.PasswordExpired, authentication.CheckCredentials("Admin#123", "administrator").Status);
+
+                Assert.True(PasswordValidator.Validate("Abcdefg1", policy));
+                Assert.Equal(AuthenticationStatus.ChangePasswordSuccessful, authentication.ChangePassword("Admin#123", "Abcdefg1", "administrator").Status);
+                Assert.Equal(AuthenticationStatus.Success, authentication.CheckCredentials("Abcdefg1", "administrator").Status);
+            });
         }
 
         /// <summary>
@@ -79,6 +89,31 @@ namespace DraviTec.CoreApp.Tests
             Assert.Equal(
                 new[] { "Maintenance_Execute", "Maintenance_Update", "CalibrationConfigurationTabAccess", "InstallationRecordsInstallInstrument", "COMMON_DIALOGS_CALIBRATION", "privilege_calibration", "463" },
                 permissionProvider.GetPermissions(new[] { Messages.ServiceUserKey }));
+        }
+
+        /// <summary>
+        /// Runs the test in a folder holding a copy of the shipped Membership.sdf, with the user
+        /// services registered as the modules register them.
+        /// </summary>
+        private static void OnACopyOfTheShippedMembershipDatabase(Action<IUnityContainer, IAuthenticationService> test)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "membership-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Membership.sdf"), Path.Combine(folder, "Membership.sdf"));
+            string workingDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                var container = new UnityContainer();
+                container.RegisterType<ISecurityConfiguration, SecurityConfiguration>();
+                new QiaAuthModule(container).Initialize();
+                test(container, container.Resolve<IAuthenticationService>());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -54,7 +54,8 @@ namespace DraviTec.CoreApp.Tests
         /// <summary>
         /// A new password under the shipped settings (the change-password dialog's policy, the
         /// provider's rules): one the provider refuses fails the dialog's own check, which shows its
-        /// too-weak message, and the old password stays; one the dialog's check passes is stored.
+        /// too-weak message, and the old password stays (also when the user management sets it); one
+        /// the dialog's check passes is stored.
         /// </summary>
         [Fact]
         public void ThePasswordDialogRefusesWhatTheProviderRefusesAndWhatItAcceptsIsStored()
@@ -64,6 +65,7 @@ namespace DraviTec.CoreApp.Tests
                 PasswordPolicyType policy = container.Resolve<ISecurityConfiguration>().PasswordPolicyType;
 
                 Assert.Equal(AuthenticationStatus.NewPasswordTooWeak, authentication.ChangePassword("Admin#123", "Abc#12", "administrator").Status);
+                Assert.Equal(AuthenticationStatus.NewPasswordTooWeak, authentication.ResetPassword("Abc#12", "administrator").Status);
                 Assert.False(PasswordValidator.Validate("Abc#12", policy));
                 Assert.Equal(AuthenticationStatus.PasswordExpired, authentication.CheckCredentials("Admin#123", "administrator").Status);
 

@@ -72,5 +72,13 @@ namespace Ralsatra.GalteLin.Tests
             Assert.Equal(AuthenticationStatus.ChangePasswordSuccessful, this.service.ChangePassword("temporary", "secret2", "jdoe").Status);
             Assert.Equal(AuthenticationStatus.Success, this.service.CheckCredentials("secret2", "jdoe").Status);
         }
+
+        [Fact]
+        public void ResetToAPasswordTheProviderRefusesKeepsTheOldOne()
+        {
+            Assert.Equal(AuthenticationStatus.NewPasswordTooWeak, this.service.ResetPassword("s4", "jdoe").Status);
+
+            Assert.Equal(AuthenticationStatus.Success, this.service.CheckCredentials("secret1", "jdoe").Status);
+        }
     }
 }

@@ -23,6 +23,8 @@ namespace Ralsatra.GalteLin.Tests
             public void UpdateUser(MembershipUser user) { throw new NotSupportedException(); }
             public void DeleteUser(string userName) { throw new NotSupportedException(); }
             public bool ValidateUser(string username, string password) { throw new NotSupportedException(); }
+            public int MinRequiredPasswordLength { get { throw new NotSupportedException(); } }
+            public int MinRequiredNonAlphanumericCharacters { get { throw new NotSupportedException(); } }
         }
 
         // The profile of the one known user; it keeps its values between calls, as the profile

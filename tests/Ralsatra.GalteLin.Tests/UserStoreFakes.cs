@@ -83,6 +83,10 @@ namespace Ralsatra.GalteLin.Tests
 
         public void DeleteUser(string userName) { this.Users.Remove(userName); }
 
+        public int MinRequiredPasswordLength { get { return 6; } }
+
+        public int MinRequiredNonAlphanumericCharacters { get { return 0; } }
+
         public bool ValidateUser(string username, string password)
         {
             var user = this.Users[username];

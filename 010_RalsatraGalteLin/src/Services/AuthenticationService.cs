@@ -153,6 +153,14 @@ namespace Ralsatra.GalteLin.Services
                 return new AuthenticationResult(AuthenticationStatus.InvalidUserNameOrPassword);
             }
 
+            // The provider checks the new password only after the reset below: one it would refuse
+            // is refused here, so the account keeps its password.
+            if (newPassword.Length < this.membershipWrapper.MinRequiredPasswordLength
+                || newPassword.Count(c => !char.IsLetterOrDigit(c)) < this.membershipWrapper.MinRequiredNonAlphanumericCharacters)
+            {
+                return new AuthenticationResult(AuthenticationStatus.NewPasswordTooWeak);
+            }
+
             if (membershipUser.IsLockedOut)
             {
                 membershipUser.UnlockUser();

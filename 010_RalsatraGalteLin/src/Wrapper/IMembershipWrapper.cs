@@ -18,5 +18,10 @@ namespace Ralsatra.GalteLin.Wrapper
         void DeleteUser(string userName);
 
         bool ValidateUser(string username, string password);
+
+        /// <summary>The provider's password rules, which it checks as a password is set.</summary>
+        int MinRequiredPasswordLength { get; }
+
+        int MinRequiredNonAlphanumericCharacters { get; }
     }
 }

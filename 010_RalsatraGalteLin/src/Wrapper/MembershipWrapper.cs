@@ -43,6 +43,16 @@ namespace Ralsatra.GalteLin.Wrapper
             return Membership.ValidateUser(username, password);
         }
 
+        public int MinRequiredPasswordLength
+        {
+            get { return Membership.MinRequiredPasswordLength; }
+        }
+
+        public int MinRequiredNonAlphanumericCharacters
+        {
+            get { return Membership.MinRequiredNonAlphanumericCharacters; }
+        }
+
         #endregion
     }
 }

@@ -8,6 +8,7 @@ using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
+using Ralsatra.GalteLin.Model;
 using Ralsatra.GalteLin.Services;
 using System;
 using System.IO;
@@ -214,11 +215,14 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                         throw new RalsatraException();
                     }
 
-                    // Activation comes before the password reset; if the reset throws, the account
+                    // Activation comes before the password reset; if the reset is refused, the account
                     // stays active with its old password and the error dialog is shown.
                     this.UserManagementService.ActivateUser(UserName);
 
-                    this.AuthenticationService.ResetPassword(tempPassword, UserName);
+                    if (this.AuthenticationService.ResetPassword(tempPassword, UserName).Status != AuthenticationStatus.ChangePasswordSuccessful)
+                    {
+                        throw new RalsatraException();
+                    }
 
                     // The dialog closes only after every step has succeeded; on any exception it
                     // stays open for another try.

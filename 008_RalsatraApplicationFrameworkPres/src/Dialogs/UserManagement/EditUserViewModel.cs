@@ -10,6 +10,7 @@ using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.GalteLin.Model;
 using Ralsatra.GalteLin.Services;
 using Ralsatra.GalteLin.Wrapper;
 using Labels = Ralsatra.ApplicationFramework.Presentation.Resources.Labels;
@@ -206,6 +207,18 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
             }
             else
             {
+                // The password first: one the provider refuses leaves the profile as it was.
+                if (this.PasswordChanged)
+                {
+                    if (Container.Resolve<IAuthenticationService>().ResetPassword(this.NewPassword.Password, userName).Status == AuthenticationStatus.NewPasswordTooWeak)
+                    {
+                        Container.Resolve<IErrorDialogViewModel>().ShowError(new RalsatraMessage(Messages.MessageKeys.ChangePassword_NewPasswordTooWeak), this.Caption);
+                        return false;
+                    }
+
+                    auditTrailLogger.LogSessionChanges(adminName, new RalsatraMessage(LogMessages.MessageKeys.EditUserProfile_PasswordChanged_adt, userName));
+                }
+
                 membershipUser = membership.GetUser(userName);
                 membershipUser.Email = this.User.Email;
                 membershipUser.IsApproved = this.User.IsActivated;
@@ -231,12 +244,6 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                 {
                     var key = this.User.IsActivated ? LogMessages.MessageKeys.EditUserProfile_UserProfileActivated_adt : LogMessages.MessageKeys.EditUserProfile_UserProfileDeactivated_adt;
                     auditTrailLogger.LogSessionChanges(adminName, new RalsatraMessage(key, userName));
-                }
-
-                if (this.PasswordChanged)
-                {
-                    Container.Resolve<IAuthenticationService>().ResetPassword(this.NewPassword.Password, userName);
-                    auditTrailLogger.LogSessionChanges(adminName, new RalsatraMessage(LogMessages.MessageKeys.EditUserProfile_PasswordChanged_adt, userName));
                 }
             }
 

@@ -6,6 +6,7 @@ namespace DraviTec.CoreApp.Tests
     using System.Web.Security;
 
     using Microsoft.Practices.Composite.Events;
+    using Mono.Cecil;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Resources;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Security;
     using Ralsatra.ApplicationFramework.TestSupport.Utility;
@@ -24,7 +25,8 @@ namespace DraviTec.CoreApp.Tests
         /// <summary>
         /// Under the application's configuration, on a copy of the Membership.sdf it ships: the
         /// shipped administrator's first sign-in asks for a new password; a new user signs in, is
-        /// locked out by the fifth wrong password, and signs in again once activated.
+        /// locked out by the fifth wrong password, and signs in again once the user management
+        /// activates it.
         /// </summary>
         [Fact]
         public void UsersSignInAndAreLockedOutAndUnlockedOnTheShippedMembershipDatabase()
@@ -46,6 +48,11 @@ namespace DraviTec.CoreApp.Tests
                     Enumerable.Range(0, 5).Select(i => authentication.CheckCredentials("wrong#1", "jdoe").Status).ToArray());
                 Assert.Equal(AuthenticationStatus.PasswordWrongTooManyTimes, authentication.CheckCredentials("Secret#1", "jdoe").Status);
 
+                // The user management's OK for an active user (the edit-user dialog's Save, read from
+                // its IL: the dialog names WPF types) activates it with ActivateUser.
+                MethodDefinition save = AssemblyDefinition.ReadAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ralsatra.ApplicationFramework.Presentation.dll")).MainModule
+                    .GetType("Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement.EditUserViewModel").Methods.Single(method => method.Name == "Save");
+                Assert.Contains(save.Body.Instructions, instruction => (instruction.Operand as MethodReference)?.FullName == "System.Void Ralsatra.GalteLin.Services.IUserManagementService::ActivateUser(System.String)");
                 container.Resolve<IUserManagementService>().ActivateUser("jdoe");
                 Assert.Equal(AuthenticationStatus.Success, authentication.CheckCredentials("Secret#1", "jdoe").Status);
             });

@@ -223,6 +223,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                 membershipUser.Email = this.User.Email;
                 membershipUser.IsApproved = this.User.IsActivated;
                 membership.UpdateUser(membershipUser);
+                if (this.User.IsActivated)
+                {
+                    // An active user is also freed from a lock-out after too many wrong passwords.
+                    Container.Resolve<IUserManagementService>().ActivateUser(userName);
+                }
 
                 var currentRoles = roles.GetRolesForUser(userName).ToList();
                 foreach (var role in currentRoles.Except(selectedRoles))

@@ -425,8 +425,8 @@ namespace DraviTec.CoreApp {
                     ISessionController sessionController = Container.Resolve<ISessionController>();
                     if (sessionController.IsSessionActive) {
                         CloseAllDialogs();
+                        sessionController.EndSession();
                     }
-                    sessionController.EndSession();
 
                     // Clears SqlClient connection pools before exiting.
                     SqlConnection.ClearAllPools();

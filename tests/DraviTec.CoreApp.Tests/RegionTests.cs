@@ -12,6 +12,7 @@ namespace DraviTec.CoreApp.Tests
     using DraviTec.CoreApp.CommonDialogs.ObjectModel;
     using Mono.Cecil;
     using Mono.Cecil.Cil;
+    using Mono.Collections.Generic;
     using Xunit;
     using CalibrationConstants = DraviTec.QCHTCorePlugins.InstrumentCalibration.Constants;
     using ExperimentConstants = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Constants;
@@ -90,6 +91,37 @@ namespace DraviTec.CoreApp.Tests
                 .Last(called => called != null);
             Assert.Equal("ApplicationClose", exit.Name);
             Assert.Contains(exit.FullName, manager.Methods.Single(method => method.Name == "CloseApplication" && !method.HasParameters).Body.Instructions.Select(instruction => (instruction.Operand as MethodReference)?.FullName));
+        }
+
+        /// <summary>
+        /// A database error at sign-in keeps the sign-in dialog: the bootstrapper's handling exits only
+        /// when the region it looks in holds no active view, and the sign-in dialog is shown in that
+        /// region, which the shell holds; it ends a session only when one is active (the state machine
+        /// permits no end without one). Read from the IL: the bootstrapper and the dialogs name WPF types.
+        /// </summary>
+        [Fact]
+        public void ADatabaseErrorAtSignInFindsTheSignInDialogInTheRegionItIsShownIn()
+        {
+            Func<string, string, TypeDefinition> type = ServiceEnvironmentTests.Type;
+            Collection<Instruction> handling = type("DraviTec.CoreApp.exe", "DraviTec.CoreApp.DraviTecBootstrapper").Methods.Single(method => method.Name == "HandlePersistenceException").Body.Instructions;
+            TypeDefinition dialog = type("Ralsatra.ApplicationFramework.Presentation", "Ralsatra.ApplicationFramework.Presentation.Dialogs.Security.AuthenticationDialogViewModel");
+            while (!dialog.Methods.Any(method => method.Name == "get_DialogRegionName"))
+            {
+                dialog = dialog.BaseType.Resolve();
+            }
+
+            string region = (string)handling.First(instruction => instruction.OpCode.Code == Code.Ldstr).Operand;
+            Assert.Equal(region, dialog.Methods.Single(method => method.Name == "get_DialogRegionName").Body.Instructions.Single(instruction => instruction.OpCode.Code == Code.Ldstr).Operand);
+            Assert.True(Holds("DraviTec.CoreApp", "src/shell.baml", region));
+
+            Func<string, Instruction> call = name => handling.Single(instruction => (instruction.Operand as MethodReference)?.Name == name);
+            Instruction ifSessionActive = call("get_IsSessionActive");
+            while (ifSessionActive.OpCode.FlowControl != FlowControl.Cond_Branch)
+            {
+                ifSessionActive = ifSessionActive.Next;
+            }
+
+            Assert.InRange(call("EndSession").Offset, ifSessionActive.Offset, ((Instruction)ifSessionActive.Operand).Offset);
         }
 
         /// <summary>Whether a view's BAML holds the text, as it keeps an attribute's value: length-prefixed.</summary>

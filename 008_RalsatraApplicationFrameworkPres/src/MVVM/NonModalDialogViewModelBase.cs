@@ -22,12 +22,20 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         public event EventHandler Closed;
 
         /// <summary>
-        /// Shows the dialog in the dialog region and returns at once.
+        /// The region the dialog is shown in.
+        /// </summary>
+        protected virtual string DialogRegionName
+        {
+            get { return "ModalDialogRegion"; }
+        }
+
+        /// <summary>
+        /// Shows the dialog in its dialog region and returns at once.
         /// </summary>
         public void Show()
         {
             var regionManager = Container.Resolve<IRegionManager>();
-            Prepare(regionManager, "ModalDialogRegion");
+            Prepare(regionManager, DialogRegionName);
             Activate();
         }
 

@@ -77,6 +77,15 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
         public abstract bool IsModeSelectionEnabled { get; }
 
         /// <summary>
+        /// The authentication dialogs have a region of their own, where the bootstrapper looks for
+        /// them when a database error occurs.
+        /// </summary>
+        protected override string DialogRegionName
+        {
+            get { return "AuthenticationDialogsRegion"; }
+        }
+
+        /// <summary>
         /// Gets the available application modes for logging in.
         /// </summary>
         /// <value>The application modes.</value>

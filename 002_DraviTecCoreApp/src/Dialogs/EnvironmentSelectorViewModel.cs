@@ -292,7 +292,7 @@ namespace DraviTec.CoreApp.Dialogs
             // The base command performs the actual switch. ActiveEnvironment is updated only after
             // every check has passed.
             SelectEnvironmentCommand.Execute(environmentViewModel);
-            ActiveEnvironment = environmentViewModel.ApplicationEnvironment.DisplayName;
+            ActiveEnvironment = environmentViewModel.ApplicationEnvironment.EnvironmentKey;
         }
 
         private bool SelectEnvironmentCanExecute(IEnvironmentViewModel environmentViewModel)

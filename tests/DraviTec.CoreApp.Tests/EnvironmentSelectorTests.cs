@@ -22,6 +22,8 @@ namespace DraviTec.CoreApp.Tests
     using Unity;
     using Xunit;
 
+    // Sets the service locator, which is static, as InstrumentEnvironmentTests does: not side by side.
+    [Collection("The service locator")]
     public class EnvironmentSelectorTests
     {
         /// <summary>

@@ -20,6 +20,8 @@ namespace DraviTec.CoreApp.Tests
     /// preview, as the instrument module associates them (mock views for its WPF views), over an
     /// engine whose connected instrument is idle.
     /// </summary>
+    // Sets the service locator, which is static, as EnvironmentSelectorTests does: not side by side.
+    [Collection("The service locator")]
     public class InstrumentEnvironmentTests
     {
         private readonly EventAggregator events = new EventAggregator();

@@ -17,12 +17,8 @@ namespace DraviTec.CoreApp.Tests
 
     public class StartupTests
     {
-        /// <summary>
-        /// The bootstrapper's configuration task: the four standard environments in their order,
-        /// then the instrument environment in the cycler group, each with the view model it shows.
-        /// </summary>
-        [Fact]
-        public void ConfigurationRegistersTheStandardAndTheInstrumentEnvironments()
+        /// <summary>The environments the bootstrapper's configuration task registers.</summary>
+        private static EnvironmentRegistry ConfiguredEnvironments()
         {
             // The environments' icons are pack URIs; WPF registers the scheme when it starts.
             if (!UriParser.IsKnownScheme("pack"))
@@ -32,9 +28,19 @@ namespace DraviTec.CoreApp.Tests
 
             var registry = new EnvironmentRegistry();
             var provider = new EnvironmentConfigurationProvider(registry, new EventAggregator());
-
             provider.ConfigureBasicEnvironments();
             provider.ConfigureInstrumentEnvironments();
+            return registry;
+        }
+
+        /// <summary>
+        /// The bootstrapper's configuration task: the four standard environments in their order,
+        /// then the instrument environment in the cycler group, each with the view model it shows.
+        /// </summary>
+        [Fact]
+        public void ConfigurationRegistersTheStandardAndTheInstrumentEnvironments()
+        {
+            EnvironmentRegistry registry = ConfiguredEnvironments();
 
             Assert.Equal(
                 new[]
@@ -57,15 +63,7 @@ namespace DraviTec.CoreApp.Tests
         [Fact]
         public void EveryEnvironmentTheSignInPreparesHasAPreview()
         {
-            if (!UriParser.IsKnownScheme("pack"))
-            {
-                UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
-            }
-
-            var registry = new EnvironmentRegistry();
-            var provider = new EnvironmentConfigurationProvider(registry, new EventAggregator());
-            provider.ConfigureBasicEnvironments();
-            provider.ConfigureInstrumentEnvironments();
+            EnvironmentRegistry registry = ConfiguredEnvironments();
             var registrations = ServiceEnvironmentTests.Type("DraviTec.CoreApp.exe", "DraviTec.CoreApp.DraviTecBootstrapper")
                 .Methods.Single(method => method.Name == "ConfigureModuleCatalog").Body.Instructions
                 .Where(instruction => instruction.OpCode.Code == Code.Ldtoken)

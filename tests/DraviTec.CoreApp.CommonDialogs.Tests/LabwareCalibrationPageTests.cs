@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using CommonServiceLocator;
 using DraviTec.Common.Infrastructure;
@@ -21,6 +20,8 @@ using Xunit;
 
 namespace DraviTec.CoreApp.CommonDialogs.Tests
 {
+    using DraviTec.CoreApp.Configuration.Tests;
+
     /// <summary>
     /// The calibration wizard's labware page, on the labware the engine answers for the library
     /// (as the engine test sees it answer the page's filter).
@@ -33,7 +34,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             IUnityContainer container = new UnityContainer();
             container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
             container.RegisterInstance<IEventAggregator>(new EventAggregator());
-            container.RegisterInstance(new InlineDispatcher().Proxy);
+            container.RegisterInstance<IDispatcher>(new InlineDispatcher());
             container.RegisterInstance(new RecordingProxy<IBusyDialogViewModel>().Proxy);
             var plate = new Plate { PlateId = "P96", Name = "P96", IsCurrentlyAvailable = true };
             plate.CompatibleSockets.AddRange(new[] { "B1", "B2", "B3", "C1", "C2" }.Select(name => new Socket { Name = name }));
@@ -75,22 +76,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             Assert.True(addReevaluated && canAdd);
             Assert.True(page.ListAvailability);
             GC.KeepAlive(onCanExecuteChanged);
-        }
-
-        /// <summary>The UI dispatcher the page's events come through: inline, on the publishing thread.</summary>
-        private class InlineDispatcher : RecordingProxy<IDispatcher>
-        {
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                Delegate method = call.Args.OfType<Delegate>().FirstOrDefault();
-                if (method != null)
-                {
-                    method.DynamicInvoke(call.Args.OfType<object[]>().FirstOrDefault());
-                }
-
-                return base.Invoke(msg);
-            }
         }
     }
 }

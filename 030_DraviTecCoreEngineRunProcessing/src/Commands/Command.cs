@@ -32,7 +32,8 @@ namespace DraviTec.CoreEngine.RunProcessing.Commands
         public CommandExecutionState ExecutionState { get; set; }
 
         /// <summary>
-        /// Gets the estimated time the command takes on the instrument, in seconds.
+        /// Gets the estimated time the command takes on the instrument, in milliseconds (the unit
+        /// the application's progress counts).
         /// </summary>
         public abstract double EstimatedTime { get; }
 

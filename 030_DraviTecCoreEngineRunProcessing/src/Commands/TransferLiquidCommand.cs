@@ -7,6 +7,7 @@ namespace DraviTec.CoreEngine.RunProcessing.Commands
     using DraviTec.Common.ObjectModel.DataTypes;
     using DraviTec.Common.ObjectModel.Inventory;
     using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreEngine.Infrastructure;
     using DraviTec.CoreEngine.Infrastructure.Exceptions;
     using DraviTec.CoreEngine.Infrastructure.Interfaces;
     using DraviTec.CoreEngine.ObjectModel.Worktable;
@@ -113,29 +114,26 @@ namespace DraviTec.CoreEngine.RunProcessing.Commands
         }
 
         /// <summary>
-        /// Gets the estimated time: aspirating and dispensing every portion at the speeds of the
-        /// pipetting parameters.
+        /// Gets the estimated time in milliseconds, the unit the application's progress counts:
+        /// aspirating and dispensing every portion (µl) at the speeds of the pipetting parameters
+        /// (µl/s), each clamped to the robot constants' range as the robot control's SetPVolSpeed
+        /// clamps the P axis's rate, so a speed of 0 (none given) is estimated at the slowest rate.
         /// </summary>
         public override double EstimatedTime
         {
             get
             {
                 double time = 0;
+                IRobotConstants constants = RobotState.RobotConstants;
+                double slowest = constants.SpeedPULPerSecondSlowest * constants.HeadPAxisSpeedFactor, fastest = constants.SpeedPULPerSecondFastest * constants.HeadPAxisSpeedFactor;
                 QGVolume tipCapacity = this.SelectedTipCapacity > (QGVolume)0 ? this.SelectedTipCapacity : this.SelectTipCapacity(0);
                 foreach (QGVolume portion in this.GetPortions(tipCapacity))
                 {
-                    if (this.PipettingParameters.AspirationSpeed > 0)
-                    {
-                        time += (portion + this.ExtraVolumePerAspiration).Value / this.PipettingParameters.AspirationSpeed;
-                    }
-
-                    if (this.PipettingParameters.DispenseSpeed > 0)
-                    {
-                        time += portion.Value / this.PipettingParameters.DispenseSpeed;
-                    }
+                    time += (portion + this.ExtraVolumePerAspiration).Value / Math.Min(Math.Max(this.PipettingParameters.AspirationSpeed, slowest), fastest);
+                    time += portion.Value / Math.Min(Math.Max(this.PipettingParameters.DispenseSpeed, slowest), fastest);
                 }
 
-                return time;
+                return time * 1000;
             }
         }
 

@@ -581,7 +581,8 @@ namespace DraviTec.CoreEngine.InstrumentConfiguration
 
         public WorktableSetup GetWorktableSetupFromLastRun()
         {
-            return InventoryManagement.Inventory.WorktableSetup;
+            // None before any run is planned or a socket put on it: an empty one, made as UpdateWorkTableWithSocket makes it.
+            return InventoryManagement.Inventory.WorktableSetup ?? (InventoryManagement.Inventory.WorktableSetup = new WorktableSetup());
         }
 
         /// <summary>

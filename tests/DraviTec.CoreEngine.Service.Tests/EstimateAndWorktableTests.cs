@@ -1,7 +1,11 @@
 namespace DraviTec.CoreEngine.Service.Tests
 {
+    using System.IO;
     using System.Linq;
     using DraviTec.Common.Infrastructure;
+    using DraviTec.Common.ObjectModel.Worktable;
+    using DraviTec.CoreEngine.Infrastructure;
+    using DraviTec.CoreEngine.InventoryManagement;
     using Xunit;
 
     /// <summary>
@@ -29,6 +33,22 @@ namespace DraviTec.CoreEngine.Service.Tests
             RunConfiguration planned = this.engine.Open<ICoreEngineRunPlanningProxy>("RunPlanning").PlanRun(RunJobTests.WizardRequest());
 
             Assert.True(planned.TaskList.Single().RemainingTime > 0);
+        }
+
+        [Fact]
+        public void TheTipRefillPagesFirstCallGetsAWorktableBeforeAnyRun()
+        {
+            // The engine as first installed: it holds no worktable and none is preserved beside it
+            // (PreservedWorktable.xml, which a stop writes and a start restores); started again.
+            RobotState.InventoryManager.Inventory.WorktableSetup = null;
+            File.Delete(WorkTableSerializationService.PreservedWorktablePath);
+            this.engine.Restart();
+
+            // As the page's GetPreviousRunWorkTableSetup reads it, through the run-control proxy.
+            WorktableSetup worktable = this.engine.Open<ICoreEngineRunControlProxy>("RunControl").GetWorktableSetupFromLastRun();
+
+            Assert.NotEmpty(worktable.GetAllSockets());
+            Assert.Empty(worktable.GetAllNonemptySockets());
         }
     }
 }

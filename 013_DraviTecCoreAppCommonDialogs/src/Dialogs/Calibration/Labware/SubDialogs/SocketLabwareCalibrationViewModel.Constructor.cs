@@ -49,6 +49,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
             this.progressDialog = container.Resolve<IBusyDialogViewModel>();
             this.errorDialog = container.Resolve<IErrorDialogViewModel>();
             this.manualCalibrationPosition = new List<string>();
+            this.CreateLocalCommands();
         }
     }
 }

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Linq;
+using CommonServiceLocator;
+using DraviTec.Common.Infrastructure;
+using DraviTec.Common.ObjectModel.Calibration;
+using DraviTec.Common.ObjectModel.Worktable;
+using DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube;
+using DraviTec.CoreApp.CommonDialogs.Resources;
+using DraviTec.CoreApp.Controls;
+using Microsoft.Practices.Composite.Events;
+using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+using Ralsatra.ApplicationFramework.Presentation.Commands;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
+using Ralsatra.ApplicationFramework.TestSupport.Mocks;
+using Ralsatra.ApplicationFramework.TestSupport.Utility;
+using Unity;
+using Xunit;
+
+namespace DraviTec.CoreApp.CommonDialogs.Tests
+{
+    /// <summary>
+    /// The calibrate-item wizard's XY page of a work-list item, as the wizard builds it from the
+    /// labware page's entry (a plate without an adapter on socket B).
+    /// </summary>
+    public class LabwareXYPageTests
+    {
+        [Fact]
+        public void TheWizardsXYPageOfAPlateActivatesWithItsCommands()
+        {
+            IUnityContainer container = new UnityContainer();
+            container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
+            container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            container.RegisterInstance(new RecordingProxy<IDispatcher>().Proxy);
+            container.RegisterInstance(new RecordingProxy<IBusyDialogViewModel>().Proxy);
+            container.RegisterFactory<IErrorDialogViewModel>(c => null); // names WPF's MessageBoxResult; shown on no path here
+            var labware = new RecordingProxy<ICoreEngineLabwareManagementProxy>();
+            labware.Answers["GetPlateFromDB"] = new Plate { PlateId = "P96", Name = "P96" };
+            labware.Answers["GetXYCalibrationPosition"] = new List<Position>();
+            container.RegisterInstance(labware.Proxy);
+            container.RegisterType<IRefillTipsForQIACubeViewModel, RefillTipsForQIACubeViewModel>();
+            container.RegisterType<ILabwareXYCalibrationViewModel, LabwareXYCalibrationViewModel>();
+            container.InjectMockViewType<RefillTipsForQIACubeViewModel>();
+            container.InjectMockViewType<LabwareXYCalibrationViewModel>();
+            container.InjectMockViewType<CalibrateItemWizardViewModel>();
+            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
+            var wizard = container.Resolve<CalibrateItemWizardViewModel>();
+            var entry = new CalibrationWorkTableTO(new RalsatraObservableList<byte>())
+            {
+                LabwareID = "P96", CalibrateWorkTablePosition = "B", SelectedLabwareType = Messages.LabwareType_Plate,
+                AdapterName = Messages.Empty, AdapterID = string.Empty
+            };
+            wizard.Initialize("Calibration", new RalsatraObservableList<CalibrationWorkTableTO> { entry }, new List<CalibrationWorkList>());
+            wizard.Prepare(null);
+            var page = wizard.Pages.OfType<LabwareXYCalibrationViewModel>().Single();
+
+            page.Activate();
+
+            Assert.True(page.IsActive);
+            Assert.Contains("GetXYCalibrationPosition", labware.Calls);
+            Assert.False(page.SaveXYPositionCommand.CanExecute(EmptyCommandArgument.Empty));
+            Assert.False(page.GetNewTipCommand.CanExecute(EmptyCommandArgument.Empty) || page.CancelCommand.CanExecute(EmptyCommandArgument.Empty));
+        }
+    }
+}

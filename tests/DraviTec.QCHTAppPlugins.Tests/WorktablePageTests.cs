@@ -43,5 +43,18 @@ namespace DraviTec.QCHTAppPlugins.Tests
             AssertMadeWith(OfType(Fields(Method(page, "OnViewLoaded"), true), "IBusyDialogViewModel"), OfType(Fields(Method(page, "CloseBusyDialog"), false), "IBusyDialogViewModel"));
             AssertMadeWith(OfType(Fields(Method(page, "OnActivate"), true), "AutoResetEvent"), OfType(Fields(Method(page, "OnDeactivate"), false), "AutoResetEvent"));
         }
+
+        [Fact]
+        public void LeavingTheWorktablePageReleasesTheSocketViewsASocketSelectionMade()
+        {
+            TypeDefinition page = Type("DraviTec.QCHTAppPlugins", "DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable.WorkTableViewModel");
+
+            // Selecting a socket resolves and activates its view (waste bottle, tip chute, filter,
+            // filter output, output, tip rack, reagent, input); leaving the page releases each.
+            var views = new HashSet<FieldDefinition>(Fields(Method(page, "Socket_PropertyChanged"), true).Where(field => field.FieldType.Namespace == page.Namespace));
+
+            Assert.Equal(8, views.Count);
+            Assert.Subset(Fields(Method(page, "OnDeactivate"), false), views);
+        }
     }
 }

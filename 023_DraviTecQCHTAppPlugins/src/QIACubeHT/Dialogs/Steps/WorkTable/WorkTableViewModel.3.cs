@@ -78,16 +78,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
 
         /// <summary>
         /// Each child view model below is deactivated and released in OnDeactivate, in the order
-        /// listed there.
+        /// listed there: the socket views that selecting a socket loads, held under the names of
+        /// WorkTableViewModel.cs (filterOutputPlateViewModel is the one here).
         /// </summary>
-        private IWasteBottleViewModel _wasteBottleViewModel;
-        private ITipChuteViewModel _tipChuteViewModel;
-        private IFilterPlateViewModel _filterPlateViewModel;
+        private IWasteBottleViewModel _wasteBottleViewModel { get { return this.wasteBottleViewModel; } }
+        private ITipChuteViewModel _tipChuteViewModel { get { return this.tipChuteViewModel; } }
+        private IFilterPlateViewModel _filterPlateViewModel { get { return this.filterPlateViewModel; } }
         private IFilterOutputPlateViewModel _filterOutputPlateViewModel;
-        private IInputPlateViewModel _inputPlateViewModel;
-        private IOutputPlateViewModel _outputPlateViewModel;
-        private IReagentViewModel _reagentViewModel;
-        private ITipRackViewModel _tipRackViewModel;
+        private IInputPlateViewModel _inputPlateViewModel { get { return this.inputPlateViewModel; } }
+        private IOutputPlateViewModel _outputPlateViewModel { get { return this.outputPlateViewModel; } }
+        private IReagentViewModel _reagentViewModel { get { return this.reagentViewModel; } }
+        private ITipRackViewModel _tipRackViewModel { get { return this.tipRackViewModel; } }
 
         /// <summary>
         /// FE - Field to store ErrorDialogViewModel

@@ -69,7 +69,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         private IWasteBottleViewModel wasteBottleViewModel;
         private ITipChuteViewModel tipChuteViewModel;
         private IFilterPlateViewModel filterPlateViewModel;
-        private IFilterOutputPlateViewModel filterOutputPlateViewModel;
+        private IFilterOutputPlateViewModel filterOutputPlateViewModel { get { return this._filterOutputPlateViewModel; } }
         private IInputPlateViewModel inputPlateViewModel;
         private IOutputPlateViewModel outputPlateViewModel;
         private IReagentViewModel reagentViewModel;

@@ -15,6 +15,9 @@ namespace DraviTec.CoreApp.Tests
     using DraviTec.CoreApp.Instrument;
     using Xunit;
 
+    // Registers the "pack" URI scheme when it is not known yet, as InstrumentEnvironmentTests and
+    // EnvironmentSelectorTests do: two at once fail on the second registration, so not side by side.
+    [Collection("The service locator")]
     public class StartupTests
     {
         /// <summary>The environments the bootstrapper's configuration task registers.</summary>

@@ -59,6 +59,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             page.Activate();
 
             Assert.True(page.IsActive);
+            Assert.False(page.TipRackControl); // the labware page's plate type is the page's "PlateControl"
             Assert.Contains("GetXYCalibrationPosition", labware.Calls);
             Assert.False(page.SaveXYPositionCommand.CanExecute(EmptyCommandArgument.Empty));
             Assert.False(page.GetNewTipCommand.CanExecute(EmptyCommandArgument.Empty) || page.CancelCommand.CanExecute(EmptyCommandArgument.Empty));

@@ -2,11 +2,13 @@ namespace DraviTec.Common.Infrastructure
 {
     /// <summary>
     /// State of the connected instrument as the engine reports it to the application.
-    /// NotConnected comes first, so a new Instrument starts as not connected. Names that differ
-    /// only in spelling stand for the same state.
+    /// Idle comes first: it is the value 0, which the system checks read from a test result's
+    /// InstrumentState as Idle. The engine sets NotConnected by name on its instrument, and the
+    /// application's global state starts at it. Names that differ only in spelling stand for the same state.
     /// </summary>
     public enum InstrumentState
     {
+        Idle,
         NotConnected,
         Aborted,
         Acquiring,
@@ -34,7 +36,6 @@ namespace DraviTec.Common.Infrastructure
         ExperimentCompleted,
         HardwareError,
         HotelAssy,
-        Idle,
         IdleStandby,
         Init,
         Initialized,

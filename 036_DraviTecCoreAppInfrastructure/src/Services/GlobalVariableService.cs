@@ -12,7 +12,7 @@ namespace DraviTec.CoreApp.Infrastructure.Services
     {
         public Instrument Instrument { get; set; }
 
-        public InstrumentState InstrumentState { get; set; }
+        public InstrumentState InstrumentState { get; set; } = InstrumentState.NotConnected;
 
         public ExperimentStatus ActiveExperimentStatus { get; set; }
 

@@ -40,7 +40,7 @@ namespace DraviTec.CoreEngine.Service.Tests
             var robot = this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess");
             Assert.True(robot.IsRobotInitialized());
             Assert.Equal("5092", robot.FetchConnectedInstrument().SerialNumber);
-            Assert.Contains("Instrument type TalriTro, state EngineInitialized, pipettor head H1.", RunningEngine.Log("Main", mainLog));
+            Assert.Contains("Instrument type TalriTro, state " + InstrumentState.Initialized + ", pipettor head H1.", RunningEngine.Log("Main", mainLog));
             // The only error at start: Mono has no WMI (the driver version query).
             Assert.Equal(new[] { "System.NotImplementedException" }, RunningEngine.Log("Error", errorLog).Split('\n').Where(line => line.StartsWith("System.", StringComparison.Ordinal)).Distinct());
         }

@@ -69,7 +69,7 @@ namespace DraviTec.CoreEngine.Service.Tests
 
             // Started, each of the two transfers done, completed.
             Assert.Equal(4, this.callback.Calls.Count(c => c == "ReportTaskProgressStatus"));
-            Assert.Equal(new[] { InstrumentState.RunInProgress, InstrumentState.EngineInitialized }, this.callback.InstrumentStates.ToArray());
+            Assert.Equal(new[] { InstrumentState.RunInProgress, InstrumentState.Initialized }, this.callback.InstrumentStates.ToArray());
         }
 
         [Fact]
@@ -102,7 +102,7 @@ namespace DraviTec.CoreEngine.Service.Tests
             Assert.Null(this.planning.ExecuteRun(this.Plan()));
 
             Assert.Equal(new[] { MessageKeys.CoreEngine_RunOutOfTips.Id }, this.UserMessages(1));
-            Assert.Equal(InstrumentState.EngineInitialized, this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess").FetchConnectedInstrument().InstrumentState);
+            Assert.Equal(InstrumentState.Initialized, this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess").FetchConnectedInstrument().InstrumentState);
         }
 
         [Fact]

@@ -291,7 +291,8 @@ namespace DraviTec.CoreEngine.Service
 
                 // The engine is started: the state InitializeRobot requires. On the instrument the
                 // robot is initialised and homed; InitializeAndMoveRobotToHomePosition skips the
-                // simulator, which is initialised directly. A due task puts it back into maintenance.
+                // simulator, which is initialised directly. An initialised robot is reported as
+                // Initialized, the state of a ready instrument; a due task then puts it into maintenance.
                 monitoringManager.SetAndReportInstrumentState(DraviTec.Common.Infrastructure.InstrumentState.EngineInitialized);
                 using (_container.Resolve<Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWorkFactory>().Create())
                 {
@@ -302,6 +303,11 @@ namespace DraviTec.CoreEngine.Service
                     else
                     {
                         RobotState.RobotControlManager.InitializeAndMoveRobotToHomePosition();
+                    }
+
+                    if (RobotState.IsInitialized)
+                    {
+                        monitoringManager.SetAndReportInstrumentState(DraviTec.Common.Infrastructure.InstrumentState.Initialized);
                     }
 
                     RobotState.InventoryManager.UpdateInstrumentState();

@@ -96,79 +96,81 @@ namespace DraviTec.CoreEngine.RobotControl
         /// </summary>
         private void DoWork()
         {
-            // In simulation nothing runs, not even the shutdown-complete message or the
-            // unsubscribe in the finally block.
-            if (!RobotState.IsSimulation)
+            try
             {
-                try
+                // In simulation only the robot's work is skipped: the finally block still reports
+                // the shutdown as complete and unsubscribes.
+                if (RobotState.IsSimulation)
                 {
-                    // The loop repeats only while the lid stays open and the user picks the
-                    // move-to-safety option; every other outcome ends it or throws.
-                    bool continueWork = false;
-                    do
+                    return;
+                }
+
+                // The loop repeats only while the lid stays open and the user picks the
+                // move-to-safety option; every other outcome ends it or throws.
+                bool continueWork = false;
+                do
+                {
+                    if (this.IsLidOpen())
                     {
-                        if (this.IsLidOpen())
+                        //// Creates an exception class for a "lid-open-during-software-shutdown" event.
+                        var lidOpenDuringSoftwareShutdownException = new LidOpenDuringSoftwareShutdownException();
+
+                        //// To stop the Operation Timer.
+                        CoreEngineStopwatch.Stopwatch.Stop();
+
+                        //// Asks the user how to continue.
+                        var reportMessage = MonitoringManager.ReportContinuationMessage(lidOpenDuringSoftwareShutdownException.GetStatusMessage(), CoreEngineLogCategory.CoreEngine);
+
+                        //// To start the Operation Timer.
+                        CoreEngineStopwatch.Stopwatch.Start();
+
+                        //// User wants to continue operation
+                        if (reportMessage.SelectedOption is AvailableOption.MoveToSafetyPositionOption)
                         {
-                            //// Creates an exception class for a "lid-open-during-software-shutdown" event.
-                            var lidOpenDuringSoftwareShutdownException = new LidOpenDuringSoftwareShutdownException();
-
-                            //// To stop the Operation Timer.
-                            CoreEngineStopwatch.Stopwatch.Stop();
-
-                            //// Asks the user how to continue.
-                            var reportMessage = MonitoringManager.ReportContinuationMessage(lidOpenDuringSoftwareShutdownException.GetStatusMessage(), CoreEngineLogCategory.CoreEngine);
-
-                            //// To start the Operation Timer.
-                            CoreEngineStopwatch.Stopwatch.Start();
-
-                            //// User wants to continue operation
-                            if (reportMessage.SelectedOption is AvailableOption.MoveToSafetyPositionOption)
-                            {
-                                //// continue with shutdown
-                            }
-                            else if (reportMessage.SelectedOption is AvailableOption.CloseImmediatelyOption)
-                            {
-                                // Close immediately ends the loop with the lid still open, so the
-                                // homing block below is skipped and only the axes are disabled.
-                                continueWork = true;
-                            }
-                            else
-                            {
-                                // Any other choice throws, which skips DisableAllAxis, but the
-                                // finally block still reports completion and unsubscribes.
-                                throw new UserStoppedRunException();
-                            }
+                            //// continue with shutdown
+                        }
+                        else if (reportMessage.SelectedOption is AvailableOption.CloseImmediatelyOption)
+                        {
+                            // Close immediately ends the loop with the lid still open, so the
+                            // homing block below is skipped and only the axes are disabled.
+                            continueWork = true;
                         }
                         else
                         {
-                            continueWork = true;
+                            // Any other choice throws, which skips DisableAllAxis, but the
+                            // finally block still reports completion and unsubscribes.
+                            throw new UserStoppedRunException();
                         }
                     }
-                    while (!continueWork);
-
-                    // The lid is checked again, so homing and the safety move run only when it is
-                    // closed at this moment.
-                    if (!this.IsLidOpen())
+                    else
                     {
-                        this.MonitoringManager.ReportNonContinuationMessage(new StatusMessage(MessageClass.Information, false, MessageKeys.CoreEngine_SafeShutdown.Id, this.MonitoringManager.Instrument.InstrumentType.ToString()), CoreEngineLogCategory.CoreEngine);
-                        // The axes are homed first, so the move to the safety position starts from
-                        // a known reference.
-                        this.MoveAllAxesToHome(false, true, true);
-                        this.MoveToSafetyPosition();
+                        continueWork = true;
                     }
+                }
+                while (!continueWork);
 
-                    // This runs whether or not the safety move took place, as long as nothing
-                    // above threw.
-                    this.DisableAllAxis();
-                }
-                finally
+                // The lid is checked again, so homing and the safety move run only when it is
+                // closed at this moment.
+                if (!this.IsLidOpen())
                 {
-                    //// User clicks exit button to close the instrument software.
-                    this.MonitoringManager.ReportNonContinuationMessage(new StatusMessage(MessageClass.Information, false, MessageKeys.CoreEngine_ShutdownComplete.Id), CoreEngineLogCategory.CoreEngine);
-                    // This runs even when the user stops the shutdown, so monitoring is always
-                    // detached once the shutdown task ends.
-                    RobotState.MonitoringManager.UnsubscribeForUserInterventionAndHeartbeat();
+                    this.MonitoringManager.ReportNonContinuationMessage(new StatusMessage(MessageClass.Information, false, MessageKeys.CoreEngine_SafeShutdown.Id, this.MonitoringManager.Instrument.InstrumentType.ToString()), CoreEngineLogCategory.CoreEngine);
+                    // The axes are homed first, so the move to the safety position starts from
+                    // a known reference.
+                    this.MoveAllAxesToHome(false, true, true);
+                    this.MoveToSafetyPosition();
                 }
+
+                // This runs whether or not the safety move took place, as long as nothing
+                // above threw.
+                this.DisableAllAxis();
+            }
+            finally
+            {
+                //// User clicks exit button to close the instrument software.
+                this.MonitoringManager.ReportNonContinuationMessage(new StatusMessage(MessageClass.Information, false, MessageKeys.CoreEngine_ShutdownComplete.Id), CoreEngineLogCategory.CoreEngine);
+                // This runs even when the user stops the shutdown, so monitoring is always
+                // detached once the shutdown task ends.
+                RobotState.MonitoringManager.UnsubscribeForUserInterventionAndHeartbeat();
             }
         }
 

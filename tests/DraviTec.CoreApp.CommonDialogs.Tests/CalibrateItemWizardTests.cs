@@ -1,13 +1,18 @@
 using System.Collections.Generic;
+using System.Linq;
 using CommonServiceLocator;
+using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.Calibration;
+using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube;
+using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.Controls;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
 using Ralsatra.ApplicationFramework.TestSupport.Mocks;
 using Ralsatra.ApplicationFramework.TestSupport.Utility;
@@ -24,24 +29,59 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
         [Fact]
         public void WizardOpensOnItsRefillPageWithItsOwnNavigationCommands()
         {
-            IUnityContainer container = new UnityContainer();
-            container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
-            container.RegisterInstance<IEventAggregator>(new EventAggregator());
-            container.RegisterInstance(new RecordingProxy<IDispatcher>().Proxy);
-            container.RegisterInstance(new RecordingProxy<IBusyDialogViewModel>().Proxy);
-            container.RegisterType<IRefillTipsForQIACubeViewModel, RefillTipsForQIACubeViewModel>();
-            container.InjectMockViewType<RefillTipsForQIACubeViewModel>();
-            container.InjectMockViewType<CalibrateItemWizardViewModel>();
-            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
-            var wizard = container.Resolve<CalibrateItemWizardViewModel>();
-
-            wizard.Initialize("Calibration", new RalsatraObservableList<CalibrationWorkTableTO>(), new List<CalibrationWorkList>());
-            wizard.Prepare(null);
+            var wizard = Wizard(new RecordingProxy<ICoreEngineLabwareManagementProxy>(), new RalsatraObservableList<CalibrationWorkTableTO>());
 
             Assert.IsType<RefillTipsForQIACubeViewModel>(wizard.CurrentPage);
             Assert.False(wizard.BackCommand.CanExecute(EmptyCommandArgument.Empty));
             Assert.False(wizard.NextCommand.CanExecute(EmptyCommandArgument.Empty));
             Assert.True(wizard.CloseCommand.CanExecute(EmptyCommandArgument.Empty));
+        }
+
+        /// <summary>
+        /// The XY page of a work-list item, built from the labware page's entry (a plate without an
+        /// adapter on socket B).
+        /// </summary>
+        [Fact]
+        public void TheWizardsXYPageOfAPlateActivatesWithItsCommands()
+        {
+            var labware = new RecordingProxy<ICoreEngineLabwareManagementProxy>();
+            labware.Answers["GetPlateFromDB"] = new Plate { PlateId = "P96", Name = "P96" };
+            labware.Answers["GetXYCalibrationPosition"] = new List<Position>();
+            var entry = new CalibrationWorkTableTO(new RalsatraObservableList<byte>())
+            {
+                LabwareID = "P96", CalibrateWorkTablePosition = "B", SelectedLabwareType = Messages.LabwareType_Plate,
+                AdapterName = Messages.Empty, AdapterID = string.Empty
+            };
+            var page = Wizard(labware, new RalsatraObservableList<CalibrationWorkTableTO> { entry }).Pages.OfType<LabwareXYCalibrationViewModel>().Single();
+
+            page.Activate();
+
+            Assert.True(page.IsActive);
+            Assert.False(page.TipRackControl); // the labware page's plate type is the page's "PlateControl"
+            Assert.Contains("GetXYCalibrationPosition", labware.Calls);
+            Assert.False(page.SaveXYPositionCommand.CanExecute(EmptyCommandArgument.Empty));
+            Assert.False(page.GetNewTipCommand.CanExecute(EmptyCommandArgument.Empty) || page.CancelCommand.CanExecute(EmptyCommandArgument.Empty));
+        }
+
+        private static CalibrateItemWizardViewModel Wizard(RecordingProxy<ICoreEngineLabwareManagementProxy> labware, RalsatraObservableList<CalibrationWorkTableTO> workList)
+        {
+            IUnityContainer container = new UnityContainer();
+            container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
+            container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            container.RegisterInstance(new RecordingProxy<IDispatcher>().Proxy);
+            container.RegisterInstance(new RecordingProxy<IBusyDialogViewModel>().Proxy);
+            container.RegisterFactory<IErrorDialogViewModel>(c => null); // names WPF's MessageBoxResult; shown on no path here
+            container.RegisterInstance(labware.Proxy);
+            container.RegisterType<IRefillTipsForQIACubeViewModel, RefillTipsForQIACubeViewModel>();
+            container.RegisterType<ILabwareXYCalibrationViewModel, LabwareXYCalibrationViewModel>();
+            container.InjectMockViewType<RefillTipsForQIACubeViewModel>();
+            container.InjectMockViewType<LabwareXYCalibrationViewModel>();
+            container.InjectMockViewType<CalibrateItemWizardViewModel>();
+            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
+            var wizard = container.Resolve<CalibrateItemWizardViewModel>();
+            wizard.Initialize("Calibration", workList, new List<CalibrationWorkList>());
+            wizard.Prepare(null);
+            return wizard;
         }
     }
 }

@@ -96,8 +96,15 @@ namespace ConfigurationInstaller
         /// <param name="e">RunWorkerCompletedEventArgs</param>
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Shutdown runs only when no cancellation was requested, so a run stopped by Back or
-            // by closing the window leaves the application running. The exit code passed is 1.
+            // Shutdown runs only when no cancellation was requested and no error occurred, so a run
+            // stopped by Back or by closing the window leaves the application running. The exit
+            // code passed is 1.
+            if (null != e.Error)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
+
             if (false == worker.CancellationPending)
             {
                 Application.Current.Shutdown(1);

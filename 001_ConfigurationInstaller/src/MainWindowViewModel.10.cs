@@ -58,9 +58,10 @@ namespace ConfigurationInstaller
                     {
                         // The new Id is the highest existing Id plus one; for example, Ids 3, 7
                         // and 12 give 13. First() throws when the target has no tip racks. This
-                        // branch saves only the tip rack, not its mapping.
+                        // branch saves the tip rack and then its mapping.
                         map.TipRack.Id = tipRackList.OrderByDescending(x => x.Id).First().Id + 1;
                         container.Resolve<IAdapterRepositoryProxy>().SaveTipRack(map.TipRack);
+                        container.Resolve<IAdapterRepositoryProxy>().SaveSegmentTipRackMapping(map);
                     }
                 }
                 

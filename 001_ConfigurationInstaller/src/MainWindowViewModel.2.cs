@@ -371,6 +371,11 @@ namespace ConfigurationInstaller
 
                 #region Overwrite Installed LL
 
+                if (worker.CancellationPending)
+                {
+                    throw new ConfigurationCustomException();
+                }
+
                 try
                 {
                     // The installed library is replaced only after every earlier step has
@@ -573,9 +578,8 @@ namespace ConfigurationInstaller
             catch (Exception ex)
             {
                 RalsatraMessage msgdialog = new RalsatraMessage(ConfigurationInstaller.Resources.ErrorMessages.MessageKeys.Core_engine_Start_Error);
-                // ShowErrorDialog calls this method again. Within one run, the recursion stops
-                // only because isServiceMethodStart is already set and the service status is no
-                // longer Stopped.
+                // ShowErrorDialog does not call this method again while this attempt is still
+                // in progress, since isServiceMethodStart is set and isServiceMethodComplete is not.
                 ShowErrorDialog(msgdialog, ex);
                 isServiceMethodComplete = true;
                 throw new ConfigurationCustomException();
@@ -590,9 +594,12 @@ namespace ConfigurationInstaller
                 LogExceptions(ex);
             }
 
-            // Every error dialog first tries to restart the engine service, so the instrument is
-            // not left stopped while the dialog is open.
-            StartCoreEngineService();
+            // Every error dialog first tries to restart the engine service, unless a start attempt
+            // is already in progress, so the instrument is not left stopped while the dialog is open.
+            if (!isServiceMethodStart || isServiceMethodComplete)
+            {
+                StartCoreEngineService();
+            }
 
             void Action()
             {

@@ -35,7 +35,7 @@ namespace ConfigurationInstaller.RepositoryProxy
                                                 JOIN FETCH plt.LiquidContainerSpec lcs
                                                 JOIN FETCH plt.LiquidContainerSpec.VolumeProfileBaseList vpbl
                                                 JOIN FETCH plt.Category cat
-                                                JOIN FETCH plt.Shape shp").Future<Plate>().ToList();
+                                                JOIN FETCH plt.Shape shp").Future<Plate>().Distinct().ToList();
             return plateList;
 
 

@@ -63,11 +63,15 @@ namespace DraviTec.CoreApp.Dialogs
         }
 
         /// <summary>
-        /// Called on every activation; each call appends another resolved preview, and the list is
-        /// not cleared here.
+        /// Called on every activation; only the first call appends a resolved preview, later calls
+        /// keep the existing one.
         /// </summary>
         public void ConfigureCyclerStatusIcons()
         {
+            if (cyclerStatusPreviewViewModels.Count > 0)
+            {
+                return;
+            }
             var cyclerStatusPreviewViewModel = Container.Resolve<ICyclerStatusPreviewViewModel>();
             cyclerStatusPreviewViewModels.Add(cyclerStatusPreviewViewModel);
             // Added before Prepare and Activate, so the preview is already in the group when those

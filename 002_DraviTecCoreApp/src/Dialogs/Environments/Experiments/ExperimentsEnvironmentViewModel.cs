@@ -53,6 +53,12 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
 
             GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Presentation, new RalsatraMessage(LogMessages.MessageKeys.OnActivate_Called_log, DisplayName));
 
+            if (tabViewModel == null)
+            {
+                 tabViewModel = (IExperimentsEnvironmentTabViewModel)Container.Resolve<IExperimentsEnvironmentTabViewModel>();
+                 tabViewModel.Prepare(ScopedRegionManager, "ExperimentsEnvironmentRegion");
+            }
+
             tabViewModel.Activate();
         }
 
@@ -106,7 +112,10 @@ namespace DraviTec.CoreApp.Dialogs.Environments.Experiments
 
             GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Presentation, new RalsatraMessage(LogMessages.MessageKeys.OnDeactivate_Called_log, DisplayName));
 
-            tabViewModel.Deactivate();
+            if (tabViewModel != null)
+            {
+                tabViewModel.Deactivate();
+            }
         }
 		#endregion
 

@@ -92,6 +92,19 @@ namespace Ralsatra.ApplicationFramework.DataExchange.Tests
         }
 
         [Fact]
+        public void EmptyAndProcessedPositionsAreSavedAndLoadedUnderTheirOwnStates()
+        {
+            var plateFile = CreatePlateFile("P-1");
+            plateFile.PlateContent.Positions[0].Content.State = SampleState.Empty;
+            var file = this.Save(plateFile, "empty.xml");
+
+            var loaded = this.service.LoadPlateFile(file, new List<RalsatraMessageBase>(), new List<RalsatraMessageBase>());
+
+            Assert.Equal(new[] { "empty", "processed" }, Regex.Matches(File.ReadAllText(file), " State=\"(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Equal(new[] { "Empty", "Processed" }, loaded.PlateContent.Positions.Select(p => p.Content.StateValue));
+        }
+
+        [Fact]
         public void DuplicatePositionIndexIsRejectedOnLoad()
         {
             var plateFile = CreatePlateFile("P-1");

@@ -10,13 +10,16 @@ namespace Ralsatra.ApplicationFramework.DataExchange.ObjectModel
     {
         [XmlEnum(Name = "unknown")]
         Unknown = 0,
-        [XmlEnum(Name = "empty")]
-        Empty = 0,
         /// <summary>
-        /// Valid follows a member set to 0, so Valid is 1 and Removed is 4.
+        /// Empty takes the value after Carrier, the last one the other states use.
+        /// </summary>
+        [XmlEnum(Name = "empty")]
+        Empty = 8,
+        /// <summary>
+        /// Valid is set to 1, so Removed is 4.
         /// </summary>
         [XmlEnum(Name = "valid")]
-        Valid,
+        Valid = 1,
         [XmlEnum(Name = "unclear")]
         Unclear,
         [XmlEnum(Name = "invalid")]

@@ -68,7 +68,7 @@ namespace Ralsatra.ApplicationFramework.DataExchange.Services
         /// <returns>file name(s)</returns>
         public IEnumerable<string> FindPlateFiles(string plateId, IEnumerable<string> directories, string filePattern)
         {
-            Regex plateIdPattern = new Regex(Regex.Escape(plateId));
+            Regex plateIdPattern = new Regex("^" + Regex.Escape(plateId) + "$");
             List<PlateFileInfo> filesInfo = FindPlateFiles(plateIdPattern, directories, filePattern);
 
             List<string> files = new List<string>();
@@ -886,7 +886,7 @@ namespace Ralsatra.ApplicationFramework.DataExchange.Services
             try
             {
                 // Open the plate file
-                using (FileStream stream = new FileStream(fileName, FileMode.Open))
+                using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     // Create the validating reader.
                     using (XmlReader xmlReader = XmlReader.Create(stream, settings))

@@ -60,7 +60,17 @@ namespace Ralsatra.ApplicationFramework.Foundation.Controllers
                                           }
                                       }
 
-                                      isWorking = false;
+                                      bool pending;
+                                      lock (queueLock)
+                                      {
+                                          isWorking = false;
+                                          pending = tasks.Count > 0;
+                                      }
+
+                                      if (pending)
+                                      {
+                                          ExecuteTasks();
+                                      }
                                   });
         }
 

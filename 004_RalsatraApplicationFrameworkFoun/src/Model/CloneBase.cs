@@ -399,9 +399,13 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
             // Clears entries the constructor may have added.
             dictionaryToClone.Clear();
 
-            foreach (DictionaryEntry valueDictionaryEntry in enumCollectionToClone)
+            foreach (DictionaryEntry valueDictionaryEntry in (IDictionary)enumCollectionToClone)
             {
-                if (valueDictionaryEntry.Value is CloneBase)
+                if (valueDictionaryEntry.Value == null)
+                {
+                    dictionaryToClone[valueDictionaryEntry.Key] = null;
+                }
+                else if (valueDictionaryEntry.Value is CloneBase)
                 {
                     CloneBase cloneBase = (CloneBase)valueDictionaryEntry.Value;
                     // CloneBase values in dictionaries are copied through Clone, the binary
@@ -410,19 +414,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
                 }
                 else if (valueDictionaryEntry.Value.GetType().IsValueType)
                 {
-                    object value = propertyInfo.GetValue(instanceToClone, null);
-                    if (value != null && propertyInfo.CanWrite)
-                    {
-                        propertyInfo.SetValue(newInstance, value, null);
-                    }
-                    else if (!propertyInfo.CanWrite)
-                    {
-                        throw new InvalidOperationException(StringFormatter.Format(CultureInfo.InvariantCulture, TechnicalMessages.CloneBase_CloneList_ExpectedThatValueIsWritable_Exception, propertyInfo.DeclaringType.FullName));
-                    }
-                    else
-                    {
-                        throw new InvalidOperationException(StringFormatter.Format(CultureInfo.InvariantCulture, TechnicalMessages.CloneBase_CloneDictionary_ValueShouldNotBeNull_Exception, propertyInfo.DeclaringType.FullName));
-                    }
+                    dictionaryToClone[valueDictionaryEntry.Key] = valueDictionaryEntry.Value;
                 }
                 else if (valueDictionaryEntry.Value.GetType().Equals(typeof(string)))
                 {
@@ -432,7 +424,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
                         if (valueString != null)
                         {
                             string clone = string.Copy(valueString);
-                            propertyInfo.SetValue(newInstance, clone, null);
+                            dictionaryToClone[valueDictionaryEntry.Key] = clone;
                         }
                         else
                         {
@@ -697,13 +689,18 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
         [SuppressMessage("Microsoft.Performance", "CA1800", Justification = "MK: Casting twice is ok here.")]
         private static bool CompareCollections(ICollection collection1, ICollection collection2)
         {
+            if (collection1 == null || collection2 == null)
+            {
+                return collection1 == collection2;
+            }
+
             // Differing counts give false before any element is looked at.
             if (collection1.Count != collection2.Count)
             {
                 return false;
             }
 
-            if (collection1 is IList || collection1 is Stack || collection1 is Queue || collection1.GetType().Equals(typeof(Stack<>)) || collection1.GetType().Equals(typeof(Queue<>)))
+            if (collection1 is IList || collection1 is Stack || collection1 is Queue || (collection1.GetType().IsGenericType && (collection1.GetType().GetGenericTypeDefinition().Equals(typeof(Stack<>)) || collection1.GetType().GetGenericTypeDefinition().Equals(typeof(Queue<>)))))
             {
                 if (!CompareSequencedCollections(collection1, collection2))
                 {

@@ -114,6 +114,25 @@ namespace Ralsatra.ApplicationFramework.Foundation.Tests
         }
 
         [Fact]
+        public void AFieldDroppedFromAnExternalSourcesErrorsIsToldToReadItsErrorAgain()
+        {
+            var sample = CreateSample();
+            var source = new object();
+            var first = new ValidationResults();
+            first.AddResult(new ValidationResult("Name is taken", sample, "Name", null, null));
+            sample.SetExternalValidationResult(source, first);
+            var changed = new List<string>();
+            sample.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            var second = new ValidationResults();
+            second.AddResult(new ValidationResult("Child is missing", sample, "Child", null, null));
+            sample.SetExternalValidationResult(source, second);
+
+            Assert.Contains("Name", changed);
+            Assert.Contains("Error", changed);
+        }
+
+        [Fact]
         public void RalsatraExceptionFormatsMessageClassAndInnerException()
         {
             var ex = new RalsatraException(new FixedValueRalsatraMessage("Plate file is invalid"), new InvalidOperationException("Position A1 twice"));

@@ -164,9 +164,23 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
                     if (hasDifferences)
                     {
                         // The whole set from this source is replaced, and a change notice goes out
-                        // for every keyed field in the new set so bound screens ask for their
+                        // for every keyed field in the old and new sets so bound screens ask for their
                         // error text again.
+                        ValidationResults previousResults;
+                        this.ExternalValidationResults.TryGetValue(sourceFullName, out previousResults);
                         this.ExternalValidationResults[sourceFullName] = results;
+                        if (previousResults != null)
+                        {
+                            foreach (ValidationResult oldResult in previousResults)
+                            {
+                                if (!string.IsNullOrEmpty(oldResult.Key))
+                                {
+                                    this.OnPropertyChanged(oldResult.Key);
+                                }
+                            }
+                        }
+
+                        this.OnPropertyChanged("Error");
                         foreach (ValidationResult result in results)
                         {
                             if (!string.IsNullOrEmpty(result.Key))

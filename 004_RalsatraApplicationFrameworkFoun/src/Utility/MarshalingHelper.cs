@@ -38,7 +38,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
             {
                 // Passing false means nothing is freed at the target first, which fits because the
                 // buffer was just allocated and holds no earlier structures.
-                Marshal.StructureToPtr(inputArray[i], new IntPtr(destination.ToInt32() + (i * Marshal.SizeOf(inputArray[i]))), false);
+                Marshal.StructureToPtr(inputArray[i], new IntPtr(destination.ToInt64() + (i * Marshal.SizeOf(inputArray[i]))), false);
             }
 
             // The caller owns this buffer and has to release it, for example through
@@ -69,7 +69,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
             {
                 for (int j = 0; j < size2; j++)
                 {
-                    Marshal.StructureToPtr(inputArray[i, j], new IntPtr(destination.ToInt32() + (((i * size2) + j) * Marshal.SizeOf(inputArray[i, j]))), false);
+                    Marshal.StructureToPtr(inputArray[i, j], new IntPtr(destination.ToInt64() + (((i * size2) + j) * Marshal.SizeOf(inputArray[i, j]))), false);
                 }
             }
 
@@ -101,7 +101,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
             {
                 // Element i is read from offset i * pitch, matching the layout written by
                 // IntPtrFromStructArray.
-                IntPtr element = new IntPtr(i * pitch + curArray.ToInt32());
+                IntPtr element = new IntPtr(i * pitch + curArray.ToInt64());
                 result[i] = (T)Marshal.PtrToStructure(element, typeof(T));
                 // Each element's nested unmanaged fields are released after copying, so the
                 // managed copy is the only one left.

@@ -83,12 +83,11 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Events
 				filterReference = new DelegateReference(new Predicate<TPayload>(delegate { return true; }), true);
 			}
 
-			// action.Target is null for a static method, so this log line assumes an instance
-			// method as the subscriber.
+			// action.Target is null for a static method, so the declaring type is logged instead.
 			if (Logger != null && LogLevelForSubscription != RalsatraLogLevel.None)
 			{
 				RalsatraMessage msg = new RalsatraMessage(Properties.EventAggregatorEventBase_Subscribe_LogMsg,  
-					action.Target.GetType().FullName, GetType().Name);
+					(action.Target != null ? action.Target.GetType() : action.Method.DeclaringType).FullName, GetType().Name);
                 Logger.Log(LogLevelForSubscription, RalsatraLogCategory.UseCase, msg);
 			}
 			// The duplicate check runs regardless of LogLevelForSubscription, so the duplicate is
@@ -97,7 +96,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Events
 			if (Logger != null && Contains(action))
 			{
 				RalsatraMessage msg = new RalsatraMessage(Properties.EventAggregatorEventBase_DuplicateSubscribe_LogMsg,  
-					action.Target.GetType().FullName, GetType().Name);
+					(action.Target != null ? action.Target.GetType() : action.Method.DeclaringType).FullName, GetType().Name);
                 Logger.Log(LogLevelForSubscription, RalsatraLogCategory.UseCase, msg);
 			}
 				
@@ -116,7 +115,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Events
 			if (Logger != null && LogLevelForSubscription != RalsatraLogLevel.None)
 			{
 				RalsatraMessage msg = new RalsatraMessage(Properties.EventAggregatorEventBase_Unsubscribe_LogMsg,  
-					subscriber.Target.GetType().FullName, GetType().Name);
+					(subscriber.Target != null ? subscriber.Target.GetType() : subscriber.Method.DeclaringType).FullName, GetType().Name);
 				Logger.Log(LogLevelForSubscription, RalsatraLogCategory.UseCase, msg);
 			}
 			base.Unsubscribe(subscriber);
@@ -160,7 +159,8 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Events
 					// The cast assumes every stored subscription derives from
 					// EventSubscription<TPayload>, which holds for all subscriptions created by
 					// Subscribe above.
-					name = ((EventSubscription<TPayload>)subscriptionFound).Action.Target.GetType().FullName;
+					Action<TPayload> action = ((EventSubscription<TPayload>)subscriptionFound).Action;
+					name = (action.Target != null ? action.Target.GetType() : action.Method.DeclaringType).FullName;
 				}
 			}
 			return name;

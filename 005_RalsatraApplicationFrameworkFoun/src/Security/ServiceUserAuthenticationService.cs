@@ -69,7 +69,9 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Security
                 // container holds now is always the one used.
                 var signer = this.container.Resolve<ITalritroSignerService>();
                 // The signature is checked before the file is parsed, so an unsigned or altered
-                // file is never read and gives TalritroSignatureFailed instead.
+                // file is never read and gives TalritroSignatureFailed instead. The file stays open
+                // with only reading shared until it is parsed, so it cannot change in between.
+                using (new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 if (signer.VerifySignature(fileName))
                 {
                     var loginData = this.ReadFile(fileName);
@@ -115,6 +117,16 @@ namespace Ralsatra.ApplicationFramework.Foundation.Composite.Security
             catch (InvalidXMLDataException)
             {
                 authenticationResult = new AuthenticationResult(AuthenticationStatus.InvalidXMLDataError);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // The file is opened above before the signer reads it, so a refused open is
+                // reported as the signer and ReadFile report it.
+                authenticationResult = new AuthenticationResult(AuthenticationStatus.RalsatraServiceFileUnauthorizedError);
+            }
+            catch (NotSupportedException)
+            {
+                authenticationResult = new AuthenticationResult(AuthenticationStatus.RalsatraServiceFileUnauthorizedError);
             }
             catch (Exception)
             {

@@ -102,11 +102,12 @@ namespace Ralsatra.ApplicationFramework.NH.Persistence
         {
             // Each entry removes at most one matching element, so a value present twice in the bag
             // must be listed twice to remove both.
+            bool removed = false;
             foreach (T item in items)
             {
-                this.Remove(item);
+                removed |= this.Remove(item);
             }
-            return true;
+            return removed;
         }
 
         /// <summary>

@@ -101,12 +101,12 @@ namespace Ralsatra.ApplicationFramework.NH.Persistence
         /// <param name="items">The items to be removed.</param>
         public bool RemoveRange(IEnumerable<T> items)
         {
-            bool removed = true;
+            bool removed = false;
             // Each entry removes at most the first matching element; items not present leave the
             // list unchanged.
             foreach (T item in items)
             {
-                this.Remove(item);
+                removed |= this.Remove(item);
             }
             return removed;
         }

@@ -113,14 +113,14 @@ namespace Ralsatra.ApplicationFramework.NH.Persistence {
 						var sbm = new RalsatraMessage(Resources.TechnicalMessages.MessageKeys.UnbindSession_LogMessage, Thread.CurrentThread.ManagedThreadId);
 						logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UnitOfWork, sbm);
 
-						// Unbinding and SessionTerminated happen only when the session is still
-						// open.
+						// SessionTerminated happens only when the session is still open.
 						CurrentSessionContext.Unbind(sessionFactory);
 						if (SessionTerminated != null)
 							SessionTerminated(this, new SessionLifetimeEventArgs(session));
 					} else {
 						var sbm = new RalsatraMessage(Resources.TechnicalMessages.MessageKeys.UnbindSession_SessionAlreadyClosed_LogMessage, Thread.CurrentThread.ManagedThreadId);
 						logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UnitOfWork, sbm);
+						CurrentSessionContext.Unbind(sessionFactory);
 					}
 					// Disposed in both branches once the count reaches zero.
 					session.Dispose();

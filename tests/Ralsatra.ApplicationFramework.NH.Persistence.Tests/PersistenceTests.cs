@@ -109,6 +109,17 @@ namespace Ralsatra.ApplicationFramework.NH.Persistence.Tests
         }
 
         [Fact]
+        public void AUnitOfWorkWhoseSessionWasClosedLetsTheNextOneStart()
+        {
+            using (factory.Create())
+            {
+                helper.SessionFactory.GetCurrentSession().Close();
+            }
+
+            Assert.NotEqual(0, Save(new Order { Name = "after a closed session" }));
+        }
+
+        [Fact]
         public void RollbackDiscardsTheSavedEntity()
         {
             using (var unitOfWork = factory.Create())

@@ -173,9 +173,9 @@ namespace Ralsatra.ApplicationFramework.NH.Persistence.Utils
 
     private Server GetServer()
     {
-      // The plain substring test only matches that exact spelling; any other form of the keyword
-      // falls through to SQL login with user ID and password.
-      if (this.connectionString.Contains("Integrated Security"))
+      // The builder recognises any spelling or synonym of the keyword; without integrated security
+      // the server is reached by SQL login with user ID and password.
+      if (new SqlConnectionStringBuilder(this.ConnectionString).IntegratedSecurity)
       {
         return new Server(this.ServerName);
       }

@@ -58,8 +58,24 @@ namespace Ralsatra.ApplicationFramework.Presentation.Commands
         /// </summary>
         public event EventHandler CanExecuteChanged
         {
-            add { _canExecuteChanged += value; }
-            remove { _canExecuteChanged -= value; }
+            add
+            {
+                _canExecuteChanged += value;
+                ICommand command = Command;
+                if (command != null)
+                {
+                    command.CanExecuteChanged += value;
+                }
+            }
+            remove
+            {
+                _canExecuteChanged -= value;
+                ICommand command = Command;
+                if (command != null)
+                {
+                    command.CanExecuteChanged -= value;
+                }
+            }
         }
 
         #endregion Events
@@ -91,8 +107,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Commands
 
         /// <summary>
         /// Moves the forwarded handlers from the old command to the new one. A handler that
-        /// subscribes after Command is set is not attached to the current target; it is picked up
-        /// only on the next change of Command.
+        /// subscribes after Command is set is attached to the current target when it subscribes.
         /// </summary>
         private static void OnCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

@@ -232,11 +232,12 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs
         {
             // A null message throws here, before any property changes or the dialog is shown.
             this.BodyText = message.ToStringUIWithId();
-            // Confirmation dialogs show a cancel button. This overload leaves
-            // ConfirmationDialogType at whatever the previous call set.
+            // Confirmation dialogs show a cancel button. This overload resets
+            // ConfirmationDialogType to its initial value.
             this.CaptionText = caption;
             this.IsCancelButtonVisible = true;
             this.DialogType = DialogType.ConfirmationDialog;
+            this.ConfirmationDialogType = default(ConfirmationDialogType);
 
             return ShowModal();
         }

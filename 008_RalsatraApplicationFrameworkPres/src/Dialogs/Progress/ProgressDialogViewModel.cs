@@ -65,12 +65,12 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress
             }
             set
             {
-                // The notification raised here names "TimeRemaining", not this property, so a
-                // binding to EstimatedTimeRemaining is not refreshed by this setter.
+                // The notification raised here names this property, so a binding to
+                // EstimatedTimeRemaining is refreshed by this setter.
                 if (estimatedTimeRemaining != value)
                 {
                     estimatedTimeRemaining = value;
-                    OnPropertyChanged("TimeRemaining");
+                    OnPropertyChanged("EstimatedTimeRemaining");
                 }
             }
         }
@@ -100,9 +100,9 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress
         /// <param name="newEstimatedTimeRemaining">The new estimatedTimeRemaining value.</param>
         public void UpdateEstimatedTimeRemaining(TimeSpan newEstimatedTimeRemaining)
         {
-            // Writes the field directly, so no property change is raised at all; the UI keeps the
-            // previous value until something else notifies.
-            estimatedTimeRemaining = newEstimatedTimeRemaining;
+            // Goes through the setter so a changed value raises "EstimatedTimeRemaining" and the
+            // UI shows the new value.
+            EstimatedTimeRemaining = newEstimatedTimeRemaining;
         }
 
         /// <summary>

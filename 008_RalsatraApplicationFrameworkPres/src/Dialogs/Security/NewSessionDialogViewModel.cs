@@ -324,7 +324,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 
         /// <summary>
         /// Runs only on an OK result. The session is started again with the new password and the
-        /// response is not inspected. The audit user name comes from the session's current user
+        /// rest runs only when the response is authenticated. The audit user name comes from the session's current user
         /// rather than from what was typed.
         /// </summary>
         private void ChangePasswordDialog_Closed(object sender, EventArgs e)
@@ -334,7 +334,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
             if (dialog.DialogResult == MessageBoxResult.OK)
             {
                 ISessionController sessionController = Container.Resolve<ISessionController>();
-                sessionController.StartNewSession(SelectedApplicationMode, UserName, new Foundation.Utility.Wrappers.PasswordWrapper(dialog.NewPassword));
+                LastAuthenticationResponse = sessionController.StartNewSession(SelectedApplicationMode, UserName, new Foundation.Utility.Wrappers.PasswordWrapper(dialog.NewPassword));
+                if (LastAuthenticationResponse.Status != AuthenticationStatus.Authenticated)
+                {
+                    return;
+                }
 
                 string userName = sessionController.CurrentSession.CurrentUser.UserName;
                 IAuditTrailLogger auditTrailLogger = Container.Resolve<IAuditTrailLogger>();

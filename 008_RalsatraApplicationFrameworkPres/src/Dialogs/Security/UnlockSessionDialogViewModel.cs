@@ -182,8 +182,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
         }
 
         /// <summary>
-        /// Runs only on an OK result. The unlock is retried with the new password, success is
-        /// logged and the dialog closes without checking the second response.
+        /// Runs only on an OK result. The unlock is retried with the new password; success is
+        /// logged and the dialog closes only when that second unlock is authenticated.
         /// </summary>
         private void ChangePWDialog_Closed(object sender, EventArgs e)
         {
@@ -191,7 +191,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 
             if (dialog.DialogResult == MessageBoxResult.OK)
             {
-                SessionController.UnlockSession(UserName, new Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers.PasswordWrapper(dialog.NewPassword));
+                LastAuthenticationResponse = SessionController.UnlockSession(UserName, new Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers.PasswordWrapper(dialog.NewPassword));
+                if (LastAuthenticationResponse.Status != AuthenticationStatus.Authenticated)
+                {
+                    return;
+                }
 
                 // Audit trail message
                 IAuditTrailLogger auditTrailLogger = Container.Resolve<IAuditTrailLogger>();

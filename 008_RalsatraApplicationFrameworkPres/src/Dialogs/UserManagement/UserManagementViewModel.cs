@@ -252,6 +252,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                     // one.
                     var oTask = new Task(() =>
                     {
+                        try
+                        {
                         var userList = new List<UserManagementTO>();
                         foreach (UserInfo ur in this.userMgmtService.AllUsers)
                         {
@@ -290,11 +292,15 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                         }
 
                         // Assigning from the background thread raises PropertyChanged off the UI
-                        // thread. The gate flags are reset only after this assignment, so if the
-                        // task throws they stay false and later loads are blocked.
+                        // thread. The gate is reopened in the finally block, so a failed load does
+                        // not block later loads.
                         this.UserManagementTOList = new RalsatraObservableCollection<UserManagementTO>(userList);
                         this.UserListLoaded = true;
-                        this.UserRefreshFetched = true;
+                        }
+                        finally
+                        {
+                            this.UserRefreshFetched = true;
+                        }
                     });
                     oTask.Start();
                 }
@@ -409,7 +415,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
             var session = sessionController.CurrentSession;
 
             // An account cannot delete itself. The match on user name is exact and case-sensitive.
-            // This line expects SelectedUser to be set when the command runs.
+            // With no user selected the command does nothing.
+            if (this.SelectedUser == null)
+            {
+                return;
+            }
             if (session.CurrentUser.UserName.Equals(this.SelectedUser.UserName))
             {
                 var snackbarService = this.Container.Resolve<IInformationDialogViewModel>();

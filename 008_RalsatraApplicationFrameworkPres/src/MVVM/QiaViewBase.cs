@@ -113,7 +113,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                 ContextHelp.GetGlobalContext(view),
                 ContextHelp.GetTopic(view));
 
-            ((ViewModelBase)this.DataContext).HelpCommand.Execute(commandParameter);
+            ViewModelBase viewModelBase = this.viewModel as ViewModelBase;
+            if (viewModelBase != null)
+            {
+                viewModelBase.HelpCommand.Execute(commandParameter);
+            }
         }
 
         /// <summary>

@@ -137,6 +137,23 @@ namespace Ralsatra.ApplicationFramework.Presentation.Tests
             Assert.False(manager.CanRedo());
         }
 
+        [Fact]
+        public void ANewActionAfterAnUndoDiscardsTheRedoItems()
+        {
+            TestEnvironment.CreateContainer();
+            var state = new List<int> { 0 };
+            var manager = new UndoManager(new EventAggregator(), 10);
+            manager.AddUndoItem(Change(state, 1));
+            manager.AddUndoItem(Change(state, 2));
+            manager.Undo();
+
+            manager.AddUndoItem(Change(state, 5));
+
+            Assert.False(manager.CanRedo());
+            manager.Undo();
+            Assert.Equal(1, state[0]);
+        }
+
         private class InvalidatingItem : UndoItem
         {
             private readonly IUndoManager manager;

@@ -117,8 +117,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Undo
             }
             else
             {
-                // A new action does not clear the redo stack, so earlier redo items remain
-                // available.
+                // A new action clears the redo stack, so earlier redo items are discarded.
+                redoStack.Clear();
                 undoStack.Push(undoItem);
                 this.SendUndoStateChangedEvent();
             }
@@ -130,7 +130,9 @@ namespace Ralsatra.ApplicationFramework.Presentation.Undo
         public void CommitCompositeUndoItem()
         {
             // Called with no open composite this pushes null onto the undo stack; callers must
-            // start a composite first.
+            // start a composite first. A committed composite is a new action, so it clears the
+            // redo stack as well.
+            redoStack.Clear();
             undoStack.Push((IUndoItem)currentCompositeUndoItem);
             currentCompositeUndoItem = null;
             this.SendUndoStateChangedEvent();

@@ -68,9 +68,13 @@ namespace Ralsatra.ApplicationFramework.Presentation.Utility
         {
             if (registeredCallbacks.ContainsKey(dataGridControl))
             {
-                // Removes one matching callback; the grid's entry remains even after its list
+                // Removes one matching callback; the grid's entry is dropped once its list
                 // becomes empty.
                 registeredCallbacks[dataGridControl].Remove(callback);
+                if (registeredCallbacks[dataGridControl].Count == 0)
+                {
+                    registeredCallbacks.Remove(dataGridControl);
+                }
             }
         }
     }

@@ -172,18 +172,18 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Utility
         private void ObservedSourceObject_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // The exception is thrown inside the source's event raise, so it surfaces in the code
-            // that changed the property, and nothing is counted. A null PropertyName makes
-            // ContainsKey throw ArgumentNullException in either mode.
+            // that changed the property, and nothing is counted. A null PropertyName matches no
+            // expectation.
             if (this.validationBehavior == PropertyChangedValidatorValidationBehavior.Strict)
             {
-                if (!this.propertyNameToExpectation.ContainsKey(e.PropertyName))
+                if (e.PropertyName == null || !this.propertyNameToExpectation.ContainsKey(e.PropertyName))
                 {
                     throw new PropertyChangedValidatorException(new RalsatraMessage(MessageKeys.PropertyChangedValidator_UnexpectedChangeOfPropertyException, e.PropertyName).ToString(CultureInfo.InvariantCulture));
                 }
             }
 
             // In loose mode, changes to properties nobody expected are ignored.
-            if (this.propertyNameToExpectation.ContainsKey(e.PropertyName))
+            if (e.PropertyName != null && this.propertyNameToExpectation.ContainsKey(e.PropertyName))
             {
                 this.propertyNameToExpectation[e.PropertyName].ActualCount += 1;
             }

@@ -284,8 +284,8 @@ namespace Ralsatra.Theme.AttachedBehaviors
         [SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "This method performs the task of finding the correct SelectionCellRange.")]
         public SelectionCellRange GetLastSelectionCellRange()
         {
-            // A default range is returned when SelectedCellRanges is null. Callers treat Length 0
-            // as no selection.
+            // A default range is returned when SelectedCellRanges is null or empty. Callers treat
+            // Length 0 as no selection.
             SelectionCellRange selectionCellRange = new SelectionCellRange();
             if (this.AssociatedObject.SelectedCellRanges != null)
             {
@@ -310,7 +310,7 @@ namespace Ralsatra.Theme.AttachedBehaviors
                     // Otherwise the most recently added range is the one that counts.
                     selectionCellRange = this.AssociatedObject.SelectedCellRanges[this.AssociatedObject.SelectedCellRanges.Count - 1];
                 }
-                else
+                else if (this.AssociatedObject.SelectedCellRanges.Count > 0)
                 {
                     selectionCellRange = this.AssociatedObject.SelectedCellRanges[0];
                 }

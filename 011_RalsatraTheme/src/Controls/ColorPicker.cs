@@ -120,6 +120,8 @@ namespace Ralsatra.Theme.Controls
         {
             // Handlers are attached on every open and removed by whichever of the two fires first,
             // so only one of them runs per opening.
+            palette.SelectionChanged -= new SelectionChangedEventHandler(Palette_SelectedColorChanged);
+            palette.SelectionMaintained -= new RoutedEventHandler(Palette_SelectionMaintained);
             palette.SelectionChanged += new SelectionChangedEventHandler(Palette_SelectedColorChanged);
             palette.SelectionMaintained += new RoutedEventHandler(Palette_SelectionMaintained);
         }

@@ -22,7 +22,7 @@ namespace Ralsatra.Theme.Controls
                 typeof(FormattedTextElement),
                 new FrameworkPropertyMetadata(
                     null,
-                    FrameworkPropertyMetadataOptions.AffectsRender,
+                    FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsRender,
                     new PropertyChangedCallback(OnTextChanged)));
 
         /// <summary>

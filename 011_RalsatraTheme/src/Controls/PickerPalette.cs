@@ -48,7 +48,7 @@ namespace Ralsatra.Theme.Controls
                 var selected = (FrameworkElement)ItemContainerGenerator.ContainerFromItem(SelectedItem);
                 // Checked during the preview phase, before the click is handled by the list
                 // itself.
-                if (selected.IsMouseOver)
+                if (selected != null && selected.IsMouseOver)
                 {
                     OnSelectionMaintained();
                 }

@@ -63,14 +63,17 @@ namespace Ralsatra.Theme.Controls
 
             if (dataView != null)
             {
-                // Clearing first keeps exactly one sort description active, so a re-sort never
+                // Clearing first keeps at most one sort description active, so a re-sort never
                 // stacks behind an older one.
                 dataView.SortDescriptions.Clear();
 #pragma warning disable 618
                 var sd = new SortDescription(sortBy, direction);
 #pragma warning restore 618
 
-                dataView.SortDescriptions.Add(sd);
+                if (!string.IsNullOrEmpty(sortBy))
+                {
+                    dataView.SortDescriptions.Add(sd);
+                }
                 // Refresh makes the view reorder its items now.
                 dataView.Refresh();
             }

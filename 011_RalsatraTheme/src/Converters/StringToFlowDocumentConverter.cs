@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Documents;
@@ -72,7 +73,7 @@ namespace Ralsatra.Theme.Converters
             try
             {
                 // A bare ampersand is not allowed in XML and would make Parse throw.
-                richText = richText.Replace("&", "&amp;");
+                richText = Regex.Replace(richText, "&(?!(?:amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;");
 
                 xamlDocument = XDocument.Parse(richText, LoadOptions.PreserveWhitespace);
 
@@ -101,7 +102,7 @@ namespace Ralsatra.Theme.Converters
 
             if (isSimpleString)
             {
-                richText = originalString;
+                richText = originalString ?? string.Empty;
 
                 var document = new XDocument();
                 // CDATA keeps characters such as < and & literal inside the paragraph instead of
@@ -120,6 +121,7 @@ namespace Ralsatra.Theme.Converters
             }
             catch (XamlParseException)
             {
+                stream.Position = 0;
                 flowDocumentXaml.Load(stream, DataFormats.Text);
             }
             finally

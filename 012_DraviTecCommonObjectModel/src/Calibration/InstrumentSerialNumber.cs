@@ -38,7 +38,7 @@ namespace DraviTec.Common.ObjectModel.Calibration
         public Int32 Id { get; set; }
 
         /// <summary>
-        /// ShouldSerializeIsDravitec emits this flag only when it is false. Where the flag is
+        /// ShouldSerializeIsDravitec emits this flag only when it is true. Where the flag is
         /// missing, a reader falls back to the default false. Serializers that use the
         /// ShouldSerialize pattern, such as XmlSerializer or Json.NET, honor it;
         /// DataContractSerializer ignores it.
@@ -213,9 +213,8 @@ namespace DraviTec.Common.ObjectModel.Calibration
         [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Dravitec", Justification = "Needed.")]
         public Boolean ShouldSerializeIsDravitec()
         {
-            // The flag suppresses itself. It is written only when false, so output never carries a
-            // true value.
-            return !this.IsDravitec;
+            // The flag is written only when true. A missing flag reads back as the default false.
+            return this.IsDravitec;
         }
 
         /// <summary>

@@ -105,9 +105,9 @@ namespace DraviTec.Common.ObjectModel.Labware
             set {
                 // The comparison uses the untrimmed value while the stored value is trimmed.
                 // Setting " X" over "X" therefore stores "X" again and still raises a
-                // notification. A null value throws NullReferenceException on Trim.
+                // notification. A null value is stored as null.
                 if (name != value) {
-                    name = value.Trim();
+                    name = value == null ? null : value.Trim();
                     OnPropertyChanged("Name");
                 }
             }
@@ -126,9 +126,9 @@ namespace DraviTec.Common.ObjectModel.Labware
             }
             set {
                 // Same trimming rule as Name: the stored value is trimmed after the untrimmed
-                // comparison, and null throws.
+                // comparison, and null is stored as null.
                 if (partNumber != value) {
-                    partNumber = value.Trim();
+                    partNumber = value == null ? null : value.Trim();
                     OnPropertyChanged("PartNumber");
                 }
             }
@@ -148,7 +148,7 @@ namespace DraviTec.Common.ObjectModel.Labware
                 // Same trimming rule as Name; leading and trailing whitespace is removed before
                 // storing.
                 if (instrumentName != value) {
-                    instrumentName = value.Trim();
+                    instrumentName = value == null ? null : value.Trim();
                     OnPropertyChanged("InstrumentName");
                 }
             }

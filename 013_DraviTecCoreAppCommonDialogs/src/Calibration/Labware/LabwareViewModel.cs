@@ -963,9 +963,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Calibration.Labware
             for (int i = 0; i < this.calibrationWorkList.Count; i++)
             {
                 if (this.calibrationWorkList[i].LabwareID.Equals(args.LabwareID) &&  
-                 this.calibrationWorkList[i].SocketPosition.Equals(args.CalibrateWorkTablePosition))
+                 this.calibrationWorkList[i].SocketPosition.Equals(args.CalibrateWorkTablePosition) &&
+                 string.Equals(this.calibrationWorkList[i].AdapterID, args.AdapterID))
                 {
                     this.calibrationWorkList.RemoveAt(i);
+                    break;
                 }
             }
             this.ReevaluateCommandsCanExecute();

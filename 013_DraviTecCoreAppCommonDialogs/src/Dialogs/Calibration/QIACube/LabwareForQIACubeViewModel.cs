@@ -961,12 +961,13 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                         qiaMsg);
 
             this.CalibrationWorkTableTO.Remove(args);
-            // Pick entries are matched on labware ID and position only, not on adapter.
+            // The pick entry of the deleted row is matched on labware ID, position and adapter.
             for (int index = 0; index < this.calibrationWorkListCollection.Count; index++)
             {
-                if (this.calibrationWorkListCollection[index].LabwareID.Equals(args.LabwareID) && this.calibrationWorkListCollection[index].SocketPosition.Equals(args.CalibrateWorkTablePosition))
+                if (this.calibrationWorkListCollection[index].LabwareID.Equals(args.LabwareID) && this.calibrationWorkListCollection[index].SocketPosition.Equals(args.CalibrateWorkTablePosition) && string.Equals(this.calibrationWorkListCollection[index].AdapterID, args.AdapterID))
                 {
                     this.calibrationWorkListCollection.RemoveAt(index);
+                    break;
                 }
             }
 

@@ -300,7 +300,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
 									if (!pos.IsTipAvailable)
 									{
 										pos.IsTipAvailable = true;
-										var selectedWellPosition = TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.Column && w.PositionY == pos.Row).FirstOrDefault();
+										var selectedWellPosition = TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.PositionX && w.PositionY == pos.PositionY).FirstOrDefault();
 										// If no summary entry matches, only the rack position, the
 										// cell legend and the count change.
 										if (selectedWellPosition != null)
@@ -365,7 +365,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
 									if (pos.IsTipAvailable)
 									{
 										pos.IsTipAvailable = false;
-										var selectedWellPosition = TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.Column && w.PositionY == pos.Row).FirstOrDefault();
+										var selectedWellPosition = TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.PositionX && w.PositionY == pos.PositionY).FirstOrDefault();
 										if (selectedWellPosition != null)
 										{
 											selectedWellPosition.IsTipAvailable = false;
@@ -489,7 +489,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
 									if (pos.IsTipAvailable)
 									{
 										pos.IsTipAvailable = false;
-										var selectedWellPosition = TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.Column && w.PositionY == pos.Row).FirstOrDefault();
+										var selectedWellPosition = TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.PositionX && w.PositionY == pos.PositionY).FirstOrDefault();
 										if (selectedWellPosition != null)
 										{
 											selectedWellPosition.IsTipAvailable = false;

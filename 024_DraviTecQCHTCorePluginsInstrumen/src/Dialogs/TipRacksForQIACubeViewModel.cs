@@ -959,10 +959,6 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                     // values.
                     coreEngineInstrumentConfigurationProxy.SaveOrUpdateTipRackCalibration(selectedSocketName,
                         TipRackInformation.TipRackId, userName);
-                    // Publishing ShowBusyDialogEvent closes the busy dialog through
-                    // ShowBusyDialog, which is subscribed only while the page is active. After a
-                    // caught exception it is not published.
-                    eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
                 catch (EndpointNotFoundException endpointNotFoundException)
                 {
@@ -980,6 +976,10 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                 {
                     CloseConnection(coreEngineInstrumentConfigurationProxy);
                     eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Unsubscribe(ShowMessage);
+                    // Publishing ShowBusyDialogEvent closes the busy dialog through
+                    // ShowBusyDialog, which is subscribed only while the page is active, after
+                    // success or a caught exception alike.
+                    eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
             });
 
@@ -1067,7 +1067,6 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                 try
                 {
                     coreEngineInstrumentConfigurationProxy.TestTipPickup(selectedSocketName, TipRackInformation.TipRackId);
-                    eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
                 catch (EndpointNotFoundException endpointNotFoundException)
                 {
@@ -1085,6 +1084,7 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                 {
                     CloseConnection(coreEngineInstrumentConfigurationProxy);
                     eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Unsubscribe(ShowMessage);
+                    eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
             });
         }
@@ -1275,7 +1275,6 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                         };
                         coreEngineInstrumentConfigurationProxy.UpdateWorkTableWithSocket(requiredSockets);
                         coreEngineCalibrationProxy.MoveToSocket(selectedSocketName);
-                        eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
 
                     }
                     catch (EndpointNotFoundException endpointNotFoundException)
@@ -1296,6 +1295,7 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                         CloseConnection(coreEngineRobotProxy);
                         CloseConnection(coreEngineCalibrationProxy);
                         eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Unsubscribe(ShowMessage);
+                        eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                 });
                 // Runs right after the task is queued, not when the move completes.

@@ -804,9 +804,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
             var coreEngineInstrumentConfigurationProxy = this.Container.Resolve<ICoreEngineCalibrationProxy>();
             this.busyDialogViewModel.Show(Resources.Messages.Move_Confirmation_msg);
 
-            // The service call runs off the UI thread. On success, publishing ShowBusyDialogEvent
-            // lets ShowBusyDialog close the busy dialog. The three caught exception types are only
-            // logged.
+            // The service call runs off the UI thread. Publishing ShowBusyDialogEvent in finally
+            // lets ShowBusyDialog close the busy dialog after success or a caught failure. The three
+            // caught exception types are only logged.
             Task.Factory.StartNew(() =>
             {
                 try
@@ -814,7 +814,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                     // This needs TipRackInformation to be set, which happens only after
                     // GetTipRackDetails has succeeded for this socket.
                     coreEngineInstrumentConfigurationProxy.SaveOrUpdateTipRackCalibration(this.tipRackSocketName, this.TipRackInformation.TipRackId, userName);
-                    this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
                 catch (EndpointNotFoundException ex)
                 {
@@ -832,6 +831,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                 {
                     this.CloseConnection(coreEngineInstrumentConfigurationProxy);
                     this.eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Unsubscribe(this.ShowMessage);
+                    this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
             });
 
@@ -902,7 +902,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                 try
                 {
                     coreEngineInstrumentConfigurationProxy.TestTipPickup(this.tipRackSocketName, this.TipRackInformation.TipRackId);
-                    this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
                 catch (EndpointNotFoundException ex)
                 {
@@ -920,6 +919,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                 {
                     this.CloseConnection(coreEngineInstrumentConfigurationProxy);
                     this.eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Unsubscribe(this.ShowMessage);
+                    this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
             });
         }
@@ -1072,8 +1072,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
 
                         coreEngineRobotAccessProxy.EjectTip(true);
                         coreEngineCalibration.MoveToSocket(this.tipRackSocketName);
-
-                        this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                     catch (EndpointNotFoundException ex)
                     {
@@ -1095,6 +1093,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                         this.CloseConnection(coreEngineInstrumentConfigurationProxy);
                         this.CloseConnection(coreEngineRobotAccessProxy);
                         this.CloseConnection(coreEngineCalibration);
+                        this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                 });
 

@@ -1133,7 +1133,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             double tipCapacity = 200;
             ICoreEngineRobotAccessProxy coreEngineInstrumentConfigurationProxy = this.Container.Resolve<ICoreEngineRobotAccessProxy>();            
             // The busy dialog opens before the worker starts. It closes when ShowBusyDialogEvent
-            // is published after the tip is fetched.
+            // is published once the tip request has returned or failed.
             this.busyDialog.Show(DraviTec.CoreApp.CommonDialogs.Resources.Messages.Move_Confirmation_msg);
 
             Task.Factory.StartNew(() =>
@@ -1142,7 +1142,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     {
                         // get new tip.
                         coreEngineInstrumentConfigurationProxy.GetNewTipOfCapacity(tipCapacity);
-                        this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                     catch (EndpointNotFoundException endpointFindExp)
                     {
@@ -1159,6 +1158,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     finally
                     {
                         this.CloseConnection(coreEngineInstrumentConfigurationProxy);
+                        this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                 });
             // This runs right after the task is queued. CalibrationButtonState is unchanged, so
@@ -1338,8 +1338,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     {
                         this.CloseConnection(coreEngineInstrumentConfigurationProxy);
                         // Publishing in finally closes the busy dialog on success and on every
-                        // caught failure. The tip and calibration operations publish only on
-                        // success.
+                        // caught failure, as the tip and calibration operations do.
                         this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                 });
@@ -1471,10 +1470,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                                                                                             this.SingleCalibrationWorkTableTO.AdapterID != "--Master--" ? this.SingleCalibrationWorkTableTO.AdapterID : string.Empty);
                             }
                         }
-                        // The busy dialog is released only when every step succeeded. On a caught
-                        // failure it closes only through the core engine status or instrument
-                        // status handlers.
-                        this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                     catch (EndpointNotFoundException endpointFindExp)
                     {
@@ -1491,6 +1486,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     finally
                     {
                         this.CloseConnection(coreEngineInstrumentConfigurationProxy);
+                        // The busy dialog is released whether every step succeeded or one failed.
+                        this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                     }
                 });
             // This runs as soon as the task is queued, not when it finishes.

@@ -651,6 +651,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                 this.IsGetNewTipEnable = true;
                 var proxy = this.Container.Resolve<ICoreEngineLabwareManagementProxy>();
                 this.tipRackInformation = proxy.GetTipRackFromDB(this.SingleCalibrationWorkTableTO.LabwareID);
+                this.CloseConnection(proxy);
                 if (this.tipRackInformation != null)
                 {
                     // Every tip position is marked available before the socket is sent to the
@@ -670,6 +671,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                     this.worktableSocket.SocketContent = this.tipRackInformation;
                     var proxy2 = this.Container.Resolve<ICoreEngineRunControlProxy>();
                     proxy2.UpdateWorkTableWithSocket(this.worktableSocket);
+                    this.CloseConnection(proxy2);
                 }
             }
 
@@ -698,6 +700,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                 proxy2.UpdateWorkTableWithSocket(this.worktableSocket);
             }
 
+            this.CloseConnection(proxy2);
             if (this.pipettorPositionViewModel != null && this.pipettorPositionViewModel.CanDeactivate)
             {
                 this.pipettorPositionViewModel.Deactivate();
@@ -799,10 +802,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                                 // instead of testing a pickup.
                                 coreEngineInstrumentConfigurationProxy.GetNewTipOfCapacity(200);
                             }
-
-                            // This closes the progress dialog through ShowBusyDialog. It is
-                            // reached only when the engine call returned without throwing.
-                            this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                         }
                         catch (EndpointNotFoundException exception)
                         {
@@ -818,8 +817,10 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                         }
                         finally
                         {
-                            // The proxy is closed in finally, whether the call returned or threw.
+                            // The proxy is closed and the progress dialog is closed through
+                            // ShowBusyDialog in finally, whether the call returned or threw.
                             this.CloseConnection(coreEngineInstrumentConfigurationProxy);
+                            this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                         }
                     });
             this.ReevaluateCommandsCanExecute();
@@ -1017,10 +1018,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                     {
                         coreEngineRunControlProxy.UpdateWorkTableWithSocket(this.worktableSocket);
                     }
-
-                    // The progress dialog is closed here the same way, reached only after the
-                    // worktable updates and the move have returned.
-                    this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
                 catch (EndpointNotFoundException exception)
                 {
@@ -1037,10 +1034,12 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                 finally
                 {
                     // All three proxies are closed here, including the labware proxy that was used
-                    // before the task started.
+                    // before the task started, and the progress dialog is closed the same way
+                    // whether the move returned or threw.
                     this.CloseConnection(coreEngineInstrumentConfigurationProxy);
                     this.CloseConnection(coreEngineRunControlProxy);
                     this.CloseConnection(coreEngineCalibrationProxy);
+                    this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
                     });
             this.ReevaluateCommandsCanExecute();

@@ -77,6 +77,10 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
             // Subscribed on activate and unsubscribed on deactivate, so the event only closes the
             // busy dialog while the wizard is active.
             _eventAggregator.GetEvent<ShowBusyDialogEvent>().Subscribe(this.ShowBusyDialog);
+            if (!_eventAggregator.GetEvent<StopCalibrationEvent>().Contains(this.StopCalibrationProcess))
+            {
+                _eventAggregator.GetEvent<StopCalibrationEvent>().Subscribe(this.StopCalibrationProcess);
+            }
             base.OnActivate();          
         }
 
@@ -85,8 +89,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
             base.OnPrepare();
 
             // These two subscriptions are removed in OnRelease. StopCalibrationEvent is also
-            // unsubscribed in OnDeactivate, so a stop that arrives while the wizard is inactive is
-            // not handled.
+            // unsubscribed in OnDeactivate and subscribed again in OnActivate, so a stop that
+            // arrives while the wizard is inactive is not handled.
             _eventAggregator.GetEvent<StopCalibrationEvent>().Subscribe(this.StopCalibrationProcess);
             _eventAggregator.GetEvent<InstrumentStatusEvent>().Subscribe(this.OnInstrumnetStateChange);           
             
@@ -718,8 +722,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
         /// <summary>
         /// Shows the busy dialog, then ejects the tip and moves the arm. On success, the published
         /// ShowBusyDialogEvent is handled by ShowBusyDialog, which closes that dialog. The listed
-        /// WCF failures are logged and swallowed, and other exceptions propagate. The proxy is
-        /// closed in every case.
+        /// WCF failures are logged and swallowed, and other exceptions propagate. The proxy and
+        /// the busy dialog are closed in every case.
         /// </summary>
         private void EjectAndMoveTORestPosition()
         {
@@ -750,6 +754,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                 // The as cast yields null for a proxy that is not an ICommunicationObject, and
                 // CloseConnection then does nothing.
                 this.CloseConnection(coreEngineRobotAccessProxy as ICommunicationObject);
+                this.ShowBusyDialog(null);
             }
         }
 

@@ -727,9 +727,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                 }
             }
 
-            // This is captured after the page walk, so it holds the number of valid Z pages. It is
+            // This is captured after the page walk, so it holds the number of valid XY pages. It is
             // the count the removal event receives.
-            int tmpDisplayXYCountToRemove = zCalibratedCount;
+            int tmpDisplayXYCountToRemove = xyCalibratedCount;
             // Items are reported and the arm is parked only when an XY or Z calibration page is
             // showing. Closing from any other page just closes the wizard.
             if ((CurrentPage.StepLabel == Resources.Labels.Calibration_ZCalibrationViewModel_StepMarker_lbl)| (CurrentPage.StepLabel == Resources.Labels.Calibration_XYCalibrationViewModel_StepMarker_lbl))
@@ -937,7 +937,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
         /// <param name="args">The arg.</param>
         private void CheckCoreEngineServiceAvailable(CoreEngineStatusCheckEventArgs args)
         {
-            if (args.IsCoreEngineRunning)
+            if (!args.IsCoreEngineRunning)
             {
                 DisableCalibrationView = true;
             }

@@ -810,7 +810,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
         /// </summary>
         private void CheckCoreEngineServiceAvailable(CoreEngineStatusCheckEventArgs args)
         {
-            if (args.IsCoreEngineRunning)
+            if (!args.IsCoreEngineRunning)
             {
                 this.DisableCalibrationView = true;
             }

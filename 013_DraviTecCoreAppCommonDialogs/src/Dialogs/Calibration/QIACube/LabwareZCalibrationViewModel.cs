@@ -1233,7 +1233,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             // True is published before the background save starts, whatever its outcome.
             this.eventAggregator.GetEvent<PerformCalibrationChangedEvent>().Publish(new PerformCalibrationChangedEventArgs(true));
             CalibrationUnsavedData.IsUnsavedData = false;
-            // This is set before the background save runs and stays true even if the save fails
+            bool calibrationExisted = this.IsCalibrationExist;
+            // This is set before the background save runs and is restored if the save fails
             // with a caught communication error.
             this.IsCalibrationExist = true;
             // The user name is read on the calling thread and captured for the worker task.
@@ -1325,14 +1326,17 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     catch (EndpointNotFoundException endpointFindExp)
                     {
                         this.GetLogger().Log(RalsatraLogCategory.Event, endpointFindExp);
+                        this.RestoreStateAfterFailedSave(calibrationExisted);
                     }
                     catch (CommunicationException communicationExp)
                     {
                         this.GetLogger().Log(RalsatraLogCategory.Event, communicationExp);
+                        this.RestoreStateAfterFailedSave(calibrationExisted);
                     }
                     catch (System.TimeoutException timeoutExpe)
                     {
                         this.GetLogger().Log(RalsatraLogCategory.Event, timeoutExpe);
+                        this.RestoreStateAfterFailedSave(calibrationExisted);
                     }
                     finally
                     {
@@ -1355,6 +1359,18 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
         private bool OnSaveZPositionCanExecute(EmptyCommandArgument args)
         {
             return this.CalibrationButtonState;
+        }
+
+        /// <summary>
+        /// Restores the page state when the Z position could not be saved.
+        /// </summary>
+        /// <param name="calibrationExisted">Whether a saved calibration existed before the save.</param>
+        private void RestoreStateAfterFailedSave(bool calibrationExisted)
+        {
+            CalibrationUnsavedData.IsUnsavedData = true;
+            this.IsCalibrationExist = calibrationExisted;
+            this.IsPageValid = calibrationExisted;
+            this.eventAggregator.GetEvent<PerformCalibrationChangedEvent>().Publish(new PerformCalibrationChangedEventArgs(calibrationExisted));
         }
         #endregion
 

@@ -329,6 +329,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             ICoreEngineRunControlProxy runControlProxy = this.Container.Resolve<ICoreEngineRunControlProxy>();
             try 
             { 
+                updateWorktab.Clear();
                 foreach (SocketTO socket in this.WorktableTO.Sockets)
                 {
                     // Only loaded sockets whose tips were changed on this page have an entry in

@@ -486,7 +486,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                                 if (wellControl.WellName == pos.Label && pos.IsTipAvailable == false)
                                 {
                                     pos.IsTipAvailable = true;
-                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.Column && w.PositionY == pos.Row).FirstOrDefault();
+                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.PositionX && w.PositionY == pos.PositionY).FirstOrDefault();
 
                                     if (well != null)
                                     {
@@ -555,7 +555,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                                 if (wellControl.WellName == pos.Label && pos.IsTipAvailable == true)
                                 {
                                     pos.IsTipAvailable = false;
-                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.Column && w.PositionY == pos.Row).FirstOrDefault();
+                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.PositionX && w.PositionY == pos.PositionY).FirstOrDefault();
                                     if (well != null)
                                     {
                                         well.IsTipAvailable = false;
@@ -628,7 +628,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                                 if (wellControl.WellName == pos.Label && pos.IsTipAvailable == false)
                                 {
                                     pos.IsTipAvailable = true;
-                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.Column && w.PositionY == pos.Row).FirstOrDefault();
+                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.PositionX && w.PositionY == pos.PositionY).FirstOrDefault();
                                     if (well != null)
                                     {
                                         well.IsTipAvailable = true;
@@ -729,7 +729,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                                 if (wellControl.WellName == pos.Label && pos.IsTipAvailable == true)
                                 {
                                     pos.IsTipAvailable = false;
-                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.Column && w.PositionY == pos.Row).FirstOrDefault();
+                                    var well = this.TipsList.WellTipRackSummary.SelectMany(t => t.WellPosition).Where(w => w.PositionX == pos.PositionX && w.PositionY == pos.PositionY).FirstOrDefault();
                                     if (well != null)
                                     {
                                         well.IsTipAvailable = false;

@@ -631,13 +631,17 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
                 // values from an earlier save do not remain.
                 this.Volume.VolumeCalibrationValues.Clear();
                 this.Volume.VolumeCalibrationValues.AddRange(this.VolumeTO.VolumeCalibrationValues);
-                // The instrument id and the record id come from the calibration fetched last, so a
-                // save updates that record.
-                this.Volume.CalibratedInstrumentId = this.previousVolumeCalibration.CalibratedInstrumentId;
+                // The instrument id and the record id come from the calibration fetched last, when
+                // there is one, so a save updates that record.
+                if (this.previousVolumeCalibration != null)
+                {
+                    this.Volume.CalibratedInstrumentId = this.previousVolumeCalibration.CalibratedInstrumentId;
+                }
+
                 this.Volume.PipettorHeadId = this.VolumeTO.PipettorHeadId;
 
                 // For update set Id to the existing value, else Id = 0.
-                this.Volume.Id = this.previousVolumeCalibration.Id;
+                this.Volume.Id = this.previousVolumeCalibration != null ? this.previousVolumeCalibration.Id : 0;
 
                 // If this call throws, the lines below do not run. The buttons stay enabled and
                 // the page stays invalid, so the user can retry.

@@ -94,9 +94,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
         /// </param>
         public ExtendedOpenFileDialogViewModel(IUnityContainer container, IDispatcher dispatcher,  IComponentDispatcher componentDispatcher, IRegionManager regionManager) : base(container, dispatcher, componentDispatcher)
         {
-            // The pattern is anchored and matches any string whose first character is "/", "|" or
-            // "\".
-            this.invalidPathRegex = new Regex("^[/|\\\\].*$");
+            // The pattern is anchored and matches any string whose first character is "/" or "|",
+            // or that starts with a single "\" not followed by another "\".
+            this.invalidPathRegex = new Regex("^([/|]|\\\\(?!\\\\)).*$");
             //To create the local commands.
             this.CreateLocalCommands();
             //Overriden to create more meaningful name for the window object in the browser.
@@ -505,9 +505,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
                     uncPathValidationResults.AddResult(new ValidationResult(new RalsatraMessage(MessageKeys.ExtendedFileDialog_EmptyUNCPath_msg), null, PropertyHelper.GetPropertyName<ExtendedOpenFileDialogViewModel>(x => x.EnteredUncPath), string.Empty, null));
                 }
 
-                // The regex matches text that starts with "/", "|" or "\". This means the error is
-                // raised for a leading backslash too, including a well-formed "\\server" path, and
-                // it is raised while typing.
+                // The regex matches text that starts with "/", "|" or a single "\". A well-formed
+                // "\\server" path is not matched, and the check is applied while typing.
                 if (!this.EnteredUncPathEmpty && this.invalidPathRegex.IsMatch(this.EnteredUncPath))
                 {
                   this.IsUncPathValid = false;

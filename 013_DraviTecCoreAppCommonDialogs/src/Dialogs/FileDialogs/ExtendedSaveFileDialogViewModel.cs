@@ -852,12 +852,10 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
             // In case combine path returns rooted path which interferes with setting paths directly from shortcuts and drive entries.
             string currentPath = this.CurrentPath.EndsWith(":", StringComparison.OrdinalIgnoreCase) ? this.CurrentPath + @"\" : this.CurrentPath;
 
-            // The suffix is built from the text after the first '.' in the filter entry, with
-            // trailing '|' trimmed, then prefixed with ".|*". For example, a filter "Text files
-            // (*.txt)|*.txt" splits on '.' to give "txt)|*" as the second part. Trimming '|'
-            // leaves it unchanged, so the suffix becomes ".|*txt)|*". A filter with no '.' makes
-            // the [1] index throw IndexOutOfRangeException.
-            string suffix = ".|*" + this.SelectedFilterEntry.Split(new[] { '.' })[1].TrimEnd(@"|".ToCharArray());
+            // The suffix is the extension of the selected filter entry, for example ".txt" for a
+            // filter "Text files (*.txt)|*.txt". The all-files filter gives no suffix.
+            string filterExtension = this.GetFilterExtension(this.SelectedFilterEntry);
+            string suffix = filterExtension != Constants.FilterListAll ? Path.GetExtension(filterExtension) : string.Empty;
             // The suffix is appended only when EnteredPath does not already end with it. The
             // comparison ignores case.
             string enteredPath = this.EnteredPath.EndsWith(suffix, StringComparison.OrdinalIgnoreCase) ? this.EnteredPath : this.EnteredPath + suffix;
@@ -906,7 +904,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.FileDialogs
                     string currentPath = this.CurrentPath.EndsWith(":", StringComparison.OrdinalIgnoreCase) ? this.CurrentPath + @"\" : this.CurrentPath;
                     // This suffix is derived the same way as in HandleRelativePath, so both places
                     // must change together to stay consistent.
-                    string suffix = ".|*" + this.SelectedFilterEntry.Split(new[] { '.' })[1].TrimEnd(@"|".ToCharArray());
+                    string filterExtension = this.GetFilterExtension(this.SelectedFilterEntry);
+                    string suffix = filterExtension != Constants.FilterListAll ? Path.GetExtension(filterExtension) : string.Empty;
                     string enteredPath = this.EnteredPath.EndsWith(suffix, StringComparison.OrdinalIgnoreCase) ? this.EnteredPath : this.EnteredPath + suffix;
                     string finalPath = Path.Combine(currentPath, enteredPath);
                     // On an existing file the error is shown and the base close is skipped, so the

@@ -1084,7 +1084,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunMessageDialog
 					}
 
 					////update the message parameter to a readable string format to show in the UI
-					statusMessage.Message.MessageParameters[0] = this.endTime.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("DE-de"));
+					statusMessage.Message.MessageParameters[0] = this.endTime.ToString("G", System.Globalization.CultureInfo.CreateSpecificCulture("DE-de"));
 				}
 				else
 				{
@@ -1390,6 +1390,12 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunMessageDialog
 		/// </summary>
 		protected override void OnDeactivate()
 		{
+			if (this.firstEventTimer != null)
+			{
+				this.firstEventTimer.Stop();
+				this.firstEventTimer.Tick -= this.CheckTimer_Tick;
+			}
+
 			base.OnDeactivate();
 		}
 

@@ -481,7 +481,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 
         private void ExecuteSwitchUVLamp(Boolean args)
         {
-            if (ConsoleCompatibility.IsTestInEngine)
+            if (!ConsoleCompatibility.IsTestInEngine)
             {
                 var maintenanceProxy = this.Container.Resolve<ICoreEngineMaintenanceProxy>();
                 try
@@ -527,7 +527,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 
         private void ExecuteSwitchHEPAFilter(Boolean args)
         {
-            if (ConsoleCompatibility.IsTestInEngine)
+            if (!ConsoleCompatibility.IsTestInEngine)
             {
                 var maintenanceProxy = this.Container.Resolve<ICoreEngineMaintenanceProxy>();
                 try

@@ -590,7 +590,10 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
 					this.socket.SocketContent = tipRack;
 					// The worktable must hold the socket before GetNewTip is requested.
 					coreEngineRunControlProxy.UpdateWorkTableWithSocket(this.socket);
-					robotAccessProxy.GetNewTip(tipRack.TipCapacity);
+					if (tipRack != null)
+					{
+						robotAccessProxy.GetNewTip(tipRack.TipCapacity);
+					}
 				}
 				catch (EndpointNotFoundException ex)
 				{

@@ -560,7 +560,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
         /// <returns>If true, then command will be executed.</returns>
         private bool OnStopVacuumCommandCanExecute(EmptyCommandArgument args)
         {
-            return this.IsCustomPressureReadOnly;
+            return this.IsCustomPressureReadOnly && !this.isTestRunning;
         }
         #endregion
 
@@ -1066,6 +1066,28 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
         }
 
         /// <summary>
+        /// Ends the current run after the robot could not be moved to rest.
+        /// </summary>
+        /// <param name="ex">The exception raised by the robot call.</param>
+        private void EndRunAfterRobotFailure(Exception ex)
+        {
+            this.RalsatraLogger.Log(RalsatraLogCategory.Service, ex);
+            this.CloseConnection(this._coreEngineRobotAccessProxy as ICommunicationObject);
+            this._coreEngineRobotAccessProxy = null;
+            isTestStopExectution = true;
+            foreach (TestTO pendingTO in TroubleshootingTestsTO.TestTOList.Where(t => t.Status.Value == TestStatus.Pending))
+            {
+                pendingTO.Status = this.testStatusTranslator.Translate(TestStatus.Stopped);
+            }
+
+            RunTestButtonLabel = DraviTec.CoreApp.CommonDialogs.Resources.Labels.Service_TroubleshootingTests_Run_Button_lbl;
+            IsTestRunning = false;
+            preventApplicationShutdown = false;
+            _eventAggregator.GetEvent<ExclusiveDisplayEvent>().Publish(new ExclusiveDisplayEventArgs(false));
+            this.ReevaluateCommandsCanExecute();
+        }
+
+        /// <summary>
         /// Execute the Test Command and Update UI for TestStatus and TestResults
         /// </summary>
         /// <param name="testTO">Instance of TestTO</param>
@@ -1086,9 +1108,22 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
                 using (new WaitCursorBlock())
                 {
                     // The robot is moved to rest before the setup dialog appears. Unlike the
-                    // maintenance proxy, this proxy is not closed afterwards and is reused for
-                    // later tests. If the move throws, nothing in this method catches it.
-                    this.CoreEngineRobotAccessProxy.MoveToRestPosition();
+                    // maintenance proxy, this proxy is not closed after a successful move and is
+                    // reused for later tests. A communication failure closes it and ends the run.
+                    try
+                    {
+                        this.CoreEngineRobotAccessProxy.MoveToRestPosition();
+                    }
+                    catch (CommunicationException ex)
+                    {
+                        this.EndRunAfterRobotFailure(ex);
+                        return totalOperationCount;
+                    }
+                    catch (TimeoutException ex)
+                    {
+                        this.EndRunAfterRobotFailure(ex);
+                        return totalOperationCount;
+                    }
                 }
 				
 				// The last argument is false for the pre-test prompt; ShowMessage passes true when
@@ -1401,10 +1436,12 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
             }
             finally
             {
-                // Exclusive display is released on every call, whether or not the status read
-                // succeeded. That includes the call made at the start of a run and the calls from
-                // the polling thread.
-                _eventAggregator.GetEvent<ExclusiveDisplayEvent>().Publish(new ExclusiveDisplayEventArgs(false));
+                // Exclusive display is released after the call, whether or not the status read
+                // succeeded, unless a test run or applied vacuum still holds it.
+                if (!preventApplicationShutdown)
+                {
+                    _eventAggregator.GetEvent<ExclusiveDisplayEvent>().Publish(new ExclusiveDisplayEventArgs(false));
+                }
                 this.CloseConnection(_maintenanceProxy);
                 _maintenanceProxy = null;
             }
@@ -1598,10 +1635,13 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
                 InitializeTestTOList();
                 this.SubscribeEvents();
 
-                // A new polling thread is started on each activation. OnDeactivate aborts it,
-                // which raises ThreadAbortException inside UpdateVacuumStatus.
-                vacuumStatusThread = new Thread(UpdateVacuumStatus);
-                vacuumStatusThread.Start();
+                // A new polling thread is started on activation unless one is still running.
+                // OnDeactivate aborts it, which raises ThreadAbortException inside UpdateVacuumStatus.
+                if (vacuumStatusThread == null)
+                {
+                    vacuumStatusThread = new Thread(UpdateVacuumStatus);
+                    vacuumStatusThread.Start();
+                }
             }
         }
 

@@ -289,7 +289,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlig
         {
             // The Stopped text is built only once; the ContainsKey check keeps a second change
             // event from adding the same key and throwing.
-            if ((Controller.CurrentState == CheckHomeOptoAlignmentState.Stopped) && (Controller.HistoryPath.Count > 0) && (!BodyTexts.ContainsKey(CheckHomeOptoAlignmentState.Stopped)))
+            if ((Controller.CurrentState == CheckHomeOptoAlignmentState.Stopped) && (Controller.HistoryPath.Count > 1) && (!BodyTexts.ContainsKey(CheckHomeOptoAlignmentState.Stopped)))
             {
                 // Takes the entry before the last one, the step that was running when the workflow
                 // stopped; with only one history entry this index would be -1.

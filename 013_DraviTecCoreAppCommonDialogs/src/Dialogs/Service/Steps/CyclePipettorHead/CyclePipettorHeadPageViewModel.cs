@@ -233,15 +233,14 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead
             {
                 // The Stopped body text is built only once per run, from the state that was
                 // interrupted. A restart clears BodyTexts so it can be built again.
-                if (this.Controller.CurrentState == CyclePipettorHeadState.Stopped && this.Controller.HistoryPath.Count > 0)
+                if (this.Controller.CurrentState == CyclePipettorHeadState.Stopped && this.Controller.HistoryPath.Count > 1)
                 {
                     // NOTE: Due to the nature of Temporary States in the controller, we
                     // need to fetch the state of the second-last step
                     if (!this.BodyTexts.ContainsKey(CyclePipettorHeadState.Stopped))
                     {
-                        // HistoryPath must hold at least two entries here. The last is the Stopped
-                        // step itself, so Count - 2 is the step that was interrupted. With a
-                        // single entry the index is -1 and ElementAt throws.
+                        // HistoryPath holds at least two entries here. The last is the Stopped
+                        // step itself, so Count - 2 is the step that was interrupted.
                         CyclePipettorHeadState currentState = this.Controller.HistoryPath.ElementAt(this.Controller.HistoryPath.Count - 2).State;
 
                         // The interrupted step's header must already be in HeaderTexts, otherwise

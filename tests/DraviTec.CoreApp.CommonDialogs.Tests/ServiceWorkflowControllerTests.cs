@@ -2,9 +2,12 @@ using System.Linq;
 using System.Threading;
 using CommonServiceLocator;
 using DraviTec.Common.Infrastructure;
+using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckHomeOptoAlignment;
+using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.ConnectionCheck;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead;
+using DraviTec.CoreApp.Infrastructure.Events;
 using DraviTec.CoreApp.Infrastructure.Services;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
@@ -141,6 +144,23 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             // The engine looks the check's recorded durations up by this name (null faults there).
             Assert.Equal("CheckHomeOptoAlignment", this.maintenance.Arguments["GetEstimatedTimeForSystemCheck"][1]);
             Assert.Equal(new[] { "Show" }, busyDialog.Calls.ToArray());
+        }
+
+        [Fact]
+        public void CheckStepLoss_ALidOpenMessageAfterAStopLeavesTheStepStopped()
+        {
+            IUnityContainer container = this.CreateContainer();
+            container.RegisterInstance(new RecordingProxy<IBusyDialogViewModel>().Proxy);
+            var events = new EventAggregator();
+            var controller = new CheckStepLossController(events, new NullLogger(), container, this.engine, new SystemCheckService(), new RecordingProxy<ILogAuditTrailMessageForSystemTestService>().Proxy);
+            controller.SubscribeEvents();
+            controller.PerformTransition(CheckStepLossTrigger.EmptyWorkTable);
+            controller.PerformTransition(CheckStepLossTrigger.Stop);
+
+            var lidOpen = new StatusMessage(MessageClass.Warning, false, DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_LidOpenDuringServiceTask.Id);
+            events.GetEvent<CoreEngineAsynchronousMessageEvent>().Publish(new CoreEngineAsynchronousMessageEventArguments(lidOpen));
+
+            Assert.Equal(CheckStepLossState.Stopped, controller.CurrentState);
         }
 
         [Fact]

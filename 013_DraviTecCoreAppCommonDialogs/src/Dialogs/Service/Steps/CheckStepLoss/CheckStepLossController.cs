@@ -653,7 +653,10 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
                 // The flag is cleared before the transition, so a message that arrives during it
                 // does not trigger a second transition.
                 this.isAsyncMessageShown = false;
-                this.PerformTransition(CheckStepLossTrigger.LidOpenError);
+                if (this.WorkflowStateMachine.CanFire(CheckStepLossTrigger.LidOpenError))
+                {
+                    this.PerformTransition(CheckStepLossTrigger.LidOpenError);
+                }
                 // Cleared so that a later test result cannot fire Finish after the lid error.
                 this.isCoreEngineReadytoMove = false;
             }

@@ -70,7 +70,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.Maintenance.Steps
         {
             if (Controller.HistoryPath.Count > 0)
             {
-                if (Controller.CurrentState == HEPAFilterState.Stopped)
+                if (Controller.CurrentState == HEPAFilterState.Stopped && Controller.HistoryPath.Count > 1)
                 {
                     // The body is built once and then kept, so a later change to the history does
                     // not rebuild it with a different previous step.
@@ -78,22 +78,20 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.Maintenance.Steps
                     {
                         // Count - 2 is the entry just before Stopped. For example, history
                         // [Initial, InstrumentConnected, Stopped] has Count 3, and index 1 gives
-                        // InstrumentConnected, whose header is put in the message. This needs at
-                        // least two entries in the history.
+                        // InstrumentConnected, whose header is put in the message.
                         HEPAFilterState CurrentStateBeforeChange = Controller.HistoryPath.ElementAt(Controller.HistoryPath.Count - 2).State;
                         var StoppedMessage = new RalsatraMessage(DraviTec.QCHTCorePlugins.Service.Resources.Labels.MessageKeys.HEPAFilter_Stopped_Body, HeaderTexts[CurrentStateBeforeChange], DraviTec.QCHTCorePlugins.Service.Resources.Labels.HEPAFilter_InitialState_Header);
                         BodyTexts.Add(HEPAFilterState.Stopped, StoppedMessage.ToStringUI());
                     }
                 }
-                if (Controller.CurrentState == HEPAFilterState.InstrumentDisconnectError)
+                if (Controller.CurrentState == HEPAFilterState.InstrumentDisconnectError && Controller.HistoryPath.Count > 2)
                 {
                     if (!BodyTexts.ContainsKey(HEPAFilterState.InstrumentDisconnectError))
                     {
                         // Count - 3 skips both the error entry and the checking step before it.
                         // For example, [Initial, ReplacingHEPAFilter,
                         // CheckingInstrumentConnection, InstrumentDisconnectError] has Count 4,
-                        // and index 1 gives ReplacingHEPAFilter. This needs at least three entries
-                        // in the history.
+                        // and index 1 gives ReplacingHEPAFilter.
                         HEPAFilterState CurrentStateBeforeChange = Controller.HistoryPath.ElementAt(Controller.HistoryPath.Count - 3).State;
                         var InstrumentDisconnectErrorMessage = new RalsatraMessage(DraviTec.QCHTCorePlugins.Service.Resources.Labels.MessageKeys.HEPAFilter_InstrumentDisconnectError_Body, HeaderTexts[CurrentStateBeforeChange], DraviTec.QCHTCorePlugins.Service.Resources.Labels.HEPAFilter_InitialState_Header);
                         BodyTexts.Add(HEPAFilterState.InstrumentDisconnectError, InstrumentDisconnectErrorMessage.ToStringUI());

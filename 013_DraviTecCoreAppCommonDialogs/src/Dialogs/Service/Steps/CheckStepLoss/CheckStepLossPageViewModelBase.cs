@@ -291,7 +291,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CheckStepLoss
         {
             // Stopped text is added only once; the ContainsKey check keeps later history changes
             // from adding the same key again, which Add would reject.
-            if (this.Controller.CurrentState == CheckStepLossState.Stopped && this.Controller.HistoryPath.Count > 0 && !this.BodyTexts.ContainsKey(CheckStepLossState.Stopped))
+            if (this.Controller.CurrentState == CheckStepLossState.Stopped && this.Controller.HistoryPath.Count > 1 && !this.BodyTexts.ContainsKey(CheckStepLossState.Stopped))
             {
                 // The second-to-last history entry is the state that was active before Stopped, so
                 // the message can name the step that was interrupted. With a history count of 1

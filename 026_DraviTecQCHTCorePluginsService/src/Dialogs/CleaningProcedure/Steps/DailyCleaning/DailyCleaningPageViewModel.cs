@@ -420,7 +420,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Daily
         {
             // Add custom body text for the Stopped state
             if (Controller.CurrentState == DailyCleaningState.Stopped &&
-                Controller.HistoryPath.Count > 0 &&
+                Controller.HistoryPath.Count > 1 &&
                 !BodyTexts.ContainsKey(DailyCleaningState.Stopped))
             {
                 DailyCleaningState stateOfStep = Controller.HistoryPath.ElementAt(Controller.HistoryPath.Count - 2).State;

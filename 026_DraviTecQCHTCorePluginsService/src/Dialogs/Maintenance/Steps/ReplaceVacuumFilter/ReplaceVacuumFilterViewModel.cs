@@ -246,19 +246,18 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.Maintenance.Steps.ReplaceVacu
             // On an empty history, no texts are built and nothing is saved, but the notifications
             // below are still raised so the view refreshes.
             if (Controller.HistoryPath.Count > 0) {
-                if (Controller.CurrentState == ReplaceVacuumFilterState.Stopped && !BodyTexts.ContainsKey(ReplaceVacuumFilterState.Stopped)) {
+                if (Controller.CurrentState == ReplaceVacuumFilterState.Stopped && Controller.HistoryPath.Count > 1 && !BodyTexts.ContainsKey(ReplaceVacuumFilterState.Stopped)) {
                     // Stopped is the last history entry here, so Count - 2 is the step that was
-                    // stopped. The history needs at least two entries. That state must also be a
-                    // key in HeaderTexts, or the lookup throws. The text is built only once per
-                    // view model, so it names the step of the first stop.
+                    // stopped. That state must also be a key in HeaderTexts, or the lookup throws.
+                    // The text is built only once per view model, so it names the step of the
+                    // first stop.
                     ReplaceVacuumFilterState lastState = Controller.HistoryPath.ElementAt(Controller.HistoryPath.Count - 2).State;
                     BodyTexts.Add(ReplaceVacuumFilterState.Stopped, new RalsatraMessage(DraviTec.QCHTCorePlugins.Service.Resources.Labels.MessageKeys.VacuumFilter_Stopped_Body, HeaderTexts[lastState], Labels.VacuumFilter_InitialState_Header).ToStringUI());
                 }
 
-                if (Controller.CurrentState == ReplaceVacuumFilterState.InstrumentDisconnectError && !BodyTexts.ContainsKey(ReplaceVacuumFilterState.InstrumentDisconnectError)) {
+                if (Controller.CurrentState == ReplaceVacuumFilterState.InstrumentDisconnectError && Controller.HistoryPath.Count > 2 && !BodyTexts.ContainsKey(ReplaceVacuumFilterState.InstrumentDisconnectError)) {
                     // Here the prior step is taken from Count - 3, which skips the entry just
-                    // before the last. The history needs at least three entries, and that state
-                    // must be a key in HeaderTexts.
+                    // before the last. That state must be a key in HeaderTexts.
                     ReplaceVacuumFilterState lastState = Controller.HistoryPath.ElementAt(Controller.HistoryPath.Count - 3).State;
                     BodyTexts.Add(ReplaceVacuumFilterState.InstrumentDisconnectError, new RalsatraMessage(DraviTec.QCHTCorePlugins.Service.Resources.Labels.MessageKeys.VacuumFilter_InstrumentDisconnectError_Body, HeaderTexts[lastState], Labels.VacuumFilter_InitialState_Header).ToStringUI());
                 }

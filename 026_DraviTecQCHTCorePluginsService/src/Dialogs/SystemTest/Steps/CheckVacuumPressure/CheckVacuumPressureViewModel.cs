@@ -329,9 +329,9 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.SystemTest.Steps.CheckVacuumP
         [SuppressMessage("Microsoft.Globalization", "CA1304:SpecifyCultureInfo", MessageId = "Ralsatra.ApplicationFramework.Internationalization.StringFormatter.Format(System.String,System.Object[])", Justification = "Needed.")]
         public void HistoryPath_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // read operation is aborted by the user and history path is not empty:
+            // read operation is aborted by the user and history path holds the step before Stopped:
             // take the step before the final state and use the corresponding title message
-            if (this.Controller.CurrentState == CheckVacuumPressureState.Stopped && this.Controller.HistoryPath.Count > 0 && !this.BodyTexts.ContainsKey(CheckVacuumPressureState.Stopped))
+            if (this.Controller.CurrentState == CheckVacuumPressureState.Stopped && this.Controller.HistoryPath.Count > 1 && !this.BodyTexts.ContainsKey(CheckVacuumPressureState.Stopped))
             {
                 // The last history entry is taken to be Stopped itself, so Count - 2 selects the
                 // step that was running when the user stopped. For example, with 4 entries it

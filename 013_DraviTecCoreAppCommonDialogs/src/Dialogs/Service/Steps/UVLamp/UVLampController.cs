@@ -496,7 +496,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
             {
                 // The current state is checked so the trigger is not fired again when the workflow
                 // is already finished.
-                if (this.CurrentState != UVLampState.FinishedAndShuttingDown)
+                if (this.CurrentState != UVLampState.FinishedAndShuttingDown && this.WorkflowStateMachine.CanFire(UVLampTrigger.FinishAndShutdown))
                 {
                     this.WorkflowStateMachine.Fire(UVLampTrigger.FinishAndShutdown);
                 }

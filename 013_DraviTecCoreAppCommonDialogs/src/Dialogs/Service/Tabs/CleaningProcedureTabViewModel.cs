@@ -91,6 +91,10 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
               p => p.AvailableInEnvironments.Any(d => d == "Virtual Instrument")
                   && p.PluginKey.Instrument.ToString().Equals(ConfigurationManager.AppSettings["DynamicInstrumentVersion"])).FirstOrDefault();
 
+        /* No core plugin for this instrument: the tab stays without a wizard */
+        if (corePlugin == null)
+          return;
+
         CoreApp.ObjectModel.Plugin.CorePluginKey cKey = corePlugin.PluginKey as CoreApp.ObjectModel.Plugin.CorePluginKey;
         this.cleaningProcedureViewModel =
           this.Container.Resolve<Infrastructure.Interfaces.IPluginManager>().Resolve<Infrastructure.Interfaces.ICleaningProcedureWizardViewModel>(cKey);
@@ -131,7 +135,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
 
     public bool CanShutdown
     {
-      get { return cleaningProcedureViewModel.CanShutdown; }
+      get { return cleaningProcedureViewModel == null || cleaningProcedureViewModel.CanShutdown; }
     }
 
     private void OnExclusiveDisplayEvent(Infrastructure.Events.ExclusiveDisplayEventArgs args)

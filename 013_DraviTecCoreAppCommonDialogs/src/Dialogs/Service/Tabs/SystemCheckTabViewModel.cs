@@ -109,6 +109,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Tabs
                 // instrument matches the InstrumentType app setting.
                 var corePluginModule = plugins.Where(c => c.AvailableInEnvironments.Any(d => d == "SystemCheckTab") && c.PluginKey.Instrument.ToString().Equals(System.Configuration.ConfigurationManager.AppSettings["InstrumentType"])).FirstOrDefault();
 
+                if (corePluginModule == null)
+                {
+                    return;
+                }
+
                 var key = corePluginModule.PluginKey as DraviTec.CoreApp.ObjectModel.Plugin.CorePluginKey;
 
                 this.systemCheckWizardViewModel = this.Container.Resolve<IPluginManager>().Resolve<ISystemCheckWizardViewModel>(key);

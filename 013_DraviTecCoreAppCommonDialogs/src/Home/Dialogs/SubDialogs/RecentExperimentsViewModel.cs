@@ -131,14 +131,14 @@ namespace DraviTec.CoreApp.CommonDialogs.Home.Dialogs.SubDialogs
                 // images. Images are reassigned on every read of this property.
                 if (System.Configuration.ConfigurationManager.AppSettings["InstrumentType"].Equals(InstrumentType.DraviTec))
                 {
-                    foreach (RecentFileDetails item in _objUserFavorites.FavoriteTemplatesList)
+                    foreach (RecentFileDetails item in _objUserFavorites.FavoriteExperimentList)
                     {
                         item.Image = Container.Resolve<IPluginManager>().ApplicationPlugins.Where(p => p.PluginKey == item.PluginKey).FirstOrDefault().HomeImage;
                     }
                 }
                 else
                 {
-                    foreach (RecentFileDetails item in _objUserFavorites.FavoriteTemplatesList)
+                    foreach (RecentFileDetails item in _objUserFavorites.FavoriteExperimentList)
                     {
                         item.Image = HomeIcons.RecentExperimentIconUri;
                     }

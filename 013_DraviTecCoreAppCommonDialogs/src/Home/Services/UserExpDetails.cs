@@ -93,7 +93,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Home.Services
         public string GetLastLoggedInUser()
         {
             this.Deserialize();
-            // In design mode or after a failed load startPageDetails is null and this throws.
+            // In design mode or after a failed load this reads default content.
             return this.startPageDetails.LastLoggedInUser;
         }
         public void SetLastLoggedInUser()
@@ -110,9 +110,10 @@ namespace DraviTec.CoreApp.CommonDialogs.Home.Services
 
         private void Deserialize()
         {
-            // Design mode skips file access, leaving the cache null.
+            // Design mode skips file access and uses default content in memory.
             if (DesignMode.DesignModeEnabled)
             {
+                this.startPageDetails = this.startPageDetails ?? new StartPageDetails();
                 return;
             }
 
@@ -147,6 +148,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Home.Services
                 catch (RalsatraException ex)
                 {
                     Logger.Log(RalsatraLogCategory.Information, ex);
+                    this.startPageDetails = new StartPageDetails();
                 }
             }
         }

@@ -96,7 +96,10 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.Steps.Plates
         protected override void OnViewLoaded()
         {
             base.OnViewLoaded();
-            LoadView();
+            if (ScopedRegionManager.Regions.ContainsRegionWithName("FilterOptionsViewRegion") && ScopedRegionManager.Regions.ContainsRegionWithName("FilterResultsViewRegion"))
+            {
+                LoadView();
+            }
         }
         #endregion
        

@@ -181,7 +181,16 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.Steps.Adapter
             // Valid by default. It is cleared below only when a required socket is missing.
             IsPageValid = true;
 
-            IList<LabwareAvailability> labwareAvailables = proxy.GetAvailableLabware(FilterOption.None);
+            IList<LabwareAvailability> labwareAvailables;
+            try
+            {
+                labwareAvailables = proxy.GetAvailableLabware(FilterOption.None);
+            }
+            finally
+            {
+                CloseConnection(proxy);
+            }
+
             foreach (LabwareAvailability availability in labwareAvailables)
             {
                 // Every compatible socket of every labware is checked, so one M1 or R1 anywhere is

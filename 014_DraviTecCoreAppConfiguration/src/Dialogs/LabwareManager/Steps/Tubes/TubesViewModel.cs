@@ -293,13 +293,20 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.Steps.Tubes
             // Cleared first so that if no tube qualifies, the page stays invalid.
             this.IsPageValid = false;
 
-            foreach (LabwareAvailability availability in proxy.GetAvailableLabware(FilterOption.Tube))
+            try
             {
-                if (availability.IsAvailable && availability.IsCurrentlyAvailable)
+                foreach (LabwareAvailability availability in proxy.GetAvailableLabware(FilterOption.Tube))
                 {
-                    this.IsPageValid = true;
-                    break;
+                    if (availability.IsAvailable && availability.IsCurrentlyAvailable)
+                    {
+                        this.IsPageValid = true;
+                        break;
+                    }
                 }
+            }
+            finally
+            {
+                this.CloseConnection(proxy);
             }
         }
 

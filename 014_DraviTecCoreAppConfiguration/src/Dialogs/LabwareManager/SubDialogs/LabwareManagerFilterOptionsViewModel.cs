@@ -211,7 +211,8 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs
           if (this.StepLabel.Equals(Labels.AdapterName_lbl))
           {
             FilterBasedResultEventArguments<Adapter> basedResultEventArguments = new FilterBasedResultEventArguments<Adapter>();
-            basedResultEventArguments.Result.AddRange(adapterList);
+            if (adapterList != null)
+              basedResultEventArguments.Result.AddRange(adapterList);
             this._eventAggregator.GetEvent<FilterBasedResultEvent<Adapter>>().Publish(basedResultEventArguments);
           }
           else if (this.StepLabel.Equals(Labels.PlateName_lbl))

@@ -63,7 +63,7 @@ namespace DraviTec.CoreApp.Configuration.Dialogs.LabwareManager.SubDialogs
         #region ErrorMessage
 
         public string ErrorMessage { get { return this.errorMessage; }
-            set { if (this.errorMessage != value) { this.errorMessage = value; OnPropertyChanged("ErrorMsg"); } } }
+            set { if (this.errorMessage != value) { this.errorMessage = value; OnPropertyChanged("ErrorMessage"); } } }
 
         #endregion ErrorMessage
 

@@ -59,6 +59,11 @@ namespace DraviTec.CoreApp.Controls.Behaviors
                 // ancestor. It must be public, take no parameters and have a unique name, because
                 // GetMethod is called with the name alone and Invoke passes null.
                 QiaViewBase viewBase = AssociatedObject.FindParentOfType<QiaViewBase>();
+                if (viewBase == null || viewBase.ViewModel == null)
+                {
+                    return;
+                }
+
                 System.Type type = viewBase.ViewModel.GetType();
                 type.GetMethod(Method).Invoke(viewBase.ViewModel, null);
             }

@@ -37,6 +37,10 @@ namespace DraviTec.CoreApp.Controls.Behaviors
                 // Uses the same lookup as the other behaviors: the nearest QiaViewBase ancestor,
                 // and a public parameterless method found by name.
                 QiaViewBase viewBase = AssociatedObject.FindParentOfType<QiaViewBase>();
+                if (viewBase == null || viewBase.ViewModel == null)
+                {
+                    return;
+                }
                 System.Type type = viewBase.ViewModel.GetType();
                 type.GetMethod(Method).Invoke(viewBase.ViewModel, null);
             }

@@ -309,8 +309,16 @@ namespace DraviTec.CoreApp.Controls
         public static bool operator ==(CalibrationWorkTableTO obj1, CalibrationWorkTableTO obj2)
         {
             // Equality covers only labware name, position, adapter name and cooling flag; IDs,
-            // socket position, images and the work table are ignored. A null operand, including a
-            // comparison with null, throws NullReferenceException.
+            // socket position, images and the work table are ignored. Two nulls are equal; a null
+            // and a non-null instance are not.
+            if (object.ReferenceEquals(obj1, obj2))
+            {
+                return true;
+            }
+            if (object.ReferenceEquals(obj1, null) || object.ReferenceEquals(obj2, null))
+            {
+                return false;
+            }
             if (obj1.LabwareName == obj2.LabwareName && obj1.CalibrateWorkTablePosition == obj2.CalibrateWorkTablePosition
 														&& obj1.AdapterName == obj2.AdapterName && obj1.CoolingBlockRequired == obj2.CoolingBlockRequired)
             {
@@ -330,6 +338,14 @@ namespace DraviTec.CoreApp.Controls
         {
             // Must stay the exact negation of the == condition so the two operators always
             // disagree.
+            if (object.ReferenceEquals(obj1, obj2))
+            {
+                return false;
+            }
+            if (object.ReferenceEquals(obj1, null) || object.ReferenceEquals(obj2, null))
+            {
+                return true;
+            }
             if (obj1.LabwareName != obj2.LabwareName || obj1.CalibrateWorkTablePosition != obj2.CalibrateWorkTablePosition 
 														|| obj1.AdapterName != obj2.AdapterName || obj1.CoolingBlockRequired != obj2.CoolingBlockRequired)
             {

@@ -311,7 +311,7 @@ namespace DraviTec.CoreApp.Controls.ObjectModel.PlateControl
         /// <returns>True or False</returns>
         private bool HasSpecialCharacters(string value)
         {
-            const string specialChar = @"\|<>!#$%&/#*()]=?»˜=[$½{^}_][`][]~;:@^{}À *+,/:%Þß÷,©÷Þø§™…ˆþø§¨´¯÷×Ù°øþµ¶˜¿¾¯Âœ…ˆÍçß≤≈√√∫÷œ¬ﬁ™©◊×•„¸˝¨";
+            const string specialChar = @"\|<>!#$%&/#*()]=?»˜=[$½{^}_][`][]~;:@^{}À*+,/:%Þß÷,©÷Þø§™…ˆþø§¨´¯÷×Ù°øþµ¶˜¿¾¯Âœ…ˆÍçß≤≈√√∫÷œ¬ﬁ™©◊×•„¸˝¨";
             char[] specialCharacter = specialChar.ToCharArray();
             int index = value.IndexOfAny(specialCharacter);
             if (index == -1)

@@ -332,7 +332,7 @@ namespace DraviTec.CoreApp.Controls.PlateControls
                 if (this.IsAssigned != value)
                 {
                     this.SetValue(IsAssignedProperty, value);
-                    if (this.canvas != null)
+                    if (this.canvas != null && this.LastSelectedPosition != null)
                     {
                         this.SetAssigned();
                     }

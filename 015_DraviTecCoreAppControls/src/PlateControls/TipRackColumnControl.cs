@@ -13,7 +13,7 @@ namespace DraviTec.CoreApp.Controls.PlateControls
     public class TipRackColumnControl : RectangleColumnControl
     {
         /// <summary>Registered property for this plate assignments.</summary>
-        public static readonly DependencyProperty WellTipsAssignmentProperty = DependencyProperty.Register("WellTipsAssignmentTO", typeof(WellTipRackSummaryTO), typeof(TipRackColumnControl), new FrameworkPropertyMetadata(CallbackWellTipsAssignment));
+        public static readonly DependencyProperty WellTipsAssignmentProperty = DependencyProperty.Register("WellTipsAssignment", typeof(WellTipRackSummaryTO), typeof(TipRackColumnControl), new FrameworkPropertyMetadata(CallbackWellTipsAssignment));
 
         /// <summary>
         /// Initializes static members of the <see cref="TipRackColumnControl"/> class.
@@ -138,9 +138,12 @@ namespace DraviTec.CoreApp.Controls.PlateControls
         private static void CallbackWellTipsAssignment(DependencyObject property, DependencyPropertyChangedEventArgs args)
         {
             var tipRackColumnControl = (TipRackColumnControl)property;
-            // Rerouting through the setter makes bound and direct assignments redraw the rack
+            // Redrawing here makes bound and direct assignments redraw the rack
             // alike.
-            tipRackColumnControl.WellTipsAssignment = (WellTipRackSummaryTO)args.NewValue;
+            if (tipRackColumnControl.Children != null)
+            {
+                tipRackColumnControl.ApplyTipRackItemsOnGrid();
+            }
         }
     }
 }

@@ -145,10 +145,12 @@ namespace DraviTec.CoreApp.Controls.PlateControls
         private static void CallbackWellTipsAssignment(DependencyObject property, DependencyPropertyChangedEventArgs args)
         {
             TipRackControl twentyFour = (TipRackControl)property;
-            // Re-assigning through the CLR setter redraws the grid when the value arrives by
-            // binding or SetValue. The value is already stored, so the setter's SetValue makes no
-            // further change and this callback does not re-enter.
-            twentyFour.WellTipsAssignment = (WellTipRackSummaryTO)args.NewValue;
+            // Redraws the grid when the value arrives by binding or SetValue. The value is
+            // already stored, so only the wells are marked here.
+            if (twentyFour.Children != null)
+            {
+                twentyFour.ApplyTipRackItemsOnGrid();
+            }
         }
 
         #endregion

@@ -174,8 +174,8 @@ namespace DraviTec.CoreApp.Controls.PlateControls
                         scaleFactor = CalculateScaleFactor();
                     }
 
-                    double lastTroughWidth = 0;
-                    double lastTroughHeight = 0;
+                    maxLeft = 0;
+                    maxTop = 0;
                     for (int i = 0;i < TroughAssignment.TroughAdapterSummaryTO.Count;i++)
                     {
                         TroughControlTO troughInfo = TroughAssignment.TroughAdapterSummaryTO[i];						  
@@ -201,15 +201,11 @@ namespace DraviTec.CoreApp.Controls.PlateControls
                             IsExtended = troughInfo.IsExtended
                         };
 
-                        // maxLeft and maxTop are fields that are never reset, so they keep the
-                        // largest values seen across every call and every earlier assignment.
-                        maxLeft = left > maxLeft ? left : maxLeft;
-                        maxTop = top > maxTop ? top : maxTop;
+                        // maxLeft and maxTop are reset before the loop and keep the largest right
+                        // and bottom edges of the troughs in the current assignment.
+                        maxLeft = left + trough.TroughWidth > maxLeft ? left + trough.TroughWidth : maxLeft;
+                        maxTop = top + trough.TroughHeight > maxTop ? top + trough.TroughHeight : maxTop;
 
-                        // Only the size of the trough added last is kept. The canvas size below
-                        // assumes that trough is the right-most and bottom-most one.
-                        lastTroughWidth = trough.TroughWidth ;
-                        lastTroughHeight = trough.TroughHeight;
                         SetCaptionToTrough(trough);
                         adapterCanvas.Children.Add(trough);
                     }
@@ -228,11 +224,11 @@ namespace DraviTec.CoreApp.Controls.PlateControls
 
                         if (IsScalingEnabled)
                         {
-                            // For example, maxLeft 80, last width 30 and minLeft 20 give a width
-                            // of 80 + 30 + 10 - 20 = 100. The +10 adds back the padding removed
+                            // For example, maxLeft 110 and minLeft 20 give a width
+                            // of 110 + 10 - 20 = 100. The +10 adds back the padding removed
                             // from the trough size.
-                            adapterCanvas.Width =  maxLeft + lastTroughWidth + 10 - minLeft;
-                            adapterCanvas.Height = maxTop + lastTroughHeight + 10;
+                            adapterCanvas.Width =  maxLeft + 10 - minLeft;
+                            adapterCanvas.Height = maxTop + 10;
                         }
 
                         // Troughs are moved left by minLeft so the left-most trough sits at 0.

@@ -81,7 +81,7 @@ namespace DraviTec.CoreApp.Controls.PlateControls
         /// <summary>
         /// Identifies the <see cref="IsSelected"/> dependency property.
         /// </summary>
-        public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(TroughControl), new FrameworkPropertyMetadata(false));
+        public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(TroughControl), new FrameworkPropertyMetadata(false, new PropertyChangedCallback(CallbackIsSelected)));
 
         /// <summary>
         /// Identifies the <see cref="IsWellTransparent"/> dependency property.
@@ -111,7 +111,7 @@ namespace DraviTec.CoreApp.Controls.PlateControls
         /// <summary>
         ///  Identifies the <see cref="Legend"/> dependency property.
         /// </summary>
-        public static readonly DependencyProperty LegendProperty = DependencyProperty.Register("Legend", typeof(PlateControl.OrderType), typeof(TroughControl), new FrameworkPropertyMetadata(PlateControl.OrderType.Empty));
+        public static readonly DependencyProperty LegendProperty = DependencyProperty.Register("Legend", typeof(PlateControl.OrderType), typeof(TroughControl), new FrameworkPropertyMetadata(PlateControl.OrderType.Empty, new PropertyChangedCallback(CallbackLegend)));
 
         /// <summary>
         ///  Identifies the <see cref="TroughHeight"/> dependency property.
@@ -485,6 +485,7 @@ namespace DraviTec.CoreApp.Controls.PlateControls
                 if (!this.IsReadOnlyTrough)
                 {
                     this.IsSelected = !this.IsSelected;
+                    e.Handled = true;
                 }
         }
 
@@ -538,6 +539,11 @@ namespace DraviTec.CoreApp.Controls.PlateControls
         {
             TroughControl trough = (TroughControl)property;
             trough.TroughHeight = (double)args.NewValue;
+            if (trough.canvas != null)
+            {
+                trough.CanvasHeight = trough.TroughHeight + trough.SelectionPadding;
+                trough.GenerateShape();
+            }
         }
 
         /// <summary>
@@ -549,6 +555,11 @@ namespace DraviTec.CoreApp.Controls.PlateControls
         {
             TroughControl trough = (TroughControl)property;
             trough.TroughWidth = (double)args.NewValue;
+            if (trough.canvas != null)
+            {
+                trough.CanvasWidth = trough.TroughWidth + trough.SelectionPadding;
+                trough.GenerateShape();
+            }
         }
 
         /// <summary>
@@ -571,6 +582,34 @@ namespace DraviTec.CoreApp.Controls.PlateControls
         {
             TroughControl trough = (TroughControl)property;
             trough.TroughBackgroundColor = (Color)args.NewValue;
+        }
+
+        /// <summary>
+        /// Redraws the shape when <see cref="TroughControl.Legend"/> changes.
+        /// </summary>
+        /// <param name="property">The dependencyObject.</param>
+        /// <param name="args">The event arguments.</param>
+        private static void CallbackLegend(DependencyObject property, DependencyPropertyChangedEventArgs args)
+        {
+            TroughControl trough = (TroughControl)property;
+            if (trough.canvas != null)
+            {
+                trough.GenerateShape();
+            }
+        }
+
+        /// <summary>
+        /// Updates the selection frame when <see cref="TroughControl.IsSelected"/> changes.
+        /// </summary>
+        /// <param name="property">The dependencyObject.</param>
+        /// <param name="args">The event arguments.</param>
+        private static void CallbackIsSelected(DependencyObject property, DependencyPropertyChangedEventArgs args)
+        {
+            TroughControl trough = (TroughControl)property;
+            if (trough.canvas != null && !trough.IsReadOnlyTrough)
+            {
+                trough.CreateOuterSurface();
+            }
         }
         #endregion
 
@@ -702,8 +741,8 @@ namespace DraviTec.CoreApp.Controls.PlateControls
             {
                 this.SetValue(TroughControl.LegendProperty, value);
 
-                // The shape is regenerated only when Legend is assigned through this property
-                // after the template is applied; before that, OnApplyTemplate draws it.
+                // The shape is regenerated whenever Legend changes after the template is
+                // applied; before that, OnApplyTemplate draws it.
                 if (this.canvas != null)
                 {
                     this.GenerateShape();

@@ -536,7 +536,7 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
                 if (!this.IsVolumeCheck && !this.IsEmptyVolume)
                 {
                     ValidationResult result = new ValidationResult(
-                        new RalsatraMessage(ErrorMessages.MessageKeys.WorkTable_InsufficientVolume_val, this.Liquid.Name), this, "IsVolumeCheck", null, null);
+                        new RalsatraMessage(ErrorMessages.MessageKeys.WorkTable_InsufficientVolume_val, this.Liquid != null ? this.Liquid.Name : this.Name), this, "IsVolumeCheck", null, null);
                     results.AddResult(result);
                 }
             }

@@ -846,11 +846,10 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
         /// <param name="socketTO">The socket to.</param>
         public void ValidateLoaded(SocketTO socketTO)
         {
-            // The calibration condition is tested on the socket that was passed in, not on each
-            // socket being set loaded.
-            if (Sockets.Any(s => s.TipRackTO.Any(t => t.IsValid() && !(t.AvailableTipCount < t.RequiredTipsForSampleTransfer)) && socketTO.IsSocketCalibrated))
+            // The calibration condition is tested on each socket being set loaded.
+            if (Sockets.Any(s => s.TipRackTO.Any(t => t.IsValid() && !(t.AvailableTipCount < t.RequiredTipsForSampleTransfer)) && s.IsSocketCalibrated))
             {
-                foreach (var socket in Sockets.Where(s => s.TipRackTO.Count > 0 ? s.TipRackTO.All(t => t.IsValid() && !(t.AvailableTipCount < t.RequiredTipsForSampleTransfer)) : false))
+                foreach (var socket in Sockets.Where(s => s.IsSocketCalibrated && (s.TipRackTO.Count > 0 ? s.TipRackTO.All(t => t.IsValid() && !(t.AvailableTipCount < t.RequiredTipsForSampleTransfer)) : false)))
                 {
                     socket.IsLoaded = true;
                 }
@@ -1018,7 +1017,7 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
         {
             // In the QC workflow a socket with more than one name occupies several positions.
             // Every socket sharing any of those names gets the same loaded state from the adapter
-            // plates.
+            // plates, or from the socket's own plates when there is no adapter.
             if (socketTO.SocketName.Count > 1 && ConfigurationManager.AppSettings[ModuleNameType.DraviTecName.ToString()] == ApplicationConstants.QcWorkflow)
             {
                 //enable socket plate2 in case of Plate holder equal to socket occupies 2 sockets
@@ -1026,8 +1025,7 @@ namespace DraviTec.CoreApp.Controls.TransferObject.WorkTable
 
                 foreach (var item in linkedSockets)
                 {
-                    // AdapterTO is read without a null check on this path.
-                    item.IsLoaded = socketTO.AdapterTO.PlateTO.All(t => t.IsValid()) && socketTO.IsSocketCalibrated;
+                    item.IsLoaded = (socketTO.AdapterTO != null ? socketTO.AdapterTO.PlateTO.All(t => t.IsValid()) : socketTO.PlateTO.All(t => t.IsValid())) && socketTO.IsSocketCalibrated;
                 }
             }
 

@@ -40,6 +40,16 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
             }
         }
 
+        /// <summary>
+        /// Create the exception from serialized data; the parameter lists start empty.
+        /// </summary>
+        protected DraviTecException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            CaptionParameters = new List<string>();
+            MessageParameters = new List<string>();
+            HelpParameters = new List<string>();
+        }
 
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {

@@ -94,9 +94,19 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
         /// </summary>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // isCalibration is not written here, so it is not carried by serialization through
-            // this method.
+            // isCalibration is written here so that it is carried by serialization.
             base.GetObjectData(info, context);
+            info.AddValue("isCalibration", isCalibration);
+        }
+
+        /// <summary>
+        /// Create the exception from serialized data.
+        /// </summary>
+        /// <param name="info">The serialization info.</param>
+        /// <param name="context">The streaming context.</param>
+        protected RunOutOfTipsException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            isCalibration = info.GetBoolean("isCalibration");
         }
     }
 }

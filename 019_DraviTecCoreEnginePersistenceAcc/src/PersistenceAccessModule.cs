@@ -34,9 +34,9 @@ namespace DraviTec.CoreEngine.PersistenceAccess
         /// <param name="container">The Unity container that hosts this module.</param>
         public PersistenceAccessModule(IUnityContainer container)
         {
-            // The module does not own the container it is given, yet Dispose(true) disposes it, so
-            // disposing this module shuts down the shared container for every other module that
-            // uses it.
+            // The module does not own the container it is given, so Dispose(true) only drops this
+            // module's reference to it and leaves the shared container running for every other
+            // module that uses it.
             Container = container;
         }
 
@@ -131,15 +131,15 @@ namespace DraviTec.CoreEngine.PersistenceAccess
         /// false to release only unmanaged resources.</param>
         protected virtual void Dispose(bool disposing)
         {
-            // Repeated Dispose calls do nothing here, so the container is disposed at most once.
+            // Repeated Dispose calls do nothing here, so the container reference is released at most once.
             if (!isDisposed)
             {
-                // Disposing the container here also disposes the container-controlled singletons
-                // it holds. It is skipped on the finalizer path because the container may already
-                // have been finalized by then.
+                // The container is shared with other modules, so only this module's reference to it
+                // is released; the container and its singletons stay alive. It is skipped on the
+                // finalizer path because the container may already have been finalized by then.
                 if (disposing)
                 {
-                    ((IDisposable)Container).Dispose();
+                    Container = null;
                 }
                 // The flag is set on both paths, so a Dispose that follows the finalizer, or the
                 // other way round, does not repeat the work.

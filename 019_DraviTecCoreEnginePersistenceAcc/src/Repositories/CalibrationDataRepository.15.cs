@@ -198,9 +198,9 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             string accessoryId)
         {
             int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
-            if (calibratedInstrumentId > 0)
+            if (calibratedInstrumentId > 0 && string.IsNullOrEmpty(accessoryId))
             {
-                // With a positive id, only calibrations without an accessory match. A row matches
+                // With a positive id and no accessory given, only calibrations without an accessory match. A row matches
                 // when any position in its segment carries the label, compared case-insensitively.
                 return
                     Session.QueryOver<AdapterZCalibration>().List()
@@ -509,11 +509,10 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             Justification = "TS : Validated.")]
         public int FindTipOffsetZ(Instrument connectedInstrument, int tipLength, string tipId)
         {
-            // Here the filter is handed to QueryOver before List, so NHibernate has to translate
-            // it into the database query. The other lookups load every row with List and then
-            // filter in memory with LINQ.
+            // As in the other lookups, every row is loaded with List and then filtered in memory
+            // with LINQ.
             IList<TipOffset> tipOffsets =
-                Session.QueryOver<TipOffset>()
+                Session.QueryOver<TipOffset>().List()
                     .Where(
                         m =>
                             m.Tip.TipId.ToUpperInvariant().Equals(tipId.ToUpperInvariant()) &&
@@ -521,7 +520,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                             m.CalibratedInstrument.InstrumentSerialNumber.Instrument.Name.Equals(
                                     connectedInstrument.InstrumentType.ToString())
                             &&
-                            m.CalibratedInstrument.Id == connectedInstrument.Id).List();
+                            m.CalibratedInstrument.Id == connectedInstrument.Id).ToList();
             if (tipOffsets != null && tipOffsets.Count > 0)
             {
                 // If several offsets match, the first row returned wins. No ordering is requested,

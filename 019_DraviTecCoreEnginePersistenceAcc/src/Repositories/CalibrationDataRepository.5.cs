@@ -32,7 +32,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                                                 && x.Tip.Capacity == tipCapacity.Value).ToList();
                 // Take(1) before SingleOrDefault keeps the newest row by CalibrationTimeStamp even
                 // when several match.
-                return list.OrderByDescending(x => x.CalibrationTimeStamp).Take(1).SingleOrDefault().OffsetValue;
+                return list.OrderByDescending(x => x.CalibrationTimeStamp).Take(1).Select(x => x.OffsetValue).SingleOrDefault();
             }
             return 0.0;
         }

@@ -145,6 +145,45 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Tests
         }
 
         [Fact]
+        public void CalibratingASocketKeepsTheTenCalibrationsOfAnother()
+        {
+            using (var database = new EngineDatabase())
+            {
+                ConnectedInstrument connected;
+                CalibratedInstrument calibrated = Labware.AddCalibratedInstrument(database, out connected);
+                var repository = new CalibrationDataRepository(database.SessionFactory);
+
+                using (IUnitOfWork unitOfWork = database.UnitOfWork())
+                {
+                    ISession session = database.SessionFactory.GetCurrentSession();
+                    Socket socket = session.QueryOver<Socket>().List().Single();
+                    var other = new Socket { SocketId = "PD2", Name = "PD2", SocketName = "PD2", Instrument = socket.Instrument };
+                    using (IGenericTransaction transaction = unitOfWork.StartTransaction())
+                    {
+                        session.Save(other);
+                        transaction.Commit();
+                    }
+
+                    // Ten calibrations of PD1, then the first of PD2.
+                    for (int i = 0; i < 11; i++)
+                    {
+                        using (IGenericTransaction transaction = unitOfWork.StartTransaction())
+                        {
+                            repository.SaveOrUpdateSocketXYCalibration(new SocketXYCalibration { CalibratedInstrument = calibrated, Socket = i < 10 ? socket : other, SocketName = i < 10 ? "PD1" : "PD2", PosX = i, UpdatedOn = DateTime.Now.AddMinutes(i - 20), CalibrationDate = DateTime.Now.AddMinutes(i - 20) });
+                            transaction.Commit();
+                        }
+                    }
+                }
+
+                using (database.UnitOfWork())
+                {
+                    Assert.Equal(10, repository.GetSocketXYCalibration(calibrated.Id, "PD1").Count);
+                    Assert.Single(repository.GetSocketXYCalibration(calibrated.Id, "PD2"));
+                }
+            }
+        }
+
+        [Fact]
         public void CalibrationDataRepositorySchedulesServiceTasksAndKeepsTheCounters()
         {
             var monitoredInstrument = new ConnectedInstrument { SerialNumber = "SN1", InstrumentType = InstrumentType.InstrumentN8 };

@@ -21,9 +21,9 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 .Where(c => c.CalibratedInstrument.Id == socketXYCalibration.CalibratedInstrument.Id)
                 .List();
 
-            var result = list1.Where(x => x.CalibratedInstrument.Id == socketXYCalibration.CalibratedInstrument.Id).ToList();
+            var result = list1.Where(x => x.CalibratedInstrument.Id == socketXYCalibration.CalibratedInstrument.Id).Where(x => Equals(x.Socket, socketXYCalibration.Socket)).ToList();
 
-            // Socket records are capped per instrument, whatever the socket. Once ten or more
+            // Socket records are capped per instrument and socket. Once ten or more
             // exist, the oldest is reused instead of a new row being added, so the count never
             // grows past the cap through this path.
             if (result.Count >= 10)

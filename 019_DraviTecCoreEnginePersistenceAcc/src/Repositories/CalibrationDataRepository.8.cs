@@ -126,6 +126,11 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             // SingleOrDefault throws when more than one plate matches case-insensitively, and
             // gives null when none does.
             var plate = this.Session.QueryOver<Plate>().Where(p => p.PlateId.IsInsensitiveLike(plateId, MatchMode.Exact)).SingleOrDefault();
+            if (plate == null)
+            {
+                return false;
+            }
+
             // Null and empty ids are treated alike. A record counts only if its adapter and
             // accessory presence exactly match the ids given: a calibration made with an adapter
             // does not satisfy a query without one.
@@ -136,14 +141,14 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             else if (!string.IsNullOrEmpty(adapterId) && string.IsNullOrEmpty(accessoryId))
             {
                 // Unlike the plate lookup, this adapter comparison is case-sensitive.
-                return plate.PlateZCalibrationList.Any(plateCalibration => plateCalibration.CalibratedInstrument.Id == calibratedInstrumentId && plateCalibration.AccessoryId == null && plateCalibration.Adapter.AdapterId == adapterId);
+                return plate.PlateZCalibrationList.Any(plateCalibration => plateCalibration.CalibratedInstrument.Id == calibratedInstrumentId && plateCalibration.AccessoryId == null && plateCalibration.Adapter != null && plateCalibration.Adapter.AdapterId == adapterId);
             }
             else if (string.IsNullOrEmpty(adapterId) && !string.IsNullOrEmpty(accessoryId))
             {
-                return plate.PlateZCalibrationList.Any(plateCalibration => plateCalibration.CalibratedInstrument.Id == calibratedInstrumentId && plateCalibration.AccessoryId.AccessoryId == accessoryId && plateCalibration.Adapter == null);
+                return plate.PlateZCalibrationList.Any(plateCalibration => plateCalibration.CalibratedInstrument.Id == calibratedInstrumentId && plateCalibration.AccessoryId != null && plateCalibration.AccessoryId.AccessoryId == accessoryId && plateCalibration.Adapter == null);
             }
 
-            return plate.PlateZCalibrationList.Any(plateCalibration => plateCalibration.CalibratedInstrument.Id == calibratedInstrumentId && plateCalibration.AccessoryId.AccessoryId == accessoryId && plateCalibration.Adapter.AdapterId == adapterId);
+            return plate.PlateZCalibrationList.Any(plateCalibration => plateCalibration.CalibratedInstrument.Id == calibratedInstrumentId && plateCalibration.AccessoryId != null && plateCalibration.AccessoryId.AccessoryId == accessoryId && plateCalibration.Adapter != null && plateCalibration.Adapter.AdapterId == adapterId);
         }
 
         /// <summary>
@@ -177,6 +182,10 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public bool CheckPlateXYCalibrationStatus(string socketId, string plateId, int calibratedInstrumentId)
         {
             var plate = this.Session.QueryOver<Plate>().Where(p => p.PlateId.IsInsensitiveLike(plateId, MatchMode.Exact)).SingleOrDefault();
+            if (plate == null)
+            {
+                return false;
+            }
 
             // Plates are matched through the socket's definition id, whereas tip racks are matched
             // on the socket id itself.
@@ -193,6 +202,10 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public bool CheckTipRackXYCalibrationStatus(string socketId, string tipRackId, int calibratedInstrumentId)
         {
             var tipRack = this.Session.QueryOver<TipRack>().Where(p => p.TipRackId.IsInsensitiveLike(tipRackId, MatchMode.Exact)).SingleOrDefault();
+            if (tipRack == null)
+            {
+                return false;
+            }
 
             return tipRack.TipRackXYCalibrationList.Any(w => w.CalibratedInstrument.Id == calibratedInstrumentId && w.Socket.SocketId == socketId);
         }
@@ -214,12 +227,12 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             {
                 var adapter = this.Session.QueryOver<Adapter>().Where(a => a.AdapterId.IsInsensitiveLike(adapterId, MatchMode.Exact)).SingleOrDefault();
 
-                return adapter.AdapterZCalibrationList.Any(adapteCalibration => adapteCalibration.CalibratedInstrument.Id == calibratedInstrumentId && adapteCalibration.AccessoryId == null);
+                return adapter != null && adapter.AdapterZCalibrationList.Any(adapteCalibration => adapteCalibration.CalibratedInstrument.Id == calibratedInstrumentId && adapteCalibration.AccessoryId == null);
             }
 
             var adapterObject = this.Session.QueryOver<Adapter>().Where(a => a.AdapterId.IsInsensitiveLike(adapterId, MatchMode.Exact)).SingleOrDefault();
 
-            return adapterObject.AdapterZCalibrationList.Any(adapteCalibration => adapteCalibration.CalibratedInstrument.Id == calibratedInstrumentId && adapteCalibration.AccessoryId != null && adapteCalibration.AccessoryId.AccessoryId == accessoryId);
+            return adapterObject != null && adapterObject.AdapterZCalibrationList.Any(adapteCalibration => adapteCalibration.CalibratedInstrument.Id == calibratedInstrumentId && adapteCalibration.AccessoryId != null && adapteCalibration.AccessoryId.AccessoryId == accessoryId);
         }
     }
 }

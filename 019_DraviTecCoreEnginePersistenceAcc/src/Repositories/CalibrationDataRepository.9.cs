@@ -31,12 +31,12 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public bool CheckAdapterXYCalibrationStatus(string socketId, string adapterId, int calibratedInstrumentId)
         {
             // SingleOrDefault throws if more than one adapter matches the id ignoring case, and
-            // gives null when none match, which the next line then dereferences. socketId is not
+            // gives null when none match, in which case the check returns false. socketId is not
             // used in this check.
             Adapter adapter = this.Session.QueryOver<Adapter>().Where(i => i.AdapterId.IsInsensitiveLike(adapterId, MatchMode.Exact)).SingleOrDefault();
             // The ids are compared as invariant-culture strings, which gives the same result as
             // comparing the integers.
-            return adapter.AdapterXYCalibrationList.Any(k => string.Compare(k.CalibratedInstrument.Id.ToString(System.Globalization.CultureInfo.InvariantCulture), calibratedInstrumentId.ToString(System.Globalization.CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase) == 0);
+            return adapter != null && adapter.AdapterXYCalibrationList.Any(k => string.Compare(k.CalibratedInstrument.Id.ToString(System.Globalization.CultureInfo.InvariantCulture), calibratedInstrumentId.ToString(System.Globalization.CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase) == 0);
         }
 
         /// <summary>

@@ -208,11 +208,11 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             // If the recent execution times are fewer than the data set size, take existing records from the database
             if (durations.Count < executionDurationMethods.NumberOfDataSets)
             {
-                // Fill the set up with stored values, taken in ascending UpdatedOn order. Example:
-                // set size 5, 3 new durations, so up to 2 stored values are taken before the new
-                // ones.
+                // Fill the set up with stored values, taken newest first, since the oldest rows are
+                // the ones overwritten. Example: set size 5, 3 new durations, so up to 2 stored
+                // values are taken before the new ones.
                 var rem = executionDurationMethods.NumberOfDataSets - durations.Count;
-                foreach(var item in executionDurations)
+                foreach(var item in executionDurations.Reverse())
                 {
                     if (rem == 0) break;
                     ll.Add(item.Duration);
@@ -226,7 +226,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             var llSize = Math.Min(ll.Count, executionDurationMethods.NumberOfDataSets);
 
             // Calculate the newest average
-            for (var i = llSize - 1; i >= 0; i--)
+            for (var i = ll.Count - 1; i >= ll.Count - llSize; i--)
             {
                 durationSum += ll[i];
             }
@@ -306,12 +306,17 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                     foreach (ExecutionDurationMethods method in allMethods)
                     {
                         // Takes the FloatingAverage of the most recently updated row. A method
-                        // with no stored durations gives null from SingleOrDefault, and the
-                        // property access throws.
-                        double methodValue = Session.QueryOver<ExecutionDuration>().Where(x => x.ExecutionDurationMethods.Id == method.Id).OrderBy(x => x.UpdatedOn).Desc.Take(1).SingleOrDefault().FloatingAverage;
-                        // Keys are method names only, not qualified by instrument. Add throws if
-                        // the name is already present.
-                        methodFloatingAverage.Add(method.MethodName, methodValue);
+                        // with no stored durations gives null from SingleOrDefault and is skipped.
+                        var latestDuration = Session.QueryOver<ExecutionDuration>().Where(x => x.ExecutionDurationMethods.Id == method.Id).OrderBy(x => x.UpdatedOn).Desc.Take(1).SingleOrDefault();
+                        if (latestDuration == null)
+                        {
+                            continue;
+                        }
+
+                        double methodValue = latestDuration.FloatingAverage;
+                        // Keys are method names only, not qualified by instrument. An existing
+                        // entry for the name is replaced.
+                        methodFloatingAverage[method.MethodName] = methodValue;
                     }
 
                     averageEstimationDone = true;

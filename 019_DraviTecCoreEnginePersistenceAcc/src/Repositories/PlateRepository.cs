@@ -677,7 +677,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             TipRack tipRacks = this.Session.Query<TipRack>().Where(m => m.TipRackId.ToUpperInvariant() == tipRackId.ToUpperInvariant()).SingleOrDefault();
             if (tipRacks != null)
             {
-                return tipRacks.SocketTipRackMappingList.Where(m => m.TipRack.TipRackId == tipRackId.ToUpperInvariant() && m.Socket.Name == socketName.ToUpperInvariant()).Any();
+                return tipRacks.SocketTipRackMappingList.Where(m => m.TipRack.TipRackId.ToUpperInvariant() == tipRackId.ToUpperInvariant() && m.Socket.Name.ToUpperInvariant() == socketName.ToUpperInvariant()).Any();
             }
 
             return false;

@@ -139,10 +139,9 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
 
             // Fill Manufacturer
             IList<Tube> tubeList = Session.QueryOver<Tube>().List();
-            // Unlike the category and FillAvailableTube checks, this uses All, so a tube counts
-            // only if every socket of some adapter belongs to the instrument. An adapter with no
-            // socket mappings also passes, because All over an empty list is true.
-            tubeList = tubeList.Where(m => m.SegmentTubeMappingList.Any(s => s.Segment.Adapter.SocketAdapterMappingList.All(sam => sam.Socket.Instrument.Name.ToUpperInvariant().Equals(instrumentName.ToUpperInvariant())))).ToList();
+            // Like the category and FillAvailableTube checks, a tube counts if any socket of any
+            // of its adapters belongs to the instrument.
+            tubeList = tubeList.Where(m => m.SegmentTubeMappingList.Any(s => s.Segment.Adapter.SocketAdapterMappingList.Any(sam => sam.Socket.Instrument.Name.ToUpperInvariant().Equals(instrumentName.ToUpperInvariant())))).ToList();
             foreach (var item in tubeList)
             {
                 // Several tubes share a manufacturer, so each manufacturer id is added once.

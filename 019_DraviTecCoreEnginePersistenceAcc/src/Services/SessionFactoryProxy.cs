@@ -47,10 +47,10 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    /// </summary>
                                    private readonly Dictionary<ISession, Dictionary<string, IUnitOfWork>> sessionsToUnitsOfWork;
                                    /// <summary>
-                                   /// Three separate locks: one for the factory cache, one for
-                                   /// adding a session entry, and one for the per-session
-                                   /// unit-of-work dictionaries. Lookups in GetAttachedUnitOfWork
-                                   /// and the termination handler take none of them.
+                                   /// sessionFactoryCacheSyncRoot guards the factory cache, and
+                                   /// sessionToUnitsOfWorkCacheSyncRoot guards sessionsToUnitsOfWork
+                                   /// and its per-session unit-of-work dictionaries, including the
+                                   /// lookups in GetAttachedUnitOfWork and the termination handler.
                                    /// </summary>
                                    private readonly object unitOfWorksSyncRoot;
                                    private readonly object sessionFactoryCacheSyncRoot;
@@ -177,11 +177,14 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    /// </summary>
                                    public IUnitOfWork GetAttachedUnitOfWork(string dataSourceName, ISession ambientSession)
                                    {
+                                   lock (sessionToUnitsOfWorkCacheSyncRoot)
+                                   {
                                    if (sessionsToUnitsOfWork.ContainsKey(ambientSession) && sessionsToUnitsOfWork[ambientSession].ContainsKey(dataSourceName))
                                    {
                                    return sessionsToUnitsOfWork[ambientSession][dataSourceName];
                                    }
                                    return null;
+                                   }
                                    }
 
                                    public ISessionFactory GetFactory(string dataSourceName)
@@ -205,12 +208,14 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    // the proxy's lifetime. Building happens inside the lock, so a
                                    // slow build blocks every other caller that reaches this point
                                    // for any non-production source.
+                                   ISessionFactory dataSourceFactory;
                                    lock (sessionFactoryCacheSyncRoot)
                                    {
                                    if (!sessionFactories.ContainsKey(dataSourceName))
                                    {
                                    sessionFactories.Add(dataSourceName, BuildCallBasedFactory(dataSourceName));
                                    }
+                                   dataSourceFactory = sessionFactories[dataSourceName];
                                    }
 
                                    // With no ambient session only the factory is returned; the
@@ -230,20 +235,23 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    // current session context has lost its binding, so
                                    // GetCurrentSession on that factory keeps returning the same
                                    // session.
-                                   lock (unitOfWorksSyncRoot)
+                                   lock (sessionToUnitsOfWorkCacheSyncRoot)
                                    {
+                                   if (!sessionsToUnitsOfWork.ContainsKey(ambientSession))
+                                   {
+                                   sessionsToUnitsOfWork.Add(ambientSession, new Dictionary<string, IUnitOfWork>());
+                                   }
                                    if (!sessionsToUnitsOfWork[ambientSession].ContainsKey(dataSourceName))
                                    {
-                                   // Safe to index directly because the block above guarantees the
-                                   // entry exists; a failed build would already have thrown before
-                                   // it was added.
-                                   ISessionFactory factory = sessionFactories[dataSourceName];
+                                   // The factory was taken from the cache above; a failed build
+                                   // would already have thrown before it was added.
+                                   ISessionFactory factory = dataSourceFactory;
                                    IUnitOfWorkFactory unitOfWorkFactory = new UnitOfWorkFactory(loggerFacade, factory);
                                    sessionsToUnitsOfWork[ambientSession].Add(dataSourceName, unitOfWorkFactory.Create());
                                    }
                                    else
                                    {
-                                   if (!NHibernate.Context.CurrentSessionContext.HasBind(sessionFactories[dataSourceName]))
+                                   if (!NHibernate.Context.CurrentSessionContext.HasBind(dataSourceFactory))
                                    {
                                    IUnitOfWork unitOfWork = sessionsToUnitsOfWork[ambientSession][dataSourceName];
                                    NHibernate.Context.CurrentSessionContext.Bind(((ISessionOwner) unitOfWork).ManagedSession);
@@ -252,7 +260,7 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    }
                                    }
 
-                                   return sessionFactories[dataSourceName];
+                                   return dataSourceFactory;
                                    }
 
                                    /// <summary>
@@ -289,6 +297,8 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    /// </summary>
                                    private void SessionFactoryProxySessionTerminated(object sender, SessionLifetimeEventArgs e)
                                    {
+                                   lock (sessionToUnitsOfWorkCacheSyncRoot)
+                                   {
                                    if (sessionsToUnitsOfWork.ContainsKey(e.Session))
                                    {
                                    foreach (KeyValuePair<string, IUnitOfWork> pair in sessionsToUnitsOfWork[e.Session])
@@ -300,6 +310,7 @@ public class SessionFactoryProxy : ISessionFactoryProxy
                                    // anyone still holding a reference to it.
                                    sessionsToUnitsOfWork[e.Session].Clear();
                                    sessionsToUnitsOfWork.Remove(e.Session);
+                                   }
                                    }
                                    }
 

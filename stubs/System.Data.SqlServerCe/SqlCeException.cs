@@ -1,5 +1,5 @@
 // Stand-in for SQL Server Compact's SqlCeException (System.Data.SqlServerCe): the error raised by
-// SQLite, with an ErrorCode in the numbers the callers tell apart.
+// SQLite, with a NativeError in the numbers the callers tell apart; ErrorCode is the HRESULT E_FAIL.
 using System.Data.Common;
 using Mono.Data.Sqlite;
 
@@ -13,19 +13,23 @@ namespace System.Data.SqlServerCe
         /// <summary>The database file cannot be opened.</summary>
         private const int CannotOpenDatabase = 4060;
 
-        /// <summary>E_FAIL, the code of any other error.</summary>
+        /// <summary>E_FAIL, the HRESULT of every error.</summary>
         private const int Failure = unchecked((int)0x80004005);
 
         internal SqlCeException(string message)
-            : this(message, Failure, null)
+            : this(message, 0, null)
         {
         }
 
-        private SqlCeException(string message, int errorCode, Exception innerException)
+        private SqlCeException(string message, int nativeError, Exception innerException)
             : base(message, innerException)
         {
-            this.HResult = errorCode;
+            this.HResult = Failure;
+            this.NativeError = nativeError;
         }
+
+        /// <summary>The error's number; 0 for an error the callers don't tell apart.</summary>
+        public int NativeError { get; private set; }
 
         internal static SqlCeException FromSqlite(SqliteException sqliteException)
         {
@@ -41,7 +45,7 @@ namespace System.Data.SqlServerCe
                     errorCode = CannotOpenDatabase;
                     break;
                 default:
-                    errorCode = Failure;
+                    errorCode = 0;
                     break;
             }
             return new SqlCeException(sqliteException.Message, errorCode, sqliteException);

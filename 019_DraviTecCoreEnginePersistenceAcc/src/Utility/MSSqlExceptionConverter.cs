@@ -30,7 +30,7 @@ public Exception Convert(AdoExceptionContextInfo adoExceptionContextInfo)
 
         // Codes with no case below also fall through to the default PersistenceException, which
         // carries the same connection-lost message as 4060 and 17142.
-        int errorCode = sqlEx.ErrorCode;
+        int errorCode = sqlEx.NativeError;
 
         switch (errorCode)
         {

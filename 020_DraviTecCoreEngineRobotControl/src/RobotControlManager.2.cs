@@ -293,6 +293,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 if (xSteps == RobotState.CurrentPositions[Axis.XAxis] && ySteps == RobotState.CurrentPositions[Axis.YAxis])
                 {
                     MonitoringManager.Log(RalsatraLogLevel.Information, CoreEngineLogCategory.RobotControl, new RalsatraMessage(MessageKeys.RobotControl_IsAlreadyOnXYPosition, RobotState.RobotConstants.WorkTableSleepPositionX, RobotState.RobotConstants.WorkTableSleepPositionY));
+                    SetAxisSpeed(GlobalAxis.XyAxis, AxisSpeed.MediumSpeed);
                     return;
                 }
 
@@ -327,7 +328,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 if ((RobotState.CurrentPositions[Axis.ZAxis] > 0))
                 {
 
-                    if ((xDistance > RobotState.RobotConstants.MaxXMovementWithZDown || yDistance > RobotState.RobotConstants.MaxYMovementWithZDown))
+                    if ((xDistance > GetStepsForDistance(RobotState.RobotConstants.MaxXMovementWithZDown, Axis.XAxis) || yDistance > GetStepsForDistance(RobotState.RobotConstants.MaxYMovementWithZDown, Axis.YAxis)))
                     {
                         throw new MovementWithLoweredZAxisException();
                     }

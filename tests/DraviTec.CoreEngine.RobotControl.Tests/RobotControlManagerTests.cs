@@ -174,6 +174,19 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
             Assert.Throws<KeyNotFoundException>(() => this.Manager.MoveOnAxis(Axis.Slave2A, 5, 0, true));
         }
 
+        [Fact]
+        public void MoveToSafetyPositionWithZLoweredTravelsADistanceWithinTheLimit()
+        {
+            this.Connect();
+            this.Manager.MoveAxisToPosition(Axis.XAxis, 20, 0, true);
+            this.Manager.MoveAxisToPosition(Axis.ZAxis, 5, 0, true);
+
+            // The sleep position is 10 mm further in X, within the 20 mm allowed with Z down.
+            this.Manager.MoveToSafetyPosition();
+
+            Assert.Equal(300, RobotState.CurrentPositions[Axis.XAxis]);
+        }
+
         private static IRobotConstants Constants()
         {
             var axes = new[] { Axis.XAxis, Axis.YAxis, Axis.ZAxis, Axis.PAxis };
@@ -191,6 +204,7 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
                 .With("WorkTableStepsPerMM", new Dictionary<Axis, double> { { Axis.XAxis, 10 }, { Axis.YAxis, 10 }, { Axis.ZAxis, 10 } })
                 .With("WorkTableSize", new Dictionary<Axis, double> { { Axis.XAxis, 500 }, { Axis.YAxis, 300 }, { Axis.ZAxis, 100 }, { Axis.PAxis, 1000 } })
                 .With("AxisStepMode", new Dictionary<GlobalAxis, StepModeChoice>())
+                .With("WorkTableSleepPositionX", 30.0).With("MaxXMovementWithZDown", 20.0).With("MaxYMovementWithZDown", 20.0)
                 .With("EjectorLocationDefaultX", 400.0).With("EjectorLocationDefaultY", 10.0).With("EjectorLocationDefaultZ", 30.0).With("SafePositionX", 450.0)
                 .With("Vacuum", new VacuumConstants { StateReadAttempts = 1 })
                 .Object;

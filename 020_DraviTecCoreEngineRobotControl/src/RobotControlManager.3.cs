@@ -105,7 +105,10 @@ namespace DraviTec.CoreEngine.RobotControl
           {
             //// Home– up using Optical sensor
             this.MoveToAxisHome(Axis.EjectorZ);
-            CurrentTip.Capacity = -1;
+            if (CurrentTip != null)
+            {
+              CurrentTip.Capacity = -1;
+            }
             this.CurrentTipUsageCount = 0;
             RobotState.ParkingPositionForCurrentTip = null;
           }
@@ -334,10 +337,9 @@ namespace DraviTec.CoreEngine.RobotControl
       if (this.MonitoringManager.Instrument.InstrumentType == InstrumentType.TalriTro)
       {
         maxStepPeriod = Convert.ToInt32(RobotState.RobotConstants.SpeedPSSMinSlowest + (µlPerSecRoboterNormalized - RobotState.RobotConstants.SpeedPULPerSecondSlowest) * (RobotState.RobotConstants.SpeedPSSMaxFastest - RobotState.RobotConstants.SpeedPSSMinSlowest) / (RobotState.RobotConstants.SpeedPULPerSecondFastest - RobotState.RobotConstants.SpeedPULPerSecondSlowest));
-        // In integer arithmetic this quotient truncates before it is multiplied, so unless
-        // maxStepPeriod reaches SpeedPSSMaxFastest the term is zero and minStepPeriod stays at
-        // SpeedPSSMaxSlowest.
-        minStepPeriod = RobotState.RobotConstants.SpeedPSSMaxSlowest + (maxStepPeriod - RobotState.RobotConstants.SpeedPSSMinSlowest) / (RobotState.RobotConstants.SpeedPSSMaxFastest - RobotState.RobotConstants.SpeedPSSMinSlowest) * (RobotState.RobotConstants.SpeedPSSMinFastest - RobotState.RobotConstants.SpeedPSSMaxSlowest);
+        // In integer arithmetic the product is formed before the division, so the fraction of the
+        // range is not truncated to zero.
+        minStepPeriod = RobotState.RobotConstants.SpeedPSSMaxSlowest + (maxStepPeriod - RobotState.RobotConstants.SpeedPSSMinSlowest) * (RobotState.RobotConstants.SpeedPSSMinFastest - RobotState.RobotConstants.SpeedPSSMaxSlowest) / (RobotState.RobotConstants.SpeedPSSMaxFastest - RobotState.RobotConstants.SpeedPSSMinSlowest);
       }
       else
       {
@@ -349,16 +351,15 @@ namespace DraviTec.CoreEngine.RobotControl
 
         minStepPeriod = Convert.ToInt32(RobotState.RobotConstants.SpeedPSSMinSlowest + (stepPeriodMinNumer / stepPeriodMinDenom));
 
-        // The slowest limit may be larger or smaller than the fastest one. These clamps assume
-        // SpeedPSSMinSlowest is no greater than SpeedPSSMinFastest; if it is greater, both
-        // branches can fire in the wrong direction.
-        if (minStepPeriod < RobotState.RobotConstants.SpeedPSSMinSlowest)
+        // The slowest limit may be larger or smaller than the fastest one, so these clamps use
+        // the lower and the higher of the two limits.
+        if (minStepPeriod < Math.Min(RobotState.RobotConstants.SpeedPSSMinSlowest, RobotState.RobotConstants.SpeedPSSMinFastest))
         {
-          minStepPeriod = RobotState.RobotConstants.SpeedPSSMinSlowest;
+          minStepPeriod = Math.Min(RobotState.RobotConstants.SpeedPSSMinSlowest, RobotState.RobotConstants.SpeedPSSMinFastest);
         }
-        else if (minStepPeriod > RobotState.RobotConstants.SpeedPSSMinFastest)
+        else if (minStepPeriod > Math.Max(RobotState.RobotConstants.SpeedPSSMinSlowest, RobotState.RobotConstants.SpeedPSSMinFastest))
         {
-          minStepPeriod = RobotState.RobotConstants.SpeedPSSMinFastest;
+          minStepPeriod = Math.Max(RobotState.RobotConstants.SpeedPSSMinSlowest, RobotState.RobotConstants.SpeedPSSMinFastest);
         }
 
         // The maximum step period follows the same fraction of its own range that the minimum
@@ -369,13 +370,13 @@ namespace DraviTec.CoreEngine.RobotControl
 
         maxStepPeriod = Convert.ToInt32(RobotState.RobotConstants.SpeedPSSMaxSlowest + (stepPeriodMaxNumer / stepPeriodMaxDenom * stepPeriodMaxRange));
 
-        if (maxStepPeriod < RobotState.RobotConstants.SpeedPSSMaxSlowest)
+        if (maxStepPeriod < Math.Min(RobotState.RobotConstants.SpeedPSSMaxSlowest, RobotState.RobotConstants.SpeedPSSMaxFastest))
         {
-          maxStepPeriod = RobotState.RobotConstants.SpeedPSSMaxSlowest;
+          maxStepPeriod = Math.Min(RobotState.RobotConstants.SpeedPSSMaxSlowest, RobotState.RobotConstants.SpeedPSSMaxFastest);
         }
-        else if (maxStepPeriod > RobotState.RobotConstants.SpeedPSSMaxFastest)
+        else if (maxStepPeriod > Math.Max(RobotState.RobotConstants.SpeedPSSMaxSlowest, RobotState.RobotConstants.SpeedPSSMaxFastest))
         {
-          maxStepPeriod = RobotState.RobotConstants.SpeedPSSMaxFastest;
+          maxStepPeriod = Math.Max(RobotState.RobotConstants.SpeedPSSMaxSlowest, RobotState.RobotConstants.SpeedPSSMaxFastest);
         }
       }
 
@@ -393,10 +394,9 @@ namespace DraviTec.CoreEngine.RobotControl
 
       RobotState.CurrentDistancePerSec[Axis.TipHeadP] = µlPerSec;
 
-      // The local names are crossed here: MinStepPeriod receives maxStepPeriod and MaxStepPeriod
-      // receives minStepPeriod, while SendParameters above gets them as min, max.
-      RobotState.SlaveAxisParameters[Axis.TipHeadP].MinStepPeriod = maxStepPeriod;
-      RobotState.SlaveAxisParameters[Axis.TipHeadP].MaxStepPeriod = minStepPeriod;
+      // The step periods are stored in the same order in which SendParameters above received them.
+      RobotState.SlaveAxisParameters[Axis.TipHeadP].MinStepPeriod = minStepPeriod;
+      RobotState.SlaveAxisParameters[Axis.TipHeadP].MaxStepPeriod = maxStepPeriod;
 
       RobotState.SlaveAxisParameters[Axis.TipHeadP].SpeedFactor = rampFactor;
       RobotState.SlaveAxisParameters[Axis.TipHeadP].InertiaTime = inertiaTime;

@@ -44,9 +44,9 @@ namespace DraviTec.CoreEngine.RobotControl
 				System.Threading.Thread.Sleep(DraviTec.CoreEngine.Infrastructure.RobotState.RobotConstants.Vacuum.WaitBeforeFirstCheckPause);
 			}
 
-			// The lid-open check stays off for the whole wait. Every return path and every break
-			// restores it from GetIsEnableLidOpenCheck, but an exception thrown from the loop
-			// leaves it off.
+			// The lid-open check stays off for the whole wait. Every return path, every break and
+			// every stop request restores it from GetIsEnableLidOpenCheck, but any other exception
+			// thrown from the loop leaves it off.
 			DraviTec.CoreEngine.Infrastructure.RobotState.EnableLidOpenCheck = false;
 
 			// These start outside the 0 to 100 percent range, so the first reading sets both the
@@ -58,6 +58,7 @@ namespace DraviTec.CoreEngine.RobotControl
 			// (venting) still runs into the loop, where the same request does throw.
 			if (DraviTec.CoreEngine.Infrastructure.RobotState.IsStopVacuumRequested && targetPressure != 0)
 			{
+				DraviTec.CoreEngine.Infrastructure.RobotState.EnableLidOpenCheck = DraviTec.CoreEngine.Infrastructure.RobotState.GetIsEnableLidOpenCheck();
 				throw new DraviTec.CoreEngine.Infrastructure.Exceptions.UserStoppedVacuumException();
 			}
 
@@ -67,6 +68,7 @@ namespace DraviTec.CoreEngine.RobotControl
 			{
 				if (DraviTec.CoreEngine.Infrastructure.RobotState.IsStopVacuumRequested || DraviTec.CoreEngine.Infrastructure.RobotState.IsStopTestRequested)
 				{
+					DraviTec.CoreEngine.Infrastructure.RobotState.EnableLidOpenCheck = DraviTec.CoreEngine.Infrastructure.RobotState.GetIsEnableLidOpenCheck();
 					throw new DraviTec.CoreEngine.Infrastructure.Exceptions.UserStoppedVacuumException();
 				}
 
@@ -441,7 +443,12 @@ namespace DraviTec.CoreEngine.RobotControl
 					{
 						// Z grows downward, so tubeTop is numerically smaller than tubeBottom. A
 						// level counts as inside the tube when tubeTop <= level < tubeBottom. The
-						// compared value is the stored earlier reading, not thisLevel.
+						// compared value is the stored earlier reading, or thisLevel when
+						// SuccessiveEqual is off.
+						if (!levelSensingSettings.SuccessiveEqual)
+						{
+							detectedLevel = thisLevel;
+						}
 						if ((detectedLevel >= tubeTop) && (detectedLevel < tubeBottom))
 						{
 							// Liquid is found exactly where expected. let's finish the job:
@@ -575,7 +582,7 @@ namespace DraviTec.CoreEngine.RobotControl
 			}
 
 			// move LLD up again
-			MoveAxisToPosition(DraviTec.CoreEngine.Infrastructure.Axis.LiquidLevelSensing, tubeBottom, 0, true);
+			MoveAxisToPosition(DraviTec.CoreEngine.Infrastructure.Axis.LiquidLevelSensing, levelSensorResetPos, 0, true);
 
 			// return worst case
 			return tubeBottom;

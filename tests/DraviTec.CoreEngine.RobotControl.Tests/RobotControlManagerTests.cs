@@ -187,6 +187,18 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
             Assert.Equal(300, RobotState.CurrentPositions[Axis.XAxis]);
         }
 
+        [Fact]
+        public void AStoppedVacuumWaitSwitchesTheLidOpenCheckBackOn()
+        {
+            this.Connect();
+            double maxPumpPower, minPumpPower;
+            this.Manager.SwitchVacuum(true, 40, true);
+            RobotState.IsStopVacuumRequested = true;
+
+            Assert.Throws<UserStoppedVacuumException>(() => this.Manager.WaitForVacuum(40, 5, 1000, out maxPumpPower, out minPumpPower));
+            Assert.True(RobotState.EnableLidOpenCheck);
+        }
+
         private static IRobotConstants Constants()
         {
             var axes = new[] { Axis.XAxis, Axis.YAxis, Axis.ZAxis, Axis.PAxis };

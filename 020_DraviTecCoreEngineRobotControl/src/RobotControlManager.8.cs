@@ -423,14 +423,16 @@ namespace DraviTec.CoreEngine.RobotControl
 
             bool initializeAll = false;
             bool isSuccessful = false;
+            bool ownsExecution = false;
 
             try
             {
-                // If another operation is executing, the method does nothing, but the finally
-                // block still clears CurrentlyExecuting and stops the lid check.
+                // If another operation is executing, the method does nothing and leaves
+                // CurrentlyExecuting and the lid check to that operation.
                 if (!RobotState.CurrentlyExecuting)
                 {
                     RobotState.CurrentlyExecuting = true;
+                    ownsExecution = true;
                     ////Get the current value of the enable lid open check
                     RobotState.EnableLidOpenCheck = RobotState.GetIsEnableLidOpenCheck();
                     // The lid check runs during homing and is always stopped in the finally block.
@@ -495,8 +497,11 @@ namespace DraviTec.CoreEngine.RobotControl
             }
             finally
             {
-                RobotState.CurrentlyExecuting = false;
-                RobotState.RobotControlManager.StopLidCheck(false);
+                if (ownsExecution)
+                {
+                    RobotState.CurrentlyExecuting = false;
+                    RobotState.RobotControlManager.StopLidCheck(false);
+                }
             }
         }
 

@@ -142,9 +142,11 @@ namespace DraviTec.CoreEngine.RobotControl
         public void SilentInitializeRobot(string device)
         {
             // The lid-open check is switched off for the whole start-up and the saved setting is
-            // put back on the last line.
+            // put back when the method ends.
             bool enableLidOpenCheck = RobotState.EnableLidOpenCheck;
             RobotState.EnableLidOpenCheck = false;
+            try
+            {
             this.AssignParameters();
             this.SerialCommunication.SendParameters(Axis.Master);
             this.SerialCommunication.SendParameters(Axis.Slave1);
@@ -368,7 +370,11 @@ namespace DraviTec.CoreEngine.RobotControl
             }
 
             RobotState.ReportMaintenanceState();
-            RobotState.EnableLidOpenCheck = enableLidOpenCheck;
+            }
+            finally
+            {
+                RobotState.EnableLidOpenCheck = enableLidOpenCheck;
+            }
         }
 
         /// <summary>

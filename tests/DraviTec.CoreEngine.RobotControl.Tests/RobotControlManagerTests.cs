@@ -199,6 +199,17 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
             Assert.True(RobotState.EnableLidOpenCheck);
         }
 
+        [Fact]
+        public void SilentInitializeRobotOfAnotherInstrumentTypeLeavesTheLidOpenCheckOn()
+        {
+            var manager = new RobotControlManager(this.container);
+            manager.MonitoringManager = new Fake<IMonitoringManager>().With("Instrument", new Instrument { InstrumentType = InstrumentType.TalriTro }).Object;
+            RobotState.EnableLidOpenCheck = true;
+
+            Assert.Throws<WrongInstrumentException>(() => manager.SilentInitializeRobot("ScanUsbFake0"));
+            Assert.True(RobotState.EnableLidOpenCheck);
+        }
+
         private static IRobotConstants Constants()
         {
             var axes = new[] { Axis.XAxis, Axis.YAxis, Axis.ZAxis, Axis.PAxis };

@@ -159,10 +159,10 @@ namespace DraviTec.CoreEngine.RunPlanning
             }
             catch (DraviTecException qre)
             {
-                // If the instrument still reports Connected, the user gets a connection-lost
+                // If the connection to the instrument was lost, the user gets a connection-lost
                 // continuation message instead of the original error. The caller always gets null
                 // on failure.
-                if (this._monitoringMgr.Instrument.InstrumentState == InstrumentState.Connected)
+                if (RobotState.ConnectionState == ConnectionState.Disconnected || RobotState.ConnectionState == ConnectionState.LostSinceStartOfRun)
                 {
                     this._monitoringMgr.ReportContinuationMessage(new ConnectionLostException().GetStatusMessage(), CoreEngineLogCategory.RunPlanning);
                     return null;
@@ -172,7 +172,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             }
             catch (Exception ex)
             {
-                if (this._monitoringMgr.Instrument.InstrumentState == InstrumentState.Connected)
+                if (RobotState.ConnectionState == ConnectionState.Disconnected || RobotState.ConnectionState == ConnectionState.LostSinceStartOfRun)
                 {
                     this._monitoringMgr.ReportContinuationMessage(new ConnectionLostException().GetStatusMessage(), CoreEngineLogCategory.RunPlanning);
                     return null;
@@ -262,8 +262,8 @@ namespace DraviTec.CoreEngine.RunPlanning
             catch (DraviTecException qre)
             {
                 // Failures are handled the same way as in ExecuteRun: a connection-lost message if
-                // the instrument reports Connected, and null in every case.
-                if (this._monitoringMgr.Instrument.InstrumentState == InstrumentState.Connected)
+                // the connection to the instrument was lost, and null in every case.
+                if (RobotState.ConnectionState == ConnectionState.Disconnected || RobotState.ConnectionState == ConnectionState.LostSinceStartOfRun)
                 {
                     this._monitoringMgr.ReportContinuationMessage(new ConnectionLostException().GetStatusMessage(), CoreEngineLogCategory.RunPlanning);
                     return null;
@@ -273,7 +273,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             }
             catch (Exception ex)
             {
-                if (this._monitoringMgr.Instrument.InstrumentState == InstrumentState.Connected)
+                if (RobotState.ConnectionState == ConnectionState.Disconnected || RobotState.ConnectionState == ConnectionState.LostSinceStartOfRun)
                 {
                     this._monitoringMgr.ReportContinuationMessage(new ConnectionLostException().GetStatusMessage(), CoreEngineLogCategory.RunPlanning);
                     return null;

@@ -4,6 +4,7 @@ using System.Linq;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.Worktable;
+using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.InventoryManagement;
@@ -33,7 +34,8 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
         public RunPlanningTests()
         {
             Environment.CurrentDirectory = Path.GetDirectoryName(typeof(RunPlanningTests).Assembly.Location);
-            this.engine.Monitoring.With("ReportNonContinuationMessage", (Func<object[], object>)(a => { this.calls.Add("ReportNonContinuationMessage"); return null; }));
+            this.engine.Monitoring.With("ReportNonContinuationMessage", (Func<object[], object>)(a => { this.calls.Add("ReportNonContinuationMessage"); return null; }))
+                .With("ReportContinuationMessage", (Func<object[], object>)(a => { this.calls.Add("ReportContinuationMessage"); return null; }));
             this.serialization.With("SerializeWorktableTO", (Func<object[], object>)(a => { this.calls.Add("SerializeWorktableTO"); return null; }));
             this.engine.Container.RegisterInstance(this.serialization.Object);
             new RunPlanningModule(this.engine.Container).Initialize();
@@ -135,6 +137,20 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             Assert.Equal(new[] { "BUF-25", "S120", "BUF-25", "S220" }, this.engine.VolumeChanges);
             Assert.Contains("SerializeWorktableTO", this.calls);
             Assert.True(this.Manager.RunPlanningStatus);
+        }
+
+        [Fact]
+        public void AFailedRunReportsItsErrorAndReportsALostConnectionOnlyOnceTheConnectionIsLost()
+        {
+            RunConfiguration failing = SimulatedEngine.RunConfiguration("Transfer;1;BUF;S1;\n");
+
+            Assert.Null(this.Manager.SimulateRun(failing));
+            Assert.Equal(new[] { "SerializeWorktableTO", "ReportNonContinuationMessage" }, this.calls);
+
+            RobotState.ConnectionState = ConnectionState.Disconnected;
+            this.calls.Clear();
+            Assert.Null(this.Manager.ExecuteRun(failing));
+            Assert.Equal(new[] { "SerializeWorktableTO", "ReportContinuationMessage" }, this.calls);
         }
     }
 }

@@ -360,6 +360,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 {
                     var suitableTipRack = this.unityContainer.Resolve<IPlateRepository>().GetSuitableTipRackForTip(requiredTip.Key);
                     var remainingTipCount = requiredTip.Value;
+                    selectiveTipRackList = null;
                     foreach (var socketTipRackMapping in suitableTipRack.SocketTipRackMappingList)
                     {
                         // 50-capacity racks are never placed in the socket named by
@@ -399,8 +400,8 @@ namespace DraviTec.CoreEngine.RunPlanning
                             }
 
                             // The first tip type with a count of zero still goes through this
-                            // branch but puts nothing in the socket. Its rack object can still
-                            // pick up the overflow from a later tip type.
+                            // branch but puts nothing in the socket. Its rack object is not used
+                            // afterwards.
                             if (remainingTipCount > 0)
                             {
                                 availableSocket.SocketContent = selectiveTipRackList;
@@ -431,8 +432,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                     }
 
                     // Tips still owed after every mapped socket was tried cannot be placed. They
-                    // are added to the last rack built in this method, which may belong to an
-                    // earlier tip type when no socket was free for this one, and the refill
+                    // are added to the last rack placed for this tip type, if any, and the refill
                     // warning is raised.
                     if (remainingTipCount > 0)
                     {

@@ -333,7 +333,8 @@ namespace DraviTec.CoreEngine.RunPlanning
 
                             // CR: Jump if we are trying to assign any position for plate to IPP, OPP
                             if (existingSocketInWorktableSetup != null && !existingSocketInWorktableSetup.SocketName.ToUpperInvariant().Equals("IPP")
-                                && !existingSocketInWorktableSetup.SocketName.ToUpperInvariant().Equals("OPP"))
+                                && !existingSocketInWorktableSetup.SocketName.ToUpperInvariant().Equals("OPP")
+                                && existingSocketInWorktableSetup.SocketContent == null && !existingSocketInWorktableSetup.IsExtended)
                             {
                                 //If plate has extensions ensure that position to extend is free and not already extended
                                 if (plateInDB.SocketExtensionX > 0 || plateInDB.SocketExtensionY > 0)
@@ -373,9 +374,8 @@ namespace DraviTec.CoreEngine.RunPlanning
                                 //assign position to plate
                                 if (accessory != null)
                                 {
-                                    // This is placed without checking whether the socket is
-                                    // already occupied. The target is only filtered by instrument
-                                    // type and by name.
+                                    // The target is filtered by instrument type, by name and by
+                                    // being free and not extended.
                                     existingSocketInWorktableSetup.SocketContent = accessory;
                                     accessory.SocketContent = plate;
                                 }

@@ -72,8 +72,10 @@ namespace DraviTec.CoreEngine.RunPlanning
                     worktableSplSocket.SocketContent = adapter;
                 }
                 // The mix plate socket takes over the input/output socket type. In this branch the
-                // input/output socket keeps its content and type.
+                // input/output socket is freed and reset to General.
                 worktableSplSocket.SocketType = clonedInputOutputSocket.SocketType;
+                clonedInputOutputSocket.SocketType = SocketType.General;
+                clonedInputOutputSocket.SocketContent = null;
                 worktableSplSocket.SocketContent.SocketExtensionX = adapterFromDb.SocketExtensionX;
                 worktableSplSocket.SocketContent.SocketExtensionY = adapterFromDb.SocketExtensionY;
                 isSuitableSocketFound = true;

@@ -49,7 +49,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         liquidList = liquidGroup.Liquids;
 
         HashSet<string> liquidIdsList = new HashSet<string>(liquidList.Select(x => x.LiquidID));
-        var filterdPosition = this.adapterGraph.Key.PositionPlusList.Where(x => liquidIdsList.Contains(x.Liquid.LiquidID)).ToList();
+        var filterdPosition = this.adapterGraph.Key.PositionPlusList.Where(x => x.Liquid != null && liquidIdsList.Contains(x.Liquid.LiquidID)).ToList();
 
         List<PositionPlus> sortedPositionListBasedOnLiquidListOrder = this.SortPositionListBasedOnLiquidListOrder(filterdPosition.Where(x => !x.IsProcessed).ToList(), liquidList);
 
@@ -227,8 +227,15 @@ namespace DraviTec.CoreEngine.RunPlanning
       {
         // Takes the first unprocessed position holding this liquid and marks it as processed
         // before placement, so a liquid listed twice uses two different positions.
-        var availablePostionsOfLiquid = this.adapterGraph.Key.PositionPlusList.Where(x => x.Liquid.LiquidID == liquid.LiquidID).ToList();
+        var availablePostionsOfLiquid = this.adapterGraph.Key.PositionPlusList.Where(x => x.Liquid != null && x.Liquid.LiquidID == liquid.LiquidID).ToList();
         position = availablePostionsOfLiquid.FirstOrDefault(k => k.IsProcessed == false);
+        if (position == null)
+        {
+          isSuccessFullForMandatoryConstraints = false;
+          this.lastErrorMessage = new RalsatraMessage(LogMessages.MessageKeys.RunPlanning_FailedForOtherLiquids, liquid.LiquidID).ToString();
+          break;
+        }
+
         position.IsProcessed = true;
         isSuccessFullForMandatoryConstraints = this.CheckAndAssignPosition(position, othersGroup.OrderIndex);
         if (!isSuccessFullForMandatoryConstraints)
@@ -273,7 +280,7 @@ namespace DraviTec.CoreEngine.RunPlanning
       // success.
       liquids = liquids.Distinct().ToList();
       HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.LiquidID));
-      var liquidPositions = this.adapterGraph.Key.PositionPlusList.Where(x => liquidList.Contains(x.Liquid.LiquidID)).ToList();
+      var liquidPositions = this.adapterGraph.Key.PositionPlusList.Where(x => x.Liquid != null && liquidList.Contains(x.Liquid.LiquidID)).ToList();
       var tmpLiquidPositions = liquidPositions;
       if (tmpLiquidPositions.GroupBy(i => i.Segment.Id).Count() > 1)
       {

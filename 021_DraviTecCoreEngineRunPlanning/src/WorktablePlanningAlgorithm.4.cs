@@ -168,7 +168,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             // The IDs are recorded before placement is attempted, so they count as assigned even
             // when this call returns false.
             this.assignedLiquidIds.AddRange(selectedLiquidIDs.liquidList);
-            var temppositionPlusList = (this.adapterGraph.Key.PositionPlusList.Where(p => (p.IsProcessed != true) && p.LiquidID != null && p.LiquidID != string.Empty).ToList());
+            var temppositionPlusList = (this.adapterGraph.Key.PositionPlusList.Where(p => (p.IsProcessed != true) && p.LiquidID != null && p.LiquidID != string.Empty && selectedLiquidIDs.liquidList.Contains(p.LiquidID)).ToList());
 
             var positionPlusList = SortPositionListBasedOnLiquidListOrder(temppositionPlusList.Where(p => p.IsProcessed != true).ToList(), liquids);
             if (positionPlusList != null)

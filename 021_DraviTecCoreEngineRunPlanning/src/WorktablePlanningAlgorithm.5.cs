@@ -88,10 +88,12 @@ namespace DraviTec.CoreEngine.RunPlanning
                 }
 
                 // A required same-segment constraint that could not be met leaves an error message
-                // but still continues with the result of the segment attempt.
+                // and fails the call.
                 if (!isOptionalOnSameSegment && !retuenValue2)
                 {
                     this.lastErrorMessage = new RalsatraMessage(LogMessages.MessageKeys.RunPlanning_FailedOnSameSegment, this.contextName).ToString();
+                    isOnSameAdapterSucceded = false;
+                    return false;
                 }
 
                 // When the same segment is optional, the group falls back to any free positions on
@@ -195,7 +197,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 // The clone keeps tube, liquid and group data but not the container or segment, so
                 // the replanned list can be ordered by the group's liquid order without altering
                 // the live positions.
-                List<PositionPlus> tempPlusList = this.SortPositionListBasedOnLiquidListOrder(this.GetPositionPlusListDeepClone(this.adapterBlocks.PositionPlusList.Where(x => tubeIDs.Contains(x.TubeId)).ToList()), assignedLiquidList).ToList();
+                List<PositionPlus> tempPlusList = this.SortPositionListBasedOnLiquidListOrder(this.GetPositionPlusListDeepClone(this.adapterBlocks.PositionPlusList.Where(x => x.GroupOrderIndex == assignedLiquidGroup.OrderIndex).ToList()), assignedLiquidList).ToList();
                 HashSet<string> tempTubeIDs = new HashSet<string>(tempPlusList.Select(GetTubeIdOf));
 
                 // Clears the other group's positions before replanning it, so that group's own

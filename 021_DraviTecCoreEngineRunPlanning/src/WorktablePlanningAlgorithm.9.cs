@@ -122,13 +122,19 @@ namespace DraviTec.CoreEngine.RunPlanning
         /// <returns> True if all the input plates are ok. False if at least one input plate to overflow.</returns>
         private bool CheckInputPlateVolumeConstraints(out QGVolume neededCapacity)
         {
-            // Only the first non-empty socket that IsSocketTypeOneOrSix accepts is checked;
-            // further matching sockets are not looked at. With no match the socket is null and the
-            // check passes.
-            WorktableSocket fullSocket = runConfiguration.WorktableSetup.GetAllNonemptySockets().Where(
-                ws => IsSocketTypeOneOrSix(ws)).FirstOrDefault();
+            // Every non-empty socket that IsSocketTypeOneOrSix accepts is checked; the first
+            // overflowing socket ends the check. With no match the check passes.
+            neededCapacity = (QGVolume)0;
+            foreach (WorktableSocket fullSocket in runConfiguration.WorktableSetup.GetAllNonemptySockets().Where(
+                ws => IsSocketTypeOneOrSix(ws)))
+            {
+                if (!CheckVolumeConstraintForInput(fullSocket, out neededCapacity))
+                {
+                    return false;
+                }
+            }
 
-            return CheckVolumeConstraintForInput(fullSocket, out neededCapacity);
+            return true;
         }
 
         /// <summary>
@@ -137,12 +143,19 @@ namespace DraviTec.CoreEngine.RunPlanning
         /// <returns>True if all the output plates are OK</returns>
         private bool CheckOutputPlateVolumeConstraints(out QGVolume neededCapacity)
         {
-            // As with the input check, only the first matching socket is passed on; none matching
-            // yields a null socket and a passing result.
-            WorktableSocket fullSocket = runConfiguration.WorktableSetup.GetAllNonemptySockets().Where(
-                ws => IsSocketTypeTwoOrSixAlt(ws)).FirstOrDefault();
+            // As with the input check, every matching socket is checked; none matching
+            // yields a passing result.
+            neededCapacity = (QGVolume)0;
+            foreach (WorktableSocket fullSocket in runConfiguration.WorktableSetup.GetAllNonemptySockets().Where(
+                ws => IsSocketTypeTwoOrSixAlt(ws)))
+            {
+                if (!CheckVolumeConstraintForOutput(fullSocket, out neededCapacity))
+                {
+                    return false;
+                }
+            }
 
-            return CheckVolumeConstraintForOutput(fullSocket, out neededCapacity);
+            return true;
         }
 
         /// <summary>

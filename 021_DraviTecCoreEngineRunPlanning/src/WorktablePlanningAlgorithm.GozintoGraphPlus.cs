@@ -250,14 +250,15 @@ namespace DraviTec.CoreEngine.RunPlanning
 
                 else if (adapter != null)
                 {
-                    // On a level-2 socket both the adapter tubes and the adapter plate are marked.
+                    // On a level-2 socket both the adapter tubes and the adapter plate, if any, are marked.
                     // Elsewhere the plate is marked if there is one, and the tubes only if there
                     // is none.
                     if (socket.SocketType == SocketType.Level2Socket)
                     {
                         MarkAdapterIsAssigned(adapter, socket);
                         var adapterPlate = adapter.Plate as Plate;
-                        MarkPlateIsAssigned(adapterPlate, socket);
+                        if (adapterPlate != null)
+                            MarkPlateIsAssigned(adapterPlate, socket);
                     }
                     else if (adapter.Plate == null)
                     {

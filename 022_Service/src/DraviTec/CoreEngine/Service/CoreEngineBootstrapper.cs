@@ -528,8 +528,8 @@ namespace DraviTec.CoreEngine.Service
         /// </summary>
         private void ConfigureServiceCallPolicy()
         {
-            // Each Configure method adds the Interception extension again before it adds its own
-            // policy.
+            // The Interception extension is added here once. Later Configure methods add it only
+            // if it is not yet present, before they add their own policy.
             _container.AddNewExtension<Interception>();
             // Matches members tagged with the service call point. The false argument to
             // TagAttributeMatchingRule is its ignoreCase flag, so the tag is matched
@@ -547,7 +547,10 @@ namespace DraviTec.CoreEngine.Service
         /// </summary>
         private void ConfigureCalibrationCallPolicy()
         {
-            _container.AddNewExtension<Interception>();
+            if (_container.Configure<Interception>() == null)
+            {
+                _container.AddNewExtension<Interception>();
+            }
             IMatchingRule calibrationToolStandMatchingRule = new TagAttributeMatchingRule(LogPoints.CalibrationCall, false);
             // The calibration handler receives the container so it can save the worktable after a
             // failure.
@@ -563,7 +566,10 @@ namespace DraviTec.CoreEngine.Service
         /// </summary>
         private void ConfigureInstrumentConfigurationCallPolicy()
         {
-            _container.AddNewExtension<Interception>();
+            if (_container.Configure<Interception>() == null)
+            {
+                _container.AddNewExtension<Interception>();
+            }
             IMatchingRule instrumentConfigurationMatchingRule = new TagAttributeMatchingRule(LogPoints.InstrumentConfigurationCall, false);
             ICallHandler instrumentConfigurationHandler = new InstrumentConfigurationCallHandler(_container, _container.Resolve<IMonitoringManager>());
             _container.Configure<Interception>()

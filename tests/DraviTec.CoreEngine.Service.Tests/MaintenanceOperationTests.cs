@@ -173,15 +173,23 @@ namespace DraviTec.CoreEngine.Service.Tests
         [Fact]
         public void ATipPickUpStressTestOnAWorktableWithoutTipsIsAnsweredAsTheCallHandlerShapesIt()
         {
-            RecordingCallback callback = this.Subscribe(MessageClass.Service);
+            RecordingCallback callback = this.Subscribe(MessageClass.ApplicationWarning);
             this.engine.Open<ICoreEngineRunControlProxy>("RunControl").UpdateWorkTableWithSocket(new WorktableSocket { SocketName = "A1" });
 
             // The stress test refuses a worktable without tips (RunOutOfTipsException) before its
-            // first iteration; the instrument configuration call handler takes the failure and
-            // the call returns normally.
-            this.maintenance.PickupTipsStressTest(1);
+            // first iteration; the instrument configuration call handler takes the failure, warns
+            // the client of it, and the call returns normally.
+            try
+            {
+                this.maintenance.PickupTipsStressTest(1);
 
-            Assert.False(callback.WaitFor("ReportNonContinuationMessage", 1000));
+                Assert.True(callback.WaitFor("ReportNonContinuationMessage", 5000));
+                Assert.Contains(callback.Messages, m => m.Message.MessageId == DraviTec.Common.ObjectModel.Resources.ErrorMessages.MessageKeys.CoreEngine_Exception.Id);
+            }
+            finally
+            {
+                this.engine.Monitoring().Unsubscribe(MessageClass.ApplicationWarning);
+            }
         }
 
         private static int Iterations(RecordingCallback callback)

@@ -137,6 +137,13 @@ namespace DraviTec.CoreEngine.Service
                         // non-continuation, with no log entry and no robot movement.
                         _monitoring.ReportNonContinuationMessage(exception.GetStatusMessage(), CoreEngineLogCategory.Service);
                     }
+                    else
+                    {
+                        _monitoring.Log(CoreEngineLogCategory.Service, exception);
+#pragma warning disable 612, 618
+                        _monitoring.ReportNonContinuationMessage(new Common.ObjectModel.DataModel.Monitoring.StatusMessage(MessageClass.ApplicationWarning, false, ErrorMessages.MessageKeys.CoreEngine_Exception.Id), CoreEngineLogCategory.Service);
+#pragma warning restore 612, 618
+                    }
                 }
                 else if (returnValue.Exception is Ralsatra.ApplicationFramework.Foundation.Exceptions.PersistenceException || returnValue.Exception is System.Data.SqlServerCe.SqlCeException)
                 {

@@ -85,6 +85,8 @@ namespace DraviTec.CoreEngine.Service
             }
             catch (SqlCeException)
             {
+                // Rethrown so that the service control manager logs the error and reports a failed start.
+                throw;
             }
         }
 

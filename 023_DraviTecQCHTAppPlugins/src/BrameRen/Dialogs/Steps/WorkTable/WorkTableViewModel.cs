@@ -310,6 +310,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 this._refreshTipRack.TipRackId = tipRackTO.TipRackId;
                 this._refreshTipRack.TipId = tipRackTO.TipId;
                 this._refreshTipRack.Name = tipRackTO.Name;
+                this._refreshTipRack.TipCapacity = tipRackTO.Capacity;
                 this._refreshTipRack.TipName = tipRackTO.TipName;
                 this._refreshTipRack.RequiredTipCount = tipRackTO.RequiredTipCount;
                 var collection = workTableTOChange.TipPositionsChanged;

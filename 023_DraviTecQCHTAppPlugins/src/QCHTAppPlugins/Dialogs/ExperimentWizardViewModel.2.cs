@@ -413,7 +413,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                     {
                         if (selectsockets + 1 < this.WorktableViewModel.SortedSockets.Count)
                         {
-                            sockets[selectsockets + 1].IsSelected = true;
+                            this.WorktableViewModel.SortedSockets[selectsockets + 1].IsSelected = true;
                             this.ReevaluateCommandsCanExecute();
                         }
                     }

@@ -249,6 +249,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 
                 if (IsSaved)
                 {
+                    var previousImageState = ExperimentImageState;
                     ExperimentImageState = QIACubeHTIcons.ExperimentInRunningMode;
                     IsStopEnabled = true;
                     ReevaluateCommandsCanExecute();
@@ -295,6 +296,19 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                     {
                         var message = new RalsatraMessage(ErrorMessages.MessageKeys.CoreEngine_Connection_Failed_msg);
                         GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserAction, message);
+
+                        ExperimentStatus = previousStatus;
+                        _eaController.ExperimentStatus = this.ExperimentStatus;
+                        _eaController.IsRunStarted = false;
+                        _globalVariableService.ActiveExperimentStatus = ExperimentStatus;
+                        ExperimentImageState = previousImageState;
+                        IsStopEnabled = false;
+                        ReevaluateCommandsCanExecute();
+                        _eventAggregator.GetEvent<RunStartedEvent>().Publish(new RunStartedEventArguments
+                        {
+                            Status = ExperimentStatusInfrastructure.CompletedWithAWarning,
+                            RunningExperimentName = FilePath
+                        });
                     }
 
                 }

@@ -172,6 +172,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                     // This is cleared before ReevaluateCommandsCanExecute below so the Stop
                     // command reports it can no longer execute.
                     IsStopEnabled = false;
+                    ExperimentStatus = ExperimentStatus.Cancelled;
                     AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.ActiveExperimentStatus = ExperimentStatus;
                     CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.ExperimentStatus = ExperimentStatus;
                     CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.RunStatus = RunStatus.IsAborted;

@@ -83,9 +83,12 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             }
             catch (Exception e)
             {
-                // Any failure is logged and swallowed; this method publishes no
+                // Any failure is logged, shown to the user and reported as an unsuccessful
                 // SaveCompletedEvent.
                 this.GetLogger().Log(RalsatraLogCategory.Application, e);
+                this.EventAggregator.GetEvent<SaveExperimentEvent>().Unsubscribe(this.OnSaveExperimentToFileSystem);
+                this.HandleFileSaveError(new RalsatraMessage(ErrorKeys.Experiment_SaveFailed_msg), Labels.ErrorDialog_HeaderName_lbl);
+                this.EventAggregator.GetEvent<SaveCompletedEvent>().Publish(new SaveCompletedEventArgs { IsSaveSuccess = false, Path = this.FilePath });
             }
         }
 

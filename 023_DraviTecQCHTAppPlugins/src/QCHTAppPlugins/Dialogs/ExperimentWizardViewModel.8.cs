@@ -58,8 +58,9 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 
       ExperimentImageState = QIACubeHTIcons.ExperimentInCompletedMode;
       IsStopEnabled = false;
-      // ExperimentStatus is not changed here. Its current value is passed on to the global service
-      // and the run controller.
+      // ExperimentStatus is set to Fail here, matching the RunStatus below. This value is passed on
+      // to the global service and the run controller.
+      ExperimentStatus = ExperimentStatus.Fail;
       _globalVariableService.ActiveExperimentStatus = ExperimentStatus;
       _runControllerProxy.ExperimentStatus = ExperimentStatus;
       // A user stop is recorded as RunStatus.Failed, while a run failure is recorded as
@@ -125,8 +126,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
       _viewModelRun.StopRun(Labels.RunProgress_RunFailed_lbl, false, false);
       ExperimentImageState = QIACubeHTIcons.ExperimentInCompletedMode;
 
-      // Unlike the stop path, the failure path sets ExperimentStatus to Fail itself before passing
-      // it on.
+      // Like the stop path, the failure path sets ExperimentStatus to Fail before passing it on.
       ExperimentStatus = ExperimentStatus.Fail;
       _globalVariableService.ActiveExperimentStatus = ExperimentStatus.Fail;
       _runControllerProxy.ExperimentStatus = ExperimentStatus;

@@ -193,10 +193,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
 
       // A selection without a name is replaced by the empty 96 well plate, which is put at the top
       // when it is not already listed.
-      if (!this.PlateSelectionTO.InputPlate.Any(p => p.LabwareName == empty96WellPlate.LabwareName) && ((selectedInputPlate != null) && selectedInputPlate.LabwareName == null))
+      if ((selectedInputPlate != null) && selectedInputPlate.LabwareName == null)
       {
-        this.PlateSelectionTO.InputPlate.Insert(0, empty96WellPlate);
-        selectedInputPlate = this.PlateSelectionTO.InputPlate[0];
+        if (!this.PlateSelectionTO.InputPlate.Any(p => p.LabwareName == empty96WellPlate.LabwareName))
+        {
+          this.PlateSelectionTO.InputPlate.Insert(0, empty96WellPlate);
+        }
+
+        selectedInputPlate = this.PlateSelectionTO.InputPlate.Where(p => p.LabwareName == empty96WellPlate.LabwareName).First();
       }
 
       if (selectedInputPlate != null)

@@ -94,7 +94,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                     // runs second and its selection wins.
                     if (labware.SelectedTube != null && labware.SelectedAdapter != null)
                     {
-                        if (!PlateSelectionTO.InputPlate.Any(p => p.LabwareName == labware.SelectedTube.Name + "," + labware.SelectedAdapter.Name))
+                        if (!PlateSelectionTO.InputPlate.Any(p => p.LabwareName == labware.SelectedAdapter.Name))
                         {
                             LabwareTO labwareTO;
                             labwareTO = GetLabwareAdapter(labware);

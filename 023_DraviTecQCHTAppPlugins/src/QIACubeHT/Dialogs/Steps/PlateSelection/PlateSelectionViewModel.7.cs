@@ -321,7 +321,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             ClearSamples();
             PlateSelectionTO.InputPlateFile = null;
             DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE.IsFileSelected = false;
-            PlateSelectionTO.SelectedInputPlate.Positions.ToList().ForEach(p => p.Identity = string.Empty);
+            if (PlateSelectionTO.SelectedInputPlate != null)
+            {
+                PlateSelectionTO.SelectedInputPlate.Positions.ToList().ForEach(p => p.Identity = string.Empty);
+            }
             // The input selection stays disabled while the controller uses its default input
             // labware, and is enabled for any other labware.
             if (Controller.IsDefaultInputLabware)

@@ -169,7 +169,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 _eventAggregator.GetEvent<ActivateStepEvent>().Publish(new ActivateStepEventArgs(this));
                 // Input selection stays enabled unless default input labware is used. With default
                 // labware it is enabled only while the default plate is selected.
-                IsInputSelectionEnabled = ((!Controller.IsDefaultInputLabware) || (PlateSelectionTO.SelectedInputPlate.DisplayName == _defaultInputPlateLabwareTO.DisplayName));
+                IsInputSelectionEnabled = ((!Controller.IsDefaultInputLabware) || (PlateSelectionTO.SelectedInputPlate != null && PlateSelectionTO.SelectedInputPlate.DisplayName == _defaultInputPlateLabwareTO.DisplayName));
                 Validate();
             }
         }

@@ -560,17 +560,20 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                     || this.PlateSelectionTO.SelectedOutputPlate.LabwareName == Labels.PlateSelection_SelectOutputPlate_lbl)
                 {
                     this.Controller.PopulateDefaultOutputPlate(this.PlateSelectionTO);
-                    // The selected plate is added at the top of OutputPlate when no entry has its
-                    // name. That guarantees the name lookup that follows finds a match. The lookup
-                    // then makes SelectedOutputPlate the first list entry with that name, which
-                    // may be a different instance from the one selected before.
-                    if (!this.PlateSelectionTO.OutputPlate.Any(p => p.LabwareName == this.PlateSelectionTO.SelectedOutputPlate.LabwareName))
+                    if (this.PlateSelectionTO.SelectedOutputPlate != null)
                     {
-                        this.PlateSelectionTO.OutputPlate.Insert(0, this.PlateSelectionTO.SelectedOutputPlate);
-                    }
+                        // The selected plate is added at the top of OutputPlate when no entry has its
+                        // name. That guarantees the name lookup that follows finds a match. The lookup
+                        // then makes SelectedOutputPlate the first list entry with that name, which
+                        // may be a different instance from the one selected before.
+                        if (!this.PlateSelectionTO.OutputPlate.Any(p => p.LabwareName == this.PlateSelectionTO.SelectedOutputPlate.LabwareName))
+                        {
+                            this.PlateSelectionTO.OutputPlate.Insert(0, this.PlateSelectionTO.SelectedOutputPlate);
+                        }
 
-                    // Populate previous selected labware
-                    this.PlateSelectionTO.SelectedOutputPlate = this.PlateSelectionTO.OutputPlate.Where(p => p.LabwareName == this.PlateSelectionTO.SelectedOutputPlate.LabwareName).First();
+                        // Populate previous selected labware
+                        this.PlateSelectionTO.SelectedOutputPlate = this.PlateSelectionTO.OutputPlate.Where(p => p.LabwareName == this.PlateSelectionTO.SelectedOutputPlate.LabwareName).First();
+                    }
                 }
 
                 // This is checked after defaulting. If there is still no named output plate, the

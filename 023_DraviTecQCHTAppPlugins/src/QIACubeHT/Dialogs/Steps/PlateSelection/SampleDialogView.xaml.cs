@@ -1044,6 +1044,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 
                 int dataIndex = 0;
 
+                // SelectedCells holds complete rows only, so a selection of Name cells alone leaves
+                // it empty: the paste then goes to the rows whose Name cell is selected.
+                if (this.ViewModel.SelectedCells.Count == 0)
+                {
+                    this.ViewModel.SelectedCells.AddRange(this.rowToSelectedCell.Where(rows => rows.Value.Contains("Name")).OrderBy(rows => rows.Key).Select(rows => this.ViewModel.PlateSelectionTO.SampleList[rows.Key]));
+                }
+
                 if (keyValues > 0)
                 {
                     var fields = workListNames.ToList();
@@ -1131,7 +1138,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                 string[] clipboardData = this.ParseClipBoardData();
                 int fieldsWithData = string.IsNullOrEmpty(clipboardData[clipboardData.Length - 1]) ? clipboardData.Length - 1 : clipboardData.Length;
                 int index = 0;
-                
+
+                // As with Name cells, a selection of Description cells alone leaves SelectedCells
+                // empty: the paste then goes to the rows whose Description cell is selected.
+                if (this.ViewModel.SelectedCells.Count == 0)
+                {
+                    this.ViewModel.SelectedCells.AddRange(this.rowToSelectedCell.Where(rows => rows.Value.Contains("Description")).OrderBy(rows => rows.Key).Select(rows => this.ViewModel.PlateSelectionTO.SampleList[rows.Key]));
+                }
+
                 if (keyValues > 0)
                 {
                     var fields = clipboardData.ToList();

@@ -347,6 +347,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Setup
 
                 ValidationResults results = new ValidationResults();
 
+                if (this._IBarcodeValidationService == null)
+                {
+                    this._IBarcodeValidationService = Container.Resolve<IBarcodeValidationService>();
+                }
+
                 ValidationResults kitBarcodeResult = this._IBarcodeValidationService.CheckBarcode(ScanKitBarcodeTO);
 
                 if (kitBarcodeResult != null)

@@ -103,7 +103,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
             get
             {
-                if (!String.IsNullOrEmpty(this.Labware))
+                if (SelectedSocket.AdapterTO != null && SelectedSocket.AdapterTO.PlateTO != null &&
+                    SelectedSocket.AdapterTO.PlateTO.Count > 0 && !String.IsNullOrEmpty(this.Labware))
                     return true;
                 else
                     return false;
@@ -352,9 +353,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                     // A reversed copy is taken before clearing, because clearing first would leave
                     // nothing to copy. Refilling the same list keeps existing bindings on that
                     // instance.
-                    tempList = this.SelectedSocket.AdapterTO.PlateTO.Reverse().ToList();
-                    this.SelectedSocket.AdapterTO.PlateTO.Clear();
-                    this.SelectedSocket.AdapterTO.PlateTO.AddRange(tempList);
+                    if (this.SelectedSocket.AdapterTO != null && this.SelectedSocket.AdapterTO.PlateTO != null)
+                    {
+                        tempList = this.SelectedSocket.AdapterTO.PlateTO.Reverse().ToList();
+                        this.SelectedSocket.AdapterTO.PlateTO.Clear();
+                        this.SelectedSocket.AdapterTO.PlateTO.AddRange(tempList);
+                    }
                     // The carriage goes in the middle, e.g. index 2 of 4 plates or index 1 of 3.
                     // This lands in the adapter stack only when OutputPlateSource returns it.
                     this.OutputPlateSource.Insert(this.OutputPlateSource.Count / 2, new PlateTO

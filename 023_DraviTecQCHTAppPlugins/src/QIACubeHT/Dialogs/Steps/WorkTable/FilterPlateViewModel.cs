@@ -186,8 +186,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 // the socket has none.
                 if ((this.SelectedSocket.PlateTO != null) && (this.SelectedSocket.PlateTO.Count > 0))
                     return (from l in this.SelectedSocket.PlateTO select l.Name).FirstOrDefault();
-                else
+                else if (this.SelectedSocket.AdapterTO != null)
                     return (from p in this.SelectedSocket.AdapterTO.PlateTO select p.Name).FirstOrDefault();
+                else
+                    return null;
             }
         }
 

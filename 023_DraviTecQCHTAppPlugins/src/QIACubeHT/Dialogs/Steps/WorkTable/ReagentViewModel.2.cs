@@ -72,7 +72,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
             get
             {
-                return Enum.GetName(typeof(SocketName),SelectedSocket.SocketName.FirstOrDefault());                
+                var socket = SelectedSocket;
+                if (socket == null)
+                {
+                    return null;
+                }
+                return Enum.GetName(typeof(SocketName),socket.SocketName.FirstOrDefault());                
             }
         }
 

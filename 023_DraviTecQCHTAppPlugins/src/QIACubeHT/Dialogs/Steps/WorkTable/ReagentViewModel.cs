@@ -358,7 +358,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
             // The adapter definition is looked up by the id stored on the socket. Its AdapterId is
             // then used to filter the combination positions below.
-            this.CoreEngineAdapter = this.CoreEngineLabwareService.GetAdapterFromDB(Worktable.SelectedSocket.AdapterTO.AdapterId);
+            this.CoreEngineAdapter = Worktable.SelectedSocket.AdapterTO != null
+                ? this.CoreEngineLabwareService.GetAdapterFromDB(Worktable.SelectedSocket.AdapterTO.AdapterId)
+                : new Adapter();
 
             this.InputTroughAssignment = new TroughAdapterTO();
 

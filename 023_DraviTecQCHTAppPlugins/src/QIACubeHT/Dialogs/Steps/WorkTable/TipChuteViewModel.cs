@@ -64,6 +64,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
             get
             {
+                if (Worktable == null)
+                    return null;
                 var socketTO = Worktable.Sockets.Where(c => c.IsSelected == true);
                 return socketTO.FirstOrDefault();                                                                    
             }
@@ -73,7 +75,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
             get
             {
-                return Enum.GetName(typeof(SocketName),SelectedSocket.SocketName.FirstOrDefault());                
+                var selectedSocket = SelectedSocket;
+                if (selectedSocket == null)
+                    return null;
+                return Enum.GetName(typeof(SocketName),selectedSocket.SocketName.FirstOrDefault());                
             }
         }
 

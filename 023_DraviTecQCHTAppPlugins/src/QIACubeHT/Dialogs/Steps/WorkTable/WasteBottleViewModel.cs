@@ -108,10 +108,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
             get
             {
-                // SelectedSocket must not be null here. This takes the first entry of the socket's
+                // When no socket is selected there is no name. This takes the first entry of the socket's
                 // SocketName sequence; an empty sequence passes the default value, and
                 // Enum.GetName then returns null unless a member has that value.
-                return Enum.GetName(typeof(SocketName), (from c in SelectedSocket.SocketName select c).FirstOrDefault());
+                SocketTO socket = SelectedSocket;
+                if (socket == null)
+                {
+                    return null;
+                }
+                return Enum.GetName(typeof(SocketName), (from c in socket.SocketName select c).FirstOrDefault());
             }
         }
 

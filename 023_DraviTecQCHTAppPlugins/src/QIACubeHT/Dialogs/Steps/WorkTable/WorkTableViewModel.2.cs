@@ -91,8 +91,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                             return;
                         }
 
-                        // Set before any work starts, and reset below only after a pass that
-                        // reaches the end of the try block.
+                        // Set before any work starts, and reset below whenever the pass ends,
+                        // whether it completes or fails.
                         _slim.Set();
 
                         try
@@ -129,6 +129,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                                     this.EventAggregator.GetEvent<WorktablePlanCompletedEvent>().
                                         Publish(new WorktablePlanCompletedEventArgs { IsFailed = true });
                                     this.IsViewEnabled = false;
+                                    _slim.Reset();
                                     return;
                                 }
                             }
@@ -318,8 +319,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                         catch (Exception e)
                         {
                             // Any failure in the pass is logged as a core engine connection
-                            // failure. No completed event is published on this path.
+                            // failure, and a failed completed event is published.
                             this.LogException(e, new RalsatraMessage(ErrorMessages.MessageKeys.CoreEngine_Connection_Failed_msg));
+                            _slim.Reset();
+                            this.EventAggregator.GetEvent<WorktablePlanCompletedEvent>().
+                                Publish(new WorktablePlanCompletedEventArgs { IsFailed = true });
                         }
                     });
                 }

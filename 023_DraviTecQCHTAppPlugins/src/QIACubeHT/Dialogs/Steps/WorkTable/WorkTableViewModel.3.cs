@@ -372,7 +372,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 if (this._isViewEnabled != value)
                 {
                     this._isViewEnabled = value;
-                    this.OnPropertyChanged("IsEnabled");
+                    this.OnPropertyChanged("IsViewEnabled");
                 }
             }
         }
@@ -427,7 +427,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 RemoveHandler();
                 this._worktable = value;
                 AddHandler();
-                this.OnPropertyChanged("WorkTable");
+                this.OnPropertyChanged("Worktable");
             }
         }
 

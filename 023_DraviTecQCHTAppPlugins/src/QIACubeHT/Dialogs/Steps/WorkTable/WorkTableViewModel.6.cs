@@ -100,7 +100,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             var socket = new DraviTec.Common.ObjectModel.Worktable.WorktableSocket();
             var tipRack = new DraviTec.Common.ObjectModel.Worktable.TipRack();
 
-            List<SocketTO> tipRacks = Worktable.Sockets.Where(x => x.TipRackTO != null).ToList();
+            List<SocketTO> tipRacks = Worktable.Sockets.Where(x => x.TipRackTO != null && x.TipRackTO.Count > 0).ToList();
 
             foreach (SocketTO scTO in tipRacks)
             {

@@ -41,8 +41,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         private void OnCalibrateLabwareExecute(EmptyCommandArgument argument)
         {
             // Message events stay unsubscribed while the calibration dialog runs. They are
-            // subscribed again at the end of this method, but the catch blocks return before that
-            // point.
+            // subscribed again in the finally block at the end of this method.
             eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Unsubscribe(ShowMessage);
 
             // Both lists are refilled by RetrieveWorktableInformation, so clearing them keeps
@@ -139,9 +138,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             SocketTO selectedSocketTO = Worktable.Sockets.Where(socket => socket.SocketName.Equals(worktableInformation.SelectedSocket.SocketName)).FirstOrDefault();
 
             // The tip counts are taken before the dialog and copied onto every custom tip rack
-            // that UpdateWorkTableSetup returns afterwards.
-            int newTipCount = selectedSocketTO.TipRackTO.FirstOrDefault().RequiredTipCount;
-            int newTipsForSampleTransfer = selectedSocketTO.TipRackTO.FirstOrDefault().RequiredTipsForSampleTransfer;
+            // that UpdateWorkTableSetup returns afterwards. A socket without a tip rack has none to
+            // copy, and each rack then keeps the counts its socket held.
+            int? newTipCount = selectedSocketTO.TipRackTO.FirstOrDefault()?.RequiredTipCount;
+            int? newTipsForSampleTransfer = selectedSocketTO.TipRackTO.FirstOrDefault()?.RequiredTipsForSampleTransfer;
 
             calibrateItemManagerViewModel.ShowDialog(Resources.Labels.Assign_lbl, CalibrationWorkTableTOList, CalibrationWorkList);
 
@@ -160,8 +160,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                         if (newSocketTO != null)
                         {
                             TipRackTO tipRackTO = Controller.GetTipRackSocket(newTipRack);
-                            tipRackTO.RequiredTipCount = newTipCount;
-                            tipRackTO.RequiredTipsForSampleTransfer = newTipsForSampleTransfer;
+                            TipRackTO heldTipRack = newSocketTO.TipRackTO.FirstOrDefault() ?? tipRackTO;
+                            tipRackTO.RequiredTipCount = newTipCount ?? heldTipRack.RequiredTipCount;
+                            tipRackTO.RequiredTipsForSampleTransfer = newTipsForSampleTransfer ?? heldTipRack.RequiredTipsForSampleTransfer;
 
                             // Rows and columns come from the order in which distinct coordinates
                             // first appear, not from sorted values. For example, Y values 10, 19,
@@ -234,10 +235,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 // This runs on every exit, including the error returns, so no image is kept
                 // between calibrations.
                 DisplayImageBytes = null;
-            }
 
-            this.ReevaluateCommandsCanExecute();
-            eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Subscribe(ShowMessage);
+                this.ReevaluateCommandsCanExecute();
+                eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Subscribe(ShowMessage);
+            }
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
         {
           // The emptied flag of the first waste bottle is applied only while the controller still
           // reports the waste as nonempty.
-          if (wasteSocketTO.WasteBottleTO.FirstOrDefault().IsEmptied && Controller.IsWasteNonempty)
+          if (wasteSocketTO.WasteBottleTO.FirstOrDefault()?.IsEmptied == true && Controller.IsWasteNonempty)
             Controller.IsWasteEmpty = true;
         }
       #endregion

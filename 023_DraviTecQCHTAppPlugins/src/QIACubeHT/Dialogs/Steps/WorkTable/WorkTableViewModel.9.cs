@@ -81,6 +81,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                         });
 
                         IsViewEnabled = false;
+                        _signalForBackgroundMethodRunning.Reset();
                         return;
                     }
                 }
@@ -259,9 +260,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
             }
             catch (Exception ex)
             {
-                // Any failure is logged as a core engine connection failure, and no completion
-                // event is published.
+                // Any failure is logged as a core engine connection failure, and the failed
+                // completion event is published.
                 LogException(ex, new RalsatraMessage(ErrorMessages.MessageKeys.CoreEngine_Connection_Failed_msg));
+                _signalForBackgroundMethodRunning.Reset();
+                EventAggregator.GetEvent<WorktablePlanCompletedEvent>().Publish(new WorktablePlanCompletedEventArgs
+                {
+                    IsFailed = true
+                });
             }
         }
     }

@@ -14,7 +14,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
 
         int IEqualityComparer<PauseDuringRun>.GetHashCode(PauseDuringRun obj)
         {
-            return obj.GetHashCode();
+            return obj.Name == null ? 0 : obj.Name.GetHashCode();
         }
     }
 }

@@ -191,8 +191,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT
         this.container.Resolve<IEventAggregator>().GetEvent<UserDetailsUpdatedEvent>().Subscribe(this.OnUserDetailsUpdatedEvent);
         this.ChildContainer.RegisterType<ICSVReaderService, CSVReaderService>(new Interceptor<TransparentProxyInterceptor>(), new InterceptionBehavior<PolicyInjectionBehavior>());
       }
-      catch (Exception)
+      catch (Exception e)
       {
+        IRalsatraLoggerFacade logger = this.container.Resolve<IRalsatraLoggerFacade>();
+        logger.Log(RalsatraLogCategory.Error, e);
       }
     }
 

@@ -67,6 +67,27 @@ namespace DraviTec.QCHTAppPlugins.Tests
         }
 
         [Fact]
+        public void AKitBreakingTheSchemaLeavesTheNextValidKitValid()
+        {
+            string valid = Path.Combine(this.folder, "valid.xml");
+            File.Copy(this.WriteKit("CheckedByDefault=\"true\""), valid);
+            var service = new KitConfigurationService(new EventAggregator(), this.logger);
+
+            Assert.False(service.ValidateXmlWithXsd(this.WriteKit(string.Empty)));
+            Assert.True(service.ValidateXmlWithXsd(valid));
+        }
+
+        [Fact]
+        public void MalformedKitFileIsRejected()
+        {
+            string file = Path.Combine(this.folder, "broken.xml");
+            File.WriteAllText(file, "<KitConfiguration xmlns=\"" + KitNamespace + "\"><Identifier>Kit A");
+            var service = new KitConfigurationService(new EventAggregator(), this.logger);
+
+            Assert.False(service.ValidateXmlWithXsd(file));
+        }
+
+        [Fact]
         public void ShippedKitsAreListedAndLoadedAndAnUnsignedKitIsRefused()
         {
             // The kit files that ship, in the KitConfigurations folder of the laboratory folder
@@ -90,6 +111,27 @@ namespace DraviTec.QCHTAppPlugins.Tests
             finally
             {
                 File.Delete(unsigned);
+            }
+        }
+
+        [Fact]
+        public void AScannedKitBreakingTheSchemaIsNotTakenAsTheKit()
+        {
+            string kits = Path.Combine(Directory.GetCurrentDirectory(), ConfigurationManager.AppSettings["Laboratory"], "KitConfigurations");
+            string broken = Path.Combine(kits, "Broken_Kit.xml");
+            string content = File.ReadAllText(this.WriteKit(string.Empty));
+            File.WriteAllText(broken, content + new TalritroSignerService().GetTalriTroSignatureLine(content));
+            try
+            {
+                var service = new KitConfigurationService(new EventAggregator(), this.logger);
+                service.RefreshKitList("RNA Extraction Kit");
+
+                Assert.Equal(string.Empty, service.LoadKitConfigFile("969999"));
+                Assert.Equal("900002", service.KitConfiguration.ProductNumber);
+            }
+            finally
+            {
+                File.Delete(broken);
             }
         }
 

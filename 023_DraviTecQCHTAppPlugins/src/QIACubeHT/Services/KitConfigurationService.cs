@@ -93,7 +93,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             if (itemIndex >= 0)
             {
-                LoadKitConfigFile(itemIndex);
+                if (!this.ValidateXmlWithXsd(this.kitConfigurations[itemIndex].Item3))
+                {
+                    // A kit that fails validation is not kept as the current configuration.
+                    this.KitConfiguration = null;
+                }
+
                 return;
             }
 
@@ -126,7 +131,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             var kitConfigFileIndex = kitConfigurations.Where(k => k.Item2 == productNumber).FirstOrDefault();
             if (kitConfigFileIndex != null)
             {
-                this.ValidateXmlWithXsd(kitConfigFileIndex.Item3);
+                KitConfiguration previousConfiguration = this.KitConfiguration;
+                if (!this.ValidateXmlWithXsd(kitConfigFileIndex.Item3))
+                {
+                    this.KitConfiguration = previousConfiguration;
+                    return string.Empty;
+                }
+
                 return kitConfigFileIndex.Item1;
             }
              return string.Empty;
@@ -229,6 +240,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             XmlSchema schema;
             bool retVal = true;
+            this.validationMessages.Length = 0;
 
             // This must match the embedded resource name: default namespace, folder and file name
             // joined by dots. Renaming or moving the xsd changes it.
@@ -267,6 +279,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 this.Logger.Log(RalsatraLogCategory.Hardware, xmlException, true);
                 return false;
             }
+            catch (InvalidOperationException invalidOperationException)
+            {
+                // A document the serializer cannot read makes the result false.
+                this.Logger.Log(RalsatraLogCategory.Hardware, invalidOperationException, true);
+                return false;
+            }
 
             // Any recorded validation message makes the result false.
             if (this.validationMessages.Length > 0)
@@ -289,7 +307,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // A tooltip is given only for the currently loaded kit. Any other name yields an
                 // empty string.
-                if (this.KitConfiguration.Name == kitFile)
+                if (this.KitConfiguration != null && this.KitConfiguration.Name == kitFile)
                 {
                     return this.KitConfiguration.KitInformation.ToString();
                 }

@@ -39,6 +39,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     if (socket.SocketContent.GetType() == typeof(TipRack) && socket.SocketName == tipRackSocketTO.SocketName.FirstOrDefault().ToString())
                     {
                         List<Position> availablePositions = (socket.SocketContent as TipRack).PositionList;
+                        CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP = 0;
                         // Racks with no tip left in any position are not copied.
                         if (!availablePositions.All(p => p.IsTipAvailable == false))
                         {

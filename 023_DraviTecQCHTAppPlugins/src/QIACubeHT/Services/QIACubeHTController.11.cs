@@ -147,7 +147,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 }
                 // RemoveLast edits this same builder in place, so the caller sees the change. The
                 // assignment only rebinds the parameter.
-                runscriptString = this.RemoveLast(runscriptString, ":");
+                runscriptString = this.RemoveLast(runscriptString, ":" + Environment.NewLine);
                 runscriptString.AppendLine("End");
             }
         }
@@ -184,7 +184,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private void PopulateRunscriptReactionColumns(StringBuilder runscriptString, int minRow)
         {
             int offset = minRow;
-            offset = QCHTWorkFlowController.QGAssay.ReactionList.Min(reaction => reaction.RowID);
+            offset = QCHTWorkFlowController.QGAssay.ReactionList.Select(reaction => reaction.RowID).DefaultIfEmpty(minRow).Min();
 
             // The Reaction_Columns block is written only when there is at least one reaction. Only
             // reactions with a negative RowID are listed.

@@ -67,6 +67,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 			// This is the raw volume before dead volume is added. A combination whose total
 			// capacity is below it cannot fit and is skipped.
 			double totalrequiredspaceinml = AllLiquids.Sum(al => al.Volume.Value);
+			Dictionary<Reagent, double> baseVolumes = AllLiquids.ToDictionary(al => al, al => al.Volume.Value);
 			// Combinations are tried in list order and the first one that places every liquid
 			// wins, so the order from PopulateAdapterCombinations decides the layout.
 			foreach (AdapterCombination combination in combinations)
@@ -85,6 +86,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 					// Clears positions assigned while trying the previous combination, so a liquid
 					// counts as placed only within this combination.
 					reagent.Position = null;
+					reagent.Volume = (QGVolume)baseVolumes[reagent];
 				}
 
 				//do not consider combinations that do not have places with enough capacity

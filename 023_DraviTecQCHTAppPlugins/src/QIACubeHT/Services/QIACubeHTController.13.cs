@@ -60,9 +60,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             if (elutionBuffer != null)
             {
-                // A combination without an INLET_B position leaves the buffer unplaced but still
+                // A combination without an INLET_B or MIDDLE_R position leaves the buffer unplaced but still
                 // returns true, the same result as when there is no buffer at all.
-                if (combination.Positions.Any(x => x.Position == AdapterPosition.INLET_B))
+                if (combination.Positions.Any(x => x.Position == AdapterPosition.INLET_B || x.Position == AdapterPosition.MIDDLE_R))
                 {
                     var position = combination.Positions.Where(x => x.Position == AdapterPosition.INLET_B).FirstOrDefault();
                     if (position == null)

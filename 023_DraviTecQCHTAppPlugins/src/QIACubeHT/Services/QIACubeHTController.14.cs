@@ -37,14 +37,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Clear();
             KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Clear();
 
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Select(r => r.PausedLog).ToList().ForEach(log => log = null);
+            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.ToList().ForEach(r => r.PausedLog = null);
         }
 
         public string NumberOfPausesAndExceptions()
         {
-            // Both branches need the two counts on the same side of one. With 2 pauses and 1
-            // socket exception neither branch matches, and the pause-only message below is
-            // returned with the socket count left out.
+            // The combined branches cover every mix of pause and socket exception counts above
+            // zero, so the single-kind messages below are used only when the other count is zero.
             if ((KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count > 1) &&
                 (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count > 1))
             {
@@ -55,6 +54,18 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count == 1))
             {
                 return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx78_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_4);
+            }
+
+            if ((KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count > 1) &&
+                (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count == 1))
+            {
+                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx77_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_4);
+            }
+
+            if ((KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count == 1) &&
+                (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count > 1))
+            {
+                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx78_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_3);
             }
 
             if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count > 1)

@@ -238,10 +238,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 DraviTec.Common.ObjectModel.Worktable.Plate plate = this.LoadInputPlate();
 
                                 // The first well holding the input-cartridge liquid supplies the
-                                // volume. Each well's Liquid is read inside the filter, before the
-                                // null check on the next line.
+                                // volume. Wells without a liquid are skipped inside the filter.
                                 LiquidContainer liquidContainer =
-                                    plate.Wells.Where(well => well.Liquid.Name == LiquidType.INPUT_CARTRIDGE.ToString()).FirstOrDefault();
+                                    plate.Wells.Where(well => well.Liquid != null && well.Liquid.Name == LiquidType.INPUT_CARTRIDGE.ToString()).FirstOrDefault();
 
                                 // "N/A" when no such well exists. This volume is shown as
                                 // Volume.ToString() gives it, without the divide by 1000 and
@@ -311,7 +310,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 DraviTec.Common.ObjectModel.Worktable.Plate plate = this.LoadInputPlate();
 
                                 LiquidContainer liquidContainer =
-                                    plate.Wells.Where(well => well.Liquid.Name == LiquidType.INPUT_CARTRIDGE.ToString()).FirstOrDefault();
+                                    plate.Wells.Where(well => well.Liquid != null && well.Liquid.Name == LiquidType.INPUT_CARTRIDGE.ToString()).FirstOrDefault();
 
                                 string requiredVol = liquidContainer != null && liquidContainer.Liquid != null ? liquidContainer.Liquid.Volume.ToString() : "N/A";
 

@@ -1,12 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using CommonServiceLocator;
+using DraviTec.Common.ObjectModel;
 using DraviTec.CoreApp.Configuration.Tests;
 using DraviTec.CoreApp.Infrastructure.ReportGeneration;
 using DraviTec.CoreApp.ObjectModel.ReportTO;
+using DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Resources;
 using DraviTec.QCHTAppPlugins.QIACubeHT.Services;
 using Microsoft.Practices.Composite.Events;
@@ -95,6 +98,22 @@ namespace DraviTec.QCHTAppPlugins.Tests
             Assert.Contains("(    SampleID: Sample 1) '", report);
             Assert.Contains("(    SampleID: Sample 2) '", report);
             Assert.EndsWith("%%EOF\n", report);
+        }
+
+        [Fact]
+        public void TheRunReportMatchesAUsedSampleToItsOwnReaction()
+        {
+            // The controller names WPF types, so the report's match of a used sample to its
+            // reaction is run as the plug-in compiled it, with the sample the match is made for.
+            MethodInfo match = typeof(QIACubeHTController).GetNestedTypes(BindingFlags.NonPublic)
+                .SelectMany(type => type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+                .Single(method => method.Name.Contains("FillSampleInformation") && method.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(Reaction) }));
+            object report = Activator.CreateInstance(match.DeclaringType);
+            var sample = new Sample { Name = "Sample 1" };
+            match.DeclaringType.GetField("item").SetValue(report, sample);
+
+            Assert.True((bool)match.Invoke(report, new object[] { new Reaction { Content = sample, State = LiquidState.PostRunFailed } }));
+            Assert.False((bool)match.Invoke(report, new object[] { new Reaction { Content = new Sample { Name = "Sample 2" } } }));
         }
     }
 }

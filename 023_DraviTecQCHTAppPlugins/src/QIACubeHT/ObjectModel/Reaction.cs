@@ -27,17 +27,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.ObjectModel
         /// <summary>
         /// Gets the sample the reaction holds (its <see cref="Content"/>).
         /// </summary>
-        public Liquid Sample
+        public Sample Sample
         {
-            get { return this.Content; }
-        }
-
-        /// <summary>
-        /// Gets the sample content of the reaction (its <see cref="Content"/>).
-        /// </summary>
-        public Liquid SampleContent
-        {
-            get { return this.Content; }
+            get { return this.Content as Sample; }
         }
 
         /// <summary>

@@ -189,10 +189,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
           // Each listed column must have a well on the output plate, because container is
           // dereferenced without a null check.
           LiquidContainer container = this.experimentModel.OutputPlateDetails.Plate.Wells.Where(x => x.Position.Column == element).FirstOrDefault();
-          // The reaction must match both the sample output kind, by its content type's
-          // NameAttribute name, and the sample name. With no match, the status defaults to
-          // "Success".
-          Reaction reactionEntity = this.experimentModel.QGAssay.ReactionList.Where(x => ((Ralsatra.ApplicationFramework.Foundation.Utility.Reflection.NameAttribute)x.SampleContent.GetType().GetCustomAttributes(typeof(Ralsatra.ApplicationFramework.Foundation.Utility.Reflection.NameAttribute), false)[0]).Name.Equals(this.experimentModel.SampleOutput) && x.Sample.Equals(item.Name)).FirstOrDefault();
+          // The reaction is matched by the name of the sample it holds. With no match, the status
+          // defaults to "Success".
+          Reaction reactionEntity = this.experimentModel.QGAssay.ReactionList.Where(x => x.Sample.Name.Equals(item.Name)).FirstOrDefault();
           ReactionResultsTO result = new ReactionResultsTO
                                        {
                                          ActualContent = this.experimentModel.SampleOutput,

@@ -205,7 +205,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     reaction = new Reaction
                     {
                         LiquidID = Constants.DEFAULT_REACTION_LIQUID_ID_PREFIX
-                            + sample.LiquidID + Constants.REACTION_LIQUID_ID_SEPARATOR + sample.OutputColumn.Count + 1,
+                            + sample.LiquidID + Constants.REACTION_LIQUID_ID_SEPARATOR + (sample.OutputColumn.Count + 1),
                         Content = sample,
                         OriginColumn = sample.Position.Column,
                         Position = new Position

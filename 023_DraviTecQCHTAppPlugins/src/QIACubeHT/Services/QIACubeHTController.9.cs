@@ -336,7 +336,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             if (adapter != null)
             {
-                ((Plate)adapter.Plate).Image.Clear();
+                if (adapter.Plate != null)
+                {
+                    ((Plate)adapter.Plate).Image.Clear();
+                }
             }
 
             if (plate != null)

@@ -204,6 +204,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
 					OnPropertyChanged(QIACubeHT.Resources.StringLiterals.IsFileSelected);
 					// A change to the file selection also tells the new-sample option to refresh.
 					OnPropertyChanged(QIACubeHT.Resources.StringLiterals.IsInputNewSampleSelected);
+					OnPropertyChanged(QIACubeHT.Resources.StringLiterals.IsInputPlateTypeEnabled);
 				}
 			}
 	    }

@@ -603,18 +603,20 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
         /// <summary>
         /// Checks total elution volume, vacuum intensity and vacuum time on AdvancedOptions in that
         /// order. A null value gets an "empty" message that quotes the default from
-        /// SelectedRunScript.AdvancedOptions. A value outside its range gets a range message with
-        /// the bounds. The range check is inclusive: with a range of 50 to 200, 200 passes and 250
-        /// fails.
+        /// SelectedRunScript.AdvancedOptions, or none while no run script with advanced options is
+        /// selected (the page's placeholder has none). A value outside its range gets a range
+        /// message with the bounds. The range check is inclusive: with a range of 50 to 200, 200
+        /// passes and 250 fails.
         /// </summary>
         private RalsatraMessageBase AdvancedOptionsValidation()
         {
             ValidationResults advOptionResults = new ValidationResults();
             RalsatraMessageBase message = null;
+            AdvancedOptions scriptOptions = this.SelectedRunScript != null ? this.SelectedRunScript.AdvancedOptions : null;
 
             if (this.AdvancedOptions.DefaultTotalElutionVolume == null)
             {
-                message = new RalsatraMessage(MessageKeys.Setup_Validation_EmptyTotalElutionVolume, this.SelectedRunScript.AdvancedOptions.DefaultTotalElutionVolume);
+                message = new RalsatraMessage(MessageKeys.Setup_Validation_EmptyTotalElutionVolume, scriptOptions != null ? (object)scriptOptions.DefaultTotalElutionVolume : null);
                 ValidationResult selectTotalElutionVolumeResult = new ValidationResult(message, this.AdvancedOptions, PropertyHelper.GetPropertyName<AdvancedOptions>(x => x.DefaultTotalElutionVolume), string.Empty, null);
                 advOptionResults.AddResult(selectTotalElutionVolumeResult);
             }
@@ -628,7 +630,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
 
             if (this.AdvancedOptions.DefaultVacuumIntensity == null)
             {
-                message = new RalsatraMessage(MessageKeys.Setup_Validation_EmptyVacuumIntensity, this.SelectedRunScript.AdvancedOptions.DefaultVacuumIntensity);
+                message = new RalsatraMessage(MessageKeys.Setup_Validation_EmptyVacuumIntensity, scriptOptions != null ? (object)scriptOptions.DefaultVacuumIntensity : null);
                 ValidationResult selectTotalElutionVolumeResult = new ValidationResult(message, this.AdvancedOptions, PropertyHelper.GetPropertyName<AdvancedOptions>(x => x.DefaultVacuumIntensity), string.Empty, null);
                 advOptionResults.AddResult(selectTotalElutionVolumeResult);
             }
@@ -642,7 +644,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.TransferObjects
 
             if (this.AdvancedOptions.DefaultVacuumTime == null)
             {
-                message = new RalsatraMessage(MessageKeys.Setup_Validation_EmptyVacuumTime, this.SelectedRunScript.AdvancedOptions.DefaultVacuumTime);
+                message = new RalsatraMessage(MessageKeys.Setup_Validation_EmptyVacuumTime, scriptOptions != null ? (object)scriptOptions.DefaultVacuumTime : null);
                 ValidationResult selectTotalElutionVolumeResult = new ValidationResult(message, this.AdvancedOptions, PropertyHelper.GetPropertyName<AdvancedOptions>(x => x.DefaultVacuumTime), string.Empty, null);
                 advOptionResults.AddResult(selectTotalElutionVolumeResult);
             }

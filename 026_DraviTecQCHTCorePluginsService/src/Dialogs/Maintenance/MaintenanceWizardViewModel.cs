@@ -95,11 +95,12 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.Maintenance
 
         /// <summary>
         /// Error and WaitForResponse leave pages as they are. Any other state enables every page
-        /// except regular schedule.
+        /// except regular schedule, if the user has update permission.
         /// </summary>
         private void OnInstrumnetStateChange(InstrumentStatusEventArgs args)
         {
-            if (args.InstrumentState != InstrumentState.Error && args.InstrumentState != InstrumentState.WaitForResponse)
+            bool hasUpdatePermission = _sessionController.IsSessionActive && _sessionController.CurrentUserHasPermission(Ralsatra.ApplicationFramework.Foundation.Composite.Security.Constants.Permission.Maintenance_Update);
+            if (args.InstrumentState != InstrumentState.Error && args.InstrumentState != InstrumentState.WaitForResponse && hasUpdatePermission)
             {
                 foreach (IWizardPageViewModel wizardPageViewModel in this.Pages)
                 {

@@ -962,15 +962,15 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                 }
                 catch (EndpointNotFoundException endpointNotFoundException)
                 {
-                    GetLogger().Log(RalsatraLogCategory.Important, endpointNotFoundException);
+                    HandleWcfException(endpointNotFoundException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                 }
                 catch (CommunicationException communicationException)
                 {
-                    GetLogger().Log(RalsatraLogCategory.Important, communicationException);
+                    HandleWcfException(communicationException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                 }
                 catch (TimeoutException timeoutException)
                 {
-                    GetLogger().Log(RalsatraLogCategory.Important, timeoutException);
+                    HandleWcfException(timeoutException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                 }
                 finally
                 {
@@ -1070,15 +1070,15 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                 }
                 catch (EndpointNotFoundException endpointNotFoundException)
                 {
-                    GetLogger().Log(RalsatraLogCategory.Important, endpointNotFoundException);
+                    HandleWcfException(endpointNotFoundException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                 }
                 catch (CommunicationException communicationException)
                 {
-                    GetLogger().Log(RalsatraLogCategory.Important, communicationException);
+                    HandleWcfException(communicationException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                 }
                 catch (TimeoutException timeoutException)
                 {
-                    GetLogger().Log(RalsatraLogCategory.Important, timeoutException);
+                    HandleWcfException(timeoutException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                 }
                 finally
                 {
@@ -1279,15 +1279,15 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                     }
                     catch (EndpointNotFoundException endpointNotFoundException)
                     {
-                        GetLogger().Log(RalsatraLogCategory.Important, endpointNotFoundException);
+                        HandleWcfException(endpointNotFoundException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                     }
                     catch (CommunicationException communicationException)
                     {
-                        GetLogger().Log(RalsatraLogCategory.Important, communicationException);
+                        HandleWcfException(communicationException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                     }
                     catch (TimeoutException timeoutException)
                     {
-                        GetLogger().Log(RalsatraLogCategory.Important, timeoutException);
+                        HandleWcfException(timeoutException, new RalsatraMessage(ErrorMessages.MessageKeys.Calibration_Call_CoreEngine_Connection_Failed_msg));
                     }
                     finally
                     {

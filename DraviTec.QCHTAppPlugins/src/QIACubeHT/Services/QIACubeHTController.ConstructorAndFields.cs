@@ -67,11 +67,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             get { return this._experiment; }
         }
 
-        private Experiment HOLCJJEBEFGNNMCMFEFFLHLHHHAKCPNJMNLO
-        {
-            get { return this._experiment; }
-        }
-
         private QIACubeHTAssay qiacubeHTAssay
         {
             get { return this._currentSample; }
@@ -89,11 +84,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         }
 
         private QIACubeHTAssay _qiaCubeHTAssay
-        {
-            get { return this._currentSample; }
-        }
-
-        private QIACubeHTAssay KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD
         {
             get { return this._currentSample; }
         }
@@ -183,11 +173,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             get { return this._container; }
         }
 
-        private IUnityContainer GIPELDFFGKGNHOJHJGJABFLCCMHBJJDNLFKM
-        {
-            get { return this._container; }
-        }
-
         private IGlobalVariableService globalVariableService
         {
             get { return this._dataService; }
@@ -203,22 +188,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             get { return this._dataService; }
         }
 
-        private IGlobalVariableService AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC
-        {
-            get { return this._dataService; }
-        }
-
         private IKitConfigurationService kitConfigSrv
         {
             get { return this._configDataService; }
         }
 
         private IKitConfigurationService kitManager
-        {
-            get { return this._configDataService; }
-        }
-
-        private IKitConfigurationService LJBEKLCOHFAOCINIBGJAFELNLJMKFMINJLLP
         {
             get { return this._configDataService; }
         }
@@ -260,11 +235,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             get { return this._lstFaultyLiquids; }
         }
 
-        private List<Tuple<Guid, List<Position>, StatusMessage>> HOEBEOCFPLHGHCPDBNLJJDGJEIMODHDDDFFI
-        {
-            get { return this._lstFaultyLiquids; }
-        }
-
         private RalsatraObservableList<SocketTO> workTableSockets;
 
         private SocketTO inputSocketTO;
@@ -299,11 +269,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         #endregion
 
         #region Fields used under their obfuscated names
-
-        private IUndoManager AKBKPDLLGFGHKNNOHOJAJICHBFBDNGCBHNCD
-        {
-            get { return this._undoManager; }
-        }
 
         private bool CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO;
         private ICoreEngineCalibrationProxy CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH;

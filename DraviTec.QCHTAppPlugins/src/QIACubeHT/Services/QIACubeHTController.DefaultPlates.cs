@@ -42,7 +42,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // If several run scripts share the name, only the first is used. If none matches,
                 // nothing is changed apart from the flag reset.
-                Runscript selectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault();
+                Runscript selectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == _qiacubeHTAssay.Runscript).FirstOrDefault();
                 // Reset first, so a missing run script, a missing socket, unavailable labware or a
                 // connection failure all leave the flag false.
                 IsDefaultInputLabware = false;
@@ -183,7 +183,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             string plateId = string.Empty;
             try
             {
-                Runscript selectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault();
+                Runscript selectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == _qiacubeHTAssay.Runscript).FirstOrDefault();
                 if (selectedRunScript != null)
                 {
                     // This must pick the same socket and branch order as
@@ -270,7 +270,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             try
             {
-                Runscript selectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault();
+                Runscript selectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == _qiacubeHTAssay.Runscript).FirstOrDefault();
                 if (selectedRunScript != null)
                 {
                     // This replaces any previous output selection whenever the run script exists,
@@ -390,7 +390,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // The transfer object's list and the assay's list are both cleared, keeping the
                 // two in step.
                 plateSelectionTO.SampleList.Clear();
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Clear();
+                _qiacubeHTAssay.QGAssay.SampleList.Clear();
                 IsPlateSelectedCellsClear = true;
             }
         }

@@ -69,7 +69,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                         // The assay sample is matched by input column and the running row index,
                         // not by the row stored on sampleTO.
                         qgSample =
-                            this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Where(
+                            this._qiacubeHTAssay.QGAssay.SampleList.Where(
                                 item =>
                                 item.Position.Column == order && item.Position.Row == index)
                                 .FirstOrDefault();
@@ -119,7 +119,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 foreach (OutputPlateItemTO output in outputPlateTO.OutputPlateItemLists)
                 {
                     var well =
-                        this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Wells.Where(item => item.Position.Column == output.WellPosition.Column && item.Position.Row == output.WellPosition.Row)
+                        this._qiacubeHTAssay.OutputPlateDetails.Plate.Wells.Where(item => item.Position.Column == output.WellPosition.Column && item.Position.Row == output.WellPosition.Row)
                             .FirstOrDefault();
 
                     // Output items with no matching plate well are skipped.
@@ -153,15 +153,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         /// </summary>
         private void PopulateOutputPlateDetails()
         {
-            if (this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateAdapter != null)
+            if (this._qiacubeHTAssay.OutputPlateDetails.PlateAdapter != null)
             {
                 // Tubes are cleared and rebuilt on each call so repeated calls do not add
                 // duplicates.
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateAdapter.Tubes.Clear();
-                foreach (Reaction reaction in this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList)
+                this._qiacubeHTAssay.OutputPlateDetails.PlateAdapter.Tubes.Clear();
+                foreach (Reaction reaction in this._qiacubeHTAssay.QGAssay.ReactionList)
                 {
                     var well =
-                    this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Wells.Where(item => item.Position.Column == reaction.Position.Column && item.Position.Row == reaction.Position.Row)
+                    this._qiacubeHTAssay.OutputPlateDetails.Plate.Wells.Where(item => item.Position.Column == reaction.Position.Column && item.Position.Row == reaction.Position.Row)
                         .FirstOrDefault();
 
                     if (well != null)
@@ -169,14 +169,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                         well.Liquid = new Liquid { Id = reaction.Id, LiquidID = reaction.LiquidID };
                         // Tubes are added only when a tube template is configured. Each tube takes
                         // its position and liquid from the well, not copies.
-                        if (this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Tube != null)
+                        if (this._qiacubeHTAssay.OutputPlateDetails.Tube != null)
                         {
-                            this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateAdapter.Tubes.Add(
+                            this._qiacubeHTAssay.OutputPlateDetails.PlateAdapter.Tubes.Add(
                                 new Tube
                                 {
                                     Position = well.Position,
-                                    TubeId = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Tube.TubeId,
-                                    Name = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Tube.Name,
+                                    TubeId = this._qiacubeHTAssay.OutputPlateDetails.Tube.TubeId,
+                                    Name = this._qiacubeHTAssay.OutputPlateDetails.Tube.Name,
                                     Liquid = well.Liquid,
                                     Capacity = well.Capacity
                                 });
@@ -194,7 +194,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private void ProcessReactionForOutputPlate(OutputPlateItemTO outputItemTO, Sample sample)
         {
             {
-                Reaction reaction = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Where(
+                Reaction reaction = this._qiacubeHTAssay.QGAssay.ReactionList.Where(
                     r =>
                     r.Position.Column == outputItemTO.WellPosition.Column && r.Position.Row == outputItemTO.WellPosition.Row).FirstOrDefault();
 
@@ -222,7 +222,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     // The output item carries the same liquid ID as the new reaction.
                     outputItemTO.LiquidID = reaction.LiquidID;
 
-                    this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Add(reaction);
+                    this._qiacubeHTAssay.QGAssay.ReactionList.Add(reaction);
                 }
             }
         }
@@ -235,19 +235,19 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // Only unblocked wells are cleared, so blocked wells keep their liquid while
                 // reactions are laid out again.
-                foreach (LiquidContainer lc in this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Wells.Where(resultWell => resultWell.Position.IsBlocked == false))
+                foreach (LiquidContainer lc in this._qiacubeHTAssay.OutputPlateDetails.Plate.Wells.Where(resultWell => resultWell.Position.IsBlocked == false))
                 {
                     lc.Liquid = null;
                 }
 
-                Runscript runscript = KitConfiguration.Runscript.Where(r => r.Name == this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault();
+                Runscript runscript = KitConfiguration.Runscript.Where(r => r.Name == this._qiacubeHTAssay.Runscript).FirstOrDefault();
                 // If any worktable entry of the current runscript is in use, well liquid IDs get
                 // the cartridge prefix.
                 bool passFailReagents = runscript.Worktable.Any(worktable => worktable.ConfigState == ConfigurationState.Used);
-                foreach (Reaction reaction in this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList)
+                foreach (Reaction reaction in this._qiacubeHTAssay.QGAssay.ReactionList)
                 {
                     var well =
-                    this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Wells.Where(item => item.Position.Column == reaction.Position.Column && item.Position.Row == reaction.Position.Row)
+                    this._qiacubeHTAssay.OutputPlateDetails.Plate.Wells.Where(item => item.Position.Column == reaction.Position.Column && item.Position.Row == reaction.Position.Row)
                         .FirstOrDefault();
 
                     if (well != null)
@@ -271,7 +271,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [SuppressMessage("Microsoft.Performance", "CA1804:RemoveUnusedLocals", MessageId = "lst", Justification = "Test")]
         private void PopulateFilterPlateFromReactionList()
         {
-            foreach (Reaction reaction in this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList)
+            foreach (Reaction reaction in this._qiacubeHTAssay.QGAssay.ReactionList)
             {
                 // Filter plate wells are matched to reactions by the same column and row.
                 // Reactions with no matching well are skipped.
@@ -315,7 +315,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // The runscript is looked up by name, and its column order sets the order in which
             // output columns are filled.
             List<string> colOrder =
-                KitConfiguration.Runscript.Where(x => x.Name == this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault().
+                KitConfiguration.Runscript.Where(x => x.Name == this._qiacubeHTAssay.Runscript).FirstOrDefault().
                 OutputPlateColumnOrder;
             foreach (string s in colOrder)
             {

@@ -34,58 +34,58 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // These are the counts NumberOfPausesAndExceptions reports, so clearing them makes it
             // return an empty string.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Clear();
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Clear();
+            _qiacubeHTAssay.QGAssay.PauseExceptions.Clear();
+            _qiacubeHTAssay.SocketExceptionList.Clear();
 
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.ToList().ForEach(r => r.PausedLog = null);
+            _qiacubeHTAssay.QGAssay.ReactionList.ToList().ForEach(r => r.PausedLog = null);
         }
 
         public string NumberOfPausesAndExceptions()
         {
             // The combined branches cover every mix of pause and socket exception counts above
             // zero, so the single-kind messages below are used only when the other count is zero.
-            if ((KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count > 1) &&
-                (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count > 1))
+            if ((_qiacubeHTAssay.QGAssay.PauseExceptions.Count > 1) &&
+                (_qiacubeHTAssay.SocketExceptionList.Count > 1))
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx77_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_3);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.QGAssay.PauseExceptions.Count + Strings.Tx77_1 + _qiacubeHTAssay.SocketExceptionList.Count + Strings.Tx76_3);
             }
 
-            if ((KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count == 1) &&
-                (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count == 1))
+            if ((_qiacubeHTAssay.QGAssay.PauseExceptions.Count == 1) &&
+                (_qiacubeHTAssay.SocketExceptionList.Count == 1))
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx78_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_4);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.QGAssay.PauseExceptions.Count + Strings.Tx78_1 + _qiacubeHTAssay.SocketExceptionList.Count + Strings.Tx76_4);
             }
 
-            if ((KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count > 1) &&
-                (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count == 1))
+            if ((_qiacubeHTAssay.QGAssay.PauseExceptions.Count > 1) &&
+                (_qiacubeHTAssay.SocketExceptionList.Count == 1))
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx77_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_4);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.QGAssay.PauseExceptions.Count + Strings.Tx77_1 + _qiacubeHTAssay.SocketExceptionList.Count + Strings.Tx76_4);
             }
 
-            if ((KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count == 1) &&
-                (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count > 1))
+            if ((_qiacubeHTAssay.QGAssay.PauseExceptions.Count == 1) &&
+                (_qiacubeHTAssay.SocketExceptionList.Count > 1))
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx78_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_3);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.QGAssay.PauseExceptions.Count + Strings.Tx78_1 + _qiacubeHTAssay.SocketExceptionList.Count + Strings.Tx76_3);
             }
 
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count > 1)
+            if (_qiacubeHTAssay.QGAssay.PauseExceptions.Count > 1)
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx76_1);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.QGAssay.PauseExceptions.Count + Strings.Tx76_1);
             }
 
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count == 1)
+            if (_qiacubeHTAssay.QGAssay.PauseExceptions.Count == 1)
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.PauseExceptions.Count + Strings.Tx76_2);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.QGAssay.PauseExceptions.Count + Strings.Tx76_2);
             }
 
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count > 1)
+            if (_qiacubeHTAssay.SocketExceptionList.Count > 1)
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_3);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.SocketExceptionList.Count + Strings.Tx76_3);
             }
 
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count == 1)
+            if (_qiacubeHTAssay.SocketExceptionList.Count == 1)
             {
-                return (Strings.Tx75_1 + KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList.Count + Strings.Tx76_4);
+                return (Strings.Tx75_1 + _qiacubeHTAssay.SocketExceptionList.Count + Strings.Tx76_4);
             }
 
             // Returned when both counts are zero, for example right after ClearPauseDuringRun.
@@ -100,36 +100,36 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             PopulateIssueList();
 
             // An ID is generated only when none exists yet, so an ID set earlier is kept.
-            if (string.IsNullOrEmpty(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateIdForQDef))
+            if (string.IsNullOrEmpty(_qiacubeHTAssay.InputPlateDetails.PlateIdForQDef))
             {
-                if (AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument != null)
+                if (_dataService.Instrument != null)
                 {
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateIdForQDef = AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument.SerialNumber + GlobalKeys.PlateIdFormat + DateTime.Now.ToString("ddMMMyyyyHHmmsszzz", CultureInfo.InvariantCulture);
+                    _qiacubeHTAssay.InputPlateDetails.PlateIdForQDef = _dataService.Instrument.SerialNumber + GlobalKeys.PlateIdFormat + DateTime.Now.ToString("ddMMMyyyyHHmmsszzz", CultureInfo.InvariantCulture);
                 }
             }
 
-            if (string.IsNullOrEmpty(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateIdForQDef))
+            if (string.IsNullOrEmpty(_qiacubeHTAssay.OutputPlateDetails.PlateIdForQDef))
             {
-                if (AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument != null)
+                if (_dataService.Instrument != null)
                 {
                     // The timestamp format stops at seconds, so an input and output ID made in the
                     // same second would match. The one-second offset keeps the output plate ID
                     // different from the input plate ID generated just above.
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateIdForQDef = AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument.SerialNumber + GlobalKeys.PlateIdFormat + DateTime.Now.AddSeconds(1).ToString("ddMMMyyyyHHmmsszzz", CultureInfo.InvariantCulture);
+                    _qiacubeHTAssay.OutputPlateDetails.PlateIdForQDef = _dataService.Instrument.SerialNumber + GlobalKeys.PlateIdFormat + DateTime.Now.AddSeconds(1).ToString("ddMMMyyyyHHmmsszzz", CultureInfo.InvariantCulture);
                 }
             }
 
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.OutputPlateFileName = fileName;
+            _qiacubeHTAssay.OutputPlateDetails.OutputPlateFileName = fileName;
 
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateFile != null)
+            if (_qiacubeHTAssay.OutputPlateDetails.PlateFile != null)
             {
-                plateFile = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateFile.DeepClone();
+                plateFile = _qiacubeHTAssay.OutputPlateDetails.PlateFile.DeepClone();
             }
             else
             {
                 // This relies on PlateIdForQDef having been set, either earlier or above when an
                 // instrument is present.
-                plateFile.PlateId = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateIdForQDef.ToString();
+                plateFile.PlateId = _qiacubeHTAssay.OutputPlateDetails.PlateIdForQDef.ToString();
 
                 if (!string.IsNullOrEmpty(comment))
                 {
@@ -138,8 +138,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 else
                 {
                     // Without a comment, the description falls back to the name of
-                    // HOLCJJEBEFGNNMCMFEFFLHLHHHAKCPNJMNLO without its extension.
-                    plateFile.Description = Path.GetFileNameWithoutExtension(HOLCJJEBEFGNNMCMFEFFLHLHHHAKCPNJMNLO.Name);
+                    // the experiment without its extension.
+                    plateFile.Description = Path.GetFileNameWithoutExtension(_experiment.Name);
                 }
 
                 PopulatePhysicalLayout(plateFile);
@@ -147,7 +147,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // The ID written to the file is stored back, including when it comes from an existing
             // plate file.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateId = plateFile.PlateId;
+            _qiacubeHTAssay.OutputPlateDetails.PlateId = plateFile.PlateId;
 
             Modification newModification = PopulateModification(comment);
 
@@ -157,7 +157,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             ProcessLog outputPlateLog = new ProcessLog
             {
-                Name = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript,
+                Name = _qiacubeHTAssay.Runscript,
                 LogId = Guid.NewGuid().ToString()
             };
 
@@ -165,7 +165,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // Item1 is the issue ID, Item2 the affected positions and Item3 the message that gives
             // the time and text.
-            foreach (Tuple<Guid, List<DraviTec.Common.ObjectModel.Worktable.Position>, StatusMessage> issues in HOEBEOCFPLHGHCPDBNLJJDGJEIMODHDDDFFI)
+            foreach (Tuple<Guid, List<DraviTec.Common.ObjectModel.Worktable.Position>, StatusMessage> issues in _lstFaultyLiquids)
             {
                 var issue = new ProcessStepIssue
                 {
@@ -178,9 +178,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             }
 
             ////add input plate history ..input processhistory should persist
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateFile != null)
+            if (_qiacubeHTAssay.InputPlateDetails.PlateFile != null)
             {
-                foreach (ProcessLog log in KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateFile.ProcessHistory)
+                foreach (ProcessLog log in _qiacubeHTAssay.InputPlateDetails.PlateFile.ProcessHistory)
                 {
                     plateFile.ProcessHistory.Add(log);
                 }
@@ -212,14 +212,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // Only wells holding a reaction with the same position label are written. Wells
             // without one get no entry in the plate content.
-            var wells = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Wells.Where(w => KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Any(r => r.Position.Label == w.Position.Label)).ToList();
+            var wells = _qiacubeHTAssay.OutputPlateDetails.Plate.Wells.Where(w => _qiacubeHTAssay.QGAssay.ReactionList.Any(r => r.Position.Label == w.Position.Label)).ToList();
 
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateFile == null)
+            if (_qiacubeHTAssay.InputPlateDetails.PlateFile == null)
             {
                 // The sample preparation log is added only for a run without an imported plate
                 // file, and only when some reaction has both a cartridge name and a cartridge
                 // GUID.
-                if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Any(r => !string.IsNullOrEmpty(r.CartridgeNameWithPath) && !string.IsNullOrEmpty(r.CartridgeGuid)))
+                if (_qiacubeHTAssay.QGAssay.ReactionList.Any(r => !string.IsNullOrEmpty(r.CartridgeNameWithPath) && !string.IsNullOrEmpty(r.CartridgeGuid)))
                 {
                     ProcessLog sampleLog = new ProcessLog { Name = GlobalKeys.SamplePreparation, LogId = id };
                     PopulateProcessLog(taskDetails, sampleLog);
@@ -234,7 +234,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 PopulatePositionIndexLabel(physicalLayout, liquidContainer, content);
 
 
-                Reaction reaction = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Where(r => r.Position.Label == liquidContainer.Position.Label).FirstOrDefault();
+                Reaction reaction = _qiacubeHTAssay.QGAssay.ReactionList.Where(r => r.Position.Label == liquidContainer.Position.Label).FirstOrDefault();
 
                 content.Content = new PositionContent();
 
@@ -270,7 +270,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
                     // An issue is attached to every position whose label appears in its position
                     // list. The same issue IDs appear in the output process log.
-                    foreach (Tuple<Guid, List<DraviTec.Common.ObjectModel.Worktable.Position>, StatusMessage> issue in HOEBEOCFPLHGHCPDBNLJJDGJEIMODHDDDFFI.Where(p => p.Item2.Where(p1 => p1.Label == content.Label).Count() != 0))
+                    foreach (Tuple<Guid, List<DraviTec.Common.ObjectModel.Worktable.Position>, StatusMessage> issue in _lstFaultyLiquids.Where(p => p.Item2.Where(p1 => p1.Label == content.Label).Count() != 0))
                     {
                         content.Content.AddIssue(issue.Item1.ToString());
                     }
@@ -292,7 +292,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // The input sample must match both the name and the position label. The first
                 // match is used.
-                inputSample = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Where(s => s.Name == outputSample.Name && s.Position.Label == outputSample.Position.Label).FirstOrDefault();
+                inputSample = _qiacubeHTAssay.QGAssay.SampleList.Where(s => s.Name == outputSample.Name && s.Position.Label == outputSample.Position.Label).FirstOrDefault();
             }
 
             if (inputSample != null && inputSample.Concentration != null)
@@ -304,32 +304,32 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 position.Description = inputSample.Description;
 
-                PopulateImportedPlateFileDetails(position, KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails, inputSample);
+                PopulateImportedPlateFileDetails(position, _qiacubeHTAssay.InputPlateDetails, inputSample);
             }
 
             SampleOrigin sampleOrigin = new SampleOrigin();
 
             //populate sample origin from Input plate details
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateFile == null)
+            if (_qiacubeHTAssay.InputPlateDetails.PlateFile == null)
             {
                 sampleOrigin.ProcessId = processId;
                 // Built from RunInformation.SerialNumber and a fresh timestamp, so it can differ
                 // from the input PlateIdForQDef set in OutputPlateDetails.
-                sampleOrigin.PlateId = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.SerialNumber + GlobalKeys.PlateIdFormat + DateTime.Now.ToString("ddMMMyyyyHHmmsszzz", CultureInfo.InvariantCulture);
+                sampleOrigin.PlateId = _qiacubeHTAssay.RunInformation.SerialNumber + GlobalKeys.PlateIdFormat + DateTime.Now.ToString("ddMMMyyyyHHmmsszzz", CultureInfo.InvariantCulture);
             }
             else
             {
-                sampleOrigin.PlateId = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateFile.PlateId;
+                sampleOrigin.PlateId = _qiacubeHTAssay.InputPlateDetails.PlateFile.PlateId;
                 // Last() throws InvalidOperationException on an empty history, so an imported
                 // plate file must carry at least one process log. Its final log is taken as the
                 // process that produced the sample.
-                sampleOrigin.ProcessId = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateFile.ProcessHistory.Last().LogId;
+                sampleOrigin.ProcessId = _qiacubeHTAssay.InputPlateDetails.PlateFile.ProcessHistory.Last().LogId;
             }
 
             // This runs once per sample well and overwrites the value each time. Without an input
             // plate file each call stamps the current time, so the ID kept is the one from the
             // last sample written.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateId = sampleOrigin.PlateId;
+            _qiacubeHTAssay.InputPlateDetails.PlateId = sampleOrigin.PlateId;
             if (inputSample != null)
             {
                 sampleOrigin.ContentId = inputSample.Name;
@@ -342,7 +342,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // after them.
             position.Content.Origins.Add(sampleOrigin);
 
-            position.Content.KitIds.Add(new KitId { Id = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.MaterialNumber });
+            position.Content.KitIds.Add(new KitId { Id = _qiacubeHTAssay.MaterialNumber });
         }
 
         private void PopulateImportedPlateFileDetails(Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Position position, PlateDetails inputDetails, Sample sample)

@@ -35,10 +35,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // Nothing is recorded unless the target object, the lid state and its status message
             // are all present; a partial lid state is dropped without logging.
-            if (this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD != null && lidException != null && lidException.StatusMessage != null)
+            if (this._qiacubeHTAssay != null && lidException != null && lidException.StatusMessage != null)
             {
                 var ralsatraCaptionMessage = lidException.StatusMessage.RalsatraCaptionMessage;
-                List<SocketError> exceptionList = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SocketExceptionList;
+                List<SocketError> exceptionList = this._qiacubeHTAssay.SocketExceptionList;
                 SocketError cubeHTExceptionmessages = new SocketError();
                 cubeHTExceptionmessages.Exception = ralsatraCaptionMessage.ToStringUI();
                 // The time stamp goes into the Position field, formatted with the current UI
@@ -58,16 +58,16 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         public void UpdateRunInformation(RunInformation runInformation)
         {
             // The rest of this method writes to the stored run information, not to the argument.
-            this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation = runInformation.DeepClone<RunInformation>();
+            this._qiacubeHTAssay.RunInformation = runInformation.DeepClone<RunInformation>();
 
             // Set serial number on assay run information.
-            if (this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument != null && string.IsNullOrEmpty(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.SerialNumber))
+            if (this._dataService.Instrument != null && string.IsNullOrEmpty(this._qiacubeHTAssay.RunInformation.SerialNumber))
             {
                 // The instrument's serial number and pipettor head ID are applied only when the
                 // incoming run information has no serial number. Otherwise the pipettor head ID
                 // from the argument is kept too.
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.SerialNumber = this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument.SerialNumber;
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.PipettorHeadId = this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument.PipettorHeadId;
+                this._qiacubeHTAssay.RunInformation.SerialNumber = this._dataService.Instrument.SerialNumber;
+                this._qiacubeHTAssay.RunInformation.PipettorHeadId = this._dataService.Instrument.PipettorHeadId;
             }
         }
 
@@ -78,7 +78,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private void SetProcessLogSerialNumber(Ralsatra.ApplicationFramework.DataExchange.ObjectModel.ProcessLog processLog)
         {
             // Depends on UpdateRunInformation having already stored RunInformation for this run.
-            processLog.MetaData.SerialNumber = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.SerialNumber;
+            processLog.MetaData.SerialNumber = this._qiacubeHTAssay.RunInformation.SerialNumber;
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [Microsoft.Practices.Unity.InterceptionExtension.Tag("ServiceCall")]
         public void SetStateToInvalid()
         {
-            var reactionList = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList;
+            var reactionList = this._qiacubeHTAssay.QGAssay.ReactionList;
             // Only reactions still in processing become invalid; reactions in any other state keep
             // it.
             var invalidReactions = reactionList.Where(reaction => reaction.State == LiquidState.InProcessing).ToList();
@@ -121,7 +121,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             this.IsRunStarted = true;
             // Takes the kit configuration current at the moment the user accepts the run.
-            this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitConfiguration = this.LJBEKLCOHFAOCINIBGJAFELNLJMKFMINJLLP.KitConfiguration;
+            this._qiacubeHTAssay.KitConfiguration = this._configDataService.KitConfiguration;
         }
 
         /// <summary>
@@ -132,9 +132,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // Only the name is carried over. Every other kit setting goes back to the defaults of
             // a new KitConfiguration.
-            var selectedKitConfigurationName = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitConfiguration.Name;
-            this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitConfiguration = new QIACubeHT.ObjectModel.KitConfigurations.KitConfiguration();
-            this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitConfiguration.Name = selectedKitConfigurationName;
+            var selectedKitConfigurationName = this._qiacubeHTAssay.KitConfiguration.Name;
+            this._qiacubeHTAssay.KitConfiguration = new QIACubeHT.ObjectModel.KitConfigurations.KitConfiguration();
+            this._qiacubeHTAssay.KitConfiguration.Name = selectedKitConfigurationName;
         }
 
         /// <summary>
@@ -158,21 +158,21 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 this.RunConfiguration.RunMetadata.StartTime = startTime;
                 // Keeps the file name without its folder or extension, e.g. "C:\Runs\Plate1.qdef"
                 // gives "Plate1".
-                this.RunConfiguration.RunMetadata.ExperimentName = System.IO.Path.GetFileNameWithoutExtension(this.HOLCJJEBEFGNNMCMFEFFLHLHHHAKCPNJMNLO.Name);
+                this.RunConfiguration.RunMetadata.ExperimentName = System.IO.Path.GetFileNameWithoutExtension(this._experiment.Name);
                 //// get volumecalibration and update
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.VolumeCalibrationList.Clear();
+                this._qiacubeHTAssay.QGAssay.VolumeCalibrationList.Clear();
                 // The list is cleared only after the calibration was fetched, so a failed call
                 // keeps the previous values instead of an empty list.
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.VolumeCalibrationList.AddRange(volumeCalibration.VolumeCalibrationValues);
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.VolumeCalibrationUpdatedOn = volumeCalibration.UpdatedOn;
+                this._qiacubeHTAssay.QGAssay.VolumeCalibrationList.AddRange(volumeCalibration.VolumeCalibrationValues);
+                this._qiacubeHTAssay.QGAssay.VolumeCalibrationUpdatedOn = volumeCalibration.UpdatedOn;
 
                 ////get the acknowledge details and store it in capp internally for report generation.
-                var acknowledgeDetails = this.MaintenanceProxy.GetListOfAcknowledgeDetails(this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument);
+                var acknowledgeDetails = this.MaintenanceProxy.GetListOfAcknowledgeDetails(this._dataService.Instrument);
                 // If the maintenance call fails, the calibration values above are already updated,
                 // but the service task list and the HEPA filter flag keep their old values.
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Clear();
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.AddRange(acknowledgeDetails);
-                this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsHEPAFilterOn = this.PluginSettings.HEPAFilterSettings.IsHepaFilterSwitchOn;
+                this._qiacubeHTAssay.ServiceTaskInfoList.Clear();
+                this._qiacubeHTAssay.ServiceTaskInfoList.AddRange(acknowledgeDetails);
+                this._qiacubeHTAssay.IsHEPAFilterOn = this.PluginSettings.HEPAFilterSettings.IsHepaFilterSwitchOn;
             }
             catch (System.ServiceModel.EndpointNotFoundException ex)
             {
@@ -217,7 +217,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // SaveExperimentRunDetails clears it.
                 if (null == this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA)
                 {
-                    this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA = this.GIPELDFFGKGNHOJHJGJABFLCCMHBJJDNLFKM.Resolve<Common.Infrastructure.ICoreEngineMaintenanceProxy>();
+                    this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA = this._container.Resolve<Common.Infrastructure.ICoreEngineMaintenanceProxy>();
                 }
 
                 return this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA;
@@ -230,7 +230,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 if (null == this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH)
                 {
-                    this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH = this.GIPELDFFGKGNHOJHJGJABFLCCMHBJJDNLFKM.Resolve<Common.Infrastructure.ICoreEngineCalibrationProxy>();
+                    this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH = this._container.Resolve<Common.Infrastructure.ICoreEngineCalibrationProxy>();
                 }
 
                 return this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH;
@@ -244,7 +244,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateIdForQDef.ToString();
+                return this._qiacubeHTAssay.OutputPlateDetails.PlateIdForQDef.ToString();
             }
         }
 
@@ -271,7 +271,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.HOLCJJEBEFGNNMCMFEFFLHLHHHAKCPNJMNLO.Name;
+                return this._experiment.Name;
             }
         }
 
@@ -292,7 +292,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 if (null == this.GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ)
                 {
-                    this.GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ = this.GIPELDFFGKGNHOJHJGJABFLCCMHBJJDNLFKM.Resolve<DraviTec.CoreApp.Infrastructure.Services.IUserSettingService>();
+                    this.GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ = this._container.Resolve<DraviTec.CoreApp.Infrastructure.Services.IUserSettingService>();
                 }
 
                 return this.GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ;
@@ -344,13 +344,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             this.FillExceptions(payload);
             this.FillSampleInformation(payload);
 
-            if (this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle != null)
+            if (this._qiacubeHTAssay.QGAssay.WasteBottle != null)
             {
                 payload.WorktableInformationList.Add(
                     new DraviTec.CoreApp.ObjectModel.ReportTO.WorktableInformationTO
                     {
                         Position = "Waste Tower",
-                        TypeInformation = this.MapWasteStatus(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteStatus) + " " + this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle.RequiredVolume + "(" + Math.Round((double)this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle.RequiredVolume.Value * 100 / (double)this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle.TotalCapacity.Value, 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + "%)",
+                        TypeInformation = this.MapWasteStatus(this._qiacubeHTAssay.QGAssay.WasteStatus) + " " + this._qiacubeHTAssay.QGAssay.WasteBottle.RequiredVolume + "(" + Math.Round((double)this._qiacubeHTAssay.QGAssay.WasteBottle.RequiredVolume.Value * 100 / (double)this._qiacubeHTAssay.QGAssay.WasteBottle.TotalCapacity.Value, 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + "%)",
                         Description = "Waste Bottle"
                     });
             }
@@ -359,26 +359,26 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 new DraviTec.CoreApp.ObjectModel.ReportTO.WorktableInformationTO
                 {
                     Position = "Tip Chute",
-                    TypeInformation = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.TipChuteStatus == true ? "Full" : "Not Full",
+                    TypeInformation = this._qiacubeHTAssay.QGAssay.TipChuteStatus == true ? "Full" : "Not Full",
                     Description = "Tip Chute Status"
                 });
 
-            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup.SocketA1));
-            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup.SocketA2));
-            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup.SocketB1));
-            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup.SocketB2));
-            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup.SocketC1));
-            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup.SocketC2));
-            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup.SocketR1));
+            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this._qiacubeHTAssay.QGAssay.WorktableSetup.SocketA1));
+            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this._qiacubeHTAssay.QGAssay.WorktableSetup.SocketA2));
+            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this._qiacubeHTAssay.QGAssay.WorktableSetup.SocketB1));
+            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this._qiacubeHTAssay.QGAssay.WorktableSetup.SocketB2));
+            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this._qiacubeHTAssay.QGAssay.WorktableSetup.SocketC1));
+            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this._qiacubeHTAssay.QGAssay.WorktableSetup.SocketC2));
+            payload.WorktableInformationList.Add(this.FillWorktableInformationTO(this._qiacubeHTAssay.QGAssay.WorktableSetup.SocketR1));
 
             this.FillRunInformation(payload, taskDetails);
             // Maintenance tasks are looked up by ID. The due-date lines below dereference each
             // result and its ScheduledDueDate without checks, so all four tasks must be present
             // with a due date.
-            var acknowledgeDetailsPipettorHead = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7003).FirstOrDefault();
-            var acknowledgeDetailsPinch = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7017).FirstOrDefault();
-            var acknowledgeDetailsVacuum = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7015).FirstOrDefault();
-            var acknowledgeDetailsHepaFilterDetails = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Where(x => x.Id == 7025).FirstOrDefault();
+            var acknowledgeDetailsPipettorHead = this._qiacubeHTAssay.ServiceTaskInfoList.Where(x => x.Id == 7003).FirstOrDefault();
+            var acknowledgeDetailsPinch = this._qiacubeHTAssay.ServiceTaskInfoList.Where(x => x.Id == 7017).FirstOrDefault();
+            var acknowledgeDetailsVacuum = this._qiacubeHTAssay.ServiceTaskInfoList.Where(x => x.Id == 7015).FirstOrDefault();
+            var acknowledgeDetailsHepaFilterDetails = this._qiacubeHTAssay.ServiceTaskInfoList.Where(x => x.Id == 7025).FirstOrDefault();
             // The date uses the current culture's short format. When the task is in the DueDate
             // state, its status text follows after a comma, e.g. "date, status".
             var dueDateofHEPAfilter = acknowledgeDetailsHepaFilterDetails.ServiceTaskStatus != Common.ObjectModel.TaskState.DueDate ? acknowledgeDetailsHepaFilterDetails.ScheduledDueDate.Value.ToShortDateString() : acknowledgeDetailsHepaFilterDetails.ScheduledDueDate.Value.ToShortDateString() + ", " + acknowledgeDetailsHepaFilterDetails.Status;
@@ -389,17 +389,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
                             new DraviTec.CoreApp.ObjectModel.ReportTO.InstrumentInformationTO()
                             {
-                                HEPAFilter = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsHEPAFilterOn ? "On" : "Off",
+                                HEPAFilter = this._qiacubeHTAssay.IsHEPAFilterOn ? "On" : "Off",
                                 PipettorHeadScheduled = dueDateofPipetorHead,
                                 HEPAFilterScheduled = dueDateofHEPAfilter,
                                 PinchValveScheduled = dueDateofPinchValve,
                                 VacuumFilterScheduled = dueDateofVacuumFilter,
-                                IsDisplayMultipleRows = this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ServiceTaskInfoList.Any(x => x.ServiceTaskStatus == Common.ObjectModel.TaskState.DueDate),
+                                IsDisplayMultipleRows = this._qiacubeHTAssay.ServiceTaskInfoList.Any(x => x.ServiceTaskStatus == Common.ObjectModel.TaskState.DueDate),
                             });
 
             // Only the target volume and P value of each calibration entry are copied into the
             // payload.
-            foreach (var volCalvalue in this.KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.VolumeCalibrationList)
+            foreach (var volCalvalue in this._qiacubeHTAssay.QGAssay.VolumeCalibrationList)
             {
                 payload.VolumeCalibrationValues.Add(new Common.ObjectModel.Calibration.VolumeCalibrationValue()
                 {

@@ -38,13 +38,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // Wells are copied only when the list exists and is empty. A list that already holds
             // samples is kept, so repeated loads do not add the wells twice. A well without liquid
             // gives a sample with an empty name.
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList?.Count == 0 && plate.Wells != null)
+            if (_qiacubeHTAssay.QGAssay.SampleList?.Count == 0 && plate.Wells != null)
             {
                 foreach (LiquidContainer item in plate.Wells)
                 {
                     // Convert.ToInt16 throws OverflowException for a row or column outside the
                     // short range.
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Add(new Sample()
+                    _qiacubeHTAssay.QGAssay.SampleList.Add(new Sample()
                     {
                         Position = new Position()
                         {
@@ -67,7 +67,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             RalsatraObservableList<SampleTO> samplesList = new RalsatraObservableList<SampleTO>();
             // The TO list is built from the global list whether it was just filled or already held
             // samples, so earlier edits show up here.
-            foreach (Sample sample in KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList)
+            foreach (Sample sample in _qiacubeHTAssay.QGAssay.SampleList)
             {
                 SampleTO item = new SampleTO()
                 {
@@ -109,7 +109,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             IRalsatraObservableList<Sample> tempSampleList = new RalsatraObservableList<Sample>();
 
-            foreach (Sample sample in KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList)
+            foreach (Sample sample in _qiacubeHTAssay.QGAssay.SampleList)
             {
                 Sample item = new Sample()
                 {
@@ -132,7 +132,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             }
 
             //// Clear the Sample List in Global SampleList object.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Clear();
+            _qiacubeHTAssay.QGAssay.SampleList.Clear();
 
             //// Initlialize sample's liquid Id
             this.InitializeSamplesLiquidIdForTO(inputPlateAssignmentTO);
@@ -158,7 +158,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 };
 
                 sample.OutputColumn.AddRange(item.OutputColumn);
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Add(sample);
+                _qiacubeHTAssay.QGAssay.SampleList.Add(sample);
             }
 
             // Runs only after the global sample list is rebuilt, because the input plate is filled
@@ -182,7 +182,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             }
 
             //// Clear the Sample List in AssayInfo object.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Clear();
+            _qiacubeHTAssay.QGAssay.SampleList.Clear();
 
             foreach (var item in inputPlateTO.WorklistSampleList)
             {
@@ -203,11 +203,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 };
 
                 sample.OutputColumn.AddRange(item.OutputColumn);
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Add(sample);
+                _qiacubeHTAssay.QGAssay.SampleList.Add(sample);
             }
 
             //// Clear the Reaction List in AssayInfo object.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Clear();
+            _qiacubeHTAssay.QGAssay.ReactionList.Clear();
 
             Ralsatra.ApplicationFramework.Foundation.Utility.Collections.RalsatraObservableList<OutputPlateItemTO> outputPlateListTOClone = outputPlateTO.OutputPlateItemLists;
 
@@ -236,14 +236,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // Samples must be rebuilt before this lookup. A reaction whose LiquidID matches no
                 // sample is still added, with Content unset. Only the first match is used, so this
                 // relies on liquid IDs being unique.
-                Sample sample = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Where(t => t.LiquidID == item.LiquidID).FirstOrDefault();
+                Sample sample = _qiacubeHTAssay.QGAssay.SampleList.Where(t => t.LiquidID == item.LiquidID).FirstOrDefault();
 
                 if (sample != null)
                 {
                     reaction.Content = sample;
                 }
 
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Add(reaction);
+                _qiacubeHTAssay.QGAssay.ReactionList.Add(reaction);
             }
         }
 
@@ -297,20 +297,20 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // An empty Plate stands in when none is set, so the reads below do not meet null. Its
             // Name then decides whether the default input plate is used further down.
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate == null)
+            if (_qiacubeHTAssay.InputPlateDetails.Plate == null)
             {
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate = new Plate();
+                _qiacubeHTAssay.InputPlateDetails.Plate = new Plate();
             }
 
-            plateSelectionTO.SelectedInputPlate.LabwareId = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.PlateId;
-            plateSelectionTO.SelectedInputPlate.SelectedTube = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Tube;
+            plateSelectionTO.SelectedInputPlate.LabwareId = _qiacubeHTAssay.InputPlateDetails.Plate.PlateId;
+            plateSelectionTO.SelectedInputPlate.SelectedTube = _qiacubeHTAssay.InputPlateDetails.Tube;
 
-            plateSelectionTO.SelectedInputPlate.Shape = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Shape;
-            plateSelectionTO.SelectedInputPlate.SelectedAdapter = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateAdapter;
-            plateSelectionTO.SelectedInputPlate.LabwareNeedsAdapter = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.NeedsAdapter;
-            plateSelectionTO.SelectedInputPlate.RalsatraMaterialNumber = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.RalsatraMaterialNumber;
-            plateSelectionTO.IsAutoDefineSamples = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.IsAutoDefineSamples;
-            plateSelectionTO.SelectedInputPlate.LabwareNeedsAdapterForTube = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.IsAdapter;
+            plateSelectionTO.SelectedInputPlate.Shape = _qiacubeHTAssay.InputPlateDetails.Plate.Shape;
+            plateSelectionTO.SelectedInputPlate.SelectedAdapter = _qiacubeHTAssay.InputPlateDetails.PlateAdapter;
+            plateSelectionTO.SelectedInputPlate.LabwareNeedsAdapter = _qiacubeHTAssay.InputPlateDetails.Plate.NeedsAdapter;
+            plateSelectionTO.SelectedInputPlate.RalsatraMaterialNumber = _qiacubeHTAssay.InputPlateDetails.Plate.RalsatraMaterialNumber;
+            plateSelectionTO.IsAutoDefineSamples = _qiacubeHTAssay.InputPlateDetails.IsAutoDefineSamples;
+            plateSelectionTO.SelectedInputPlate.LabwareNeedsAdapterForTube = _qiacubeHTAssay.InputPlateDetails.IsAdapter;
 
             if (plateSelectionTO.SelectedInputPlate.SelectedTube != null)
             {
@@ -323,17 +323,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             }
             else if (plateSelectionTO.SelectedInputPlate.SelectedAdapter != null)
             {
-                plateSelectionTO.SelectedInputPlate.LabwareName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Name;
-                plateSelectionTO.SelectedInputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
+                plateSelectionTO.SelectedInputPlate.LabwareName = _qiacubeHTAssay.InputPlateDetails.Plate.Name;
+                plateSelectionTO.SelectedInputPlate.DisplayName = _qiacubeHTAssay.InputPlateDetails.Plate.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
                                                                     plateSelectionTO.SelectedInputPlate.SelectedAdapter.Name;
             }
             else
             {
-                plateSelectionTO.SelectedInputPlate.LabwareName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Name;
-                plateSelectionTO.SelectedInputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Name;
+                plateSelectionTO.SelectedInputPlate.LabwareName = _qiacubeHTAssay.InputPlateDetails.Plate.Name;
+                plateSelectionTO.SelectedInputPlate.DisplayName = _qiacubeHTAssay.InputPlateDetails.Plate.Name;
             }
 
-            foreach (LiquidContainer well in KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate.Wells)
+            foreach (LiquidContainer well in _qiacubeHTAssay.InputPlateDetails.Plate.Wells)
             {
                 plateSelectionTO.SelectedInputPlate.Positions.Add(well);
                 // Capacity ends as the last well's value. A plate without wells leaves it
@@ -361,22 +361,22 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // An output plate without a PlateId is treated as unset. It is replaced by a new
             // plate, filled with the defaults and saved.
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate == null || string.IsNullOrEmpty(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.PlateId))
+            if (_qiacubeHTAssay.OutputPlateDetails.Plate == null || string.IsNullOrEmpty(_qiacubeHTAssay.OutputPlateDetails.Plate.PlateId))
             {
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate = new Plate();
+                _qiacubeHTAssay.OutputPlateDetails.Plate = new Plate();
                 this.PopulateDefaultOutputPlate(plateSelectionTO);
                 this.SaveOutputPlateInAssaySetup(plateSelectionTO);
             }
             else
             {
                 plateSelectionTO.SelectedOutputPlate = new LabwareTO();
-                plateSelectionTO.SelectedOutputPlate.LabwareId = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.PlateId;
-                plateSelectionTO.SelectedOutputPlate.SelectedTube = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Tube;
+                plateSelectionTO.SelectedOutputPlate.LabwareId = _qiacubeHTAssay.OutputPlateDetails.Plate.PlateId;
+                plateSelectionTO.SelectedOutputPlate.SelectedTube = _qiacubeHTAssay.OutputPlateDetails.Tube;
 
-                plateSelectionTO.SelectedOutputPlate.Shape = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Shape;
-                plateSelectionTO.SelectedOutputPlate.SelectedAdapter = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateAdapter;
-                plateSelectionTO.SelectedOutputPlate.LabwareNeedsAdapter = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.NeedsAdapter;
-                plateSelectionTO.SelectedOutputPlate.LabwareNeedsAdapterForTube = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsAdapter;
+                plateSelectionTO.SelectedOutputPlate.Shape = _qiacubeHTAssay.OutputPlateDetails.Plate.Shape;
+                plateSelectionTO.SelectedOutputPlate.SelectedAdapter = _qiacubeHTAssay.OutputPlateDetails.PlateAdapter;
+                plateSelectionTO.SelectedOutputPlate.LabwareNeedsAdapter = _qiacubeHTAssay.OutputPlateDetails.Plate.NeedsAdapter;
+                plateSelectionTO.SelectedOutputPlate.LabwareNeedsAdapterForTube = _qiacubeHTAssay.OutputPlateDetails.IsAdapter;
 
                 if (plateSelectionTO.SelectedOutputPlate.SelectedTube != null)
                 {
@@ -388,17 +388,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 }
                 else if (plateSelectionTO.SelectedOutputPlate.SelectedAdapter != null)
                 {
-                    plateSelectionTO.SelectedOutputPlate.LabwareName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Name;
-                    plateSelectionTO.SelectedOutputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
+                    plateSelectionTO.SelectedOutputPlate.LabwareName = _qiacubeHTAssay.OutputPlateDetails.Plate.Name;
+                    plateSelectionTO.SelectedOutputPlate.DisplayName = _qiacubeHTAssay.OutputPlateDetails.Plate.Name + Properties.Resources.PRODUCT_ADAPTER_SEPERATOR +
                                                                         plateSelectionTO.SelectedOutputPlate.SelectedAdapter.Name;
                 }
                 else
                 {
-                    plateSelectionTO.SelectedOutputPlate.LabwareName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Name;
-                    plateSelectionTO.SelectedOutputPlate.DisplayName = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Name;
+                    plateSelectionTO.SelectedOutputPlate.LabwareName = _qiacubeHTAssay.OutputPlateDetails.Plate.Name;
+                    plateSelectionTO.SelectedOutputPlate.DisplayName = _qiacubeHTAssay.OutputPlateDetails.Plate.Name;
                 }
 
-                foreach (LiquidContainer well in KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate.Wells)
+                foreach (LiquidContainer well in _qiacubeHTAssay.OutputPlateDetails.Plate.Wells)
                 {
                     plateSelectionTO.SelectedOutputPlate.Positions.Add(well);
                     plateSelectionTO.SelectedOutputPlate.Capacity = (double)well.Capacity;

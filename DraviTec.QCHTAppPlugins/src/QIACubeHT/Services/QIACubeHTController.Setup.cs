@@ -103,7 +103,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // This reflects IsOutputSocketA1, which LoadKit and UpdateSetupTO set from the run
                 // script's output socket.
-                return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsOutputSocketA1;
+                return _qiacubeHTAssay.OutputPlateDetails.IsOutputSocketA1;
 
             }
         }
@@ -118,7 +118,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // CompatibleInstruments list fails everywhere.
             if (KitConfiguration.RestrictedToInstrument)
             {
-                return KitConfiguration.CompatibleInstruments.Any(i => i.SerialNumber == AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.Instrument.SerialNumber);
+                return KitConfiguration.CompatibleInstruments.Any(i => i.SerialNumber == _dataService.Instrument.SerialNumber);
             }
 
             return true;
@@ -135,7 +135,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // Once execution has started this returns null, without touching event subscriptions,
             // so callers must handle a null SetupTO.
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsExecutionStarted)
+            if (_qiacubeHTAssay.IsExecutionStarted)
             {
                 return setupTO;
             }
@@ -146,10 +146,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             //  Load SetupTO
             setupTO = new SetupTO();
 
-            setupTO.SelectedUsedKit = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitConfiguration.Name;
+            setupTO.SelectedUsedKit = _qiacubeHTAssay.KitConfiguration.Name;
 
             //Available Kit Configurations
-            RalsatraObservableList<string> kitConfigurations = LJBEKLCOHFAOCINIBGJAFELNLJMKFMINJLLP.GiveKitConfigurations();
+            RalsatraObservableList<string> kitConfigurations = _configDataService.GiveKitConfigurations();
 
             if (kitConfigurations != null)
             {
@@ -168,39 +168,39 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // A stored assay value wins. The kit default is used only when the assay value is null
             // or empty and a kit configuration exists.
-            if (String.IsNullOrEmpty(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.MaterialNumber) && KitConfiguration != null)
+            if (String.IsNullOrEmpty(_qiacubeHTAssay.MaterialNumber) && KitConfiguration != null)
             {
                 setupTO.MaterialNumber = KitConfiguration.ProductNumber;
             }
             else
             {
-                setupTO.MaterialNumber = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.MaterialNumber;
+                setupTO.MaterialNumber = _qiacubeHTAssay.MaterialNumber;
             }
 
-            if (String.IsNullOrEmpty(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SampleOutput) && KitConfiguration != null)
+            if (String.IsNullOrEmpty(_qiacubeHTAssay.SampleOutput) && KitConfiguration != null)
             {
                 setupTO.SampleOutput = KitConfiguration.SampleOutput;
             }
             else
             {
-                setupTO.SampleOutput = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SampleOutput;
+                setupTO.SampleOutput = _qiacubeHTAssay.SampleOutput;
             }
 
-            if (String.IsNullOrEmpty(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SampleOutput) && KitConfiguration != null)
+            if (String.IsNullOrEmpty(_qiacubeHTAssay.SampleOutput) && KitConfiguration != null)
             {
                 setupTO.KitInformation = KitConfiguration.KitInformation;
             }
             else
             {
-                setupTO.KitInformation = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitInformation;
+                setupTO.KitInformation = _qiacubeHTAssay.KitInformation;
             }
 
-            setupTO.KitExpiryDate = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitExpiryDate;
-            setupTO.KitLotNumber = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitLotNumber;
+            setupTO.KitExpiryDate = _qiacubeHTAssay.KitExpiryDate;
+            setupTO.KitLotNumber = _qiacubeHTAssay.KitLotNumber;
 
             //Runscript
-            setupTO.SelectedSampleType = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SampleType;
-            setupTO.SelectedPretreatment = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Pretreatment;
+            setupTO.SelectedSampleType = _qiacubeHTAssay.SampleType;
+            setupTO.SelectedPretreatment = _qiacubeHTAssay.Pretreatment;
 
             // LoadRunscriptForSetup reads KitConfiguration.Runscript, so it is only reached with a
             // configuration present.
@@ -213,8 +213,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.Name != QIACubeHTConstants.Manual)
                 {
                     setupTO.OptionalStep.Clear();
-                    ((IRalsatraObservableCollection<OptionalStep>)setupTO.OptionalStep).AddRange(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OptionalSteps);
-                    setupTO.UseAdvancedOptions = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.UseAdvancedOptions;
+                    ((IRalsatraObservableCollection<OptionalStep>)setupTO.OptionalStep).AddRange(_qiacubeHTAssay.OptionalSteps);
+                    setupTO.UseAdvancedOptions = _qiacubeHTAssay.UseAdvancedOptions;
                     // The values stored in the assay are written onto the DeepClone result below,
                     // not onto the run script's own AdvancedOptions.
                     setupTO.AdvancedOptions = setupTO.SelectedRunScript.AdvancedOptions.DeepClone();
@@ -226,25 +226,25 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                         // and is always restored.
                         if (setupTO.AdvancedOptions.DefaultTotalElutionVolume != null)
                         {
-                            setupTO.AdvancedOptions.DefaultTotalElutionVolume = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.TotalElutionVolume;
+                            setupTO.AdvancedOptions.DefaultTotalElutionVolume = _qiacubeHTAssay.TotalElutionVolume;
                         }
 
                         if (setupTO.AdvancedOptions.DefaultVacuumIntensity != null)
                         {
-                            setupTO.AdvancedOptions.DefaultVacuumIntensity = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.VacuumIntensity;
+                            setupTO.AdvancedOptions.DefaultVacuumIntensity = _qiacubeHTAssay.VacuumIntensity;
                         }
 
                         if (setupTO.AdvancedOptions.DefaultVacuumTime != null)
                         {
-                            setupTO.AdvancedOptions.DefaultVacuumTime = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.VacuumTime;
+                            setupTO.AdvancedOptions.DefaultVacuumTime = _qiacubeHTAssay.VacuumTime;
                         }
 
                         if (setupTO.AdvancedOptions.DefaultElutionSteps != null)
                         {
-                            setupTO.AdvancedOptions.DefaultElutionSteps = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ElutionSteps;
+                            setupTO.AdvancedOptions.DefaultElutionSteps = _qiacubeHTAssay.ElutionSteps;
                         }
 
-                        setupTO.AdvancedOptions.IsTopElute = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsTopElute;
+                        setupTO.AdvancedOptions.IsTopElute = _qiacubeHTAssay.IsTopElute;
                     }
                 }
             }
@@ -267,9 +267,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // If no run script matches the stored name, SelectedRunScript keeps its prior value,
             // which is null on a fresh SetupTO. The optional-step and advanced-option restore is
             // then skipped.
-            if (KitConfiguration.Runscript.Any(r => r.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript))
+            if (KitConfiguration.Runscript.Any(r => r.Name == _qiacubeHTAssay.Runscript))
             {
-                setupTO.SelectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault();
+                setupTO.SelectedRunScript = KitConfiguration.Runscript.Where(r => r.Name == _qiacubeHTAssay.Runscript).FirstOrDefault();
             }
         }
 
@@ -281,11 +281,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // Once execution has started the SetupTO is left untouched and nothing is written
             // back.
-            if (!KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsExecutionStarted)
+            if (!_qiacubeHTAssay.IsExecutionStarted)
             {
-                setupTO.SelectedUsedKit = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitConfiguration.Name;
+                setupTO.SelectedUsedKit = _qiacubeHTAssay.KitConfiguration.Name;
 
-                RalsatraObservableList<string> kitConfigurations = LJBEKLCOHFAOCINIBGJAFELNLJMKFMINJLLP.GiveKitConfigurations();
+                RalsatraObservableList<string> kitConfigurations = _configDataService.GiveKitConfigurations();
 
                 // The list is filled only when empty, so repeated LoadKit calls on the same
                 // SetupTO do not add duplicate kit names.
@@ -318,21 +318,21 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                         // UpdateSetupTO below sets the same flag again from the same run script.
                         if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.OutputSocket == SocketPosition.A1)
                         {
-                            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsOutputSocketA1 = true;
+                            _qiacubeHTAssay.OutputPlateDetails.IsOutputSocketA1 = true;
                         }
                         else
                         {
-                            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsOutputSocketA1 = false;
+                            _qiacubeHTAssay.OutputPlateDetails.IsOutputSocketA1 = false;
                         }
                     }
                 }
 
                 // Unlike LoadSetupTO, these fields are copied from the assay as they are, with no
                 // fallback to kit defaults.
-                setupTO.MaterialNumber = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.MaterialNumber;
-                setupTO.KitExpiryDate = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitExpiryDate;
-                setupTO.KitLotNumber = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitLotNumber;
-                setupTO.KitInformation = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitInformation;
+                setupTO.MaterialNumber = _qiacubeHTAssay.MaterialNumber;
+                setupTO.KitExpiryDate = _qiacubeHTAssay.KitExpiryDate;
+                setupTO.KitLotNumber = _qiacubeHTAssay.KitLotNumber;
+                setupTO.KitInformation = _qiacubeHTAssay.KitInformation;
 
                 UpdateSetupTO(setupTO);
             }
@@ -345,7 +345,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [InterceptionExtension.Tag("ServiceCall")]
         public string LoadKitConfigFile(string productNumber)
         {
-            return LJBEKLCOHFAOCINIBGJAFELNLJMKFMINJLLP.LoadKitConfigFile(productNumber);
+            return _configDataService.LoadKitConfigFile(productNumber);
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [InterceptionExtension.Tag("ServiceCall")]
         public string LoadToolTip(string kitFile)
         {
-            return LJBEKLCOHFAOCINIBGJAFELNLJMKFMINJLLP.LoadToolTip(kitFile);
+            return _configDataService.LoadToolTip(kitFile);
         }
        
         /// <summary>
@@ -364,7 +364,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [InterceptionExtension.Tag("ServiceCall")]
         public void UpdatePlatesForRunscript()
         {
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsExecutionStarted)
+            if (_qiacubeHTAssay.IsExecutionStarted)
             {
                 return;
             }
@@ -373,17 +373,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             
             // The plates, samples and reactions are emptied before the defaults are filled, so no
             // layout from the earlier run script carries over.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate = new Plate();
+            _qiacubeHTAssay.InputPlateDetails.Plate = new Plate();
             
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate = new Plate();
+            _qiacubeHTAssay.OutputPlateDetails.Plate = new Plate();
 
             // Auto-defined samples are switched off so the default input plate starts without
             // generated samples.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.IsAutoDefineSamples = false;
+            _qiacubeHTAssay.InputPlateDetails.IsAutoDefineSamples = false;
             
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.SampleList.Clear();
+            _qiacubeHTAssay.QGAssay.SampleList.Clear();
             
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Clear();
+            _qiacubeHTAssay.QGAssay.ReactionList.Clear();
             PopulateDefaultInputPlate(plateSelectionTO);
             
             SaveInputPlateInAssaySetup(plateSelectionTO);
@@ -393,7 +393,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             IRalsatraObservableList<SampleTO> samples = LoadSampleTOList(plateSelectionTO.SelectedInputPlate);
             ((RalsatraObservableCollection<SampleTO>)plateSelectionTO.SampleList).AddRange(samples);
             
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate = new Plate();
+            _qiacubeHTAssay.OutputPlateDetails.Plate = new Plate();
             
             PopulateDefaultOutputPlate(plateSelectionTO);
             
@@ -412,51 +412,51 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         public void UpdateSetupTO(SetupTO setupTO)
         {
             // No model field changes once execution has started.
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsExecutionStarted)
+            if (_qiacubeHTAssay.IsExecutionStarted)
             {
                 return;
             }
 
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitConfiguration.Name = (string)setupTO.SelectedUsedKit;
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.MaterialNumber = setupTO.MaterialNumber;
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitExpiryDate = setupTO.KitExpiryDate;
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitLotNumber = setupTO.KitLotNumber;
+            _qiacubeHTAssay.KitConfiguration.Name = (string)setupTO.SelectedUsedKit;
+            _qiacubeHTAssay.MaterialNumber = setupTO.MaterialNumber;
+            _qiacubeHTAssay.KitExpiryDate = setupTO.KitExpiryDate;
+            _qiacubeHTAssay.KitLotNumber = setupTO.KitLotNumber;
             // The Manual choice is stored as an empty string rather than as the Manual label. The
             // same applies to pretreatment.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SampleType = setupTO.SelectedSampleType == QIACubeHTConstants.Manual ? string.Empty : setupTO.SelectedSampleType;
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Pretreatment = setupTO.SelectedPretreatment == QIACubeHTConstants.Manual ? string.Empty : setupTO.SelectedPretreatment; 
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.SampleOutput = setupTO.SampleOutput;
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsAdvancedOptionModified = setupTO.IsAdvancedOptionModified;
+            _qiacubeHTAssay.SampleType = setupTO.SelectedSampleType == QIACubeHTConstants.Manual ? string.Empty : setupTO.SelectedSampleType;
+            _qiacubeHTAssay.Pretreatment = setupTO.SelectedPretreatment == QIACubeHTConstants.Manual ? string.Empty : setupTO.SelectedPretreatment; 
+            _qiacubeHTAssay.SampleOutput = setupTO.SampleOutput;
+            _qiacubeHTAssay.IsAdvancedOptionModified = setupTO.IsAdvancedOptionModified;
 
             // KitInformation comes from the loaded kit configuration, not from setupTO, and is
             // empty when no configuration is loaded.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.KitInformation = this.KitConfiguration != null ? this.KitConfiguration.KitInformation : String.Empty;
+            _qiacubeHTAssay.KitInformation = this.KitConfiguration != null ? this.KitConfiguration.KitInformation : String.Empty;
                         
-            if (!String.IsNullOrEmpty(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript) &&
+            if (!String.IsNullOrEmpty(_qiacubeHTAssay.Runscript) &&
                 setupTO.SelectedRunScript != null &&
-                setupTO.SelectedRunScript.Name != KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript)
+                setupTO.SelectedRunScript.Name != _qiacubeHTAssay.Runscript)
             {
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OptionalSteps.Clear();
+                _qiacubeHTAssay.OptionalSteps.Clear();
             }
        
             // A null or Manual run script clears both Runscript and RunscriptCode. Plate selection
             // is reloaded only for a named script.
             if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.Name != QIACubeHTConstants.Manual)
             {
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript = setupTO.SelectedRunScript.Name;
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunscriptCode = setupTO.SelectedRunScript.RunscriptCode;
+                _qiacubeHTAssay.Runscript = setupTO.SelectedRunScript.Name;
+                _qiacubeHTAssay.RunscriptCode = setupTO.SelectedRunScript.RunscriptCode;
                 LoadedPlateSelectionTO = LoadPlateSelection();
             }
             else
             {
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript = string.Empty;
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunscriptCode = string.Empty;
+                _qiacubeHTAssay.Runscript = string.Empty;
+                _qiacubeHTAssay.RunscriptCode = string.Empty;
             }
 
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OptionalSteps.Clear();
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OptionalSteps.AddRange(setupTO.OptionalStep);
+            _qiacubeHTAssay.OptionalSteps.Clear();
+            _qiacubeHTAssay.OptionalSteps.AddRange(setupTO.OptionalStep);
 
-            foreach (OptionalStep item in KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OptionalSteps)
+            foreach (OptionalStep item in _qiacubeHTAssay.OptionalSteps)
             {
                 // Every item was just added from setupTO.OptionalStep, so a match exists for each
                 // UniqueId. If two steps share a UniqueId, both take the flag of the first one.
@@ -464,7 +464,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             }
 
             //Advanced options
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.UseAdvancedOptions = setupTO.UseAdvancedOptions;
+            _qiacubeHTAssay.UseAdvancedOptions = setupTO.UseAdvancedOptions;
             if (setupTO.AdvancedOptions != null)
             {
                 // This must come after Runscript is assigned above, because ResetAdvancedOptions
@@ -477,36 +477,36 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // null checks.
                 if (setupTO.AdvancedOptions.DefaultTotalElutionVolume != null)
                 {
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.TotalElutionVolume = (double)setupTO.AdvancedOptions.DefaultTotalElutionVolume;
+                    _qiacubeHTAssay.TotalElutionVolume = (double)setupTO.AdvancedOptions.DefaultTotalElutionVolume;
                 }
 
                 if (setupTO.AdvancedOptions.DefaultVacuumIntensity != null)
                 {
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.VacuumIntensity = (double)setupTO.AdvancedOptions.DefaultVacuumIntensity;
+                    _qiacubeHTAssay.VacuumIntensity = (double)setupTO.AdvancedOptions.DefaultVacuumIntensity;
                 }
 
                 if (setupTO.AdvancedOptions.DefaultVacuumTime != null)
                 {
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.VacuumTime = (long)setupTO.AdvancedOptions.DefaultVacuumTime;
+                    _qiacubeHTAssay.VacuumTime = (long)setupTO.AdvancedOptions.DefaultVacuumTime;
                 }
 
                 if (setupTO.AdvancedOptions.DefaultElutionSteps != null)
                 {
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.ElutionSteps = (int)setupTO.AdvancedOptions.DefaultElutionSteps;
+                    _qiacubeHTAssay.ElutionSteps = (int)setupTO.AdvancedOptions.DefaultElutionSteps;
                 }
 
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsTopElute = setupTO.AdvancedOptions.IsTopElute;
+                _qiacubeHTAssay.IsTopElute = setupTO.AdvancedOptions.IsTopElute;
             }
 
             // Only Socket1 sets the A1 output socket. A null run script or any other socket clears
             // it.
             if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.OutputSocket == SocketPosition.A1)
             {
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsOutputSocketA1 = true;
+                    _qiacubeHTAssay.OutputPlateDetails.IsOutputSocketA1 = true;
             }
             else
             {
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.IsOutputSocketA1 = false;
+                _qiacubeHTAssay.OutputPlateDetails.IsOutputSocketA1 = false;
             }
         }
 
@@ -517,7 +517,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private void ResetAdvancedOptions(SetupTO setupTO)
         {
             // Advanced options are not reset once execution has started.
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsExecutionStarted)
+            if (_qiacubeHTAssay.IsExecutionStarted)
             {
                 return;
             }
@@ -531,7 +531,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // setupTO.SelectedRunScript, so callers must store the new name first. This needs
                 // a non-null KitConfiguration and a non-null setupTO.AdvancedOptions;
                 // UpdateSetupTO checks the latter before calling.
-                var newRunScript = KitConfiguration.Runscript.Where(r => r.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript).FirstOrDefault();
+                var newRunScript = KitConfiguration.Runscript.Where(r => r.Name == _qiacubeHTAssay.Runscript).FirstOrDefault();
                 if (newRunScript != null && newRunScript.AdvancedOptions != null)
                 {
                     if (newRunScript.AdvancedOptions.DefaultTotalElutionVolume != null)
@@ -566,7 +566,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [InterceptionExtension.Tag("ServiceCall")]
         public void LoadKitConfigFile(int index)
         {
-            LJBEKLCOHFAOCINIBGJAFELNLJMKFMINJLLP.LoadKitConfigFile(index);
+            _configDataService.LoadKitConfigFile(index);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.AKBKPDLLGFGHKNNOHOJAJICHBFBDNGCBHNCD;
+                return this._undoManager;
             }
         }
         #endregion
@@ -68,7 +68,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // Replaces whichever undo manager was active, so undo and redo now act on this
             // plugin's history; nothing here restores the previous one.
-            this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.ActiveUndoManager = this.AKBKPDLLGFGHKNNOHOJAJICHBFBDNGCBHNCD;
+            this._dataService.ActiveUndoManager = this._undoManager;
         }
         #endregion
 

@@ -38,7 +38,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             var distinctPlates = samples.Select(s => s.CollectionTubePlateNumber).Distinct();
             // The column list comes from the kit's runscript entry whose name matches the run's
             // runscript.
-            var totalColumns = KitConfiguration.Runscript.Where(x => x.Name == KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.Runscript)
+            var totalColumns = KitConfiguration.Runscript.Where(x => x.Name == _qiacubeHTAssay.Runscript)
                                 .FirstOrDefault().OutputPlateColumnOrder;
             var availablePlateColumns = new RalsatraObservableList<string>();
             availablePlateColumns.AddRange(totalColumns.ToList());
@@ -71,29 +71,29 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         void PopulateBlockedPositions(OutputPlateAssignmentTO outputPlateTO)
         {
             List<Position> unTransferredPositions = new List<Position>();
-            if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateFile != null)
+            if (_qiacubeHTAssay.OutputPlateDetails.PlateFile != null)
             {
-                List<Position> blockedPositions = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateFile.PlateContent.Positions;
+                List<Position> blockedPositions = _qiacubeHTAssay.OutputPlateDetails.PlateFile.PlateContent.Positions;
                 // A position whose first component has concentration 1 is taken as not
                 // transferred. Only Components[0] is read.
                 unTransferredPositions = blockedPositions.Where(s => s.Content.Composition.Components[0].Concentration.Value == 1).ToList();
                 // Clearing before AddRange replaces the stored set, so repeated calls do not add
                 // the same positions twice.
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.Clear();
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.AddRange(unTransferredPositions);
+                _qiacubeHTAssay.OutputPlateDetails.BlockedPositions.Clear();
+                _qiacubeHTAssay.OutputPlateDetails.BlockedPositions.AddRange(unTransferredPositions);
             }
-            else if (KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.BlockedSampleList.Count > 0)
+            else if (_qiacubeHTAssay.QGAssay.BlockedSampleList.Count > 0)
             {
                 // Only used when no plate file is loaded and at least one sample is blocked.
-                var blockedSampleList = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.BlockedSampleList;
+                var blockedSampleList = _qiacubeHTAssay.QGAssay.BlockedSampleList;
                 unTransferredPositions = blockedSampleList.Select(s => new Position { Label = s.Position.Label, Row = (uint)s.Position.Row, Column = (uint)s.Position.Column }).ToList();
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.Clear();
-                KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions.AddRange(unTransferredPositions);
+                _qiacubeHTAssay.OutputPlateDetails.BlockedPositions.Clear();
+                _qiacubeHTAssay.OutputPlateDetails.BlockedPositions.AddRange(unTransferredPositions);
             }
             else
             {
                 // Neither source is present, so the positions stored earlier are reused unchanged.
-                unTransferredPositions = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.BlockedPositions;
+                unTransferredPositions = _qiacubeHTAssay.OutputPlateDetails.BlockedPositions;
             }
             // mark the final positions blocked in the list as not transferable
             foreach (var blocked in unTransferredPositions)
@@ -127,11 +127,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 {
                     // Stops at the first mismatch because one reordered column is enough to raise
                     // the warning.
-                    KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsPlateAssignmentWarning = true;
+                    _qiacubeHTAssay.IsPlateAssignmentWarning = true;
                     return true;
                 }
             }
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.IsPlateAssignmentWarning = false;
+            _qiacubeHTAssay.IsPlateAssignmentWarning = false;
             return false;
         }
 
@@ -233,7 +233,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM = new RalsatraObservableList<SocketTO>();
             FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE = new SocketTO();
 
-            var wasteBottle = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle;
+            var wasteBottle = _qiacubeHTAssay.QGAssay.WasteBottle;
             // Volumes are copied from the assay's waste bottle as they are when the method runs.
             FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.WasteBottleTO.Add(new WasteTO
             {
@@ -251,7 +251,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM.Add(FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE);
 
             HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK.Sockets.AddRange(MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM);
-            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK.WasteBottleStatus = KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteStatus;
+            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK.WasteBottleStatus = _qiacubeHTAssay.QGAssay.WasteStatus;
 
             return HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
         }
@@ -327,8 +327,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // Pushes the controller's waste, worktable and tip chute state into the assay. Only
             // socket A1 has its plate image cleared here.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteStatus = this.WasteStatus;
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WasteBottle = this.RunConfiguration.WasteBottle;
+            _qiacubeHTAssay.QGAssay.WasteStatus = this.WasteStatus;
+            _qiacubeHTAssay.QGAssay.WasteBottle = this.RunConfiguration.WasteBottle;
             // Socket A1 may hold an adapter carrying a plate or a bare plate. Both casts are tried
             // and at most one of them is non-null.
             Adapter adapter = this.RunConfiguration.WorktableSetup.SocketA1.SocketContent as Adapter;
@@ -349,8 +349,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             // The assay gets the same WorktableSetup instance, so later edits to the run
             // configuration are also seen through the assay.
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.WorktableSetup = this.RunConfiguration.WorktableSetup;
-            KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.TipChuteStatus = this.TipChuteStatus;
+            _qiacubeHTAssay.QGAssay.WorktableSetup = this.RunConfiguration.WorktableSetup;
+            _qiacubeHTAssay.QGAssay.TipChuteStatus = this.TipChuteStatus;
 
         }
 
@@ -359,7 +359,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         /// </summary>
         public List<Task> LoadSavedRun()
         {
-            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.RunInformation.TaskList.Select(t => new Task
+            return _qiacubeHTAssay.RunInformation.TaskList.Select(t => new Task
             {
                 TaskId = t.TaskId,
                 TaskName = t.TaskName,
@@ -467,7 +467,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [Tag("ServiceCall")]
         public Plate LoadInputPlate()
         {
-            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate;
+            return _qiacubeHTAssay.InputPlateDetails.Plate;
         }
 
         /// <summary>
@@ -477,7 +477,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [Tag("ServiceCall")]
         public Adapter LoadInputPlateWithAdapter()
         {
-             return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.PlateAdapter;
+             return _qiacubeHTAssay.InputPlateDetails.PlateAdapter;
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
              // The output plate is rebuilt from the reaction list on every call, so the returned
              // plate reflects the current reactions.
              PopulateOutputPlateFromReactionList();
-             return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.Plate;
+             return _qiacubeHTAssay.OutputPlateDetails.Plate;
         }
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         [Tag("ServiceCall")]
         public Adapter LoadOutputPlateWithAdapter()
         {
-            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.OutputPlateDetails.PlateAdapter;
+            return _qiacubeHTAssay.OutputPlateDetails.PlateAdapter;
         }
 
         /// <summary>
@@ -547,7 +547,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         public Int32 SamplesCount()
         {
             // Counts reactions in the assay, not distinct input wells.
-            return KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.QGAssay.ReactionList.Count;
+            return _qiacubeHTAssay.QGAssay.ReactionList.Count;
         }
 
         /// <summary>
@@ -557,7 +557,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         public IRalsatraObservableList<SampleTO> WorklistSampleList()
         {
             // Built from the input plate each time it is called.
-            return LoadSampleTOList(KAPOKPIGMDJJIPOHLIPLCFIOPNPJLHICBLCD.InputPlateDetails.Plate);
+            return LoadSampleTOList(_qiacubeHTAssay.InputPlateDetails.Plate);
         }
         
         #endregion

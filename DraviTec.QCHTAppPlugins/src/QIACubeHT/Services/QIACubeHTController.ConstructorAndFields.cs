@@ -223,7 +223,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
         private ICoreEngineLabwareManagementProxy _coreEngineInstrumentConfigurationProxy
         {
-            set { this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD = value; }
+            set { this._labwareManagementServiceProxy = value; }
         }
 
         #endregion
@@ -271,15 +271,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         #region Fields used under their obfuscated names
 
         private bool CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO;
-        private ICoreEngineCalibrationProxy CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH;
-        private WasteBottleStatus DAGODDLNEAOGIAHPFFLPLEDOPLMDNEDPDLKO;
         private bool DBFILHIAGGPCPDFAENMMNCPPCNPFKKKAHBJE;
         private bool DEBJFGGKGONPIODLBDHFKJJJKFNOPIDLKKJH;
-        private ICoreEngineLabwareManagementProxy EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD;
         private bool FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK;
         private bool FMJFEGCDMIPAHOHGICLALFOEBNIBDHFFFKNE;
-        private IUserSettingService GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ;
-        private System.Windows.Media.Imaging.BitmapImage GJJODAJNKAAMANCEBCOFDFJBPAHCLHCKJLBO;
         private List<RalsatraMessageBase> HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG = new List<RalsatraMessageBase>();
         private WorkTableTO HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
         private Adapter HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB;
@@ -288,7 +283,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private string IJPDNMEHEBMMCBPJNLJMIKKABGPGFILPMDJC;
         private int JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO;
         private int JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA;
-        private ICoreEngineMaintenanceProxy JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA;
         private bool LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH;
         private bool LJNBGFCLHECBNANMHGIDIPBBBKNIAJFOBOGO;
         private bool MHPHOJAGJFJAAOHDBKNPFBLCBHDFCIGMBPIL;
@@ -298,10 +292,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         private List<WorktableSocket> PFMJBFKJCOCFHMOEPMFCIFCJFPJEPGADICJO;
         private List<WorktableSocket> NLMKCDMOIBAJDLIKDGNEMNNKLEJDEHJDDBDN;
         private List<WorktableSocket> GFANJAOOFDACICPDKOIJKIFALNEACLBEAACK = new List<WorktableSocket>();
-        private static int CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP;
         private SocketTO FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE;
         private RalsatraObservableList<SocketTO> MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM;
-        private static object BPLBCPODBMCOEIIPHPMNOFBEDIGGNFFHEFFG;
 
         #endregion
 

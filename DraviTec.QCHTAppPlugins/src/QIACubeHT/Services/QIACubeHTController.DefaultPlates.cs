@@ -168,7 +168,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // in the output method, the proxy is closed and the field is cleared afterwards.
                 // Keep these two steps in this order.
                 CloseConnection(CoreEngineInstrumentConfigurationProxy);
-                EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD = null;
+                _labwareManagementServiceProxy = null;
             }
         }
 
@@ -243,7 +243,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             finally
             {
                 CloseConnection(CoreEngineInstrumentConfigurationProxy);
-                EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD = null;
+                _labwareManagementServiceProxy = null;
             }
 
             return plateId;
@@ -373,7 +373,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             finally
             {
                 CloseConnection(CoreEngineInstrumentConfigurationProxy);
-                EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD = null;
+                _labwareManagementServiceProxy = null;
             }
         }
 

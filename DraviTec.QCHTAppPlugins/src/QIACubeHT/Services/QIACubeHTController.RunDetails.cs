@@ -194,9 +194,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // Both proxies are closed and their fields cleared, so the next property access
                 // resolves a fresh proxy instead of reusing a closed channel.
                 this.CloseConnection(this.CalibrationProxy);
-                this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH = null;
+                this._calibrationServiceProxy = null;
                 this.CloseConnection(this.MaintenanceProxy);
-                this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA = null;
+                this._maintenanceServiceProxy = null;
             }
         }
 
@@ -215,12 +215,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // Resolved lazily from the container on first use and cached until
                 // SaveExperimentRunDetails clears it.
-                if (null == this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA)
+                if (null == this._maintenanceServiceProxy)
                 {
-                    this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA = this._container.Resolve<Common.Infrastructure.ICoreEngineMaintenanceProxy>();
+                    this._maintenanceServiceProxy = this._container.Resolve<Common.Infrastructure.ICoreEngineMaintenanceProxy>();
                 }
 
-                return this.JMFGHBOICBCDCNBHIJOJBJEIEBCAHBPFNFIA;
+                return this._maintenanceServiceProxy;
             }
         }
 
@@ -228,12 +228,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                if (null == this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH)
+                if (null == this._calibrationServiceProxy)
                 {
-                    this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH = this._container.Resolve<Common.Infrastructure.ICoreEngineCalibrationProxy>();
+                    this._calibrationServiceProxy = this._container.Resolve<Common.Infrastructure.ICoreEngineCalibrationProxy>();
                 }
 
-                return this.CDPLADILEELHJPPFFONJKCACBPCCPAHGALJH;
+                return this._calibrationServiceProxy;
             }
         }
 
@@ -290,12 +290,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                if (null == this.GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ)
+                if (null == this._dataServiceUser)
                 {
-                    this.GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ = this._container.Resolve<DraviTec.CoreApp.Infrastructure.Services.IUserSettingService>();
+                    this._dataServiceUser = this._container.Resolve<DraviTec.CoreApp.Infrastructure.Services.IUserSettingService>();
                 }
 
-                return this.GIBDLDLLNJALJIAALBPHBBNMHIDIJKAPDMEJ;
+                return this._dataServiceUser;
             }
         }
 
@@ -320,12 +320,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.GJJODAJNKAAMANCEBCOFDFJBPAHCLHCKJLBO;
+                return this._imgSource;
             }
 
             set
             {
-                this.GJJODAJNKAAMANCEBCOFDFJBPAHCLHCKJLBO = value;
+                this._imgSource = value;
             }
         }
 

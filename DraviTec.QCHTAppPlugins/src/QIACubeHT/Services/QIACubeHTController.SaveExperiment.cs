@@ -25,8 +25,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // Runs once, before first use, so all instances share one lock object and a counter
             // starting at 0.
-            BPLBCPODBMCOEIIPHPMNOFBEDIGGNFFHEFFG = new object();
-            CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP = 0;
+            LockObject = new object();
+            _iterator = 0;
         }
 
         #endregion Constructors
@@ -39,7 +39,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // The lock object is static, so saves from every controller instance run one at a
                 // time, and the success event is also published while the lock is held.
-                lock (BPLBCPODBMCOEIIPHPMNOFBEDIGGNFFHEFFG)
+                lock (LockObject)
                 {
                     serializationService.Serialize(Experiment, path, true);
 

@@ -190,11 +190,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return DAGODDLNEAOGIAHPFFLPLEDOPLMDNEDPDLKO;
+                return _wasteBottleStatus;
             }
             set
             {
-                this.DAGODDLNEAOGIAHPFFLPLEDOPLMDNEDPDLKO = value;
+                this._wasteBottleStatus = value;
             }
         }
 
@@ -435,11 +435,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             get
             {
                 // Resolved once from the service locator on first use and cached for later calls.
-                if (this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD == null)
+                if (this._labwareManagementServiceProxy == null)
                 {
-                    this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD = ServiceLocator.Current.GetInstance<ICoreEngineLabwareManagementProxy>();
+                    this._labwareManagementServiceProxy = ServiceLocator.Current.GetInstance<ICoreEngineLabwareManagementProxy>();
                 }
-                return this.EBBLGHEGOPLFHHOOMGJCKJEMKNCMIIDHMOJD;
+                return this._labwareManagementServiceProxy;
             }
         }
 

@@ -39,14 +39,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                     if (socket.SocketContent.GetType() == typeof(TipRack) && socket.SocketName == tipRackSocketTO.SocketName.FirstOrDefault().ToString())
                     {
                         List<Position> availablePositions = (socket.SocketContent as TipRack).PositionList;
-                        CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP = 0;
+                        _iterator = 0;
                         // Racks with no tip left in any position are not copied.
                         if (!availablePositions.All(p => p.IsTipAvailable == false))
                         {
                             this.GFANJAOOFDACICPDKOIJKIFALNEACLBEAACK.Add(socket);
                             // The count restarts for each matching rack. For example, a rack with
                             // 90 of 96 positions holding tips ends with 90.
-                            CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP = 0;
+                            _iterator = 0;
                             if (socket != null)
                             {
                                 // Cleared first so that repeated calls do not add the positions
@@ -56,7 +56,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                                 {
                                     if (position.IsTipAvailable)
                                     {
-                                        CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP += 1;
+                                        _iterator += 1;
                                     }
 
                                     tipRackSocketTO.TipRackTO.FirstOrDefault().Positions.Add(new PositionTO()
@@ -72,7 +72,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                             }
                         }
 
-                        tipRackSocketTO.TipRackTO.FirstOrDefault().AvailableTipCount = CGCKGGCCHGFPJIELEHOAHPEPFOIKHEAEADAP;
+                        tipRackSocketTO.TipRackTO.FirstOrDefault().AvailableTipCount = _iterator;
                     }
                 }
             }

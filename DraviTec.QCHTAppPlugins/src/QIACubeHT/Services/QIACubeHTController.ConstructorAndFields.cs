@@ -248,8 +248,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         /// </summary>
         private List<RalsatraMessageBase> ErrorList
         {
-            get { return this.HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG; }
-            set { this.HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG = value; }
+            get { return this._csvFileErrors; }
+            set { this._csvFileErrors = value; }
         }
 
         private bool _hasValidPlan;
@@ -268,32 +268,32 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
         #endregion
 
-        #region Fields used under their obfuscated names
+        #region Fields the pieces use
 
-        private bool CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO;
-        private bool DBFILHIAGGPCPDFAENMMNCPPCNPFKKKAHBJE;
-        private bool DEBJFGGKGONPIODLBDHFKJJJKFNOPIDLKKJH;
-        private bool FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK;
-        private bool FMJFEGCDMIPAHOHGICLALFOEBNIBDHFFFKNE;
-        private List<RalsatraMessageBase> HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG = new List<RalsatraMessageBase>();
-        private WorkTableTO HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
-        private Adapter HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB;
-        private bool ICACACDOIDFFPAPBNOHJFIFLAJNCMHPCDCKF;
-        private ICoreEngineRunControlProxy IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN;
-        private string IJPDNMEHEBMMCBPJNLJMIKKABGPGFILPMDJC;
-        private int JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO;
-        private int JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA;
-        private bool LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH;
-        private bool LJNBGFCLHECBNANMHGIDIPBBBKNIAJFOBOGO;
-        private bool MHPHOJAGJFJAAOHDBKNPFBLCBHDFCIGMBPIL;
-        private RunConfiguration MJHILKNHICILKHOKELKLCCABBDLBINNKFNDC;
-        private bool NEHBHAPBFMEGALAIDOFHEJDKEGLNGFFIOMMC;
-        private Plate NHCDKOIFIENEEAPMDPKEMINFEPAOPMLKJBHH;
-        private List<WorktableSocket> PFMJBFKJCOCFHMOEPMFCIFCJFPJEPGADICJO;
-        private List<WorktableSocket> NLMKCDMOIBAJDLIKDGNEMNNKLEJDEHJDDBDN;
-        private List<WorktableSocket> GFANJAOOFDACICPDKOIJKIFALNEACLBEAACK = new List<WorktableSocket>();
-        private SocketTO FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE;
-        private RalsatraObservableList<SocketTO> MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM;
+        private bool _isWasteEmpty;
+        private bool _isWasteNonempty;
+        private bool _isDefaultInputLabware;
+        private bool _isWorktableInvalid;
+        private bool _refreshPlateSelection;
+        private List<RalsatraMessageBase> _csvFileErrors = new List<RalsatraMessageBase>();
+        private WorkTableTO _currentWorkTable;
+        private Adapter _filterAdapter;
+        private bool _isActiveExperiment;
+        private ICoreEngineRunControlProxy _traceabilityProxy;
+        private string _plateIdForBarcode;
+        private int _requiredTips;
+        private int _availableTips;
+        private bool _isPageUpdatingRequired;
+        private bool _isRunViewModelInitialized;
+        private bool _isPlateSelectedCellsClear;
+        private RunConfiguration _runConfiguration;
+        private bool _tipChuteStatus;
+        private Plate _filterPlate;
+        private List<WorktableSocket> _updatedWorkTableSockets;
+        private List<WorktableSocket> _previousRunSockets;
+        private List<WorktableSocket> _availableTipRackSockets = new List<WorktableSocket>();
+        private SocketTO _wasteSocket;
+        private RalsatraObservableList<SocketTO> _savedWorkTableSockets;
 
         #endregion
 

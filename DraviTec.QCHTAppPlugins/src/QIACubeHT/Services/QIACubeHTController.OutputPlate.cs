@@ -276,7 +276,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // Filter plate wells are matched to reactions by the same column and row.
                 // Reactions with no matching well are skipped.
                 var well =
-                 this.NHCDKOIFIENEEAPMDPKEMINFEPAOPMLKJBHH.Wells.Where(item => item.Position.Column == reaction.Position.Column && item.Position.Row == reaction.Position.Row)
+                 this._filterPlate.Wells.Where(item => item.Position.Column == reaction.Position.Column && item.Position.Row == reaction.Position.Row)
                      .FirstOrDefault();
 
                 if (well != null)

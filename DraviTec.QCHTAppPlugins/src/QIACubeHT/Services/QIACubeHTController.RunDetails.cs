@@ -104,12 +104,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.MJHILKNHICILKHOKELKLCCABBDLBINNKFNDC;
+                return this._runConfiguration;
             }
 
             set
             {
-                this.MJHILKNHICILKHOKELKLCCABBDLBINNKFNDC = value;
+                this._runConfiguration = value;
             }
         }
 
@@ -255,12 +255,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.IJPDNMEHEBMMCBPJNLJMIKKABGPGFILPMDJC;
+                return this._plateIdForBarcode;
             }
 
             set
             {
-                this.IJPDNMEHEBMMCBPJNLJMIKKABGPGFILPMDJC = value;
+                this._plateIdForBarcode = value;
             }
         }
 
@@ -282,7 +282,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.HFJJDJCOEHPCIHOIPPMDKKJFFDCLDGKCDPDG;
+                return this._csvFileErrors;
             }
         }
 

@@ -35,14 +35,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return FMJFEGCDMIPAHOHGICLALFOEBNIBDHFFFKNE;
+                return _refreshPlateSelection;
             }
 
             set
             {
-                if (FMJFEGCDMIPAHOHGICLALFOEBNIBDHFFFKNE != value)
+                if (_refreshPlateSelection != value)
                 {
-                    FMJFEGCDMIPAHOHGICLALFOEBNIBDHFFFKNE = value;
+                    _refreshPlateSelection = value;
                 }
             }
         }
@@ -57,14 +57,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return MHPHOJAGJFJAAOHDBKNPFBLCBHDFCIGMBPIL;
+                return _isPlateSelectedCellsClear;
             }
 
             set
             {
                 if (IsPlateSelectedCellsClear != value)
                 {
-                    MHPHOJAGJFJAAOHDBKNPFBLCBHDFCIGMBPIL = value;
+                    _isPlateSelectedCellsClear = value;
                 }
             }
         }
@@ -79,14 +79,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return DEBJFGGKGONPIODLBDHFKJJJKFNOPIDLKKJH;
+                return _isDefaultInputLabware;
             }
 
             set
             {
                 if (IsDefaultInputLabware != value)
                 {
-                    DEBJFGGKGONPIODLBDHFKJJJKFNOPIDLKKJH = value;
+                    _isDefaultInputLabware = value;
                 }
             }
         }

@@ -23,12 +23,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.ICACACDOIDFFPAPBNOHJFIFLAJNCMHPCDCKF;
+                return this._isActiveExperiment;
             }
             set
             {
                 // Plain assignment with no change notification or validation.
-                this.ICACACDOIDFFPAPBNOHJFIFLAJNCMHPCDCKF = value;
+                this._isActiveExperiment = value;
             }
         }
 
@@ -37,11 +37,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             get
             {
 
-                return this.LJNBGFCLHECBNANMHGIDIPBBBKNIAJFOBOGO;
+                return this._isRunViewModelInitialized;
             }
             set
             {
-                this.LJNBGFCLHECBNANMHGIDIPBBBKNIAJFOBOGO = value;
+                this._isRunViewModelInitialized = value;
             }
         }
 

@@ -142,13 +142,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH;
+                return _isPageUpdatingRequired;
             }
             set
             {
-                if (LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH != value)
+                if (_isPageUpdatingRequired != value)
                 {
-                    LFMJIKFINDPCPLFABOBEBAJLLDDDDDPPPOHH = value;
+                    _isPageUpdatingRequired = value;
                 }
             }
         }
@@ -160,11 +160,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO;
+                return _isWasteEmpty;
             }
             set
             {
-                this.CDPGMKMOLHIBFOHDAAPMGJDEKIJGIAHHIBFO = value;
+                this._isWasteEmpty = value;
             }
         }
 
@@ -175,11 +175,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return DBFILHIAGGPCPDFAENMMNCPPCNPFKKKAHBJE;
+                return _isWasteNonempty;
             }
             set
             {
-                this.DBFILHIAGGPCPDFAENMMNCPPCNPFKKKAHBJE = value;
+                this._isWasteNonempty = value;
             }
         }
 
@@ -205,11 +205,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return NEHBHAPBFMEGALAIDOFHEJDKEGLNGFFIOMMC;
+                return _tipChuteStatus;
             }
             set
             {
-                this.NEHBHAPBFMEGALAIDOFHEJDKEGLNGFFIOMMC = value;
+                this._tipChuteStatus = value;
             }
         }
 
@@ -229,31 +229,31 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // Builds a new worktable holding only the waste socket. This field backs WorkTableTO,
             // so later LoadWorkTable calls return this table until SaveOrUpdateWorkTable replaces
             // it.
-            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK = new WorkTableTO();
-            MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM = new RalsatraObservableList<SocketTO>();
-            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE = new SocketTO();
+            _currentWorkTable = new WorkTableTO();
+            _savedWorkTableSockets = new RalsatraObservableList<SocketTO>();
+            _wasteSocket = new SocketTO();
 
             var wasteBottle = _qiacubeHTAssay.QGAssay.WasteBottle;
             // Volumes are copied from the assay's waste bottle as they are when the method runs.
-            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.WasteBottleTO.Add(new WasteTO
+            _wasteSocket.WasteBottleTO.Add(new WasteTO
             {
                 RequiredVolume = wasteBottle.RequiredVolume.Value,
                 CurrentWasteVolume = wasteBottle.LiquidVolume.Value,
                 WasteBottleCapacity = wasteBottle.TotalCapacity.Value
             });
             // Example: capacity 1000 with 250 already in the bottle leaves 750 available.
-            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.WasteBottleTO.FirstOrDefault().AvailableVolume = wasteBottle.TotalCapacity.Value - wasteBottle.LiquidVolume.Value;
+            _wasteSocket.WasteBottleTO.FirstOrDefault().AvailableVolume = wasteBottle.TotalCapacity.Value - wasteBottle.LiquidVolume.Value;
 
-            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.IsLoaded = true;
-            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.IsAvailable = true;
-            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.SocketName.Add(SocketName.Waste);
-            FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE.SocketType = SocketType.Waste;
-            MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM.Add(FKMKIBHIOHLCPMMCPLHBDBKJGLNLJLFGIDGE);
+            _wasteSocket.IsLoaded = true;
+            _wasteSocket.IsAvailable = true;
+            _wasteSocket.SocketName.Add(SocketName.Waste);
+            _wasteSocket.SocketType = SocketType.Waste;
+            _savedWorkTableSockets.Add(_wasteSocket);
 
-            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK.Sockets.AddRange(MGHDAIPPFEFMBFOCFFKHIKPJLNDOOHMJAHBM);
-            HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK.WasteBottleStatus = _qiacubeHTAssay.QGAssay.WasteStatus;
+            _currentWorkTable.Sockets.AddRange(_savedWorkTableSockets);
+            _currentWorkTable.WasteBottleStatus = _qiacubeHTAssay.QGAssay.WasteStatus;
 
-            return HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
+            return _currentWorkTable;
         }
 
         /// <summary>
@@ -263,13 +263,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK;
+                return _isWorktableInvalid;
             }
             set
             {
-                if (FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK != value)
+                if (_isWorktableInvalid != value)
                 {
-                    FCJKCHMNHMALLBHNMHFNKMNJMCODPKEONCJK = value;
+                    _isWorktableInvalid = value;
                 }
             }
         }
@@ -382,11 +382,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK;
+                return this._currentWorkTable;
             }
             set
             {
-                this.HLJCNMEGEKFINPDMGKICNOMEEMKAONMMIEPK = value;
+                this._currentWorkTable = value;
             }
         }
 
@@ -397,13 +397,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA;
+                return this._availableTips;
             }
             set
             {
-                if (JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA != value)
+                if (_availableTips != value)
                 {
-                    this.JKGBDHNLPHBDJNOGHPFNDDPIKEGMFJMNPLEA = value;
+                    this._availableTips = value;
                 }
             }
         }
@@ -415,13 +415,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             get
             {
-                return this.JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO;
+                return this._requiredTips;
             }
             set
             {
-                if (JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO != value)
+                if (_requiredTips != value)
                 {
-                    this.JELIOAADNGECAKBEDLJDCJNPGIGKJIKMEPIO = value;
+                    this._requiredTips = value;
                 }
             }
         }
@@ -452,11 +452,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             get
             {
                 // Resolved lazily and cached like the labware proxy.
-                if (this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN == null)
+                if (this._traceabilityProxy == null)
                 {
-                    this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN = ServiceLocator.Current.GetInstance<ICoreEngineRunControlProxy>();
+                    this._traceabilityProxy = ServiceLocator.Current.GetInstance<ICoreEngineRunControlProxy>();
                 }
-                return this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN;
+                return this._traceabilityProxy;
             }
         }
 
@@ -514,12 +514,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             PopulateFilterPlateFromReactionList();
             // Returns null when no filter adapter exists. Otherwise the freshly populated filter
             // plate is attached and the adapter's image cleared on every call.
-            if (HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB != null)
+            if (_filterAdapter != null)
             {
                 //Assign it to the Adapter 
-                HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB.Plate = NHCDKOIFIENEEAPMDPKEMINFEPAOPMLKJBHH;
-                HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB.Image.Clear();
-                return HNCKEDDBMNLFLKDHFBELLCFBNDEIGBOCIKCB;
+                _filterAdapter.Plate = _filterPlate;
+                _filterAdapter.Image.Clear();
+                return _filterAdapter;
             }
             else
             {
@@ -536,7 +536,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
         {
             // Repopulated on every call, as in LoadFilterAdapter.
             PopulateFilterPlateFromReactionList();
-            return NHCDKOIFIENEEAPMDPKEMINFEPAOPMLKJBHH;
+            return _filterPlate;
         }
 
         /// <summary>

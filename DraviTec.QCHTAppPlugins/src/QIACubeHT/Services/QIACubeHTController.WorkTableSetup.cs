@@ -31,8 +31,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 WorktableSetup workTableSetup = new WorktableSetup();
                 workTableSetup = this.SelectedCoreEngineProxy.GetWorktableSetupFromLastRun();
                 // Only occupied sockets are kept, because a free socket has no content to inspect.
-                this.NLMKCDMOIBAJDLIKDGNEMNNKLEJDEHJDDBDN = workTableSetup.GetAllSockets().Where(p => p.IsAvailable == false).ToList<WorktableSocket>();
-                foreach (WorktableSocket socket in NLMKCDMOIBAJDLIKDGNEMNNKLEJDEHJDDBDN)
+                this._previousRunSockets = workTableSetup.GetAllSockets().Where(p => p.IsAvailable == false).ToList<WorktableSocket>();
+                foreach (WorktableSocket socket in _previousRunSockets)
                 {
                     // The type check is exact, so subclasses of TipRack do not match. The name is
                     // compared with the first element of SocketName, turned into a string.
@@ -43,7 +43,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                         // Racks with no tip left in any position are not copied.
                         if (!availablePositions.All(p => p.IsTipAvailable == false))
                         {
-                            this.GFANJAOOFDACICPDKOIJKIFALNEACLBEAACK.Add(socket);
+                            this._availableTipRackSockets.Add(socket);
                             // The count restarts for each matching rack. For example, a rack with
                             // 90 of 96 positions holding tips ends with 90.
                             _iterator = 0;
@@ -94,7 +94,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             {
                 // Runs on success and on any failure, so the proxy is always closed.
                 this.CloseConnection(this.SelectedCoreEngineProxy);
-                this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN = null;
+                this._traceabilityProxy = null;
             }
 
             return tipRackSocketTO.TipRackTO.FirstOrDefault();
@@ -111,7 +111,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 WorktableSetup workTableSetup = new WorktableSetup();
                 workTableSetup = this.SelectedCoreEngineProxy.GetWorktableSetupFromLastRun();
                 // If the call fails, the previous contents of this field are returned.
-                this.PFMJBFKJCOCFHMOEPMFCIFCJFPJEPGADICJO = workTableSetup.GetAllSockets().Where(p => p.IsAvailable == false).ToList<WorktableSocket>();
+                this._updatedWorkTableSockets = workTableSetup.GetAllSockets().Where(p => p.IsAvailable == false).ToList<WorktableSocket>();
             }
             catch (EndpointNotFoundException e)
             {
@@ -128,10 +128,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             finally
             {
                 this.CloseConnection(this.SelectedCoreEngineProxy);
-                this.IILJOHJKNCGILDFPJDOAEHGFNBNHKBEHOMJN = null;
+                this._traceabilityProxy = null;
             }
 
-            return PFMJBFKJCOCFHMOEPMFCIFCJFPJEPGADICJO;
+            return _updatedWorkTableSockets;
         }
     }
 }

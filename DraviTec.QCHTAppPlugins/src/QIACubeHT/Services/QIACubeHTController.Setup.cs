@@ -153,7 +153,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 
             if (kitConfigurations != null)
             {
-                ((IRalsatraObservableCollection<string>)setupTO.AvailableKits).AddRange(kitConfigurations);
+                setupTO.AvailableKits.AddRange(kitConfigurations);
             }
 
             if (setupTO.SelectedUsedKit != null)
@@ -213,7 +213,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 if (setupTO.SelectedRunScript != null && setupTO.SelectedRunScript.Name != QIACubeHTConstants.Manual)
                 {
                     setupTO.OptionalStep.Clear();
-                    ((IRalsatraObservableCollection<OptionalStep>)setupTO.OptionalStep).AddRange(_qiacubeHTAssay.OptionalSteps);
+                    setupTO.OptionalStep.AddRange(_qiacubeHTAssay.OptionalSteps);
                     setupTO.UseAdvancedOptions = _qiacubeHTAssay.UseAdvancedOptions;
                     // The values stored in the assay are written onto the DeepClone result below,
                     // not onto the run script's own AdvancedOptions.
@@ -291,7 +291,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 // SetupTO do not add duplicate kit names.
                 if (kitConfigurations != null && setupTO.AvailableKits.Count == 0)
                 {
-                    ((IRalsatraObservableCollection<string>)setupTO.AvailableKits).AddRange(kitConfigurations);
+                    setupTO.AvailableKits.AddRange(kitConfigurations);
                 }
 
                 if (setupTO.SelectedUsedKit != null)
@@ -391,7 +391,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
             // Samples are read from the input plate saved just above, so that save must come
             // first.
             IRalsatraObservableList<SampleTO> samples = LoadSampleTOList(plateSelectionTO.SelectedInputPlate);
-            ((RalsatraObservableCollection<SampleTO>)plateSelectionTO.SampleList).AddRange(samples);
+            plateSelectionTO.SampleList.AddRange(samples);
             
             _qiacubeHTAssay.OutputPlateDetails.Plate = new Plate();
             
@@ -417,7 +417,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 return;
             }
 
-            _qiacubeHTAssay.KitConfiguration.Name = (string)setupTO.SelectedUsedKit;
+            _qiacubeHTAssay.KitConfiguration.Name = setupTO.SelectedUsedKit;
             _qiacubeHTAssay.MaterialNumber = setupTO.MaterialNumber;
             _qiacubeHTAssay.KitExpiryDate = setupTO.KitExpiryDate;
             _qiacubeHTAssay.KitLotNumber = setupTO.KitLotNumber;

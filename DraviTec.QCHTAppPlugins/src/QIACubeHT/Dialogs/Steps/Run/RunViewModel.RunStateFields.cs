@@ -27,7 +27,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using DataSetError = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.ErrorMessages.MessageKeys;
 
     /// <summary>
-    /// The backing fields of the properties in RunViewModel.cs, which no piece declares.
+    /// The backing fields of the properties in RunViewModel.RunState.cs, which no piece declares.
     /// </summary>
     public partial class RunViewModel
     {

@@ -13,7 +13,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using PluginLabels = DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Labels;
 
     /// <summary>
-    /// The members that the run view model's pieces in BrameRen and RalveRen use and no piece
+    /// The members that the run view model's message and run state pieces use and no piece
     /// declares. Names that read state another piece holds read that one field.
     /// </summary>
     public partial class RunViewModel

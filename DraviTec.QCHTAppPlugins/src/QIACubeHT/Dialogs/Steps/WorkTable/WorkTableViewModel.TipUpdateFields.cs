@@ -26,7 +26,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 
     /// <summary>
-    /// The backing fields of the properties in WorkTableViewModel.cs, which no piece declares.
+    /// The backing fields of the properties in WorkTableViewModel.TipUpdates.cs, which no piece declares.
     /// </summary>
     public partial class WorkTableViewModel
     {

@@ -3,7 +3,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Resources
     using Ralsatra.ApplicationFramework.Internationalization;
 
     /// <summary>
-    /// The backing fields the MessageKeys getters of Labels.5 and Labels.6 return: one key each, named as its getter.
+    /// The backing fields the MessageKeys getters of Labels.MessageKeysAToR and Labels.MessageKeysRToW return: one key each, named as its getter.
     /// </summary>
     public partial class Labels
     {

@@ -22,7 +22,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
     using TransferObjects;
 
     /// <summary>
-    /// The labware proxy of the properties in PlateSelectionViewModel.2.cs and .3.cs, held in the
+    /// The labware proxy of the properties in PlateSelectionViewModel.Plates.cs and .Labware.cs, held in the
     /// proxy field that the pieces also clear under other names once they have closed it.
     /// </summary>
     public partial class PlateSelectionViewModel

@@ -14,7 +14,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using CommonDialogsTaskTO = DraviTec.CoreApp.CommonDialogs.TransferObject.TaskTO;
 
     /// <summary>
-    /// The backing fields of the properties in RunViewModel.7.cs, which no piece declares.
+    /// The backing fields of the properties in RunViewModel.DisposalAndTaskHelpers.cs, which no piece declares.
     /// </summary>
     public partial class RunViewModel
     {

@@ -37,7 +37,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
     using Ralsatra.ApplicationFramework.Presentation.Undo;
 
     /// <summary>
-    /// The backing fields of the properties in ExperimentWizardViewModel.2.cs, which no piece declares.
+    /// The backing fields of the properties in ExperimentWizardViewModel.StateAndNavigation.cs, which no piece declares.
     /// </summary>
     public partial class ExperimentWizardViewModel
     {

@@ -33,7 +33,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     using BrokerInterface;
 
     /// <summary>
-    /// The backing fields of the properties in RunViewModel.4.cs, which no piece declares.
+    /// The backing fields of the properties in RunViewModel.RunStart.cs, which no piece declares.
     /// </summary>
     public partial class RunViewModel
     {

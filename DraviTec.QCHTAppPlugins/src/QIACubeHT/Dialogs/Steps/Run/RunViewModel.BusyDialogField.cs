@@ -18,6 +18,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
     /// </summary>
     public partial class RunViewModel
     {
-        private IBusyDialogViewModel HELCDIODOJILJAKLJMCFJMJKKAJEELHNFEHF;
+        private IBusyDialogViewModel busyDialogViewModel;
     }
 }

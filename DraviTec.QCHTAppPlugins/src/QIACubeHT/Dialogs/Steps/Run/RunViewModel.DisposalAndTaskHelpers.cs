@@ -22,12 +22,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         {
             get
             {
-                return this.HELCDIODOJILJAKLJMCFJMJKKAJEELHNFEHF;
+                return this.busyDialogViewModel;
             }
 
             set
             {
-                this.HELCDIODOJILJAKLJMCFJMJKKAJEELHNFEHF = value;
+                this.busyDialogViewModel = value;
             }
         }
 
@@ -74,10 +74,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 this.OGNGHNAPEAPIOGONOJCKHFEPLJKJJFKMNMHE = null;
             }
 
-            if (this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO != null)
+            if (this.coreEngineMonitoringProxy != null)
             {
-                this.CloseConnection(this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO);
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO = null;
+                this.CloseConnection(this.coreEngineMonitoringProxy);
+                this.coreEngineMonitoringProxy = null;
             }
         }
 

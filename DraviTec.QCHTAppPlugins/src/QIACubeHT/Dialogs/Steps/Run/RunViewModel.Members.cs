@@ -89,11 +89,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             get { return this.eventAggregator; }
         }
 
-        private IEventAggregator FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF
-        {
-            get { return this.eventAggregator; }
-        }
-
         private IRunProgressViewWithClockModel _runProgressViewModel
         {
             get { return this.runProgressDialog; }
@@ -104,39 +99,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             get { return this.runProgressDialog; }
         }
 
-        private IRunProgressViewWithClockModel FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP
-        {
-            get { return this.runProgressDialog; }
-        }
-
-        private IGlobalVariableService AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC
-        {
-            get { return this.globalVariableService; }
-        }
-
-        private ICheckVacuumViewModel PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID
-        {
-            get { return this.checkVacuumViewModel; }
-            set { this.checkVacuumViewModel = value; }
-        }
-
         private RunInformation _runInformation
         {
             get { return this.runInformations; }
             set { this.runInformations = value; }
         }
 
-        private RunInformation AEKKCBADGJOHPBCDDGODMCHBPDGLMCIEGHEB
-        {
-            get { return this.runInformations; }
-        }
-
         private IErrorDialogViewModel ErrorDialogViewModel
-        {
-            get { return this.errorDialogModel; }
-        }
-
-        private IErrorDialogViewModel BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH
         {
             get { return this.errorDialogModel; }
         }
@@ -155,16 +124,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         {
             get { return this.runID; }
             set { this.runID = value; }
-        }
-
-        private Guid OKPINBNBMHKNEAJGBIJJNOFOHPPKDDEOLGPA
-        {
-            get { return this.runID; }
-        }
-
-        private List<TaskTO> HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC
-        {
-            get { return this.taskDetailsForReport; }
         }
 
         private IAuditTrailRepositoryProxy auditTrailRepository
@@ -188,35 +147,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             get { return this.runProgressDialog; }
         }
 
-        private ICoreEngineMonitoringProxy FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO
-        {
-            get { return this.coreEngineMonitoringProxy; }
-            set { this.coreEngineMonitoringProxy = value; }
-        }
-
-        private IRemoteStateMonitorController PKHMIOHMNEPNHLIEDOEFKHHBKGMMLCJCKEAM
-        {
-            get { return this.remoteStateMonitorController; }
-        }
-
         private IRemoteStateMonitorController _brokerClient
         {
             get { return this.remoteStateMonitorController; }
         }
 
-        private QCHTGlobalSettings CDEJOMJDFIBFOFJBKGPEKIMIBGNMJPIHHAIP
-        {
-            get { return this.globalSettings; }
-        }
-
         private QCHTGlobalSettings _cleaningConfirmation
         {
             get { return this.globalSettings; }
-        }
-
-        private List<TaskTO> PGAAEDEGCMFKLKKNMOOAONBEPNJNIICCAJLI
-        {
-            get { return this.taskDetailsForReport; }
         }
 
         private List<TaskTO> _runProgressTaskList
@@ -338,21 +276,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         private bool isRunStopped;
         private bool isPlateFileSaveRequested;
 
-        private bool JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD;
-        private bool GDDGJJAPOJGAFHLCJOCKPNIMPAHPLEMNBEIC;
-        private bool PJDPJFPIACKDIMNGDFAELJLEOLAJNMCELOGE;
+        private bool isRunFailed;
+        private bool isCheckVacuumDialogClosedByStop;
+        private bool isRunEnded;
 
-        /// <summary>
-        /// Whether the run has finished (IsRunFinished), set as the run completes.
-        /// </summary>
-        private bool LLDJIEDLCEKBLMKLPEOCLMHJEBMODFNEMFJJ
-        {
-            get { return this._isRunFinished; }
-            set { this._isRunFinished = value; }
-        }
-
-        private DateTime LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA;
-        private DateTime BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK;
+        private DateTime interruptionStartTime;
+        private DateTime interruptionEndTime;
         private IDisposable PNCONGCOACNCCPPAFHAGJPGBPMBMMHEDNAHN;
         private IDisposable KLPPNNPNLFCALNFGABNJPEFAGLMMOECOGNJA;
         private IDisposable MIPGOKHLBBGABAKBEEAAIEFBHIEPAAPGALIM;

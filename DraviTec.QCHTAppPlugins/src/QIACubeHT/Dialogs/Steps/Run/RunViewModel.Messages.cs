@@ -135,7 +135,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                     var instrument = robotAccessProxy.FetchConnectedInstrument();
                     if (instrument.InstrumentState == InstrumentState.PoweringDown)
                     {
-                        JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD = true;
+                        isRunFailed = true;
                     }
                 }
                 catch (System.ServiceModel.EndpointNotFoundException endpointNotFoundException)
@@ -164,7 +164,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 // OnProgressBarEvent, which is subscribed below when the run goes on.
                 if (!args.Message.IsRunFinished)
                 {
-                    FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.PauseTimer();
+                    runProgressDialog.PauseTimer();
                 }
 
                 var runMessageDialog = Container.Resolve<IRunMessageDialogViewModel>();
@@ -172,7 +172,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 {
                     // Pause start is stamped before the dialog opens. It is only stamped for pause
                     // messages that offer options.
-                    LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA = DateTime.Now;
+                    interruptionStartTime = DateTime.Now;
                 }
 
                 try
@@ -216,12 +216,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 {
                     // Pause end is stamped after ShowMessage returns. The stored duration is
                     // "start to end", both in the current culture.
-                    BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK = DateTime.Now;
+                    interruptionEndTime = DateTime.Now;
                     IQIACubeHTController control = Controller;
                     PauseDuringRun pauseDuringRun = new PauseDuringRun
                                                         {
-                                                            Duration = LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA.ToString(CultureInfo.CurrentCulture)
-                                                            + " to " + BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK.ToString(CultureInfo.CurrentCulture)
+                                                            Duration = interruptionStartTime.ToString(CultureInfo.CurrentCulture)
+                                                            + " to " + interruptionEndTime.ToString(CultureInfo.CurrentCulture)
                                                         };
                     control.AddPauseDuringRun(pauseDuringRun);
                 }
@@ -229,35 +229,35 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 // Blocker is signalled only after the dialog and the pause record, and before the
                 // stop, resume or failure events are published.
                 args.Blocker.Set();
-                if (JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD)
+                if (isRunFailed)
                 {
-                    FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunFailedEvent>().Publish(new RunFailedEventArgs());
-                    FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ChangeInstrumentStateForSingleExperiment>().Publish(null);
+                    eventAggregator.GetEvent<RunFailedEvent>().Publish(new RunFailedEventArgs());
+                    eventAggregator.GetEvent<ChangeInstrumentStateForSingleExperiment>().Publish(null);
                 }
                 else if (args.Message.SelectedOption is AvailableOption.StopRunOption)
                 {
-                    // An active dialog held in PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID is closed and
-                    // disposed before StopRunEvent goes out. GDDGJJAPOJGAFHLCJOCKPNIMPAHPLEMNBEIC
+                    // An active dialog held in checkVacuumViewModel is closed and
+                    // disposed before StopRunEvent goes out. isCheckVacuumDialogClosedByStop
                     // is set only in that case.
-                    if (PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID != null && ((IViewModel)PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID).IsActive)
+                    if (checkVacuumViewModel != null && ((IViewModel)checkVacuumViewModel).IsActive)
                     {
-                        ((ViewModelBase)PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID as DialogViewModelBase).Close();
-                        GDDGJJAPOJGAFHLCJOCKPNIMPAHPLEMNBEIC = true;
-                        ((ViewModelBase)PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID as DialogViewModelBase).Dispose();
+                        ((ViewModelBase)checkVacuumViewModel as DialogViewModelBase).Close();
+                        isCheckVacuumDialogClosedByStop = true;
+                        ((ViewModelBase)checkVacuumViewModel as DialogViewModelBase).Dispose();
                     }
 
-                    FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<StopRunEvent>().Publish(new StopRunEventArgs());
-                    PJDPJFPIACKDIMNGDFAELJLEOLAJNMCELOGE = true;
+                    eventAggregator.GetEvent<StopRunEvent>().Publish(new StopRunEventArgs());
+                    isRunEnded = true;
                 }
                 else if (args.Message.SelectedOption is AvailableOption.ResumeOption)
                 {
-                    FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ResumeRunEvent>().Publish(null);
+                    eventAggregator.GetEvent<ResumeRunEvent>().Publish(null);
                 }
                 else if (!args.Message.IsRunFinished)
                 {
                     // Only when the run continues without a stop or resume choice does the first
                     // progress event restart the timer.
-                    FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ProgressBarEvent>().Subscribe(OnProgressBarEvent);
+                    eventAggregator.GetEvent<ProgressBarEvent>().Subscribe(OnProgressBarEvent);
                 }
 
                 // Error and User messages are logged as Critical, all others as Debug. The user's
@@ -286,7 +286,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         {
             if ((args.Message.IsPause && args.Message.ShowPausePopup) || !args.Message.IsPause)
             {
-                runMessageDialog.ShowDialog(args.Message, OKPINBNBMHKNEAJGBIJJNOFOHPPKDDEOLGPA);
+                runMessageDialog.ShowDialog(args.Message, runID);
             }
         }
 
@@ -296,10 +296,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         /// </summary>
         private void OnProgressBarEvent(ProgressBarEventArguments args)
         {
-            FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.ResumeTimer();
+            runProgressDialog.ResumeTimer();
 
             // Unsubscribing event for first time
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ProgressBarEvent>().Unsubscribe(OnProgressBarEvent);
+            eventAggregator.GetEvent<ProgressBarEvent>().Unsubscribe(OnProgressBarEvent);
         }
 
         /// <summary>
@@ -328,14 +328,14 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, new RalsatraMessage(LogMessages.MessageKeys.DeactivatedView_log, DisplayName));
 
             // Unsubscribe Event Aggregator
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<DeactivateRunCheckEvent>().Unsubscribe(OnDeactivateRun);
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<DeactivateWorkTableCheckEvent>().Unsubscribe(OnDeactivateWorkTableAndRun);
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<InstrumentStatusEvent>().Unsubscribe(InstrumentStatusUpdate);
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<CoreEngineStatusCheckEvent>().Unsubscribe(CheckCoreEngineServiceAvailable);
+            eventAggregator.GetEvent<DeactivateRunCheckEvent>().Unsubscribe(OnDeactivateRun);
+            eventAggregator.GetEvent<DeactivateWorkTableCheckEvent>().Unsubscribe(OnDeactivateWorkTableAndRun);
+            eventAggregator.GetEvent<InstrumentStatusEvent>().Unsubscribe(InstrumentStatusUpdate);
+            eventAggregator.GetEvent<CoreEngineStatusCheckEvent>().Unsubscribe(CheckCoreEngineServiceAvailable);
 
             if (RunInformation != null)
             {
-                AEKKCBADGJOHPBCDDGODMCHBPDGLMCIEGHEB.PropertyChanged -= RunInformationPropertyChanged;
+                runInformations.PropertyChanged -= RunInformationPropertyChanged;
             }
         }
 
@@ -346,8 +346,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
             // These subscriptions are paired with the unsubscribes in OnRelease and must stay
             // matched.
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeCoreEngineEvent>().Subscribe(UnSubscribeCoreEngineSynchronousEvent);
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeCoreEngineEvent>().Subscribe(UnSubscribeCoreEngineAsynchronousEvent);
+            eventAggregator.GetEvent<UnsubscribeCoreEngineEvent>().Subscribe(UnSubscribeCoreEngineSynchronousEvent);
+            eventAggregator.GetEvent<UnsubscribeCoreEngineEvent>().Subscribe(UnSubscribeCoreEngineAsynchronousEvent);
         }
 
         /// <inheritdoc />
@@ -355,9 +355,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         {
             base.OnRelease();
 
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeCoreEngineEvent>().Unsubscribe(UnSubscribeCoreEngineSynchronousEvent);
+            eventAggregator.GetEvent<UnsubscribeCoreEngineEvent>().Unsubscribe(UnSubscribeCoreEngineSynchronousEvent);
 
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeCoreEngineEvent>().Unsubscribe(UnSubscribeCoreEngineAsynchronousEvent);
+            eventAggregator.GetEvent<UnsubscribeCoreEngineEvent>().Unsubscribe(UnSubscribeCoreEngineAsynchronousEvent);
         }
 
         /// <summary>
@@ -372,21 +372,21 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // Package creation runs in the background and is not awaited. The run starts
             // immediately.
             System.Threading.Tasks.Task.Factory.StartNew(() => Controller.CreateOrUpdatePackage());
-            FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.StartRun();
+            runProgressDialog.StartRun();
 
             EnabledPauseResume = true;
             IsResumeVisible = false;
 
             RunInformation.StartTime = DateTime.Now;
-            RunInformation.OverallProgressValue = FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.OverallProgressValue;
-            // Every entry in HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC needs a task in TaskList whose
+            RunInformation.OverallProgressValue = runProgressDialog.OverallProgressValue;
+            // Every entry in taskDetailsForReport needs a task in TaskList whose
             // progress value equals its ServiceId. Otherwise FirstOrDefault gives null and the
             // Service access throws.
-            HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.ForEach(
+            taskDetailsForReport.ForEach(
                 t1 =>
                     {
                         t1.Progress =
-                            FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(
+                            runProgressDialog.TaskList.Where(
                                 t2 => t2.Service.ProgressBarObj.CurrentValue == t1.ServiceId)
                                 .FirstOrDefault()
                                 .Service.ProgressBarObj.CurrentValue;
@@ -394,7 +394,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // The task list is replaced wholesale before the run information is handed to the
             // controller.
             RunInformation.TaskList.Clear();
-            RunInformation.TaskList.AddRange(HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC);
+            RunInformation.TaskList.AddRange(taskDetailsForReport);
             Controller.UpdateRunInformation(RunInformation);
             // The validation-completed entry is logged only if a busy dialog was still open.
             if ((BusyDialogViewModel is ViewModelBase) && (BusyDialogViewModel as ViewModelBase).IsActive)

@@ -46,7 +46,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         {
             // StartRun is called on every completion, failed or not, before the outcome is
             // examined.
-            this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.StartRun();
+            this.runProgressDialog.StartRun();
 
             // A run that neither failed nor produced validation messages is completed.
             if (args.IsFailed)
@@ -78,12 +78,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 }
 
                 // Subscribers to this event receive a null payload.
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunValidationErrorEvent>().Publish(null);
+                this.eventAggregator.GetEvent<RunValidationErrorEvent>().Publish(null);
                 this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, composite);
 
                 // The error dialog is shown only when this dialog field is a ViewModelBase that is
                 // not already active. Otherwise the errors are only logged.
-                if (this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH is ViewModelBase && !(this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH as ViewModelBase).IsActive)
+                if (this.errorDialogModel is ViewModelBase && !(this.errorDialogModel as ViewModelBase).IsActive)
                 {
                     errorDialogViewModel.ShowError(composite, Messages.Error);
                 }
@@ -95,8 +95,8 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                 // Status is copied only after StopTimer, so the controller receives whatever
                 // status that call leaves.
-                this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.StopTimer(CoreApp.Infrastructure.Resources.Labels.RunProgress_RunFailed_lbl, false);
-                this.RunInformation.Status = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus;
+                this.runProgressDialog.StopTimer(CoreApp.Infrastructure.Resources.Labels.RunProgress_RunFailed_lbl, false);
+                this.RunInformation.Status = this.runProgressDialog.RunStatus;
                 this.Controller.UpdateRunInformation(this.RunInformation);
 
                 this.IsEnabled = true;
@@ -112,7 +112,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             else
             {
                 // The engine has executed every task of the run: the run is completed.
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Publish(null);
+                this.eventAggregator.GetEvent<RunCompletedEvent>().Publish(null);
             }
         }
 
@@ -122,7 +122,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // Only tasks that are Completed or report progress 100 count. Others keep their
             // DisplayTime.
             var tasks =
-                this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(taskTO => (taskTO.State == DraviTec.Common.ObjectModel.DataModel.Monitoring.TaskStatus.Completed ||
+                this.runProgressDialog.TaskList.Where(taskTO => (taskTO.State == DraviTec.Common.ObjectModel.DataModel.Monitoring.TaskStatus.Completed ||
                                                                              taskTO.Progress == 100))
                     .ToList();
             foreach (var task in tasks)
@@ -133,7 +133,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 // With no match the sum is 0, so the current time is shown. The format is 12-hour
                 // with an invariant AM/PM.
                 task.DisplayTime = dateTime.AddMilliseconds(
-                    this.HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.Where(o => o.Name.Equals(myTask.LocalizedName))
+                    this.taskDetailsForReport.Where(o => o.Name.Equals(myTask.LocalizedName))
                         .Sum(t => t.TaskDuration)).ToString("hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture);
             }
         }
@@ -146,32 +146,32 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             {
                 // These Subscribe calls may throw the WCF exceptions caught below. If one throws,
                 // every subscription after it is skipped, including the event-aggregator ones.
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.E2Error);
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.KernelError);
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.SystemException);
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.FatalError);
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.DebugMessage);
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.Debug3);
-                this.FFOPAJOABLFCGHPNDMJPEFLBDFFBBEHMDOEO.Subscribe(MessageClass.Error);
+                this.coreEngineMonitoringProxy.Subscribe(MessageClass.E2Error);
+                this.coreEngineMonitoringProxy.Subscribe(MessageClass.KernelError);
+                this.coreEngineMonitoringProxy.Subscribe(MessageClass.SystemException);
+                this.coreEngineMonitoringProxy.Subscribe(MessageClass.FatalError);
+                this.coreEngineMonitoringProxy.Subscribe(MessageClass.DebugMessage);
+                this.coreEngineMonitoringProxy.Subscribe(MessageClass.Debug3);
+                this.coreEngineMonitoringProxy.Subscribe(MessageClass.Error);
 
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeEvent>().Subscribe(this.UnSubscribeEvents);
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<CoreEngineSynchronousMessageEvent>().Subscribe(this.ShowMessage);
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<CoreEngineAsynchronousMessageEvent>().Subscribe(this.ShowStatusMessage);
+                this.eventAggregator.GetEvent<UnsubscribeEvent>().Subscribe(this.UnSubscribeEvents);
+                this.eventAggregator.GetEvent<CoreEngineSynchronousMessageEvent>().Subscribe(this.ShowMessage);
+                this.eventAggregator.GetEvent<CoreEngineAsynchronousMessageEvent>().Subscribe(this.ShowStatusMessage);
                 // RunCompletedEvent gets two handlers, EnableSaveFile here and OnRunCompleted
                 // below, so both run on every completion.
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Subscribe(this.EnableSaveFile);
+                this.eventAggregator.GetEvent<RunCompletedEvent>().Subscribe(this.EnableSaveFile);
 
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ExecuteRunCompletedEvent>().Subscribe(this.OnCompleteExecuteRun);
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ProgressBarEvent>().Subscribe(this.UpdateRuntime);
+                this.eventAggregator.GetEvent<ExecuteRunCompletedEvent>().Subscribe(this.OnCompleteExecuteRun);
+                this.eventAggregator.GetEvent<ProgressBarEvent>().Subscribe(this.UpdateRuntime);
 
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Subscribe(this.OnRunCompleted);
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<LiquidStateChangedEvent>().Subscribe(this.OnLiquidStateChanged);
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<LidStateChangedEvent>().Subscribe(this.OnLidStateChanged);
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ShowCloggingWellDialogCallbackEvent>().Subscribe(this.OnShowCloggingWellDialogCallbackEvent);
+                this.eventAggregator.GetEvent<RunCompletedEvent>().Subscribe(this.OnRunCompleted);
+                this.eventAggregator.GetEvent<LiquidStateChangedEvent>().Subscribe(this.OnLiquidStateChanged);
+                this.eventAggregator.GetEvent<LidStateChangedEvent>().Subscribe(this.OnLidStateChanged);
+                this.eventAggregator.GetEvent<ShowCloggingWellDialogCallbackEvent>().Subscribe(this.OnShowCloggingWellDialogCallbackEvent);
 
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunFailedEvent>().Subscribe(this.OnRunFailedEvent);
+                this.eventAggregator.GetEvent<RunFailedEvent>().Subscribe(this.OnRunFailedEvent);
 
-                this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<StepChangedEvent>().Subscribe(this.OnStepChanged);
+                this.eventAggregator.GetEvent<StepChangedEvent>().Subscribe(this.OnStepChanged);
             }
             catch (EndpointNotFoundException endpointNotFoundException)
             {
@@ -198,18 +198,18 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
                 // Unlike the validation path, ShowError is also called when the field is not a
                 // ViewModelBase at all. It is skipped only when that dialog is already active.
-                if (!(this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH is ViewModelBase) || !(this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH as ViewModelBase).IsActive)
+                if (!(this.errorDialogModel is ViewModelBase) || !(this.errorDialogModel as ViewModelBase).IsActive)
                 {
-                    this.BKIMIDKGAGPMJAGHEOBGLKJFENCOKOCJCHIH.ShowError(message, Labels.ErrorDialog_HeaderName_lbl);
+                    this.errorDialogModel.ShowError(message, Labels.ErrorDialog_HeaderName_lbl);
                     this.GetLogger().Log(RalsatraLogLevel.Error, RalsatraLogCategory.UserInterface, message);
                     // RunFailedEvent is published only when the disconnect arrives before the run
                     // has started.
                     if (this.Controller.RunStatus == CoreApp.ObjectModel.DataType.RunStatus.NOT_STARTED)
                     {
-                        this.JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD = true;
-                        if (this.JBCKLFOBNIAEDGBKMECFLIDAFMJDOBKKPFHD)
+                        this.isRunFailed = true;
+                        if (this.isRunFailed)
                         {
-                            this.FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunFailedEvent>().Publish(new RunFailedEventArgs());
+                            this.eventAggregator.GetEvent<RunFailedEvent>().Publish(new RunFailedEventArgs());
                         }
                     }
                 }
@@ -230,9 +230,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             {
                 // A heartbeat is sent only with a non-empty id, a controller and a running
                 // experiment. On any other tick it is a no-op.
-                if (this.OKPINBNBMHKNEAJGBIJJNOFOHPPKDDEOLGPA != Guid.Empty && this.Controller != null && this.Controller.ExperimentStatus == ExperimentStatus.Running)
+                if (this.runID != Guid.Empty && this.Controller != null && this.Controller.ExperimentStatus == ExperimentStatus.Running)
                 {
-                    this.PKHMIOHMNEPNHLIEDOEFKHHBKGMMLCJCKEAM.SendHeartbeat(this.OKPINBNBMHKNEAJGBIJJNOFOHPPKDDEOLGPA.ToString());
+                    this.remoteStateMonitorController.SendHeartbeat(this.runID.ToString());
                 }
             }
             catch (Exception e)
@@ -247,38 +247,38 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         private void OnStepChanged(EmptyEventArgument argument)
         {
             this.IsRunCompletedVisible = false;
-            this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.RunCompleted = false;
+            this.globalVariableService.RunCompleted = false;
         }
 
         private void OnRunCompleted(EmptyEventArgument argument)
         {
-            this.LLDJIEDLCEKBLMKLPEOCLMHJEBMODFNEMFJJ = true;
+            this._isRunFinished = true;
             this.IsRunCompletedVisible = true;
-            this.AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.RunCompleted = true;
+            this.globalVariableService.RunCompleted = true;
 
-            this.RunInformation.Status = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus;
+            this.RunInformation.Status = this.runProgressDialog.RunStatus;
             this.RunInformation.CompletionTime = DateTime.Now;
-            this.RunInformation.OverallProgressValue = this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.OverallProgressValue;
+            this.RunInformation.OverallProgressValue = this.runProgressDialog.OverallProgressValue;
             // Each entry must have a progress task of the same name. FirstOrDefault yields null
             // when none matches, and the chained .Service access then fails.
-            this.HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.ForEach(t1 =>
+            this.taskDetailsForReport.ForEach(t1 =>
             {
                 t1.Progress =
-                    this.FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(task => task.Name == t1.Name)
+                    this.runProgressDialog.TaskList.Where(task => task.Name == t1.Name)
                         .FirstOrDefault()
                         .Service.ProgressBarObj.CurrentValue;
             });
             // Clearing first replaces the task list instead of appending to it, so a repeated
             // completion does not duplicate entries.
             this.RunInformation.TaskList.Clear();
-            this.RunInformation.TaskList.AddRange(this.HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC);
+            this.RunInformation.TaskList.AddRange(this.taskDetailsForReport);
 
             // The controller gets the final run information before notifications start. The flag
             // is set only after everything else has succeeded.
             this.Controller.UpdateRunInformation(this.RunInformation);
             this.SendNotificationsOnRunCompleted();
             this.GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.UserInterface, new RalsatraMessage(LogMessages.MessageKeys.RunCompletedMessage));
-            this.PJDPJFPIACKDIMNGDFAELJLEOLAJNMCELOGE = true;
+            this.isRunEnded = true;
         }
 
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes",
@@ -299,7 +299,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                         Task.Factory.StartNew(() =>
                         {
                             this.Container.Resolve<IEmailNotification>().SendMail(
-                                    this.CDEJOMJDFIBFOFJBKGPEKIMIBGNMJPIHHAIP,
+                                    this.globalSettings,
                                     InstrumentType.QIACubeHT.ToString(),
                                     ExperimentStatusForEmail.KeyWordCompleted,
                                     Path.GetFileNameWithoutExtension(this.Controller.ExperimentPath),

@@ -170,7 +170,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         {
             RunInformation.CompletionTime = DateTime.Now;
             RunInformation.OverallProgressValue = RunProgressViewModel.OverallProgressValue;
-            HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.ForEach(t1 =>
+            taskDetailsForReport.ForEach(t1 =>
             {
                 // Each task is expected to have an entry with the same Service in the progress
                 // view's task list. The progress copied is that entry's current bar value at the
@@ -180,7 +180,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // Clearing first makes RunInformation hold only this snapshot of TaskList instead of
             // appending to an earlier one.
             RunInformation.TaskList.Clear();
-            RunInformation.TaskList.AddRange(HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC);
+            RunInformation.TaskList.AddRange(taskDetailsForReport);
             Controller.UpdateRunInformation(RunInformation);
             GetLogger().Log(RalsatraLogLevel.Advanced, RalsatraLogCategory.UI, new RalsatraMessage(LogMessages.MessageKeys.RunCompletedMessage));
             // This writes the backing field directly, so no IsRunFinished change notification is

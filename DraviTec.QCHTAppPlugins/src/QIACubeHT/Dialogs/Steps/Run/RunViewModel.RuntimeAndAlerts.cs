@@ -57,21 +57,21 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
         [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "BM: required")]
         private void OnShowCloggingWellDialogCallbackEvent(ShowCloggingWellDialogCallbackEventArgs args)
         {
-            this.GDDGJJAPOJGAFHLCJOCKPNIMPAHPLEMNBEIC = false;
+            this.isCheckVacuumDialogClosedByStop = false;
             // Pause start. RecomputeRemainingTime uses it to measure how long the run stood still.
             var startTime = DateTime.Now;
-            LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA = DateTime.Now;
+            interruptionStartTime = DateTime.Now;
 
             // The timer stays paused while the operator decides. It resumes only when the chosen
             // option is not StopRunOption.
-            FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.PauseTimer();
+            runProgressDialog.PauseTimer();
             // Unsubscribing while the clog dialog is open keeps a second clog event from opening
             // another dialog. The handler re-subscribes only if the flag cleared above is still
             // false once the dialog returns.
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ShowCloggingWellDialogCallbackEvent>().Unsubscribe(this.OnShowCloggingWellDialogCallbackEvent);
+            eventAggregator.GetEvent<ShowCloggingWellDialogCallbackEvent>().Unsubscribe(this.OnShowCloggingWellDialogCallbackEvent);
 
-            PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID = this.Container.Resolve<ICheckVacuumViewModel>();
-            PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID.CoreEngineInstrumentConfigurationProxy = Container.Resolve<ICoreEngineRobotAccessProxy>();
+            checkVacuumViewModel = this.Container.Resolve<ICheckVacuumViewModel>();
+            checkVacuumViewModel.CoreEngineInstrumentConfigurationProxy = Container.Resolve<ICoreEngineRobotAccessProxy>();
 
             var outputPosition =
             Controller.FetchAssignedOutputPosition();
@@ -82,7 +82,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                     // The mail is sent on a pool thread so the dialog is not held up by mail
                     // delivery. The catch below covers only the settings check and the scheduling,
                     // not the send itself.
-                    System.Threading.Tasks.Task.Factory.StartNew(() => { this.Container.Resolve<IEmailNotification>().SendMail((GlobalSettings) CDEJOMJDFIBFOFJBKGPEKIMIBGNMJPIHHAIP, nameof(InstrumentType.QIACubeHT), MapMessageToExperimentStatusForEmail(MessageClass.UserInteraction), Path.GetFileNameWithoutExtension(Controller.ExperimentPath), string.Empty, Messages.Email_Message_ShowClogging); });
+                    System.Threading.Tasks.Task.Factory.StartNew(() => { this.Container.Resolve<IEmailNotification>().SendMail((GlobalSettings) globalSettings, nameof(InstrumentType.QIACubeHT), MapMessageToExperimentStatusForEmail(MessageClass.UserInteraction), Path.GetFileNameWithoutExtension(Controller.ExperimentPath), string.Empty, Messages.Email_Message_ShowClogging); });
                 }
             }
             catch
@@ -116,13 +116,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             {
             }
 
-            PHDHCENKPEMIEFANBCPPMBECODOPAELBJPID.ShowDialog(args, outputPosition);
+            checkVacuumViewModel.ShowDialog(args, outputPosition);
 
             // Read after the dialog returns. Stop and resume are handled only while this flag is
             // false.
-            if (!this.GDDGJJAPOJGAFHLCJOCKPNIMPAHPLEMNBEIC)
+            if (!this.isCheckVacuumDialogClosedByStop)
             {
-                FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<ShowCloggingWellDialogCallbackEvent>().Subscribe(this.OnShowCloggingWellDialogCallbackEvent);
+                eventAggregator.GetEvent<ShowCloggingWellDialogCallbackEvent>().Subscribe(this.OnShowCloggingWellDialogCallbackEvent);
 
                 RecomputeRemainingTime(startTime);
                 //// Restarts run Time
@@ -130,19 +130,19 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 {
                     // Pause end. The pause is logged as "start : end" in short time format, e.g.
                     // "10:05 AM : 10:12 AM", with the exact form depending on the current culture.
-                    BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK = DateTime.Now;
+                    interruptionEndTime = DateTime.Now;
 
                     Controller.AddPauseDuringRun(new PauseDuringRun()
                     {
-                        Duration = this.LIAGBMJNAMBAFBGIPFCNBNOFLHLPDHPMOOBA.ToShortTimeString() + " : " +
-                                   this.BNKABCPPCDDMNCFGMOCKCGENEILOEMDJADHK.ToShortTimeString()
+                        Duration = this.interruptionStartTime.ToShortTimeString() + " : " +
+                                   this.interruptionEndTime.ToShortTimeString()
                     });
-                    FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.ResumeTimer();
+                    runProgressDialog.ResumeTimer();
                 }
                 else if (args.CloggingWellDialogTO.SelectedOption is StopRunOption)
                 {
                     // publish stop user-event
-                    FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<StopRunEvent>().Publish(new StopRunEventArgs());
+                    eventAggregator.GetEvent<StopRunEvent>().Publish(new StopRunEventArgs());
                 }
             }
         }
@@ -159,21 +159,21 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // Length of the pause, measured from the moment the clog dialog was triggered.
             var delayTime = now - startTime;
             // Display Start Time is showed for the very first time after the first task is running.
-            var task = FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(i => i.IsAdded && i.IsRunNecessary)
+            var task = runProgressDialog.TaskList.Where(i => i.IsAdded && i.IsRunNecessary)
                 .OrderBy(i => i.Subservice.Subprocess.SubprocessPriority).FirstOrDefault();
 
             // Stamps the current time on the first row flagged ShouldDisplayStartTime. The second
             // list is assumed to hold such a row too; if it does not, FirstOrDefault returns null
             // and the assignment throws.
-            if (FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(row => row.ShouldDisplayStartTime).FirstOrDefault() != null)
+            if (runProgressDialog.TaskList.Where(row => row.ShouldDisplayStartTime).FirstOrDefault() != null)
             {
-                FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(row => row.ShouldDisplayStartTime).FirstOrDefault().DisplayTime =
+                runProgressDialog.TaskList.Where(row => row.ShouldDisplayStartTime).FirstOrDefault().DisplayTime =
                     DateTime.Now.ToString("hh:mm:ss tt", CultureInfo.InvariantCulture);
-                HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC.Where(row => row.ShouldDisplayStartTime).FirstOrDefault().StartTime =
+                taskDetailsForReport.Where(row => row.ShouldDisplayStartTime).FirstOrDefault().StartTime =
                     DateTime.Now.ToString("hh:mm:ss tt", CultureInfo.InvariantCulture);
             }
 
-            var taskRunning = FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(row => row.TaskStatus == TaskStatus.Running).ToList();
+            var taskRunning = runProgressDialog.TaskList.Where(row => row.TaskStatus == TaskStatus.Running).ToList();
             if (taskRunning.Count > 0)
             {
                 // The pause is split evenly across running tasks and added to their running, added
@@ -189,24 +189,24 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 }
             }
 
-            foreach (var item in FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(row => row.IsEndTimeAssigned == false))
+            foreach (var item in runProgressDialog.TaskList.Where(row => row.IsEndTimeAssigned == false))
             {
                 // End time is now plus the remaining time of every task whose priority is at or
                 // above this task's. With priorities 1, 2 and 3 and remaining times of 10 s, 20 s
                 // and 30 s, the priority-2 row gets now + 50 s. Only the first row of each
                 // priority shows the time.
                 var updatedEndTime =
-                    now.AddMilliseconds(FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(row => row.Service.Subprocess.SubprocessPriority >= item.Service.Subprocess.SubprocessPriority).Sum(row => row.RemainingTime));
-                FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.TaskList.Where(row => row.Service.Subprocess.SubprocessPriority == item.Service.Subprocess.SubprocessPriority).FirstOrDefault().DisplayTime =
+                    now.AddMilliseconds(runProgressDialog.TaskList.Where(row => row.Service.Subprocess.SubprocessPriority >= item.Service.Subprocess.SubprocessPriority).Sum(row => row.RemainingTime));
+                runProgressDialog.TaskList.Where(row => row.Service.Subprocess.SubprocessPriority == item.Service.Subprocess.SubprocessPriority).FirstOrDefault().DisplayTime =
                     updatedEndTime.ToString("hh:mm:ss tt", CultureInfo.InvariantCulture);
             }
 
             // Refreshing the UI
-            RunInformation.Status = FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus;
+            RunInformation.Status = runProgressDialog.RunStatus;
             // The existing collection is refilled rather than replaced, so anything bound to it
             // keeps the same instance.
             RunInformation.TaskList.Clear();
-            RunInformation.TaskList.AddRange(HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC);
+            RunInformation.TaskList.AddRange(taskDetailsForReport);
 
             Controller.UpdateRunInformation(RunInformation);
 
@@ -215,7 +215,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                 CurrentRunningExperiment = Controller.CurrentRunningExperimentName
             };
             // Publishes a save of the plate under the name of the experiment currently running.
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<SavePlateEvent>().Publish(args);
+            eventAggregator.GetEvent<SavePlateEvent>().Publish(args);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             {
                 // Only the first task in the event is matched, by command name and ignoring case.
                 // A name with no match leaves all rows unchanged.
-                var task = PGAAEDEGCMFKLKKNMOOAONBEPNJNIICCAJLI.FirstOrDefault(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase));
+                var task = taskDetailsForReport.FirstOrDefault(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase));
                 if (task != null)
                 {
                     task.StartDate = DateTime.Now;
@@ -240,10 +240,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             {
                 // Cycle status marks the matched task as finished, with its end time and Completed
                 // status.
-                if (PGAAEDEGCMFKLKKNMOOAONBEPNJNIICCAJLI.FirstOrDefault(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase)) != null)
+                if (taskDetailsForReport.FirstOrDefault(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase)) != null)
                 {
-                    PGAAEDEGCMFKLKKNMOOAONBEPNJNIICCAJLI.First(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase)).EndDate = DateTime.Now;
-                    PGAAEDEGCMFKLKKNMOOAONBEPNJNIICCAJLI.First(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase)).TaskStatus = TaskStatus.Completed;
+                    taskDetailsForReport.First(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase)).EndDate = DateTime.Now;
+                    taskDetailsForReport.First(row => row.CommandName.Equals(args.Tasks.FirstOrDefault().CommandName, StringComparison.OrdinalIgnoreCase)).TaskStatus = TaskStatus.Completed;
                 }
 
                 // Completion time is set only once every task in the event reports IsCompleted.
@@ -254,9 +254,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             }
 
             // Refreshing the UI
-            RunInformation.Status = FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus;
+            RunInformation.Status = runProgressDialog.RunStatus;
             RunInformation.TaskList.Clear();
-            RunInformation.TaskList.AddRange(HHIKLPDHNDPBEOJKNCJMEKEDABIDDBIFOKBC);
+            RunInformation.TaskList.AddRange(taskDetailsForReport);
 
             Controller.UpdateRunInformation(RunInformation);
 
@@ -277,7 +277,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             // completion.
             this.IsEnabled = true;
             this.IsPauseVisible = false;
-            FLHDLLNCNMGJEFIEFEOKIHONOEFNJEJFMJGP.RunStatus = Labels.RunProgress_RunCompleted_lbl;
+            runProgressDialog.RunStatus = Labels.RunProgress_RunCompleted_lbl;
         }
 
         private ExperimentStatusForEmail MapMessageToExperimentStatusForEmail(MessageClass messageClass)

@@ -139,11 +139,6 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             get { return this.plateAssignmentVM as PlateAssignmentViewModel; }
         }
 
-        private PlateAssignmentViewModel PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD
-        {
-            get { return this.plateAssignmentVM as PlateAssignmentViewModel; }
-        }
-
         private WorkTableViewModel WorkTableStepPage
         {
             get { return this.workTableVM as WorkTableViewModel; }
@@ -165,11 +160,6 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         }
 
         private WorkTableViewModel workTablePage
-        {
-            get { return this.workTableVM as WorkTableViewModel; }
-        }
-
-        private WorkTableViewModel ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO
         {
             get { return this.workTableVM as WorkTableViewModel; }
         }
@@ -199,21 +189,11 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             get { return this.runVM as RunViewModel; }
         }
 
-        private RunViewModel FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ
-        {
-            get { return this.runVM as RunViewModel; }
-        }
-
         #endregion
 
         #region The controller and the services
 
         private IQIACubeHTController qIACubeHtController
-        {
-            get { return this.qcht; }
-        }
-
-        private IQIACubeHTController CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG
         {
             get { return this.qcht; }
         }
@@ -253,16 +233,6 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             get { return this.eventAggregator; }
         }
 
-        private IEventAggregator FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF
-        {
-            get { return this.eventAggregator; }
-        }
-
-        private IGlobalVariableService AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC
-        {
-            get { return this.instrumentService; }
-        }
-
         private IGlobalVariableService _globalVariableService
         {
             get { return this.instrumentService; }
@@ -286,17 +256,6 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         private IUnityContainer unityContainer
         {
             get { return this.container; }
-        }
-
-        private IUnityContainer ILFEHDOOBPMNDLGHPNFJFBCMMDOMCKFAFDID
-        {
-            get { return this.container; }
-        }
-
-        private IAuditTrailRepositoryProxy OCDDGOFCELEFMCFPIJKLFEGNJDELCMIIIFKI
-        {
-            get { return this.auditTrailRepositoryProxy; }
-            set { this.auditTrailRepositoryProxy = value; }
         }
 
         private IAuditTrailRepositoryProxy _auditTrailRepositoryProxy
@@ -342,27 +301,14 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
 
         #region State used under other or obfuscated names
 
+        private bool isPageMovedForEngineOutage;
+        private bool isRunCancelledOrStopped;
         /// <summary>
         /// The two navigation flags: the review of the plate assignment done (which also lets Next
         /// leave a worktable page that has no worktable) and selected. SetupWorktableVisibility
         /// sets both for an editable experiment on an idle instrument, and clears them when the
         /// instrument is busy.
         /// </summary>
-        private bool NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD
-        {
-            get { return this._classReviewDoneByUser; }
-            set { this._classReviewDoneByUser = value; }
-        }
-
-        private bool JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC
-        {
-            get { return this._isReviewSelected; }
-            set { this._isReviewSelected = value; }
-        }
-
-        private bool MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN;
-        private bool GPFKONBDKKIJJOFMHMOFHLGILEFPKNKHINGH;
-        private bool isRunCancelledOrStopped;
         private bool _isReviewSelected;
         private bool _classReviewDoneByUser;
         private bool isImageValidated;

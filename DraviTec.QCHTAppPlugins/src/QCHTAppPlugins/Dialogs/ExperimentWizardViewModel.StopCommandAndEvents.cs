@@ -51,28 +51,28 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         /// </summary>
         private void UpdateRunInformation()
         {
-            FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.Status = FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunProgressViewModel.RunStatus;
-            FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.OverallProgressValue = FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunProgressViewModel.OverallProgressValue;
+            RunStepPage.RunInformation.Status = RunStepPage.RunProgressViewModel.RunStatus;
+            RunStepPage.RunInformation.OverallProgressValue = RunStepPage.RunProgressViewModel.OverallProgressValue;
 
             // Each task name must match the name of a progress task (the engine's task name);
             // FirstOrDefault returns null otherwise, and reading Service from it then throws.
-            FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.TaskList.ForEach(
+            RunStepPage.TaskList.ForEach(
                 t1 =>
                     t1.Progress =
-                        FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunProgressViewModel.TaskList.Where(
+                        RunStepPage.RunProgressViewModel.TaskList.Where(
                             t => t.Name == t1.Name)
                             .FirstOrDefault()
                             .Service.ProgressBarObj.CurrentValue);
 
             // The list is cleared before refilling so repeated start/stop updates replace the
             // tasks instead of appending duplicates.
-            FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.TaskList.Clear();
-            FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation.TaskList.AddRange(
-                FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.TaskList.Select(t => new TaskTO { TaskId = t.TaskId, TaskName = t.TaskName, DisplayName = t.DisplayName, Code = t.Code, CommandName = t.CommandName, IsAdded = t.IsAdded, TaskStatus = t.TaskStatus, RemainingTime = t.RemainingTime, Progress = t.Progress, StartTime = t.StartTime, ShouldDisplayStartTime = t.ShouldDisplayStartTime }));
+            RunStepPage.RunInformation.TaskList.Clear();
+            RunStepPage.RunInformation.TaskList.AddRange(
+                RunStepPage.TaskList.Select(t => new TaskTO { TaskId = t.TaskId, TaskName = t.TaskName, DisplayName = t.DisplayName, Code = t.Code, CommandName = t.CommandName, IsAdded = t.IsAdded, TaskStatus = t.TaskStatus, RemainingTime = t.RemainingTime, Progress = t.Progress, StartTime = t.StartTime, ShouldDisplayStartTime = t.ShouldDisplayStartTime }));
             // This runs after the task list is rebuilt so the pushed run information carries the
             // current progress values.
-            CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.UpdateRunInformation(
-                FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.RunInformation);
+            qcht.UpdateRunInformation(
+                RunStepPage.RunInformation);
         }
 
         /// <summary>
@@ -81,10 +81,10 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         private void ChangeViewEnablilityOnRun()
         {
             // All four step views are locked so a finished run cannot be edited.
-            JIIDILGIKLIGKKNBJPCFEJPLMLDFIGPCBGOP.IsViewEnabled = false;
-            DFMJFLGADGMDHAAACCNAHBFKOFNMIICJCIJD.IsViewEnabled = false;
-            PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD.IsViewEnabled = false;
-            ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.IsViewEnabled = false;
+            RunSetupStepPage.IsViewEnabled = false;
+            PlateSelectionStepPage.IsViewEnabled = false;
+            PlateAssignmentStepPage.IsViewEnabled = false;
+            WorkTableStepPage.IsViewEnabled = false;
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             // The second flag is cleared when the core engine goes down and set again when it
             // returns, so Stop stays unavailable while the engine is offline even if IsStopEnabled
             // is still true.
-            if (IsStopEnabled == true && MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN)
+            if (IsStopEnabled == true && isCoreEngineAvailable)
                 return true;
             else
                 return false;
@@ -111,12 +111,12 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         {
             // The handler removes itself first, so a repeated unsubscribe event cancels and saves
             // only once.
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<UnsubscribeEvent>().Unsubscribe(UnSubscribeEvents);
+            eventAggregator.GetEvent<UnsubscribeEvent>().Unsubscribe(UnSubscribeEvents);
             // The status is set on this model before it is copied to the two shared holders, and
             // the save runs last so it stores Cancelled.
             ExperimentStatus = ExperimentStatus.Cancelled;
-            CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.ExperimentStatus = ExperimentStatus;
-            AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.ActiveExperimentStatus = ExperimentStatus;
+            qcht.ExperimentStatus = ExperimentStatus;
+            instrumentService.ActiveExperimentStatus = ExperimentStatus;
             ReevaluateCommandsCanExecute();
             SaveCommand.Execute(null);
         }
@@ -145,13 +145,13 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                 // cancelled the experiment, writes no audit entry and changes no state.
                 if (ExperimentStatus!=ExperimentStatus.Cancelled)
                 {
-                    OCDDGOFCELEFMCFPIJKLFEGNJDELCMIIIFKI = ILFEHDOOBPMNDLGHPNFJFBCMMDOMCKFAFDID.Resolve<IAuditTrailRepositoryProxy>();
+                    auditTrailRepositoryProxy = container.Resolve<IAuditTrailRepositoryProxy>();
                     // The file name is the part after the last backslash, e.g. "a\b\run.xml" gives
                     // "run.xml". If there is no backslash, LastIndexOf returns -1, the start index
                     // becomes 0 and the whole string is kept.
                     string strFileName =
-                        CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.ExperimentFile.Substring(
-                            CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.ExperimentFile.LastIndexOf('\\') + 1);
+                        qcht.ExperimentFile.Substring(
+                            qcht.ExperimentFile.LastIndexOf('\\') + 1);
                     RalsatraMessage experimentStoppedMessage =
                         new RalsatraMessage(DraviTec.QCHTAppPlugins.QIACubeHT.Resources.Messages.MessageKeys.RunStopped_AuditTrail_msg,
                             strFileName);
@@ -165,7 +165,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                     };
                     // The audit entry is saved before any run state changes. If saving throws, the
                     // run is not stopped.
-                    OCDDGOFCELEFMCFPIJKLFEGNJDELCMIIIFKI.SaveAuditTrailMessage(auditTrailMessage);
+                    auditTrailRepositoryProxy.SaveAuditTrailMessage(auditTrailMessage);
                     GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.User,
                         new RalsatraMessage(LogMessages.MessageKeys.RunCompletedMessage));
                     ExperimentImageState = QIACubeHTIcons.ExperimentInCompletedMode;
@@ -173,17 +173,17 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                     // command reports it can no longer execute.
                     IsStopEnabled = false;
                     ExperimentStatus = ExperimentStatus.Cancelled;
-                    AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.ActiveExperimentStatus = ExperimentStatus;
-                    CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.ExperimentStatus = ExperimentStatus;
-                    CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.RunStatus = RunStatus.IsAborted;
-                    FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.StopRun(DraviTec.CoreApp.Infrastructure.Resources.Labels.RunProgress_RunStopped_lbl, true, false);
+                    instrumentService.ActiveExperimentStatus = ExperimentStatus;
+                    qcht.ExperimentStatus = ExperimentStatus;
+                    qcht.RunStatus = RunStatus.IsAborted;
+                    RunStepPage.StopRun(DraviTec.CoreApp.Infrastructure.Resources.Labels.RunProgress_RunStopped_lbl, true, false);
                     UnSubscribeEventsAfterRun();
-                    FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.EnabledPauseResume = false;
-                    CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.IsRunPage = false;
+                    RunStepPage.EnabledPauseResume = false;
+                    qcht.IsRunPage = false;
                     // Commands are re-evaluated only after every flag above has changed, so the
                     // buttons see the final stopped state.
                     ReevaluateCommandsCanExecute();
-                    NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = true;
+                    _classReviewDoneByUser = true;
                     UpdatePageEnability();
                 }
             }
@@ -212,64 +212,64 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         {
             // Idle instrument with the experiment still in edit mode: both navigation flags are
             // enabled.
-            if (!(AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState.Equals(InstrumentState.Offline)
-                || AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState.Equals(InstrumentState.Throughput)) &&
-                ExperimentImageState == QIACubeHTIcons.ExperimentInEditMode && AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState == InstrumentState.Idle)
+            if (!(instrumentService.InstrumentState.Equals(InstrumentState.Offline)
+                || instrumentService.InstrumentState.Equals(InstrumentState.Throughput)) &&
+                ExperimentImageState == QIACubeHTIcons.ExperimentInEditMode && instrumentService.InstrumentState == InstrumentState.Idle)
             {
-                NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = true;
-                JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC = true;
+                _classReviewDoneByUser = true;
+                _isReviewSelected = true;
                 UpdatePageEnability();
                 return;
             }
             // Busy instrument in edit mode: a user on the worktable or run page is sent back to
             // plate assignment. The worktable is dropped, and navigation and stop are disabled.
-            if (!(AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState.Equals(InstrumentState.Offline)
-                 || AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState.Equals(InstrumentState.Throughput)) &&
-                 ExperimentImageState == QIACubeHTIcons.ExperimentInEditMode && AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState == InstrumentState.NotIdle)
+            if (!(instrumentService.InstrumentState.Equals(InstrumentState.Offline)
+                 || instrumentService.InstrumentState.Equals(InstrumentState.Throughput)) &&
+                 ExperimentImageState == QIACubeHTIcons.ExperimentInEditMode && instrumentService.InstrumentState == InstrumentState.NotIdle)
             {
-                if (ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.IsPageActive)
+                if (WorkTableStepPage.IsPageActive)
                 {
-                    MoveToPage(CurrentPage, PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD);
-                    ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.Worktable = null;
+                    MoveToPage(CurrentPage, PlateAssignmentStepPage);
+                    WorkTableStepPage.Worktable = null;
                 }
-                else if(FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.IsPageActive)
+                else if(RunStepPage.IsPageActive)
                 {
-                    MoveToPage(CurrentPage, PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD);
-                    ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.Worktable = null;
+                    MoveToPage(CurrentPage, PlateAssignmentStepPage);
+                    WorkTableStepPage.Worktable = null;
                 }
 
 
-                NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = false;
-                JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC = false;
-                MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN = false;
+                _classReviewDoneByUser = false;
+                _isReviewSelected = false;
+                isCoreEngineAvailable = false;
                 UpdatePageEnability();
                 return;
             }
             // An offline instrument with an experiment in process keeps the flag set, so the run
             // page stays reachable.
-            if (AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState.Equals(InstrumentState.Offline) &&
-                AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.ActiveExperimentStatus== ExperimentStatus.InProcess)
+            if (instrumentService.InstrumentState.Equals(InstrumentState.Offline) &&
+                instrumentService.ActiveExperimentStatus== ExperimentStatus.InProcess)
             {
-                NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = true;
+                _classReviewDoneByUser = true;
                 UpdatePageEnability();
                 return;
             }
             // Offline or throughput with a pending experiment: the user leaves the worktable page
             // only if it is active, but the worktable is always discarded. Any other status
             // changes nothing.
-            if (AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState.Equals(InstrumentState.Offline) ||
-                AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState.Equals(InstrumentState.Throughput))
+            if (instrumentService.InstrumentState.Equals(InstrumentState.Offline) ||
+                instrumentService.InstrumentState.Equals(InstrumentState.Throughput))
             {
 
-                if (AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.ActiveExperimentStatus == ExperimentStatus.Pending)
+                if (instrumentService.ActiveExperimentStatus == ExperimentStatus.Pending)
                 {
-                    if (ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.IsPageActive)
+                    if (WorkTableStepPage.IsPageActive)
                     {
-                        MoveToPage(CurrentPage, PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD);
+                        MoveToPage(CurrentPage, PlateAssignmentStepPage);
                     }
-                    ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.Worktable = null;
-                    JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC = false;
-                    NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = false;
+                    WorkTableStepPage.Worktable = null;
+                    _isReviewSelected = false;
+                    _classReviewDoneByUser = false;
                     UpdatePageEnability();
                 }
             }
@@ -280,7 +280,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         /// </summary>
         private void UnsubscribeRunCompletedEvent()
         {
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Unsubscribe(RunCompletedOnTabChange);
+            eventAggregator.GetEvent<RunCompletedEvent>().Unsubscribe(RunCompletedOnTabChange);
         }
         #endregion
 
@@ -305,21 +305,21 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             {
                 // NotIdle is set here so that when the engine comes back the else branch below
                 // resets the instrument to Idle.
-                AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState = InstrumentState.NotIdle;
-                if (CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.IsRunStarted)
+                instrumentService.InstrumentState = InstrumentState.NotIdle;
+                if (qcht.IsRunStarted)
                 {
                     ExperimentStatus = ExperimentStatus.Cancelled;
-                    AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.ActiveExperimentStatus = ExperimentStatus;
-                    CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.ExperimentStatus = ExperimentStatus;
+                    instrumentService.ActiveExperimentStatus = ExperimentStatus;
+                    qcht.ExperimentStatus = ExperimentStatus;
                     // Progress is copied into the run information before saving, so the saved
                     // experiment holds the state at the moment the engine was lost.
                     UpdateRunInformation();
                     SaveCommand.Execute(null);
                 }
                 IsStopEnabled = false;
-                FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.EnabledPauseResume = false;
-                CNJLPHJIAEFNBKGPLJJHNFHJEFAPGOPPNIIG.IsRunPage = false;
-                MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN = false;
+                RunStepPage.EnabledPauseResume = false;
+                qcht.IsRunPage = false;
+                isCoreEngineAvailable = false;
 
                 if (CurrentPage is PlateAssignmentViewModel)
                 {
@@ -329,24 +329,24 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                 {
                     // A run that had started was set to Cancelled above, so this redirect only
                     // applies to experiments whose run never began.
-                    if (ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.IsPageActive && (ExperimentStatus == ExperimentStatus.Pending))
+                    if (WorkTableStepPage.IsPageActive && (ExperimentStatus == ExperimentStatus.Pending))
                     {
                         // This flag is set before the move and is cleared again when the engine
                         // reports it is running.
-                        GPFKONBDKKIJJOFMHMOFHLGILEFPKNKHINGH = true;
-                        MoveToPage(ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO, PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD);
-                        NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = false;
-                        ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.Worktable = null;
+                        isPageMovedForEngineOutage = true;
+                        MoveToPage(WorkTableStepPage, PlateAssignmentStepPage);
+                        _classReviewDoneByUser = false;
+                        WorkTableStepPage.Worktable = null;
                     }
                 }
                 else if (CurrentPage is RunViewModel)
                 {
-                    if (FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ.IsPageActive && ExperimentStatus == ExperimentStatus.Pending)
+                    if (RunStepPage.IsPageActive && ExperimentStatus == ExperimentStatus.Pending)
                     {
-                        GPFKONBDKKIJJOFMHMOFHLGILEFPKNKHINGH = true;
-                        MoveToPage(FAOEDBLDHJHKFEECGKPAJJEBMANCLDCJIAGJ, PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD);
-                        ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO.Worktable = null;
-                        NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = false;
+                        isPageMovedForEngineOutage = true;
+                        MoveToPage(RunStepPage, PlateAssignmentStepPage);
+                        WorkTableStepPage.Worktable = null;
+                        _classReviewDoneByUser = false;
                     }
                 }
 
@@ -357,22 +357,22 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
                 // Only Idle and NotIdle restore navigation. Other states such as Offline or
                 // Throughput leave those flags untouched, but the flag set at the end is still
                 // raised.
-                if (AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState == InstrumentState.Idle)
+                if (instrumentService.InstrumentState == InstrumentState.Idle)
                 {
-                    MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN = true;
-                    GPFKONBDKKIJJOFMHMOFHLGILEFPKNKHINGH = false;
-                    NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = true;
+                    isCoreEngineAvailable = true;
+                    isPageMovedForEngineOutage = false;
+                    _classReviewDoneByUser = true;
                     UpdatePageEnability();
                 }
-                else if (AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState == InstrumentState.NotIdle)
+                else if (instrumentService.InstrumentState == InstrumentState.NotIdle)
                 {
-                    AMONEECPCBKDKMKEACCMLLKKPAIJGCBLFLCC.InstrumentState = InstrumentState.Idle;
-                    MMLLAGJAJBIBMLNILGCPCLIALECDOOGAFKFN = true;
-                    GPFKONBDKKIJJOFMHMOFHLGILEFPKNKHINGH = false;
-                    NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = true;
+                    instrumentService.InstrumentState = InstrumentState.Idle;
+                    isCoreEngineAvailable = true;
+                    isPageMovedForEngineOutage = false;
+                    _classReviewDoneByUser = true;
                     UpdatePageEnability();
                 }
-                JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC = true;
+                _isReviewSelected = true;
             }
         }
 
@@ -422,11 +422,11 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         {
             // The move only happens while the worktable page is current and active. Requests from
             // any other page are ignored.
-            if (CurrentPage.IsPageActive && CurrentPage == ECAAEEIOMCDMCHNJMKLOIHGBIPHKPCNBMIMO)
+            if (CurrentPage.IsPageActive && CurrentPage == WorkTableStepPage)
             {
-                if (PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD.CanActivate && PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD.IsPageEnabled)
+                if (PlateAssignmentStepPage.CanActivate && PlateAssignmentStepPage.IsPageEnabled)
                 {
-                    MoveToPage(CurrentPage, PNIKPGDIMIHDPNFMAPIHIEHLAPFCPKMFHFKD);
+                    MoveToPage(CurrentPage, PlateAssignmentStepPage);
                 }
             }
         }
@@ -438,7 +438,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         {
             // Subscribe and unsubscribe must use the same handler method so the unsubscribe
             // removes this subscription.
-            FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<RunCompletedEvent>().Subscribe(RunCompletedOnTabChange);
+            eventAggregator.GetEvent<RunCompletedEvent>().Subscribe(RunCompletedOnTabChange);
         }
 
         /// <summary>
@@ -450,8 +450,8 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             // Stop is turned off and both navigation flags are raised, so the pages can be visited
             // once the run has finished.
             IsStopEnabled = false;
-            JMAJAIAHIIJAODHLPNEIBBDGJILNDHIGOKNC = true;
-            NKBAJAHPCOLOIICPPFDEHAPLOONGADLMJBAD = true;
+            _isReviewSelected = true;
+            _classReviewDoneByUser = true;
             UpdatePageEnability();
             ReevaluateCommandsCanExecute();
         }

@@ -28,17 +28,7 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             get { return this.setupVM as SetupViewModel; }
         }
 
-        private SetupViewModel JIIDILGIKLIGKKNBJPCFEJPLMLDFIGPCBGOP
-        {
-            get { return this.setupVM as SetupViewModel; }
-        }
-
         private PlateSelectionViewModel PlateSetupPageViewModel
-        {
-            get { return this.plateSelectionVM as PlateSelectionViewModel; }
-        }
-
-        private PlateSelectionViewModel DFMJFLGADGMDHAAACCNAHBFKOFNMIICJCIJD
         {
             get { return this.plateSelectionVM as PlateSelectionViewModel; }
         }

@@ -62,11 +62,6 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             get { return this.eventAggregator; }
         }
 
-        private PlateSelectionTO DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE
-        {
-            get { return this.plateSelectionTO; }
-        }
-
         private PlateSelectionTO _internalTransferObject
         {
             get { return this.plateSelectionTO; }
@@ -134,21 +129,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             get { return this.defaultInputSelection; }
         }
 
-        private LabwareTO MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO
-        {
-            get { return this.defaultInputSelection; }
-        }
-
-        private bool KHEHFCGFMAHGDMBEKJNLBJMMCIHKADBEEAIB;
+        private bool isClearSamplesEnabled;
         private bool isNewOutputPlateSelected;
         private bool isPlateSelectionTOPropertyChangedEventSubscribed;
         private bool isInputPlateChanged;
         private bool _isUndoInProcess;
-
-        private bool MFIEEPEGGONBGFIFFMGBHEEGJBKBBDHDCDOK
-        {
-            get { return this._isUndoInProcess; }
-        }
 
         private bool IsLicenseDependentPopulationDone { get; set; }
 

@@ -83,7 +83,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                         }
                         else if (File.Exists(csvInputFileName))
                         {
-                            Controller.AddSampleTO(Path.Combine(directoryPath, InputFileName + Constants.CSV_FILE_EXTENTION), DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE);
+                            Controller.AddSampleTO(Path.Combine(directoryPath, InputFileName + Constants.CSV_FILE_EXTENTION), plateSelectionTO);
                             // AddSampleTO runs before validation. When CheckCSVFileValidations
                             // fails, none of the plate selection below is changed.
                             if (CheckCSVFileValidations())
@@ -95,17 +95,17 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                                 // CSV samples are loaded.
                                 PlateSelectionTO.SelectedInputPlate.Positions.ToList().ForEach(p => p.Padding = new Xceed.Wpf.Toolkit.PropertyGrid.PaddingInfo());
                                 PlateSelectionTO.SelectedInputPlate.Positions.ToList().ForEach(p => p.Identity = string.Empty);
-                                if (this.PlateSelectionTO.SelectedInputPlate.LabwareName == this.MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO.LabwareName)
+                                if (this.PlateSelectionTO.SelectedInputPlate.LabwareName == this.defaultInputSelection.LabwareName)
                                 {
                                     // The entry is inserted at index 0 only when absent. This
                                     // keeps a single entry per labware name and lets the following
                                     // First always find a match.
-                                    if (!this.PlateSelectionTO.InputPlate.Any(p => p.LabwareName == this.MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO.LabwareName))
+                                    if (!this.PlateSelectionTO.InputPlate.Any(p => p.LabwareName == this.defaultInputSelection.LabwareName))
                                     {
-                                        this.PlateSelectionTO.InputPlate.Insert(0, this.MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO);
+                                        this.PlateSelectionTO.InputPlate.Insert(0, this.defaultInputSelection);
                                     }
-                                    this.DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE.IsFileSelected = true;
-                                    this.PlateSelectionTO.SelectedInputPlate = this.PlateSelectionTO.InputPlate.Where(p => (p.LabwareName == this.MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO.LabwareName)).First();
+                                    this.plateSelectionTO.IsFileSelected = true;
+                                    this.PlateSelectionTO.SelectedInputPlate = this.PlateSelectionTO.InputPlate.Where(p => (p.LabwareName == this.defaultInputSelection.LabwareName)).First();
                                     this.Controller.IsDefaultInputLabware = false;
                                     IsInputSelectionEnabled = true;
                                 }
@@ -115,7 +115,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                                     // so that this same object is appended at the end and then
                                     // reselected by name.
                                     var selectedLabware = PlateSelectionTO.SelectedInputPlate;
-                                    if (PlateSelectionTO.InputPlate.Any(p => p.LabwareName == MFGBHKFLAHEIDLJAAIENCHJGENPLDGNBPKIO.LabwareName))
+                                    if (PlateSelectionTO.InputPlate.Any(p => p.LabwareName == defaultInputSelection.LabwareName))
                                     {
                                         // This removes the entry whose DisplayName equals the
                                         // current selection. First throws if none matches, which
@@ -123,7 +123,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                                         PlateSelectionTO.InputPlate.Remove(PlateSelectionTO.InputPlate.Where(l => l.DisplayName == PlateSelectionTO.SelectedInputPlate.DisplayName).First());
                                     }
                                     this.PlateSelectionTO.InputPlate.Add(selectedLabware);
-                                    this.DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE.IsFileSelected = true;
+                                    this.plateSelectionTO.IsFileSelected = true;
                                     // add the selected labware at the end of list.
                                     this.PlateSelectionTO.SelectedInputPlate = PlateSelectionTO.InputPlate.Where((LabwareTO l) => { return l.LabwareName == selectedLabware.LabwareName; }).First();
                                     // The order matters here. Old samples and input assignments
@@ -320,7 +320,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             Controller.RefreshSampleList(PlateSelectionTO);
             ClearSamples();
             PlateSelectionTO.InputPlateFile = null;
-            DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE.IsFileSelected = false;
+            plateSelectionTO.IsFileSelected = false;
             if (PlateSelectionTO.SelectedInputPlate != null)
             {
                 PlateSelectionTO.SelectedInputPlate.Positions.ToList().ForEach(p => p.Identity = string.Empty);
@@ -346,11 +346,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
         private void ClearSamples()
         {
             // Samples and the auto define flag are cleared only when
-            // KHEHFCGFMAHGDMBEKJNLBJMMCIHKADBEEAIB is true. Otherwise this method changes nothing.
-            if (KHEHFCGFMAHGDMBEKJNLBJMMCIHKADBEEAIB)
+            // isClearSamplesEnabled is true. Otherwise this method changes nothing.
+            if (isClearSamplesEnabled)
             {
-                Controller.ClearSampleList(PlateSelectionTO, MFIEEPEGGONBGFIFFMGBHEEGJBKBBDHDCDOK);
-                DKLCMPFLLLKAOCOLOHPOIOOBGLEOCDLBFLHE.IsAutoDefineSamples = false;
+                Controller.ClearSampleList(PlateSelectionTO, _isUndoInProcess);
+                plateSelectionTO.IsAutoDefineSamples = false;
             }
         }
 

@@ -216,12 +216,12 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
         {
             bool pageValid = RunSetupStepPage.IsPageValid;
             PlateSelectionStepPage.IsPageEnabled = pageValid;
-            (PlateSelectionStepPage as PlateSelectionViewModel).Validate();
+            PlateSelectionStepPage.Validate();
             // Same as pageValid && PlateSelectionStepPage.IsPageValid.
             pageValid = !PlateSelectionStepPage.IsPageValid ? false : pageValid;
 
             PlateAssignmentStepPage.IsPageEnabled = pageValid;
-            (PlateAssignmentStepPage as PlateAssignmentViewModel).Validate();
+            PlateAssignmentStepPage.Validate();
             pageValid = !PlateAssignmentStepPage.IsPageValid ? false : pageValid;
 
             // Before a run, the work table needs deck setup and the eluen cart either finished or
@@ -231,11 +231,11 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             {
                 WorkTableStepPage.IsPageEnabled = pageValid && DeckSetupFinished && (EluenCartFinished || EluenCartSkipped);
                 pageValid = pageValid && WorkTableStepPage.IsPageEnabled;
-                (WorkTableStepPage as WorkTableViewModel).Validate();
+                WorkTableStepPage.Validate();
                 pageValid = pageValid && WorkTableStepPage.IsPageValid;
-                RunStepPage.IsPageEnabled = pageValid && ((WorkTableStepPage as WorkTableViewModel).IsViewEnabled || WorkTableStepPage.IsPageValid) && EluenCartFinished;
+                RunStepPage.IsPageEnabled = pageValid && (WorkTableStepPage.IsViewEnabled || WorkTableStepPage.IsPageValid) && EluenCartFinished;
                 pageValid = !WorkTableStepPage.IsPageValid ? false : pageValid;
-                (RunStepPage as RunViewModel).Validate();
+                RunStepPage.Validate();
             }
 
             // After a run, the eluen cart condition is dropped. In any other status, the work
@@ -244,11 +244,11 @@ namespace DraviTec.QCHTAppPlugins.QCHTAppPlugins.Dialogs
             {
                 WorkTableStepPage.IsPageEnabled = pageValid && DeckSetupFinished;
                 pageValid = pageValid && WorkTableStepPage.IsPageEnabled;
-                (WorkTableStepPage as WorkTableViewModel).Validate();
+                WorkTableStepPage.Validate();
                 pageValid = pageValid && WorkTableStepPage.IsPageValid;
-                RunStepPage.IsPageEnabled = pageValid && ((WorkTableStepPage as WorkTableViewModel).IsViewEnabled || WorkTableStepPage.IsPageValid);
+                RunStepPage.IsPageEnabled = pageValid && (WorkTableStepPage.IsViewEnabled || WorkTableStepPage.IsPageValid);
                 pageValid = !WorkTableStepPage.IsPageValid ? false : pageValid;
-                (RunStepPage as RunViewModel).Validate();
+                RunStepPage.Validate();
             }
         }
 

@@ -217,13 +217,12 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
                     // Pause end is stamped after ShowMessage returns. The stored duration is
                     // "start to end", both in the current culture.
                     interruptionEndTime = DateTime.Now;
-                    IQIACubeHTController control = Controller;
                     PauseDuringRun pauseDuringRun = new PauseDuringRun
                                                         {
                                                             Duration = interruptionStartTime.ToString(CultureInfo.CurrentCulture)
                                                             + " to " + interruptionEndTime.ToString(CultureInfo.CurrentCulture)
                                                         };
-                    control.AddPauseDuringRun(pauseDuringRun);
+                    Controller.AddPauseDuringRun(pauseDuringRun);
                 }
 
                 // Blocker is signalled only after the dialog and the pause record, and before the

@@ -1,6 +1,6 @@
 // Stand-in for the SQL Server Compact providers (ErikEJ.SqlCeMembership): the database the three
 // providers share, named by the connection string their configuration gives (connectionStringName).
-// Its tables (Users, Roles, UsersInRoles, Profiles) are those of 002's Membership.sql.
+// Its tables (Users, Roles, UsersInRoles, Profiles) are those of DraviTec.CoreApp's Membership.sql.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -1,5 +1,5 @@
 // Stand-in for the obfuscator's runtime string lookups (StringDecryptor.Decrypt/Get, StringDecoder.Decode,
-// ObfuscatedStrings.StringTable.Get) that the resource classes of 012 and 013 call with the id of a hidden
+// ObfuscatedStrings.StringTable.Get) that the resource classes of Common.ObjectModel and CoreApp.CommonDialogs call with the id of a hidden
 // resource name. It decodes nothing and holds no text: every lookup returns the id it was given, unchanged, as
 // invariant-culture digits (e.g. 8906 -> "8906"). The names behind these ids stay hidden, so the resource
 // lookups that use them find no resource under those names.

@@ -1,4 +1,4 @@
-// Stand-in for the obfuscator's runtime string table RuntimeGuard.StringTable, which 024's calibration
+// Stand-in for the obfuscator's runtime string table RuntimeGuard.StringTable, which QCHTCorePlugins.InstrumentCalibration's calibration
 // wizard calls with the id of a hidden string. Like the other lookups of this stand-in it decodes nothing
 // and holds no text: it returns the id it was given, unchanged, as invariant-culture digits.
 using System.Globalization;

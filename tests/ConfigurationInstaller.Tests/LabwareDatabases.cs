@@ -11,7 +11,7 @@ namespace ConfigurationInstaller.Tests
 
     /// <summary>
     /// The installer as its start and OnOkExecute set it up, from its shipped configuration (the
-    /// test project's App.config is 001's), before its labware merge: the shipped bundle as
+    /// test project's App.config is ConfigurationInstaller's), before its labware merge: the shipped bundle as
     /// "PLE-LL.sdf" and as the copied library "LabwareLibrary.sdf", in a folder of their own.
     /// </summary>
     public sealed class LabwareDatabases : IDisposable

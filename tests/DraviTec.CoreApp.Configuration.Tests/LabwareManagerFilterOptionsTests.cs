@@ -25,7 +25,7 @@ namespace DraviTec.CoreApp.Configuration.Tests
 
             filter.Initialize(new LabwareManagerFilterValues(), Labels.PlateName_lbl);
 
-            // The engine's value for every socket (019's SdkConstants.Str_All), the name of the
+            // The engine's value for every socket (CoreEngine.PersistenceAccess's SdkConstants.Str_All), the name of the
             // socket list's first entry; the engine takes the instrument it is connected to.
             Assert.Equal("All", filter.FilterOption.SocketName);
             Assert.Equal(filter.FilterOption.SocketName, filter.FilterCriteria.Socket[0].Name);

@@ -35,9 +35,9 @@ namespace DraviTec.CoreApp.Tests
         /// <summary>
         /// Under the application's settings, the shell and the plug-ins name one instrument, as the
         /// plug-ins declare it (Instrument.QIAcubeHT): the experiment tab opens experiments and
-        /// templates when InstrumentType is "QIAcubeHT"; the core tabs find the calibration (024),
-        /// settings (027) and service (026) plug-ins by that name through InstrumentType,
-        /// DynamicInstrumentVersion and "env"; the experiment plug-in (023) is the active one when
+        /// templates when InstrumentType is "QIAcubeHT"; the core tabs find the calibration (InstrumentCalibration),
+        /// settings (QCHTCorePlugins.Settings) and service (QCHTCorePlugins.Service) plug-ins by that name through InstrumentType,
+        /// DynamicInstrumentVersion and "env"; the experiment plug-in (QCHTAppPlugins) is the active one when
         /// ApplicationName is its name.
         /// </summary>
         [Fact]

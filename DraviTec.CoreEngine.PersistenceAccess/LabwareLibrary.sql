@@ -1,7 +1,7 @@
 -- The labware library the engine is installed with: the engine's database (LabwareLibrary.sdf) and
 -- the installer's input ..\LL\PLE-LL.sdf are made from this text by the build (sqlite3; the SQL
 -- Server Compact stand-in opens the file as SQLite). The schema is the one NHibernate's hbm2ddl
--- makes from CoreEngine.ObjectModel's mappings (hibernate.cfg.xml keeps it up to date on start), plus the installer's
+-- makes from DraviTec.CoreEngine.ObjectModel's mappings (hibernate.cfg.xml keeps it up to date on start), plus the installer's
 -- VersionInfo table, which it reads with plain SQL.
 --
 -- What it holds: the instrument the engine's configuration names (TalriTro, type 2) with the
@@ -127,7 +127,7 @@ INSERT INTO SegmentTubeMapping (SegmentId, TubeId, TargetVolumeInSegment) VALUES
 INSERT INTO SocketAdapterMapping (SocketId, AdapterId) VALUES (8, 1), (9, 2);
 INSERT INTO AvailableAdapter (IsAvailable, IsCurrentlyAvailable, AdapterId) VALUES (1, 1, 1), (1, 1, 2);
 
--- The labware the vacuum pressure system check (QCHTCorePlugins.Service) asks for by name: an adapter with one segment
+-- The labware the vacuum pressure system check (DraviTec.QCHTCorePlugins.Service) asks for by name: an adapter with one segment
 -- that takes its plate (a 96-well plate).
 INSERT INTO Plate (PlateId, Name, PartNo, RalsatraMaterialNumber, OriginX, OriginY, NeedsAdapter, SocketExtensionX, SocketExtensionY, Description, XYCalibrationPositionId, ImageId, CategoryId, PlateLayoutId, ManufacturerId, LiquidContainerSpecId, AllowHeightCalibration, ShapeId) VALUES
   ('CHECKVACUUMPRESSURE_PLATE', 'Vacuum pressure check plate', NULL, NULL, 0, 0, 1, 0, 0, 'Plate of the vacuum pressure check', 1, 1, 1, 1, 1, 1, 0, 1);

@@ -34,7 +34,7 @@ namespace DraviTec.CoreEngine.Service.Tests
         [Fact]
         public void TheLabwareManagersResetFilterListsTheLibraryAndAChosenSocketNarrowsIt()
         {
-            // As ResetFilterOption leaves it: every socket is CoreApp.Configuration's Labels.All_lbl, "All"; no instrument.
+            // As ResetFilterOption leaves it: every socket is DraviTec.CoreApp.Configuration's Labels.All_lbl, "All"; no instrument.
             var filter = new LabwareManagerFilterOption { CategoryId = -1, ManufacturerId = -1, InstrumentId = -1, SocketName = "All", Name = string.Empty, PartNumber = string.Empty, TubeSize = TubeSize.None, AvailableLabwareOnly = true };
 
             Assert.Equal(new[] { "P384", "P96" }, this.labware.GetAllPlateForLabwareManager(filter, true).Select(p => p.PlateId).OrderBy(id => id));
@@ -66,7 +66,7 @@ namespace DraviTec.CoreEngine.Service.Tests
         [Fact]
         public void TheCalibrationLabwarePageListsTheLabwareToCalibrateWithItsSocketsAndAdapters()
         {
-            // As LabwareForQIACubeViewModel builds it: its socket name is CommonDialogs' Messages.Empty, "".
+            // As LabwareForQIACubeViewModel builds it: its socket name is DraviTec.CoreApp.CommonDialogs's Messages.Empty, "".
             var filter = new LabwareManagerFilterOption { AvailableLabwareOnly = true, CategoryId = -1, ManufacturerId = -1, SocketName = string.Empty, Name = string.Empty, PartNumber = string.Empty };
 
             IList<Plate> plates = this.labware.GetAllPlateForLabwareManager(filter, false);
@@ -100,7 +100,7 @@ namespace DraviTec.CoreEngine.Service.Tests
         {
             this.engine.Open<ICoreEngineMaintenanceProxy>("Maintenance").HomeAllAxes();
 
-            // The calibration call handler logs the failure and hands it on (InstrumentCalibration's page logs it).
+            // The calibration call handler logs the failure and hands it on (DraviTec.QCHTCorePlugins.InstrumentCalibration's page logs it).
             var fault = Assert.Throws<FaultException<ExceptionDetail>>(() => this.calibration.MoveToSocket("X9"));
 
             Assert.EndsWith("UncalibratedPositionException", fault.Detail.Type);

@@ -144,7 +144,7 @@ namespace DraviTec.CoreEngine.Service.Tests
         {
             this.engine.Monitoring().Subscribe(MessageClass.Service);
 
-            // As QCHTCorePlugins.Service's vacuum pressure page asks for its labware and starts its test.
+            // As DraviTec.QCHTCorePlugins.Service's vacuum pressure page asks for its labware and starts its test.
             Adapter adapter = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement").GetAdapterFromDB("CHECKVACUUMPRESSURE_ADAPTER");
             adapter.Plate = adapter.CompatiblePlates.FirstOrDefault(p => p.PlateId == "CHECKVACUUMPRESSURE_PLATE");
             this.engine.Open<ICoreEngineRunControlProxy>("RunControl").UpdateWorkTableWithSocket(new WorktableSocket { SocketType = SocketType.Adapter, SocketContent = adapter, SocketName = "CHECKVACUUMPRESSURE_SOCKETNAME" });

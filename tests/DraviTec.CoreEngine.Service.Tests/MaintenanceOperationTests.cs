@@ -156,7 +156,7 @@ namespace DraviTec.CoreEngine.Service.Tests
             var robot = this.engine.Open<ICoreEngineRobotAccessProxy>("RobotAccess");
             var runControl = this.engine.Open<ICoreEngineRunControlProxy>("RunControl");
 
-            // As CommonDialogs' movement page gets a tip (InstrumentType is not _18Head): its rack with the
+            // As DraviTec.CoreApp.CommonDialogs's movement page gets a tip (InstrumentType is not _18Head): its rack with the
             // first tip loaded, on its socket, then a tip of the rack's capacity.
             TipRack tipRack = this.engine.Open<ICoreEngineLabwareManagementProxy>("LabwareManagement").GetTipRackFromDB(SharedDisplayNames.N096_InOneTip_1_19_7ul);
             tipRack.PositionList.FirstOrDefault().IsTipAvailable = true;

@@ -77,7 +77,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         private bool CheckVolumeConstraint(
             AdapterCombination combination)
         {
-            #region Agility-core09152-Volume error handling
+            #region Volume error handling
 
             var gozintoGraphNodePlusList = this.gozintoGraph.GozintoGraphNodePlusList;
             // Only mixes that still need a place count toward the demand; liquids already marked

@@ -168,8 +168,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 }
             }
 
-            string portName = strPortName.ToString();
-            return portName;
+            return strPortName.ToString();
         }
 
         /// <summary>
@@ -192,8 +191,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 throw new Exception(Resources.ErrorMessages.MessageKeys.RegistryReadError.ToString() + deviceInfoData.DevInst);
             }
 
-            string portDescription = description.ToString();
-            return portDescription;
+            return description.ToString();
         }
 
         #endregion serial port comparison

@@ -1319,8 +1319,7 @@ namespace DraviTec.CoreEngine.RobotControl
         private bool CheckAxis(Axis axis)
         {
             // Every axis is accepted, so callers never take their early-return path.
-            bool isCorrect = true;
-            return isCorrect;
+            return true;
         }
 
         /// <summary>

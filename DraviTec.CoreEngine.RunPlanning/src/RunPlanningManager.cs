@@ -154,8 +154,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 // The archive copy is written before the run starts, so a failure to write it
                 // means the run never starts.
                 this.SerializeRunscriptAndWorktable(runConfiguration);
-                RunTasksAndResults runTaskResults = this._runProcessor.ExecuteRun(runConfiguration);
-                return runTaskResults;
+                return this._runProcessor.ExecuteRun(runConfiguration);
             }
             catch (DraviTecException qre)
             {
@@ -256,8 +255,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 // checked here.
                 RobotState.RobotControlManager.ScanUsbPort(out isScanned);
                 this.SerializeRunscriptAndWorktable(runConfiguration);
-                RunTasksAndResults runTaskResults = this._runProcessor.ExecuteRun(runConfiguration);
-                return runTaskResults;
+                return this._runProcessor.ExecuteRun(runConfiguration);
             }
             catch (DraviTecException qre)
             {

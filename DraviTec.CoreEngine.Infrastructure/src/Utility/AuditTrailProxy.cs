@@ -28,8 +28,7 @@ namespace DraviTec.CoreEngine.Infrastructure.Utility
         public IList<AuditTrailMessage> FetchAuditTrailMessage(AuditTrailFilterOption filter)
         {
             // The filter is ignored; every stored message is returned.
-            var result = Session.QueryOver<AuditTrailMessage>().List();
-            return result;
+            return Session.QueryOver<AuditTrailMessage>().List();
         }
 
         public void SaveAuditTrailMessage(AuditTrailMessage auditTrailMessage)

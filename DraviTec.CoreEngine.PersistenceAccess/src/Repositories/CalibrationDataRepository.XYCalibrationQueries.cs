@@ -137,8 +137,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
             List<PlateZCalibration> list = queryResults.Where(c => c.PlateId == plateId).ToList();
             // At most the ten newest height calibrations are returned, newest first; an empty list
             // means the plate has none on this instrument.
-            List<PlateZCalibration> queryResult = list.OrderByDescending(c => c.CalibrationDate).Take(10).ToList();
-            return queryResult;
+            return list.OrderByDescending(c => c.CalibrationDate).Take(10).ToList();
         }
 
         #endregion

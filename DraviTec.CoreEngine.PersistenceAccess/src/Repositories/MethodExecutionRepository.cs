@@ -38,9 +38,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         /// <returns>list of execution durations</returns>
         public IList<ExecutionDurationMethods> MethodExecutionDetails()
         {
-            var allMethodExecutionDetails = Session.QueryOver<ExecutionDurationMethods>().List();
-
-            return allMethodExecutionDetails;
+            return Session.QueryOver<ExecutionDurationMethods>().List();
         }
 
         /// <summary>

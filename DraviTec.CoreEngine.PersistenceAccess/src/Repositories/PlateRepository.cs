@@ -59,9 +59,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         /// <returns>The Plates.</returns>
         public IList<Plate> FillPlates()
         {
-            IList<Plate> platesAvailable = this.Session.QueryOver<Plate>().List<Plate>();
-
-            return platesAvailable;
+            return this.Session.QueryOver<Plate>().List<Plate>();
         }
 
         /// <summary>
@@ -92,9 +90,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         {
             // The inner join on PlateList returns one row per plate. DistinctRootEntity collapses
             // these to one Category each, and categories with no plates are left out.
-            IList<Category> plateCategoryList = this.Session.QueryOver<Category>().JoinQueryOver<Plate>(c => c.PlateList).TransformUsing(Transformers.DistinctRootEntity).List<Category>();
-
-            return plateCategoryList;
+            return this.Session.QueryOver<Category>().JoinQueryOver<Plate>(c => c.PlateList).TransformUsing(Transformers.DistinctRootEntity).List<Category>();
         }
 
         /// <summary>
@@ -105,9 +101,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         {
             // This works the same way as for categories: only manufacturers with at least one
             // plate, each listed once.
-            IList<Manufacturer> manufacturerList = this.Session.QueryOver<Manufacturer>().JoinQueryOver<Plate>(c => c.PlateList).TransformUsing(Transformers.DistinctRootEntity).List<Manufacturer>();
-
-            return manufacturerList;
+            return this.Session.QueryOver<Manufacturer>().JoinQueryOver<Plate>(c => c.PlateList).TransformUsing(Transformers.DistinctRootEntity).List<Manufacturer>();
         }
 
         /// <summary>
@@ -117,9 +111,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public IList<Manufacturer> FillTubeManufacturer()
         {
             // Only manufacturers with at least one tube are returned, each listed once.
-            IList<Manufacturer> manufacturerList = this.Session.QueryOver<Manufacturer>().JoinQueryOver<Tube>(c => c.TubeList).TransformUsing(Transformers.DistinctRootEntity).List<Manufacturer>();
-
-            return manufacturerList;
+            return this.Session.QueryOver<Manufacturer>().JoinQueryOver<Tube>(c => c.TubeList).TransformUsing(Transformers.DistinctRootEntity).List<Manufacturer>();
         }
 
         /// <summary>
@@ -128,9 +120,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         /// <returns>Socket List.</returns>
         public IList<Socket> FillPlateSocket()
         {
-            IList<Socket> socketList = this.Session.QueryOver<Socket>().List<Socket>();
-
-            return socketList;
+            return this.Session.QueryOver<Socket>().List<Socket>();
         }
 
         /// <summary>
@@ -139,9 +129,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         /// <returns> List of Instruments associated with the plates .</returns>
         public IList<Instrument> FillPlateInstrument()
         {
-            IList<Instrument> instrumentList = this.Session.QueryOver<Instrument>().List<Instrument>();
-
-            return instrumentList;
+            return this.Session.QueryOver<Instrument>().List<Instrument>();
         }
 
         /// <summary>
@@ -603,9 +591,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         {
             // This returns every volume profile of the given spec, and an empty list if there are
             // none.
-            IList<VolumeProfileBase> volumeProfileBaseList = this.Session.QueryOver<VolumeProfileBase>().Where(m => m.LiquidContainerSpec.Id == liquidContainerSpecId).List();
-
-            return volumeProfileBaseList;
+            return this.Session.QueryOver<VolumeProfileBase>().Where(m => m.LiquidContainerSpec.Id == liquidContainerSpecId).List();
         }
 
         /// <summary>
@@ -638,8 +624,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         /// <returns>all available tips .</returns>
         public IList<Tip> FillAllAvailableTipTypes()
         {
-            IList<Tip> tipList = this.Session.QueryOver<Tip>().List<Tip>();
-            return tipList;
+            return this.Session.QueryOver<Tip>().List<Tip>();
         }
 
         /// <summary>

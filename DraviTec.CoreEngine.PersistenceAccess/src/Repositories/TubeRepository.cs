@@ -54,9 +54,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         {
             // The join keeps only categories that have at least one adapter, and
             // DistinctRootEntity removes the repeats the join produces.
-            IList<Category> categoryList = Session.QueryOver<Category>().JoinQueryOver(c => c.AdapterList).TransformUsing(Transformers.DistinctRootEntity).List();
-
-            return categoryList;
+            return Session.QueryOver<Category>().JoinQueryOver(c => c.AdapterList).TransformUsing(Transformers.DistinctRootEntity).List();
         }
 
         /// <summary>
@@ -67,8 +65,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         {
             // The join keeps only manufacturers with tubes; without DistinctRootEntity a
             // manufacturer would appear once per tube.
-            IList<Manufacturer> manufacturerList = Session.QueryOver<Manufacturer>().JoinQueryOver(m => m.TubeList).TransformUsing(Transformers.DistinctRootEntity).List();
-            return manufacturerList;
+            return Session.QueryOver<Manufacturer>().JoinQueryOver(m => m.TubeList).TransformUsing(Transformers.DistinctRootEntity).List();
         }
 
         /// <summary>
@@ -77,8 +74,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         /// <returns>list of socket</returns>
         public IList<ObjectModel.Worktable.Socket> FillTubeSocket()
         {
-            IList<ObjectModel.Worktable.Socket> socketList = Session.QueryOver<ObjectModel.Worktable.Socket>().List();
-            return socketList;
+            return Session.QueryOver<ObjectModel.Worktable.Socket>().List();
         }
 
         /// <summary>
@@ -111,8 +107,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         /// </returns>
         public IList<Instrument> FillTubeInstrument()
         {
-            IList<Instrument> instrumentList = Session.QueryOver<Instrument>().List();
-            return instrumentList;
+            return Session.QueryOver<Instrument>().List();
         }
 
         /// <summary>

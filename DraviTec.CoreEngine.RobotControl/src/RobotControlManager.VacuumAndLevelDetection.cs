@@ -418,7 +418,7 @@ namespace DraviTec.CoreEngine.RobotControl
 					// The tip length offset is subtracted so that the level is expressed without
 					// the tip. GetZLimit adds this same offset, so it has to stay in step with
 					// that method.
-					thisLevel = thisLevel - DraviTec.CoreEngine.Infrastructure.RobotState.InventoryManager.GetTipLengthOffset((DraviTec.Common.ObjectModel.DataTypes.QGVolume)CurrentTip.Capacity);
+					thisLevel = thisLevel - DraviTec.CoreEngine.Infrastructure.RobotState.InventoryManager.GetTipLengthOffset(CurrentTip.Capacity);
 
 					MonitoringManager.Log(Ralsatra.ApplicationFramework.Foundation.Logging.RalsatraLogLevel.Debug, DraviTec.Common.ObjectModel.DataModel.Monitoring.CoreEngineLogCategory.Troubleshooting,
 										  new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Resources.LogMessages.MessageKeys.LiquidHandling_DetectLiquidLevel_DetectedLevel, i, thisLevel));
@@ -454,7 +454,7 @@ namespace DraviTec.CoreEngine.RobotControl
 							// Liquid is found exactly where expected. let's finish the job:
 							double consistentLevelCache = detectedLevel;
 							MonitoringManager.Log(Ralsatra.ApplicationFramework.Foundation.Logging.RalsatraLogLevel.Info, DraviTec.Common.ObjectModel.DataModel.Monitoring.CoreEngineLogCategory.Troubleshooting,
-												  new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Resources.LogMessages.MessageKeys.LiquidHandling_DetectLiquidLevel_Success, consistentLevelCache, DraviTec.CoreEngine.Infrastructure.RobotState.InventoryManager.GetTipLengthOffset((DraviTec.Common.ObjectModel.DataTypes.QGVolume)CurrentTip.Capacity)));
+												  new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Resources.LogMessages.MessageKeys.LiquidHandling_DetectLiquidLevel_Success, consistentLevelCache, DraviTec.CoreEngine.Infrastructure.RobotState.InventoryManager.GetTipLengthOffset(CurrentTip.Capacity)));
 
 							DraviTec.CoreEngine.Infrastructure.RobotState.RuntimeInventoryManager.UpdateLiquidLevel(consistentLevelCache, wellIdentifier);
 
@@ -637,7 +637,7 @@ namespace DraviTec.CoreEngine.RobotControl
 		public double GetZLimit(DraviTec.Common.ObjectModel.Inventory.WellIdentifier wellIdentifier)
 		{
 			double z = DraviTec.CoreEngine.Infrastructure.RobotState.InventoryManager.GetZHeightCalibration(wellIdentifier);
-			z = z + DraviTec.CoreEngine.Infrastructure.RobotState.InventoryManager.GetTipLengthOffset((DraviTec.Common.ObjectModel.DataTypes.QGVolume)CurrentTip.Capacity);
+			z = z + DraviTec.CoreEngine.Infrastructure.RobotState.InventoryManager.GetTipLengthOffset(CurrentTip.Capacity);
 			// The limit is clamped to the range 0 to (LiquidLevelSensing worktable size +
 			// worktable height offset). For example, size 200 and offset 5 cap z at 205.
 			if (z < 0)

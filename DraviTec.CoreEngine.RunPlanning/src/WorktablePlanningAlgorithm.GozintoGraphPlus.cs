@@ -285,7 +285,7 @@ namespace DraviTec.CoreEngine.RunPlanning
             {
                 // Tubes are matched to liquids by comparing the tube ID with the liquid ID,
                 // ignoring case.
-                var gozintoGraphNodePlus = this.gozintoGraph.GozintoGraphNodePlusList.Where(n => (n.Node.Liquid.LiquidID.ToUpperInvariant() == (tube as Tube).TubeId.ToUpperInvariant())).FirstOrDefault();
+                var gozintoGraphNodePlus = this.gozintoGraph.GozintoGraphNodePlusList.Where(n => (n.Node.Liquid.LiquidID.ToUpperInvariant() == tube.TubeId.ToUpperInvariant())).FirstOrDefault();
                 if (gozintoGraphNodePlus != null)
                 {
                     gozintoGraphNodePlus.IsAssigned = true;
@@ -295,7 +295,7 @@ namespace DraviTec.CoreEngine.RunPlanning
 
                     var positionPlus = new PositionPlus();
                     positionPlus.AdapterId = adapter.AdapterId;
-                    positionPlus.TubeId = (tube as Tube).TubeId;
+                    positionPlus.TubeId = tube.TubeId;
                     positionPlus.LiquidID = gozintoGraphNodePlus.Node.Liquid.LiquidID;
                     positionPlus.SocketName = socket.SocketName;
                     positionPlus.PositionLabel = tube.Position.Label;
@@ -305,7 +305,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                     tube.Liquid.Volume = gozintoGraphNodePlus.Node.Liquid.Volume;
                     if (socket.SocketType == SocketType.Level1Socket || socket.SocketType == SocketType.Level2Socket)
                     {
-                        var deadVolume = this.inventoryManagement.GetDeadVolume(new WellIdentifier { TubeId = (tube as Tube).TubeId });
+                        var deadVolume = this.inventoryManagement.GetDeadVolume(new WellIdentifier { TubeId = tube.TubeId });
                         // The edges are updated with the dead volume before it is added to the
                         // tube, so they see the planned volume without it.
                         this.UpdateDeltaVolumeOnGozintoGrpahEdges(tube.Liquid, deadVolume);

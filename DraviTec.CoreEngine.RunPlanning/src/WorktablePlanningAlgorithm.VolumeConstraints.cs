@@ -178,10 +178,10 @@ namespace DraviTec.CoreEngine.RunPlanning
             {
                 // Only one of plate or adapter is used below, and a plate is checked first if both
                 // casts succeed.
-                Plate plate = (socket as WorktableSocket).SocketContent as Plate;
-                Adapter adapter = (socket as WorktableSocket).SocketContent as Adapter;
+                Plate plate = socket.SocketContent as Plate;
+                Adapter adapter = socket.SocketContent as Adapter;
 
-                Accessory accessory = (socket as WorktableSocket).SocketContent as Accessory;
+                Accessory accessory = socket.SocketContent as Accessory;
                 // An accessory sits between the socket and its labware, so its own content
                 // replaces whatever was read from the socket directly.
                 if (accessory != null)

@@ -265,7 +265,7 @@ namespace DraviTec.CoreEngine.RobotControl
         /// <remarks>this moves up the carriage slightly more, to break off the plate seals</remarks>
         public void BreakCarriageSeal()
         {
-            double moveUp = FirmwareVersionPrimary;
+            double moveUp = CarriageSealBreakLift;
             this.MoveOnAxis(Axis.VerticalCarriageLeft, -moveUp, RobotState.SlaveAxisParameters[Axis.VerticalCarriageLeft].MovePower);
         }
 

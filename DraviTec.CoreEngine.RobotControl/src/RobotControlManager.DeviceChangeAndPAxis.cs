@@ -272,7 +272,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 }
 
                 // In this band the speed factor stays 1, and the step period is scaled down from
-                // the step count through GlobalAxisMapFeatureId.
+                // the step count through StepPeriodDivisor.
                 if (minStepPeriod >= 519 && minStepPeriod < 5181)
                 {
                     // 1mm/s = 1040 steps/s
@@ -285,7 +285,7 @@ namespace DraviTec.CoreEngine.RobotControl
                     speedFactor = 1;
 
                     // NOTE: changed to shift step periods to smooth accerleration transitions
-                    tmpStepPeriod = Convert.ToInt32((minStepPeriod - 80) / GlobalAxisMapFeatureId);
+                    tmpStepPeriod = Convert.ToInt32((minStepPeriod - 80) / StepPeriodDivisor);
                 }
 
                 // In this band the speed factor is 10. For example, a step count of 108 gives a
@@ -306,7 +306,7 @@ namespace DraviTec.CoreEngine.RobotControl
 
                 // In this band the step count is first multiplied by the speed factor of 250, then
                 // shifted and scaled like the 519 to 5181 band.
-                if (minStepPeriod >= DensityFactor && minStepPeriod < 20.73)
+                if (minStepPeriod >= MinimumStepsOrSyncSpeed && minStepPeriod < 20.73)
                 {
                     // 1mm/s = 1040 steps/s
                     // steps between (0.4..20.73) steps correspond to 2500mm/s to 50 mm/s
@@ -316,13 +316,13 @@ namespace DraviTec.CoreEngine.RobotControl
                     speedFactor = 250;
 
                     // NOTE: changed to shift step periods to smooth accerleration transitions
-                    tmpStepPeriod = Convert.ToInt32(((minStepPeriod * 250) - 80) / GlobalAxisMapFeatureId);
+                    tmpStepPeriod = Convert.ToInt32(((minStepPeriod * 250) - 80) / StepPeriodDivisor);
                 }
 
                 // and also set minStepPeriod to 1 - otherwise, slave won't move
-                if (minStepPeriod < DensityFactor)
+                if (minStepPeriod < MinimumStepsOrSyncSpeed)
                 {
-                    // Below DensityFactor the step period is forced to 1, the smallest value that
+                    // Below MinimumStepsOrSyncSpeed the step period is forced to 1, the smallest value that
                     // still moves the slave.
                     speedFactor = 250;
                     tmpStepPeriod = 1;
@@ -494,11 +494,11 @@ namespace DraviTec.CoreEngine.RobotControl
                 // The Z speed is set so that Z and P finish together: |dz| / |volume| * volume
                 // rate. For example, 10 mm for 100 at 20 per second gives 2 mm/s.
                 double syncSlaveSpeed = Math.Abs(relativeZMovement) / Math.Abs(volumeToMove.Value) * volumePerSecond.Value;
-                // Below DensityFactor the synchronized speed is not used. Z and P move one after
+                // Below MinimumStepsOrSyncSpeed the synchronized speed is not used. Z and P move one after
                 // the other instead.
-                if (syncSlaveSpeed >= DensityFactor)
+                if (syncSlaveSpeed >= MinimumStepsOrSyncSpeed)
                 {
-                    this.MonitoringManager.Log(RalsatraLogLevel.Debug, CoreEngineLogCategory.RobotControl, new RalsatraMessage(RobotControlMessages.RobotControl_MovePZ_yes, new object[] { syncSlaveSpeed, DensityFactor }));
+                    this.MonitoringManager.Log(RalsatraLogLevel.Debug, CoreEngineLogCategory.RobotControl, new RalsatraMessage(RobotControlMessages.RobotControl_MovePZ_yes, new object[] { syncSlaveSpeed, MinimumStepsOrSyncSpeed }));
 
                     // now, move pipette tip head to initial height
                     this.MoveAxisToPosition(Axis.ZAxis, zStartPosition, RobotState.SlaveAxisParameters[Axis.ZAxis].MovePower, true);
@@ -517,7 +517,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 }
                 else
                 {
-                    this.MonitoringManager.Log(RalsatraLogLevel.Debug, CoreEngineLogCategory.RobotControl, new RalsatraMessage(RobotControlMessages.RobotControl_MovePZ_no, new object[] { syncSlaveSpeed, DensityFactor }));
+                    this.MonitoringManager.Log(RalsatraLogLevel.Debug, CoreEngineLogCategory.RobotControl, new RalsatraMessage(RobotControlMessages.RobotControl_MovePZ_no, new object[] { syncSlaveSpeed, MinimumStepsOrSyncSpeed }));
                     // Here Z moves straight to the finish height and waits before P moves, so the
                     // two motions do not overlap.
                     this.MoveAxisToPosition(Axis.ZAxis, zFinishPosition, RobotState.SlaveAxisParameters[Axis.ZAxis].MovePower, true);

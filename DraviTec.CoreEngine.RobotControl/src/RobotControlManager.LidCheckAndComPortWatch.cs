@@ -445,9 +445,9 @@ namespace DraviTec.CoreEngine.RobotControl
 
                     //// Check worktable position
                     var worktablePositionX = this.GetPosition(Axis.XAxis, out isSuccessful);
-                    // X must sit exactly at worktable size minus HeightFactor; any other reading
+                    // X must sit exactly at worktable size minus RestPositionOffsetX; any other reading
                     // or a failed read forces full homing.
-                    if ((worktablePositionX != (RobotState.RobotConstants.WorkTableSize[Axis.XAxis] - HeightFactor)) || !isSuccessful)
+                    if ((worktablePositionX != (RobotState.RobotConstants.WorkTableSize[Axis.XAxis] - RestPositionOffsetX)) || !isSuccessful)
                     {
                         initializeAll = true;
                     }

@@ -181,10 +181,10 @@ namespace DraviTec.CoreEngine.RobotControl
         [TagAttribute("ServiceCall")]
         public void MoveToRestPosition(bool waitForCompletion)
         {
-            // The rest position is measured back from the far X end of the table by HeightFactor,
+            // The rest position is measured back from the far X end of the table by RestPositionOffsetX,
             // with Y at 0. waitForCompletion is not passed on, and the lowered-Z check is strict
             // because travel with Z down is not allowed.
-            double position = RobotState.RobotConstants.WorkTableSize[Axis.XAxis] - HeightFactor;
+            double position = RobotState.RobotConstants.WorkTableSize[Axis.XAxis] - RestPositionOffsetX;
             MoveToXYPosition(position, 0, false);
         }
 
@@ -247,7 +247,7 @@ namespace DraviTec.CoreEngine.RobotControl
                     // MaxXMovementWithZDown is shared robot state, so this widened limit must be
                     // undone in the finally block below; otherwise every later lowered-Z check
                     // would use it.
-                    RobotState.RobotConstants.MaxXMovementWithZDown = DefaultTemperature;
+                    RobotState.RobotConstants.MaxXMovementWithZDown = WetTipMaxXMovementWithZDown;
                 }
 
                 try

@@ -41,7 +41,7 @@ namespace DraviTec.CoreEngine.RobotControl
 
         private const int MaxTravelSteps = 5500;
 
-        private const double FirmwareVersionPrimary = 2.22;
+        private const double CarriageSealBreakLift = 2.22;
 
         private const double FirmwareVersionLegacy = 2.21;
 
@@ -51,7 +51,7 @@ namespace DraviTec.CoreEngine.RobotControl
 
         private const int MaxRetryCount = 100;
 
-        private const int SafeAxisLimit = 35;
+        private const int LastMotorAxis = 35;
 
         private const int DeviceMapFeatureId = 24;
 
@@ -89,7 +89,7 @@ namespace DraviTec.CoreEngine.RobotControl
 
         private const int ThirdCount = 1;
 
-        private const int GlobalAxisMapFeatureId = 20;
+        private const int StepPeriodDivisor = 20;
 
         private const int ApproachHeightA = 55;
 
@@ -113,11 +113,11 @@ namespace DraviTec.CoreEngine.RobotControl
 
         private const double VolumeFactor = 1.1;
 
-        private const double HeightFactor = 12.5;
+        private const double RestPositionOffsetX = 12.5;
 
-        private const double DensityFactor = 0.4;
+        private const double MinimumStepsOrSyncSpeed = 0.4;
 
-        private const double DefaultTemperature = 160d;
+        private const double WetTipMaxXMovementWithZDown = 160d;
 
         #endregion Constants
 
@@ -380,10 +380,10 @@ namespace DraviTec.CoreEngine.RobotControl
                 // it never reach RobotState.
                 foreach (var axis in RobotState.CurrentPositions.Keys)
                 {
-                    // Axes numbered up to SafeAxisLimit (35) are stored in motor steps and
+                    // Axes numbered up to LastMotorAxis (35) are stored in motor steps and
                     // converted to a distance through the inventory manager; axes above it are
                     // returned as stored, with no conversion.
-                    if ((int)axis <= SafeAxisLimit)
+                    if ((int)axis <= LastMotorAxis)
                     {
                         currentPositions.Add(axis, RobotState.InventoryManager.GetDistanceForSteps(RobotState.CurrentPositions[axis], axis));
                     }

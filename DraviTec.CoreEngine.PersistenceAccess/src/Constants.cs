@@ -9,7 +9,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess
         /// The method recorded on a plate height calibration that replaces the oldest of its ten
         /// stored records.
         /// </summary>
-        public const string dedf0be92f82bcea2294b42ed7145f89b = "Replaced";
+        public const string ReplacedMethod = "Replaced";
 
         /// <summary>
         /// Entries of the application configuration.

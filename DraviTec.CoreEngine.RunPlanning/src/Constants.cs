@@ -23,16 +23,16 @@ namespace DraviTec.CoreEngine.RunPlanning
         /// <summary>
         /// The dump of the gozintograph after its creation.
         /// </summary>
-        public const string LogTag0 = "GozintoGraph_Created.txt";
+        public const string GozintoGraphCreatedFile = "GozintoGraph_Created.txt";
 
         /// <summary>
         /// The dump of the gozintograph after the volume updates.
         /// </summary>
-        public const string LogTag1 = "GozintoGraph_VolumesUpdated.txt";
+        public const string GozintoGraphVolumesUpdatedFile = "GozintoGraph_VolumesUpdated.txt";
 
         /// <summary>
         /// The dump of the gozintograph of the chosen adapter combination.
         /// </summary>
-        public const string LogTag2 = "GozintoGraph_Planned.txt";
+        public const string GozintoGraphPlannedFile = "GozintoGraph_Planned.txt";
     }
 }

@@ -67,7 +67,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                     int previsTipCount = 1;
                     DraviTec.Common.ObjectModel.DataTypes.QGVolume previousSourceVolume = (DraviTec.Common.ObjectModel.DataTypes.QGVolume)(-1.0);
                     int previousVolumeConsumed = 0;
-                    TestGozintoGraph(gozintoGraph, Constants.LogTag0);
+                    TestGozintoGraph(gozintoGraph, Constants.GozintoGraphCreatedFile);
                     DraviTec.CoreEngine.Infrastructure.RobotState.ShowStatusMessageOnProgressBar(DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_UpdatingVolumes.Id, false);
                     // Extra volume is pushed onto the graph edges before source volumes are
                     // updated below, so the per-command source volumes already include it.
@@ -129,7 +129,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                     // need those volumes. This happens before the graph is serialized, so every
                     // combination starts with zeroed assay points.
                     UpdateAllAssayPointsVolumeToZero();
-                    TestGozintoGraph(gozintoGraph, Constants.LogTag1);
+                    TestGozintoGraph(gozintoGraph, Constants.GozintoGraphVolumesUpdatedFile);
 
                     // The graph is serialized once, after all volume updates and checks, and
                     // deserialized afresh for every combination. Each combination therefore starts
@@ -293,7 +293,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                     DraviTec.CoreEngine.Infrastructure.RobotState.ShowStatusMessageOnProgressBar(DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_CheckingCalibrationStatus.Id, false);
                     UpdateCalibrationStatus();
 
-                    TestGozintoGraph(gozintoGraph, Constants.LogTag2);
+                    TestGozintoGraph(gozintoGraph, Constants.GozintoGraphPlannedFile);
                     monitoringManager.Log(
                         Ralsatra.ApplicationFramework.Foundation.Logging.RalsatraLogLevel.Informational,
                         DraviTec.Common.ObjectModel.DataModel.Monitoring.CoreEngineLogCategory.UserInfo,

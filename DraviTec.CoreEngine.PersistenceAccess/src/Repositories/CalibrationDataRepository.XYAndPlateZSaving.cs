@@ -155,7 +155,7 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
                 plateZCalibrationFinal.UserId = plateZCalibration.UserId;
                 // A reused record always gets this Method value, whatever the incoming record
                 // holds. Records saved as new keep their own Method.
-                plateZCalibrationFinal.Method = Constants.dedf0be92f82bcea2294b42ed7145f89b;
+                plateZCalibrationFinal.Method = Constants.ReplacedMethod;
                 // A null Adapter or Accessory on the incoming record keeps the value already
                 // stored on the reused record.
                 if (plateZCalibration.Adapter != null)

@@ -76,9 +76,9 @@ namespace DraviTec.CoreEngine.RobotControl
                     this.MonitoringManager.Log(
                     RalsatraLogLevel.Diagnostic,
                     CoreEngineLogCategory.CoreEngine,
-                    new RalsatraMessage(RobotControl.Resources.LogMessages.MessageKeys.VacuumRelease_AdditionalReleasePause, RobotState.RobotConstants.Vacuum.AdditionalReleasePause * 1000));
+                    new RalsatraMessage(RobotControl.Resources.LogMessages.MessageKeys.VacuumRelease_AdditionalReleasePause, RobotState.RobotConstants.Vacuum.AdditionalReleasePause * SystemConstants.MillisecondsInSecond));
                     // The constant is in seconds. For example, 2 becomes 2000 ms.
-                    Thread.Sleep(RobotState.RobotConstants.Vacuum.AdditionalReleasePause * 1000);
+                    Thread.Sleep(RobotState.RobotConstants.Vacuum.AdditionalReleasePause * SystemConstants.MillisecondsInSecond);
                     double valvePressure, pumpPressure, iPumpRaw = 0;
                     bool cartonConnected, lidOpen, isDoorInterlockClosed;
                     bool shortValvePressureReached = false;

@@ -153,7 +153,7 @@ namespace DraviTec.CoreEngine.RobotControl
 				// This is a second, fixed ceiling of TimeoutMinutes minutes, on top of the
 				// caller's timeout. For example, 5 minutes is 300000 ms. Leaving the loop here
 				// returns the last vacuumReached, which is true.
-				if (!((System.DateTime.Now - startTime).TotalMilliseconds < DraviTec.CoreEngine.Infrastructure.RobotState.RobotConstants.Vacuum.TimeoutMinutes * 60 * 1000))
+				if (!((System.DateTime.Now - startTime).TotalMilliseconds < DraviTec.CoreEngine.Infrastructure.RobotState.RobotConstants.Vacuum.TimeoutMinutes * SystemConstants.SecondsInMinute * SystemConstants.MillisecondsInSecond))
 				{
 					break;
 				}

@@ -446,7 +446,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 limit = RobotState.SlaveAxisParameters[axis].Limit;
             }
 
-            cmdData[0] = 0x17;
+            cmdData[0] = SetInertiaTimeCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             cmdData[2] = Convert.ToByte(inertiaTime);
             cmdData[3] = Convert.ToByte(speedFactor);
@@ -550,7 +550,7 @@ namespace DraviTec.CoreEngine.RobotControl
             }
 
             // 8 = Set stepping motor parameters.
-            cmdData[0] = 0x08;
+            cmdData[0] = SendParametersCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             cmdData[2] = Convert.ToByte(minStepPeriod);
             cmdData[3] = Convert.ToByte(maxStepPeriod);
@@ -788,7 +788,7 @@ namespace DraviTec.CoreEngine.RobotControl
 
             byte[] cmdData = new byte[4];
 
-            cmdData[0] = 0x07;
+            cmdData[0] = EnableAxisCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             if (choice == EnableChoice.Enable)
             {
@@ -1028,7 +1028,7 @@ namespace DraviTec.CoreEngine.RobotControl
             // maxZ is sent as its low 16 bits with the travel direction applied.
             maxZ = maxZ * RobotState.SlaveAxisParameters[Axis.Z].TravelDirection;
 
-            cmdData[0] = 0x0d;
+            cmdData[0] = MoveUntilLiquidDetectedCommand;
             cmdData[1] = Convert.ToByte(power);
             cmdData[2] = Convert.ToByte(((maxZ & 0xff00) / 0x100) & 0xff);
             cmdData[3] = Convert.ToByte((maxZ & 0xff));
@@ -1049,7 +1049,7 @@ namespace DraviTec.CoreEngine.RobotControl
         public void GoPinchPosition(Axis axis, PinchValvePosition pinchPosition)
         {
             byte[] cmdData = new byte[3];
-            cmdData[0] = 0x19;
+            cmdData[0] = PinchValvePositionCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             cmdData[2] = Convert.ToByte(pinchPosition, CultureInfo.InvariantCulture);
             this.SendPacket(cmdData);
@@ -1190,7 +1190,7 @@ namespace DraviTec.CoreEngine.RobotControl
             maxSteps = -maxSteps * RobotState.SlaveAxisParameters[axis].TravelDirection;
 
             // note: maxSteps will be complement of two
-            cmdData[0] = 0x16;
+            cmdData[0] = GetHomeDistanceCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             cmdData[2] = Convert.ToByte(power);
             cmdData[3] = Convert.ToByte(((maxSteps & 0xff00) / 0x100) & 0xff);
@@ -1240,7 +1240,7 @@ namespace DraviTec.CoreEngine.RobotControl
             power = Convert.ToByte((power * 255) / 100);
             // Same inversion as GetHomeDistance, but with no extra Pipette steps.
             maxSteps = -maxSteps * RobotState.SlaveAxisParameters[axis].TravelDirection;
-            cmdData[0] = 0x0e;
+            cmdData[0] = CopyHomeDistanceCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             cmdData[2] = Convert.ToByte(power);
             cmdData[3] = Convert.ToByte(((maxSteps & 0xff00) / 0x100) & 0xff);
@@ -1260,7 +1260,7 @@ namespace DraviTec.CoreEngine.RobotControl
             byte[] cmdData = new byte[3];
             byte data = 0;
 
-            cmdData[0] = 0x29;
+            cmdData[0] = GetAccessoryEepromByteCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             cmdData[2] = address;
 
@@ -1380,7 +1380,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 statusByte = Convert.ToByte(statusByte | 0x02);
             }
 
-            cmdData[0] = 0x07;
+            cmdData[0] = EnableAxisCommand;
             cmdData[1] = Convert.ToByte(axis, CultureInfo.InvariantCulture);
             cmdData[2] = Convert.ToByte(statusByte);
             // Only the low byte of the scaled pressure is sent; byte 4 stays 0.

@@ -3,7 +3,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Resources
     using Ralsatra.ApplicationFramework.Internationalization;
 
     /// <summary>
-    /// The backing fields the MessageKeys getters of Labels.8 and Labels.9 return: one key each, named as its getter.
+    /// The backing fields the MessageKeys getters of Labels.KeyGettersConfigurationToMaintenance and Labels.KeyGettersMaintenanceToService return: one key each, named as its getter.
     /// </summary>
     public partial class Labels
     {

@@ -28,28 +28,21 @@ namespace ConfigurationInstaller
       {
         InstrumentImage instrumentImage = pLEplate.InstrumentImage;
         Category plCategory = pLEplate.Category;
-        IList<PlateLayout> pLeplateLayoutList = this.pLEPlateLayoutList;
-        Func<PlateLayout, bool> layoutIdPredicate = (Func<PlateLayout, bool>) (plateLayout => plateLayout.Id == pLEplate.PlateLayout.Id);
-        PlateLayout plPlateLayout = Enumerable.FirstOrDefault<PlateLayout>(Enumerable.Where<PlateLayout>((IEnumerable<PlateLayout>) pLeplateLayoutList, layoutIdPredicate));
+        Func<PlateLayout, bool> layoutIdPredicate = plateLayout => plateLayout.Id == pLEplate.PlateLayout.Id;
+        PlateLayout plPlateLayout = Enumerable.FirstOrDefault<PlateLayout>(Enumerable.Where<PlateLayout>(this.pLEPlateLayoutList, layoutIdPredicate));
         Manufacturer manufacturer = pLEplate.Manufacturer;
-        LiquidContainerSpec liquidContainerSpec = pLEplate.LiquidContainerSpec;
-        Shape shape = pLEplate.Shape;
         // Layouts are matched by Name plus GenericLabellingDescription, not by Id, because Ids in
         // the incoming data and the installed database are independent. If plPlateLayout was not
-        // found by Id at line 32, it is null here and the catch reports the failure.
+        // found by Id above, it is null here and the catch reports the failure.
         if (lLplate.PlateLayout.Name != plPlateLayout.Name || lLplate.PlateLayout.GenericLabellingDescription != plPlateLayout.GenericLabellingDescription)
         {
-          IList<PlateLayout> lLplateLayoutList = this.lLPlateLayoutList;
-          Func<PlateLayout, bool> predicate2 = (Func<PlateLayout, bool>) (layout => layout.Name == plPlateLayout.Name && layout.GenericLabellingDescription == plPlateLayout.GenericLabellingDescription);
+          Func<PlateLayout, bool> predicate2 = layout => layout.Name == plPlateLayout.Name && layout.GenericLabellingDescription == plPlateLayout.GenericLabellingDescription;
           // An installed layout with the same name and description is reused, so no duplicate
           // layout is created.
-          if (Enumerable.Any<PlateLayout>(Enumerable.Where<PlateLayout>((IEnumerable<PlateLayout>) lLplateLayoutList, predicate2)))
+          if (Enumerable.Any<PlateLayout>(Enumerable.Where<PlateLayout>(this.lLPlateLayoutList, predicate2)))
           {
-            Plate lLPlate = lLplate;
-            IList<PlateLayout> layoutList = this.lLPlateLayoutList;
-            Func<PlateLayout, bool> predicate3 = (Func<PlateLayout, bool>) (layout => layout.Name == plPlateLayout.Name && layout.GenericLabellingDescription == plPlateLayout.GenericLabellingDescription);
-            PlateLayout matchingLayout = Enumerable.FirstOrDefault<PlateLayout>(Enumerable.Where<PlateLayout>((IEnumerable<PlateLayout>) layoutList, predicate3));
-            lLPlate.PlateLayout = matchingLayout;
+            Func<PlateLayout, bool> predicate3 = layout => layout.Name == plPlateLayout.Name && layout.GenericLabellingDescription == plPlateLayout.GenericLabellingDescription;
+            lLplate.PlateLayout = Enumerable.FirstOrDefault<PlateLayout>(Enumerable.Where<PlateLayout>(this.lLPlateLayoutList, predicate3));
           }
           else
           {
@@ -58,15 +51,13 @@ namespace ConfigurationInstaller
             // new layout.
             lLplate.PlateLayout = plPlateLayout;
             lLplate.PlateLayout.Id = this.AddNewPlateLayout(plPlateLayout);
-            IList<PlatePosition> pLeplatePositionList = this.pLEPlatePositionList;
-            Func<PlatePosition, bool> positionPredicate = (Func<PlatePosition, bool>) (platePosition => platePosition.PlateLayout.Name == plPlateLayout.Name);
-            List<PlatePosition> layoutPositions = Enumerable.ToList<PlatePosition>(Enumerable.Where<PlatePosition>((IEnumerable<PlatePosition>) pLeplatePositionList, positionPredicate));
-            IList<PlatePosition> platePositionList1 = this.pLEPlatePositionList;
+            Func<PlatePosition, bool> positionPredicate = platePosition => platePosition.PlateLayout.Name == plPlateLayout.Name;
+            List<PlatePosition> layoutPositions = Enumerable.ToList<PlatePosition>(Enumerable.Where<PlatePosition>(this.pLEPlatePositionList, positionPredicate));
             // lLplate.PlateLayout now refers to plPlateLayout, so this condition matches the same
             // positions as layoutPositions. Positions are copied only when the incoming data has
             // some for this layout name.
-            Func<PlatePosition, bool> predicate3 = (Func<PlatePosition, bool>) (pltpos => pltpos.PlateLayout.Name == lLplate.PlateLayout.Name);
-            if (Enumerable.Any<PlatePosition>(Enumerable.Where<PlatePosition>((IEnumerable<PlatePosition>) platePositionList1, predicate3)))
+            Func<PlatePosition, bool> predicate3 = pltpos => pltpos.PlateLayout.Name == lLplate.PlateLayout.Name;
+            if (Enumerable.Any<PlatePosition>(Enumerable.Where<PlatePosition>(this.pLEPlatePositionList, predicate3)))
             {
               foreach (PlatePosition platePosition in layoutPositions)
               {
@@ -81,36 +72,33 @@ namespace ConfigurationInstaller
               IList<PlatePosition> nestedPositionPlaneList = container.Resolve<IPlateRepositoryProxy>().FillLLPlatePositionList();
               // The calibration position is matched by position name and layout name. If nothing
               // matches, calibrationPosition is null and the next line throws into the catch.
-              Func<PlatePosition, bool> calibrationPredicate = (Func<PlatePosition, bool>) (pos => pos.Name == xyCalibrationPositionId.Name && pos.PlateLayout.Name == xyCalibrationPositionId.PlateLayout.Name);
-              PlatePosition calibrationPosition = Enumerable.FirstOrDefault<PlatePosition>(Enumerable.Where<PlatePosition>((IEnumerable<PlatePosition>) nestedPositionPlaneList, calibrationPredicate));
-              int id = calibrationPosition.Id;
-              lLplate.XYCalibrationPositionId.Id = id;
+              Func<PlatePosition, bool> calibrationPredicate = pos => pos.Name == xyCalibrationPositionId.Name && pos.PlateLayout.Name == xyCalibrationPositionId.PlateLayout.Name;
+              PlatePosition calibrationPosition = Enumerable.FirstOrDefault<PlatePosition>(Enumerable.Where<PlatePosition>(nestedPositionPlaneList, calibrationPredicate));
+              lLplate.XYCalibrationPositionId.Id = calibrationPosition.Id;
             }
           }
         }
-        List<SocketPlateMapping> pLeSocketMappings = Enumerable.ToList<SocketPlateMapping>((IEnumerable<SocketPlateMapping>) this.pLESockectPlateMapping);
-        Func<SocketPlateMapping, bool> socketPredicate = (Func<SocketPlateMapping, bool>) (map => map.Plate.PlateId == lLplate.PlateId);
+        List<SocketPlateMapping> pLeSocketMappings = Enumerable.ToList<SocketPlateMapping>(this.pLESockectPlateMapping);
+        Func<SocketPlateMapping, bool> socketPredicate = map => map.Plate.PlateId == lLplate.PlateId;
         // Socket links are replaced only when the incoming data has at least one link for this
         // plate. Otherwise the installed links are left as they are.
-        if (Enumerable.Any<SocketPlateMapping>(Enumerable.Where<SocketPlateMapping>((IEnumerable<SocketPlateMapping>) pLeSocketMappings, socketPredicate)))
+        if (Enumerable.Any<SocketPlateMapping>(Enumerable.Where<SocketPlateMapping>(pLeSocketMappings, socketPredicate)))
         {
-          IList<SocketPlateMapping> socketPlateMappingList = this.lLSockectPlateMapping;
-          Func<SocketPlateMapping, bool> existingSocketPredicate = (Func<SocketPlateMapping, bool>) (map => map.Plate.PlateId == lLplate.PlateId);
-          List<SocketPlateMapping> existingSocketMappings = Enumerable.ToList<SocketPlateMapping>(Enumerable.Where<SocketPlateMapping>((IEnumerable<SocketPlateMapping>) socketPlateMappingList, existingSocketPredicate));
+          Func<SocketPlateMapping, bool> existingSocketPredicate = map => map.Plate.PlateId == lLplate.PlateId;
+          List<SocketPlateMapping> existingSocketMappings = Enumerable.ToList<SocketPlateMapping>(Enumerable.Where<SocketPlateMapping>(this.lLSockectPlateMapping, existingSocketPredicate));
           // All installed links for the plate are removed before the incoming ones are added, so a
           // repeated import does not duplicate them.
           foreach (SocketPlateMapping socketPlateMapping in existingSocketMappings)
             container.Resolve<IPlateRepositoryProxy>().RemoveSocketPlateMapping(socketPlateMapping);
-          List<SocketPlateMapping> newSocketMappings = Enumerable.ToList<SocketPlateMapping>((IEnumerable<SocketPlateMapping>) this.pLESockectPlateMapping);
-          Func<SocketPlateMapping, bool> newSocketPredicate = (Func<SocketPlateMapping, bool>) (map => map.Plate.PlateId == lLplate.PlateId);
-          foreach (SocketPlateMapping socketPlateMapping in Enumerable.Where<SocketPlateMapping>((IEnumerable<SocketPlateMapping>) newSocketMappings, newSocketPredicate))
+          List<SocketPlateMapping> newSocketMappings = Enumerable.ToList<SocketPlateMapping>(this.pLESockectPlateMapping);
+          Func<SocketPlateMapping, bool> newSocketPredicate = map => map.Plate.PlateId == lLplate.PlateId;
+          foreach (SocketPlateMapping socketPlateMapping in Enumerable.Where<SocketPlateMapping>(newSocketMappings, newSocketPredicate))
           {
             SocketPlateMapping temp = new SocketPlateMapping();
-            IList<Socket> lLsocketList = this.lLSocketList;
             // Sockets are matched by name and instrument Id. If no socket matches, the mapping is
             // saved with a null Socket.
-            Func<Socket, bool> predicate = (Func<Socket, bool>) (socket => socket.Name == socketPlateMapping.Socket.Name && socket.Instrument.Id == socketPlateMapping.Socket.Instrument.Id);
-            temp.Socket = Enumerable.FirstOrDefault<Socket>(Enumerable.Where<Socket>((IEnumerable<Socket>) lLsocketList, predicate));
+            Func<Socket, bool> predicate = socket => socket.Name == socketPlateMapping.Socket.Name && socket.Instrument.Id == socketPlateMapping.Socket.Instrument.Id;
+            temp.Socket = Enumerable.FirstOrDefault<Socket>(Enumerable.Where<Socket>(this.lLSocketList, predicate));
             temp.Plate = lLplate;
             container.Resolve<IPlateRepositoryProxy>().SaveSocketPlateMapping(temp);
           }
@@ -133,15 +121,11 @@ namespace ConfigurationInstaller
         // is kept unchanged.
         if (lLplate.Category.Name != plCategory.Name)
         {
-          IList<Category> categoriesList = this.lLCategoriesList;
-          Func<Category, bool> predicate1 = (Func<Category, bool>) (cat => cat.Name == plCategory.Name);
-          if (Enumerable.Any<Category>(Enumerable.Where<Category>((IEnumerable<Category>) categoriesList, predicate1)))
+          Func<Category, bool> predicate1 = cat => cat.Name == plCategory.Name;
+          if (Enumerable.Any<Category>(Enumerable.Where<Category>(this.lLCategoriesList, predicate1)))
           {
-            Plate lLPlate = lLplate;
-            IList<Category> plCategoryList = this.lLCategoriesList;
-            Func<Category, bool> predicate2 = (Func<Category, bool>) (cat => cat.Name == plCategory.Name);
-            Category category = Enumerable.FirstOrDefault<Category>(Enumerable.Where<Category>((IEnumerable<Category>) plCategoryList, predicate2));
-            lLPlate.Category = category;
+            Func<Category, bool> predicate2 = cat => cat.Name == plCategory.Name;
+            lLplate.Category = Enumerable.FirstOrDefault<Category>(Enumerable.Where<Category>(this.lLCategoriesList, predicate2));
           }
           else
           {
@@ -156,28 +140,25 @@ namespace ConfigurationInstaller
         // SaveOrUpdate.
         this.UpdateLiquidSpecAndVolumeProfileBaseForPlate(lLplate, pLEplate);
         ((IRepositoryWithTypedId<Plate, int>) container.Resolve<IPlateRepositoryProxy>()).SaveOrUpdate(lLplate);
-        IList<AccessoryPlateMapping> accessoryPlateMappingList1 = this.pLEAccessoryPlateMapping;
-        Func<AccessoryPlateMapping, bool> predicate4 = (Func<AccessoryPlateMapping, bool>) (map => map.Plate.PlateId == pLEplate.PlateId);
+        Func<AccessoryPlateMapping, bool> predicate4 = map => map.Plate.PlateId == pLEplate.PlateId;
         // When there are no incoming accessory links, the method returns after the plate save and
         // the installed accessory links stay untouched.
-        if (!Enumerable.Any<AccessoryPlateMapping>(Enumerable.Where<AccessoryPlateMapping>((IEnumerable<AccessoryPlateMapping>) accessoryPlateMappingList1, predicate4)))
+        if (!Enumerable.Any<AccessoryPlateMapping>(Enumerable.Where<AccessoryPlateMapping>(this.pLEAccessoryPlateMapping, predicate4)))
           return;
-        IList<AccessoryPlateMapping> pLeaccessoryPlateMapping = this.lLAccessoryPlateMapping;
         // Installed accessory links are matched by the plate's database Id, while incoming links
         // are matched by PlateId.
-        Func<AccessoryPlateMapping, bool> predicate5 = (Func<AccessoryPlateMapping, bool>) (map => map.Plate.Id == lLplate.Id);
-        List<AccessoryPlateMapping> existingAccessoryMappings = Enumerable.ToList<AccessoryPlateMapping>(Enumerable.Where<AccessoryPlateMapping>((IEnumerable<AccessoryPlateMapping>) pLeaccessoryPlateMapping, predicate5));
+        Func<AccessoryPlateMapping, bool> predicate5 = map => map.Plate.Id == lLplate.Id;
+        List<AccessoryPlateMapping> existingAccessoryMappings = Enumerable.ToList<AccessoryPlateMapping>(Enumerable.Where<AccessoryPlateMapping>(this.lLAccessoryPlateMapping, predicate5));
         foreach (AccessoryPlateMapping accessoryPlateMapping in existingAccessoryMappings)
           container.Resolve<IPlateRepositoryProxy>().RemoveAccessoryPlateMapping(accessoryPlateMapping);
-        List<AccessoryPlateMapping> newAccessoryMappings = Enumerable.ToList<AccessoryPlateMapping>((IEnumerable<AccessoryPlateMapping>) this.pLEAccessoryPlateMapping);
-        Func<AccessoryPlateMapping, bool> predicate6 = (Func<AccessoryPlateMapping, bool>) (ap => ap.Plate.PlateId == pLEplate.PlateId);
-        foreach (AccessoryPlateMapping pLeAccessory in Enumerable.Where<AccessoryPlateMapping>((IEnumerable<AccessoryPlateMapping>) newAccessoryMappings, predicate6))
+        List<AccessoryPlateMapping> newAccessoryMappings = Enumerable.ToList<AccessoryPlateMapping>(this.pLEAccessoryPlateMapping);
+        Func<AccessoryPlateMapping, bool> predicate6 = ap => ap.Plate.PlateId == pLEplate.PlateId;
+        foreach (AccessoryPlateMapping pLeAccessory in Enumerable.Where<AccessoryPlateMapping>(newAccessoryMappings, predicate6))
         {
-          IList<Accessory> accessoryList = this.lLAccessoryList;
-          Func<Accessory, bool> predicate1 = (Func<Accessory, bool>) (acc => string.Equals(acc.AccessoryId, pLeAccessory.Accessory.AccessoryId));
+          Func<Accessory, bool> predicate1 = acc => string.Equals(acc.AccessoryId, pLeAccessory.Accessory.AccessoryId);
           // Accessories are keyed by AccessoryId. An accessory not yet installed is added first,
           // and the link then refers to the incoming accessory object.
-          if (Enumerable.Count<Accessory>(Enumerable.Where<Accessory>((IEnumerable<Accessory>) accessoryList, predicate1)) < 1)
+          if (Enumerable.Count<Accessory>(Enumerable.Where<Accessory>(this.lLAccessoryList, predicate1)) < 1)
           {
             // The Id returned for the new accessory is written to the incoming mapping, not to the
             // accessory.
@@ -190,11 +171,8 @@ namespace ConfigurationInstaller
           else
           {
             AccessoryPlateMapping newMapping = new AccessoryPlateMapping();
-            AccessoryPlateMapping mappingToFill = newMapping;
-            IList<Accessory> accessoryList1 = this.lLAccessoryList;
-            Func<Accessory, bool> predicate2 = (Func<Accessory, bool>) (acc => acc.AccessoryId == pLeAccessory.Accessory.AccessoryId);
-            Accessory accessory = Enumerable.FirstOrDefault<Accessory>(Enumerable.Where<Accessory>((IEnumerable<Accessory>) accessoryList1, predicate2));
-            mappingToFill.Accessory = accessory;
+            Func<Accessory, bool> predicate2 = acc => acc.AccessoryId == pLeAccessory.Accessory.AccessoryId;
+            newMapping.Accessory = Enumerable.FirstOrDefault<Accessory>(Enumerable.Where<Accessory>(this.lLAccessoryList, predicate2));
             newMapping.Plate = lLplate;
             container.Resolve<IPlateRepositoryProxy>().SaveAccessoryPlateMapping(newMapping);
           }
@@ -204,7 +182,7 @@ namespace ConfigurationInstaller
       {
         RalsatraMessage message = new RalsatraMessage(ErrorMessages.MessageKeys.Plate_Update_Error, new object[1]
         {
-          (object) pLEplate.PlateId
+          pLEplate.PlateId
         });
         this.ShowErrorDialog(message, null);
         // The error dialog is shown before the exception is thrown, so the caller only has to stop

@@ -352,11 +352,11 @@ namespace ConfigurationInstaller.RepositoryProxy
             ((System.Data.Common.DbConnection)sqlCeConnection).Open();
             var sqlCeCommand = new SqlCeCommand(plateQuery, sqlCeConnection);
             // A null text property is stored as an empty string rather than a database null.
-            sqlCeCommand.Parameters.AddWithValue("@plateId", (object)plate.PlateId ?? string.Empty);
-            sqlCeCommand.Parameters.AddWithValue("@name", (object)plate.Name ?? string.Empty);
-            sqlCeCommand.Parameters.AddWithValue("@partNo", (object)plate.PartNo ?? string.Empty);
-            sqlCeCommand.Parameters.AddWithValue("@materialNumber", (object)plate.RalsatraMaterialNumber ?? string.Empty);
-            sqlCeCommand.Parameters.AddWithValue("@description", (object)plate.Description ?? string.Empty);
+            sqlCeCommand.Parameters.AddWithValue("@plateId", plate.PlateId ?? string.Empty);
+            sqlCeCommand.Parameters.AddWithValue("@name", plate.Name ?? string.Empty);
+            sqlCeCommand.Parameters.AddWithValue("@partNo", plate.PartNo ?? string.Empty);
+            sqlCeCommand.Parameters.AddWithValue("@materialNumber", plate.RalsatraMaterialNumber ?? string.Empty);
+            sqlCeCommand.Parameters.AddWithValue("@description", plate.Description ?? string.Empty);
             ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
             ((System.Data.Common.DbConnection)sqlCeConnection).Close();
 
@@ -375,8 +375,8 @@ namespace ConfigurationInstaller.RepositoryProxy
 
             ((System.Data.Common.DbConnection)sqlCeConnection).Open();
             var sqlCeCommand = new SqlCeCommand("insert into PlateLayout values(" + plPlateLayout.Id.ToString(CultureInfo.InvariantCulture) + ",@name,@genericLabellingDescription)", sqlCeConnection);
-            sqlCeCommand.Parameters.AddWithValue("@name", (object)plPlateLayout.Name ?? string.Empty);
-            sqlCeCommand.Parameters.AddWithValue("@genericLabellingDescription", (object)plPlateLayout.GenericLabellingDescription ?? string.Empty);
+            sqlCeCommand.Parameters.AddWithValue("@name", plPlateLayout.Name ?? string.Empty);
+            sqlCeCommand.Parameters.AddWithValue("@genericLabellingDescription", plPlateLayout.GenericLabellingDescription ?? string.Empty);
             ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
             ((System.Data.Common.DbConnection)sqlCeConnection).Close();
 

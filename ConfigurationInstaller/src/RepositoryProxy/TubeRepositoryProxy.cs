@@ -337,11 +337,11 @@ namespace ConfigurationInstaller.RepositoryProxy
             SqlCeCommand cmd = new SqlCeCommand("insert into Tube values(" + tube.Id + ",@TubeId,@Name,@PartNo,@RalsatraMaterialNumber,'" + tube.IsTrough + "',@Description," + tube.LiquidContainerSpec.Id + "," + tube.Manufacturer.Id + "," + tube.InstrumentImage.Id + "," + tube.PositionSpan + ")", cn);
             // A null string is stored as an empty string, so these columns never receive NULL from
             // this path.
-            cmd.Parameters.AddWithValue("@TubeId", (object)tube.TubeId ?? string.Empty);
-            cmd.Parameters.AddWithValue("@Name", (object)tube.Name ?? string.Empty);
-            cmd.Parameters.AddWithValue("@PartNo", (object)tube.PartNo ?? string.Empty);
-            cmd.Parameters.AddWithValue("@RalsatraMaterialNumber", (object)tube.RalsatraMaterialNumber ?? string.Empty);
-            cmd.Parameters.AddWithValue("@Description", (object)tube.Description ?? string.Empty);
+            cmd.Parameters.AddWithValue("@TubeId", tube.TubeId ?? string.Empty);
+            cmd.Parameters.AddWithValue("@Name", tube.Name ?? string.Empty);
+            cmd.Parameters.AddWithValue("@PartNo", tube.PartNo ?? string.Empty);
+            cmd.Parameters.AddWithValue("@RalsatraMaterialNumber", tube.RalsatraMaterialNumber ?? string.Empty);
+            cmd.Parameters.AddWithValue("@Description", tube.Description ?? string.Empty);
             cmd.ExecuteNonQuery();
             cn.Close();
         }
@@ -415,7 +415,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             // Manufacturers therefore have to be saved before tubes, and a duplicate Id fails the
             // insert.
             SqlCeCommand cmd = new SqlCeCommand("insert into Manufacturer values(" + manufacturer.Id + ",@Name)", cn);
-            cmd.Parameters.AddWithValue("@Name", (object)manufacturer.Name ?? string.Empty);
+            cmd.Parameters.AddWithValue("@Name", manufacturer.Name ?? string.Empty);
             cmd.ExecuteNonQuery();
             cn.Close();
         }
@@ -488,7 +488,7 @@ namespace ConfigurationInstaller.RepositoryProxy
 
             // Shapes must exist before container specs, because each spec row stores Shape.Id.
             SqlCeCommand cmd = new SqlCeCommand("insert into Shape values(" + shape.Id + ",@Name)", cn);
-            cmd.Parameters.AddWithValue("@Name", (object)shape.Name ?? string.Empty);
+            cmd.Parameters.AddWithValue("@Name", shape.Name ?? string.Empty);
             cmd.ExecuteNonQuery();
             cn.Close();
         }

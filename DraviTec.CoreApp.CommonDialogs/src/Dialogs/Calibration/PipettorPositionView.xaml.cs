@@ -50,9 +50,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration
       // SetResourceReference resolves the key like a dynamic resource, so the style follows later
       // resource changes.
       if (!this.LocalViewModel.PerformCalibrationChanged)
-        this.btnPerformCalibration.SetResourceReference(FrameworkElement.StyleProperty, (object) DefaultPerformCalibrationStyleKey);
+        this.btnPerformCalibration.SetResourceReference(FrameworkElement.StyleProperty, DefaultPerformCalibrationStyleKey);
       else
-        this.btnPerformCalibration.SetResourceReference(FrameworkElement.StyleProperty, (object) ChangedPerformCalibrationStyleKey);
+        this.btnPerformCalibration.SetResourceReference(FrameworkElement.StyleProperty, ChangedPerformCalibrationStyleKey);
     }
   }
 }

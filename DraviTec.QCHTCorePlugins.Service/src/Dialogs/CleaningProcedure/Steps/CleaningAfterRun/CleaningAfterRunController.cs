@@ -165,7 +165,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Clean
 		protected override void LogEntry()
 		{
 			base.LogEntry();
-			RalsatraMessage ralsatraMessage = new RalsatraMessage(MessageKeys.Workflow_log, new object[1] { ((object)base.CurrentState).ToString() });
+			RalsatraMessage ralsatraMessage = new RalsatraMessage(MessageKeys.Workflow_log, new object[1] { base.CurrentState.ToString() });
 			base.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Workflow, ralsatraMessage);
 		}
 

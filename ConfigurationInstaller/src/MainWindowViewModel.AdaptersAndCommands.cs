@@ -218,7 +218,7 @@ namespace ConfigurationInstaller
                     // has not reached Stopped within one minute; that lands in the catch below,
                     // which ends the process.
                     coreEngineService.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 1, 0));
-                    RalsatraMessage message = new RalsatraMessage(InformationMessages.MessageKeys.Core_Engine_service_stopped, (Object)coreEngineService.DisplayName);
+                    RalsatraMessage message = new RalsatraMessage(InformationMessages.MessageKeys.Core_Engine_service_stopped, coreEngineService.DisplayName);
                     LogOperationDetails(message, RalsatraLogLevel.Debug);
                 }
 

@@ -49,7 +49,7 @@ namespace ConfigurationInstaller
                 // Volume profiles are read with the source container spec Id. This has to happen
                 // before that Id is replaced further down, or the lookup would use the new target
                 // Id.
-                var volumeProfileBaseList = ((IPlateRepositoryDerived)container.Resolve<IPlateRepositoryProxy>()).GetVolumeProfileBaseList(pLEplate.LiquidContainerSpec.Id);
+                var volumeProfileBaseList = container.Resolve<IPlateRepositoryProxy>().GetVolumeProfileBaseList(pLEplate.LiquidContainerSpec.Id);
                 var listOfPlatePosition = pLEPlatePositionList.Where(pos => pos.PlateLayout.Id == pLEplate.PlateLayout.Id).ToList();
 
                 if (pLEAccessoryPlateMapping.Where(ap => ap.Plate.PlateId == pLEplate.PlateId).Any())

@@ -139,7 +139,7 @@ namespace ConfigurationInstaller
         // Liquid settings are updated before the plate is saved, so they are persisted in the same
         // SaveOrUpdate.
         this.UpdateLiquidSpecAndVolumeProfileBaseForPlate(lLplate, pLEplate);
-        ((IRepositoryWithTypedId<Plate, int>) container.Resolve<IPlateRepositoryProxy>()).SaveOrUpdate(lLplate);
+        container.Resolve<IPlateRepositoryProxy>().SaveOrUpdate(lLplate);
         Func<AccessoryPlateMapping, bool> predicate4 = map => map.Plate.PlateId == pLEplate.PlateId;
         // When there are no incoming accessory links, the method returns after the plate save and
         // the installed accessory links stay untouched.

@@ -181,7 +181,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             {
                 // The cast selects the FillAdapterCategory member declared on IAdapterRepository.
                 // The same call runs against the production database in FillPleAdapterCategory.
-                categoriesList.AddRange(((IAdapterRepository)repository).FillAdapterCategory());
+                categoriesList.AddRange(repository.FillAdapterCategory());
             });
             return categoriesList;
         }
@@ -195,7 +195,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             {
                 // This is the same query as FillAdapterCategory, but against the production
                 // database.
-                categoriesList.AddRange(((IAdapterRepository)repository).FillAdapterCategory());
+                categoriesList.AddRange(repository.FillAdapterCategory());
             });
             return categoriesList;
         }

@@ -349,7 +349,7 @@ namespace ConfigurationInstaller.RepositoryProxy
                          plate.InstrumentImage.Id.ToString(CultureInfo.InvariantCulture) + "," + plate.Category.Id.ToString(CultureInfo.InvariantCulture) + "," + plate.PlateLayout.Id.ToString(CultureInfo.InvariantCulture) + "," +
                          plate.Manufacturer.Id.ToString(CultureInfo.InvariantCulture) + "," + plate.LiquidContainerSpec.Id.ToString(CultureInfo.InvariantCulture) + "," + plate.Shape.Id.ToString(CultureInfo.InvariantCulture) + ",'" +
                          plate.AllowHeightCalibration + "')";
-            ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+            sqlCeConnection.Open();
             var sqlCeCommand = new SqlCeCommand(plateQuery, sqlCeConnection);
             // A null text property is stored as an empty string rather than a database null.
             sqlCeCommand.Parameters.AddWithValue("@plateId", plate.PlateId ?? string.Empty);
@@ -357,8 +357,8 @@ namespace ConfigurationInstaller.RepositoryProxy
             sqlCeCommand.Parameters.AddWithValue("@partNo", plate.PartNo ?? string.Empty);
             sqlCeCommand.Parameters.AddWithValue("@materialNumber", plate.RalsatraMaterialNumber ?? string.Empty);
             sqlCeCommand.Parameters.AddWithValue("@description", plate.Description ?? string.Empty);
-            ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
-            ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+            sqlCeCommand.ExecuteNonQuery();
+            sqlCeConnection.Close();
 
         }
 
@@ -373,12 +373,12 @@ namespace ConfigurationInstaller.RepositoryProxy
             var connectionString = ConfigurationManager.ConnectionStrings["SqlServerCeIdentDb"].ConnectionString;
             var sqlCeConnection = new SqlCeConnection(connectionString);
 
-            ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+            sqlCeConnection.Open();
             var sqlCeCommand = new SqlCeCommand("insert into PlateLayout values(" + plPlateLayout.Id.ToString(CultureInfo.InvariantCulture) + ",@name,@genericLabellingDescription)", sqlCeConnection);
             sqlCeCommand.Parameters.AddWithValue("@name", plPlateLayout.Name ?? string.Empty);
             sqlCeCommand.Parameters.AddWithValue("@genericLabellingDescription", plPlateLayout.GenericLabellingDescription ?? string.Empty);
-            ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
-            ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+            sqlCeCommand.ExecuteNonQuery();
+            sqlCeConnection.Close();
 
         }
 
@@ -576,7 +576,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             var sqlCeConnection = new SqlCeConnection(connectionString);
             try
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+                sqlCeConnection.Open();
                 // The columns are named, so this statement keeps working if the table gains or
                 // reorders columns, as long as these six stay.
                 var sqlCeCommand = new SqlCeCommand("insert into PlatePosition (Id,Label,PosX,PosY,Name,PlateLayoutId)values(" +
@@ -586,7 +586,7 @@ namespace ConfigurationInstaller.RepositoryProxy
                     sqlCeConnection);
                 sqlCeCommand.Parameters.AddWithValue("@label", pLPlatePosition.Label.ToString(CultureInfo.InvariantCulture));
                 sqlCeCommand.Parameters.AddWithValue("@name", pLPlatePosition.Name.ToString(CultureInfo.InvariantCulture));
-                ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                sqlCeCommand.ExecuteNonQuery();
             }
             catch (Exception)
             {
@@ -594,7 +594,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             }
             finally
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+                sqlCeConnection.Close();
             }
 
         }
@@ -612,7 +612,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             var sqlCeConnection = new SqlCeConnection(connectionString);
             try
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Open();                
+                sqlCeConnection.Open();                
                 // Height is nullable. When it has no value, the second branch writes an SQL null
                 // instead of calling Height.Value, which would throw. The two branches differ only
                 // in that last value.
@@ -627,7 +627,7 @@ namespace ConfigurationInstaller.RepositoryProxy
                     sqlCeCommand.Parameters.AddWithValue("@name", accessory.Name.ToString(CultureInfo.InvariantCulture));
                     sqlCeCommand.Parameters.AddWithValue("@partNo", accessory.PartNo.ToString(CultureInfo.InvariantCulture));
                     sqlCeCommand.Parameters.AddWithValue("@description", accessory.Description.ToString(CultureInfo.InvariantCulture));
-                    ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                    sqlCeCommand.ExecuteNonQuery();
                 }
                 else
                 {
@@ -640,7 +640,7 @@ namespace ConfigurationInstaller.RepositoryProxy
                     sqlCeCommand.Parameters.AddWithValue("@name", accessory.Name.ToString(CultureInfo.InvariantCulture));
                     sqlCeCommand.Parameters.AddWithValue("@partNo", accessory.PartNo.ToString(CultureInfo.InvariantCulture));
                     sqlCeCommand.Parameters.AddWithValue("@description", accessory.Description.ToString(CultureInfo.InvariantCulture));
-                    ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                    sqlCeCommand.ExecuteNonQuery();
                 }
                
             }
@@ -650,7 +650,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             }
             finally
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+                sqlCeConnection.Close();
             }
 
            
@@ -669,11 +669,11 @@ namespace ConfigurationInstaller.RepositoryProxy
             var sqlCeConnection = new SqlCeConnection(connectionString);
             try
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+                sqlCeConnection.Open();
                 var sqlCeCommand = new SqlCeCommand("insert into SocketPlateMapping (SocketId,PlateId)values(" +
                     socketPlateMapping.Socket.Id.ToString(CultureInfo.InvariantCulture) + "," + socketPlateMapping.Plate.Id.ToString(CultureInfo.InvariantCulture) + ")",
                     sqlCeConnection);
-                ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                sqlCeCommand.ExecuteNonQuery();
             }
             catch (Exception)
             {
@@ -681,7 +681,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             }
             finally
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+                sqlCeConnection.Close();
             }
 
             
@@ -698,10 +698,10 @@ namespace ConfigurationInstaller.RepositoryProxy
             var sqlCeConnection = new SqlCeConnection(connectionString);
             try
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+                sqlCeConnection.Open();
                 var sqlCeCommand = new SqlCeCommand("DELETE FROM SocketPlateMapping WHERE Id =" + socketPlateMapping.Id,
                     sqlCeConnection);
-                ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                sqlCeCommand.ExecuteNonQuery();
             }
             catch (Exception)
             {
@@ -709,7 +709,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             }
             finally
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+                sqlCeConnection.Close();
             }
 
 
@@ -725,10 +725,10 @@ namespace ConfigurationInstaller.RepositoryProxy
             var sqlCeConnection = new SqlCeConnection(connectionString);
             try
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+                sqlCeConnection.Open();
                 var sqlCeCommand = new SqlCeCommand("DELETE FROM AccessoryPlateMapping WHERE Id =" + accessoryPlateMapping.Id,
                     sqlCeConnection);
-                ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                sqlCeCommand.ExecuteNonQuery();
             }
             catch (Exception)
             {
@@ -736,7 +736,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             }
             finally
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+                sqlCeConnection.Close();
             }
 
 
@@ -753,10 +753,10 @@ namespace ConfigurationInstaller.RepositoryProxy
             var sqlCeConnection = new SqlCeConnection(connectionString);
             try
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+                sqlCeConnection.Open();
                 var sqlCeCommand = new SqlCeCommand("DELETE FROM VolumeProfileBase WHERE LiquidContainerSpecId =" + spec.Id,
                     sqlCeConnection);
-                ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                sqlCeCommand.ExecuteNonQuery();
             }
             catch (Exception)
             {
@@ -764,7 +764,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             }
             finally
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+                sqlCeConnection.Close();
             }
 
 
@@ -782,11 +782,11 @@ namespace ConfigurationInstaller.RepositoryProxy
             var sqlCeConnection = new SqlCeConnection(connectionString);
             try
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Open();
+                sqlCeConnection.Open();
                 var sqlCeCommand = new SqlCeCommand("insert into AccessoryPlateMapping (AccessoryId,PlateId)values(" +
                     accessoryPlateMapping.Accessory.Id + "," + accessoryPlateMapping.Plate.Id + ")",
                     sqlCeConnection);
-                ((System.Data.Common.DbCommand)sqlCeCommand).ExecuteNonQuery();
+                sqlCeCommand.ExecuteNonQuery();
             }
             catch (Exception)
             {
@@ -794,7 +794,7 @@ namespace ConfigurationInstaller.RepositoryProxy
             }
             finally
             {
-                ((System.Data.Common.DbConnection)sqlCeConnection).Close();
+                sqlCeConnection.Close();
             }
 
             

@@ -33,7 +33,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration
       // Applies the style for the current state first, because no change notification has arrived
       // yet when the view loads.
       this.SetPerformCalibrationButtonStyle();
-      ((PropertyChangedBase) this.LocalViewModel).PropertyChanged += new PropertyChangedEventHandler(this.LocalViewModel_PropertyChanged);
+      this.LocalViewModel.PropertyChanged += new PropertyChangedEventHandler(this.LocalViewModel_PropertyChanged);
     }
 
     private void LocalViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)

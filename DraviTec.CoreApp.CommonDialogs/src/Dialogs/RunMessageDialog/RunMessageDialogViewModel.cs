@@ -674,7 +674,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunMessageDialog
 		{
 			get
 			{
-				return ((RalsatraMessageBase)this.runStateMessage.RalsatraMessage).ToStringUIWithId();
+				return this.runStateMessage.RalsatraMessage.ToStringUIWithId();
 			}
 		}
 
@@ -1300,7 +1300,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunMessageDialog
 		/// <param name="result">Message box result</param>
 		protected override void OnCloseCommandExecute(MessageBoxResult result)
 		{
-			if (((IViewModel)this.runMessageHelpDialog).IsActive)
+			if (this.runMessageHelpDialog.IsActive)
 			{
 				this.runMessageHelpDialog.Close();
 			}

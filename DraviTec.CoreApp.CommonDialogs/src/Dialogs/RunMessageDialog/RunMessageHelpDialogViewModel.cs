@@ -79,7 +79,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunMessageDialog
         {
             // Throws if OutputMessage is null, and InvalidCastException if its help message is not
             // an RalsatraMessageBase.
-            HelpMessage = ((RalsatraMessageBase)OutputMessage.RalsatraHelpMessage).ToStringUI();
+            HelpMessage = OutputMessage.RalsatraHelpMessage.ToStringUI();
         }
 
         private string _helpMessage;

@@ -1861,7 +1861,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                 // keeps its own width.
                 if (this.AdapterInformation.Tubes.Count > index + 1)
                 {
-                    nextTube = (Tube)this.AdapterInformation.Tubes[index + 1];
+                    nextTube = this.AdapterInformation.Tubes[index + 1];
                     nextAdapterPosition = this.AdapterCombinations.Positions.Where(x => x.PositionLabel == nextTube.Position.Label && x.AdapterId == this.AdapterInformation.AdapterId).FirstOrDefault();
                 }
                 else

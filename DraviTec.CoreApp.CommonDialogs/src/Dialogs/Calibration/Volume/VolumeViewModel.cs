@@ -292,9 +292,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
         {
             base.OnPrepare();
 
-            ((CompositePresentationEvent<CoreEngineStatusCheckEventArgs>)this.eventAggregator.GetEvent<CoreEngineStatusCheckEvent>()).Subscribe(this.CheckCoreEngineStatus);
-            ((CompositePresentationEvent<DisplayImportCalibrationDataEventArgs>)this.eventAggregator.GetEvent<DisplayImportCalibrationDataEvent>()).Subscribe(this.DisplayImportCalibrationData);
-            ((CompositePresentationEvent<CalibrationDataForInstrumentConnectionEventArgs>)this.eventAggregator.GetEvent<CalibrationDataForInstrumentConnectionEvent>()).Subscribe(this.ShowAvailableSteps);
+            this.eventAggregator.GetEvent<CoreEngineStatusCheckEvent>().Subscribe(this.CheckCoreEngineStatus);
+            this.eventAggregator.GetEvent<DisplayImportCalibrationDataEvent>().Subscribe(this.DisplayImportCalibrationData);
+            this.eventAggregator.GetEvent<CalibrationDataForInstrumentConnectionEvent>().Subscribe(this.ShowAvailableSteps);
 
             // The values are loaded before Validate so that self-validation sees the status read
             // from the engine.
@@ -312,7 +312,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
             RalsatraMessage message = new RalsatraMessage(MessageKeys.Calibration_OnActivate_Called_log, this.DisplayName);
             this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
 
-            ((CompositePresentationEvent<InstrumentStatusEventArgs>)this.eventAggregator.GetEvent<InstrumentStatusEvent>()).Subscribe(this.OnInstrumnetStateChange);
+            this.eventAggregator.GetEvent<InstrumentStatusEvent>().Subscribe(this.OnInstrumnetStateChange);
             base.OnActivate();
 
             // The page is disabled without an active session that has calibration permission. This
@@ -324,7 +324,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
                 this.IsPageEnabled = false;
             }
 
-            ((CompositePresentationEvent<SetHelpTopicEventArgs>)this.eventAggregator.GetEvent<SetHelpTopicEvent>()).Subscribe(this.SetHelpContextForShell);
+            this.eventAggregator.GetEvent<SetHelpTopicEvent>().Subscribe(this.SetHelpContextForShell);
         }
 
         /// <summary>
@@ -334,8 +334,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
         {
             RalsatraMessage message = new RalsatraMessage(MessageKeys.Calibration_OnDeactivate_Called_log, this.DisplayName);
             this.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.UserInterface, message);
-            ((CompositePresentationEvent<InstrumentStatusEventArgs>)this.eventAggregator.GetEvent<InstrumentStatusEvent>()).Unsubscribe(this.OnInstrumnetStateChange);
-            ((CompositePresentationEvent<SetHelpTopicEventArgs>)this.eventAggregator.GetEvent<SetHelpTopicEvent>()).Unsubscribe(this.SetHelpContextForShell);
+            this.eventAggregator.GetEvent<InstrumentStatusEvent>().Unsubscribe(this.OnInstrumnetStateChange);
+            this.eventAggregator.GetEvent<SetHelpTopicEvent>().Unsubscribe(this.SetHelpContextForShell);
 
             base.OnDeactivate();
         }
@@ -350,9 +350,9 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Volume
         {
             base.OnRelease();
 
-            ((CompositePresentationEvent<CoreEngineStatusCheckEventArgs>)this.eventAggregator.GetEvent<CoreEngineStatusCheckEvent>()).Unsubscribe(this.CheckCoreEngineStatus);
-            ((CompositePresentationEvent<DisplayImportCalibrationDataEventArgs>)this.eventAggregator.GetEvent<DisplayImportCalibrationDataEvent>()).Unsubscribe(this.DisplayImportCalibrationData);
-            ((CompositePresentationEvent<CalibrationDataForInstrumentConnectionEventArgs>)this.eventAggregator.GetEvent<CalibrationDataForInstrumentConnectionEvent>()).Unsubscribe(this.ShowAvailableSteps);
+            this.eventAggregator.GetEvent<CoreEngineStatusCheckEvent>().Unsubscribe(this.CheckCoreEngineStatus);
+            this.eventAggregator.GetEvent<DisplayImportCalibrationDataEvent>().Unsubscribe(this.DisplayImportCalibrationData);
+            this.eventAggregator.GetEvent<CalibrationDataForInstrumentConnectionEvent>().Unsubscribe(this.ShowAvailableSteps);
 
             // Item handlers are removed before the head id handler; both are attached again only
             // by FetchVolumeCalibrationValues.

@@ -54,7 +54,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClas
             {
                 // The proxy is cast to IMaintenance to reach the test call; a proxy that does not
                 // implement it throws InvalidCastException, which is not caught here.
-                TestResultStatus testResultStatus = ((IMaintenance)coreEngineMaintenanceProxy).ChannelingBlockTest();
+                TestResultStatus testResultStatus = coreEngineMaintenanceProxy.ChannelingBlockTest();
                 // Any status other than Pass, not just an explicit fail, counts as Failed.
                 if (testResultStatus == TestResultStatus.Pass)
                 {

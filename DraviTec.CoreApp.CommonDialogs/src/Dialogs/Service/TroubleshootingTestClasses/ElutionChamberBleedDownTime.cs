@@ -47,7 +47,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClas
             {
                 // The cast to IMaintenance reaches the test operation; a failed cast is not caught
                 // by the handlers below.
-                TestResultStatus testResultStatus = ((IMaintenance)coreEngineMaintenanceProxy).ElutionChamberBleedDownTimeTest();
+                TestResultStatus testResultStatus = coreEngineMaintenanceProxy.ElutionChamberBleedDownTimeTest();
                 // Every status except Pass is treated as a failure.
                 if (testResultStatus == TestResultStatus.Pass)
                 {

@@ -49,7 +49,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClas
             {
                 // The call goes through the IMaintenance cast; a proxy without that interface
                 // throws an uncaught InvalidCastException.
-                TestResultStatus testResultStatus = ((IMaintenance)coreEngineMaintenanceProxy).ElutionChamberClearanceTestElutionSide();
+                TestResultStatus testResultStatus = coreEngineMaintenanceProxy.ElutionChamberClearanceTestElutionSide();
                 // Any result other than Pass maps to Failed.
                 if (testResultStatus == TestResultStatus.Pass)
                 {

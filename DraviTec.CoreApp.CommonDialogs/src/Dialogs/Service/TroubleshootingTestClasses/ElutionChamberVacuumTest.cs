@@ -46,7 +46,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.TroubleshootingTestClas
             {
                 // Reached through the IMaintenance cast; a failed cast is not among the caught
                 // exceptions.
-                TestResultStatus testResultStatus = ((IMaintenance)coreEngineMaintenanceProxy).ElutionChamberVacuumTest();
+                TestResultStatus testResultStatus = coreEngineMaintenanceProxy.ElutionChamberVacuumTest();
                 // Only Pass counts as Passed; every other status is Failed.
                 if (testResultStatus == TestResultStatus.Pass)
                 {

@@ -753,7 +753,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
             {
                 // The as cast yields null for a proxy that is not an ICommunicationObject, and
                 // CloseConnection then does nothing.
-                this.CloseConnection(coreEngineRobotAccessProxy as ICommunicationObject);
+                this.CloseConnection(coreEngineRobotAccessProxy);
                 this.ShowBusyDialog(null);
             }
         }

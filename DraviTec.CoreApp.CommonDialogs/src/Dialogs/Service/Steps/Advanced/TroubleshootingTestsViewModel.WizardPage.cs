@@ -1072,7 +1072,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
         private void EndRunAfterRobotFailure(Exception ex)
         {
             this.RalsatraLogger.Log(RalsatraLogCategory.Service, ex);
-            this.CloseConnection(this._coreEngineRobotAccessProxy as ICommunicationObject);
+            this.CloseConnection(this._coreEngineRobotAccessProxy);
             this._coreEngineRobotAccessProxy = null;
             isTestStopExectution = true;
             foreach (TestTO pendingTO in TroubleshootingTestsTO.TestTOList.Where(t => t.Status.Value == TestStatus.Pending))
@@ -1140,7 +1140,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
                     // TestExecuteCompletedEvent, whose handler starts the next test. A failure
                     // goes to the catch and publishes no such event, so no further test of this
                     // run is started from here.
-                    Task.Factory.StartNew((Action)(() =>
+                    Task.Factory.StartNew(() =>
                     {
                         try
                         {
@@ -1162,7 +1162,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
                             LogException(ex, new RalsatraMessage(DraviTec.CoreApp.CommonDialogs.Resources.ErrorMessages.
                                 MessageKeys.CoreEngine_Connection_Failed_msg));
                         }
-                    }));
+                    });
                 }
                 else if (_testSetupViewModel.TestOption == DraviTec.CoreApp.CommonDialogs.TransferObject.TestOption.SkipTest)
                 {
@@ -1200,7 +1200,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Advanced
             // This method is called from the test worker task, so the error dialog is shown
             // through the application dispatcher. Invoke blocks the task until the dialog call
             // returns.
-            RootDispatcher.Invoke((Action)delegate
+            RootDispatcher.Invoke(delegate
             {
                 // Show Error Dialog in the Cross Thraed MVVM using Unity System
                 _errorDialogViewModel.ShowError(ralsatraMessage, DraviTec.CoreApp.CommonDialogs.Resources.Labels.ErrorDialog_HeaderName_lbl);

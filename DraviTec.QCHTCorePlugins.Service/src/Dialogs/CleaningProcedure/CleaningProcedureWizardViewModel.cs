@@ -48,10 +48,10 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure
 
 		protected override void OnRegisterFixedPageViewModels()
 		{
-			_cleaningAfterRunPage = ((IUnityContainer)base.Container).Resolve<ICleaningAfterRunPageViewModel>(Array.Empty<ResolverOverride>());
-			_emptyWasteBottlePage = ((IUnityContainer)base.Container).Resolve<IEmptyWasteBottlePageViewModel>(Array.Empty<ResolverOverride>());
-			_dailyCleaningPage = ((IUnityContainer)base.Container).Resolve<IDailyCleaningPageViewModel>(Array.Empty<ResolverOverride>());
-			_uvLampPage = ((IUnityContainer)base.Container).Resolve<IUVLampViewModel>(Array.Empty<ResolverOverride>());
+			_cleaningAfterRunPage = base.Container.Resolve<ICleaningAfterRunPageViewModel>(Array.Empty<ResolverOverride>());
+			_emptyWasteBottlePage = base.Container.Resolve<IEmptyWasteBottlePageViewModel>(Array.Empty<ResolverOverride>());
+			_dailyCleaningPage = base.Container.Resolve<IDailyCleaningPageViewModel>(Array.Empty<ResolverOverride>());
+			_uvLampPage = base.Container.Resolve<IUVLampViewModel>(Array.Empty<ResolverOverride>());
 			// The order of these calls sets the page order the wizard shows.
 			AddFixedPageViewModel(_cleaningAfterRunPage);
 			AddFixedPageViewModel(_emptyWasteBottlePage);
@@ -68,13 +68,13 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure
 			// The cleaning-tab event is subscribed here and dropped in OnRelease, so it is heard
 			// for the whole prepared lifetime, not only while the wizard is active.
 			base.OnPrepare();
-			((CompositePresentationEvent<ActivateServiceEnvironmentCleaningTabEventArgs>)_eventAggregator.GetEvent<ActivateServiceEnvironmentCleaningTabEvent>()).Subscribe(ActivateServiceWithCleaningProcedure);
+			_eventAggregator.GetEvent<ActivateServiceEnvironmentCleaningTabEvent>().Subscribe(ActivateServiceWithCleaningProcedure);
 		}
 
 		protected override void OnRelease()
 		{
 			base.OnRelease();
-			((CompositePresentationEvent<ActivateServiceEnvironmentCleaningTabEventArgs>)_eventAggregator.GetEvent<ActivateServiceEnvironmentCleaningTabEvent>()).Unsubscribe(ActivateServiceWithCleaningProcedure);
+			_eventAggregator.GetEvent<ActivateServiceEnvironmentCleaningTabEvent>().Unsubscribe(ActivateServiceWithCleaningProcedure);
 		}
 
 		protected override void OnActivate()
@@ -84,7 +84,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure
 			// The exclusive-display subscription lives only between activate and deactivate, so
 			// page locking is ignored while the wizard is inactive.
 			base.OnActivate();
-			((CompositePresentationEvent<ExclusiveDisplayEventArgs>)_eventAggregator.GetEvent<ExclusiveDisplayEvent>()).Subscribe(OnExclusiveDisplayEvent);
+			_eventAggregator.GetEvent<ExclusiveDisplayEvent>().Subscribe(OnExclusiveDisplayEvent);
 		}
 
 		protected override void OnDeactivate()
@@ -95,14 +95,14 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure
 			RalsatraMessage ralsatraMessage = new RalsatraMessage(MessageKeys.OnDeactivate_Called_log, new object[1] { base.DisplayName });
 			base.GetLogger().Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Init, ralsatraMessage);
 			base.OnDeactivate();
-			((CompositePresentationEvent<ExclusiveDisplayEventArgs>)_eventAggregator.GetEvent<ExclusiveDisplayEvent>()).Unsubscribe(OnExclusiveDisplayEvent);
+			_eventAggregator.GetEvent<ExclusiveDisplayEvent>().Unsubscribe(OnExclusiveDisplayEvent);
 		}
 
 		private void ActivateServiceWithCleaningProcedure(ActivateServiceEnvironmentCleaningTabEventArgs args)
 		{
 			// A request to move to cleaning goes to the daily cleaning page only when that page
 			// can activate; otherwise the current page stays.
-			if (args.MoveToCleaning && ((IViewModel)_dailyCleaningPage).CanActivate)
+			if (args.MoveToCleaning && _dailyCleaningPage.CanActivate)
 			{
 				MoveToPage(base.CurrentPage, _dailyCleaningPage);
 			}
@@ -123,7 +123,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure
 		{
 			get
 			{
-				if (((IViewModel)base.CurrentPage).DisplayName == ((IViewModel)_dailyCleaningPage).DisplayName)
+				if (base.CurrentPage.DisplayName == _dailyCleaningPage.DisplayName)
 				{
 					// Reading this property has a side effect: the first read after a deactivation
 					// returns false and resets the flag, so a second read returns true.

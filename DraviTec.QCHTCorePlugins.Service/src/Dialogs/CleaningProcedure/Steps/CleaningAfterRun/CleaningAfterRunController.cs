@@ -53,7 +53,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Clean
 		public CleaningAfterRunController(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger, IUnityContainer container)
 			: base(eventAggregator, logger, container)
 		{
-			_auditTrailService = ((IUnityContainer)base.Container).Resolve<ILogAuditTrailMessageForSystemTestService>(Array.Empty<ResolverOverride>());
+			_auditTrailService = base.Container.Resolve<ILogAuditTrailMessageForSystemTestService>(Array.Empty<ResolverOverride>());
 			// The state machine needs the audit trail service resolved first, since entry actions
 			// log to it.
 			InitializeStateMachine();
@@ -135,13 +135,13 @@ namespace DraviTec.QCHTCorePlugins.Service.Dialogs.CleaningProcedure.Steps.Clean
 		public override void SubscribeEvents()
 		{
 			base.SubscribeEvents();
-			((CompositePresentationEvent<CannotCloseApplicationInTestExecutionEventArgs>)base.EventAggregator.GetEvent<CannotCloseApplicationInTestExecutionEvent>()).Subscribe(OnApplicationClose);
+			base.EventAggregator.GetEvent<CannotCloseApplicationInTestExecutionEvent>().Subscribe(OnApplicationClose);
 		}
 
 		public override void UnsubscribeEvents()
 		{
 			base.UnsubscribeEvents();
-			((CompositePresentationEvent<CannotCloseApplicationInTestExecutionEventArgs>)base.EventAggregator.GetEvent<CannotCloseApplicationInTestExecutionEvent>()).Unsubscribe(OnApplicationClose);
+			base.EventAggregator.GetEvent<CannotCloseApplicationInTestExecutionEvent>().Unsubscribe(OnApplicationClose);
 		}
 
 		private void LogAuditTrailMessageForStart()

@@ -142,7 +142,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
                     Marshal.DestroyStructure(curArray, typeof(T));
 
                     int pitch = Marshal.SizeOf(result[i, j]);
-                    curArray = (IntPtr)(curArray + pitch);
+                    curArray = curArray + pitch;
                 }
             }
 

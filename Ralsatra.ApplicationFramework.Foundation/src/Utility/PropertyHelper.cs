@@ -22,7 +22,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
                 throw new ArgumentNullException("expression");
             }
 
-            LambdaExpression lambdaExpression = expression as LambdaExpression;
+            LambdaExpression lambdaExpression = expression;
             MemberExpression memberExpression;
             // Properties of value types are boxed to object, so the body arrives wrapped in a
             // Convert node and the member sits in its operand.

@@ -25,7 +25,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Tests
 {
     /// <summary>
     /// The maintenance tab's wizard as the tab builds it (resolved, prepared, activated), with the
-    /// types CommonDialogs and QCHTCorePlugins.Service register for it.
+    /// types DraviTec.CoreApp.CommonDialogs and DraviTec.QCHTCorePlugins.Service register for it.
     /// </summary>
     public class MaintenanceWizardTests
     {

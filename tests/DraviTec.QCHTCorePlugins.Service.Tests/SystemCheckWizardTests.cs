@@ -26,7 +26,7 @@ namespace DraviTec.QCHTCorePlugins.Service.Tests
 {
     /// <summary>
     /// The system check tab's wizard as the tab builds it (resolved, prepared, activated) under the
-    /// application's shipped app.config, with the types CommonDialogs and QCHTCorePlugins.Service register for it.
+    /// application's shipped app.config, with the types DraviTec.CoreApp.CommonDialogs and DraviTec.QCHTCorePlugins.Service register for it.
     /// </summary>
     public class SystemCheckWizardTests
     {

@@ -1,13 +1,16 @@
 using System;
-using System.Linq;
 
-using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-using NHibernate;
+using ISession = NHibernate.ISession;
 
-namespace Ralsatra.ApplicationFramework.NH.Persistence
-{
-  /// <summary>
-  /// This delegate is used for passing events up from a <see cref="ISessionLifetimeObserver"/>.
-  /// </summary>
-  public delegate void SessionLifetimeEventHandler(Object sender, SessionLifetimeEventArgs e);
+namespace Ralsatra.ApplicationFramework.NH.Persistence {
+	public class SessionLifetimeEventArgs : EventArgs {
+		public ISession Session { get; private set; }
+
+		/// <summary>
+		/// Carries the session that was just opened or is ending.
+		/// </summary>
+		public SessionLifetimeEventArgs(ISession session) {
+			Session = session;
+		}
+	}
 }

@@ -4,7 +4,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
     using DraviTec.CoreApp.ObjectModel.DataType;
 
     /// <summary>
-    /// The members that BrameRenController.cs and a piece of RunViewModel use and no piece declares.
+    /// The members that QIACubeHTController.PrepareWorkTableSetup.cs and a piece of RunViewModel use and no piece declares.
     /// </summary>
     public partial class QIACubeHTController
     {

@@ -36,6 +36,21 @@ namespace Ralsatra.ApplicationFramework.Presentation.Tests
         }
 
         [Fact]
+        public void ExecuteChecksThePredicateOnTheFlushedInput()
+        {
+            var container = TestEnvironment.CreateContainer();
+            var viewModel = container.Resolve<HostViewModel>();
+            var typedValue = 0;
+            viewModel.ForceDataBindingSourceUpdate += (s, e) => typedValue = 5;
+            var received = new List<int>();
+            var command = new RalsatraParameterCommand<int>(viewModel, value => received.Add(typedValue), value => typedValue > 0);
+
+            command.Execute(0);
+
+            Assert.Equal(new[] { 5 }, received);
+        }
+
+        [Fact]
         public void WaitCursorIsShownAroundExecutionWhenAsked()
         {
             var container = TestEnvironment.CreateContainer();

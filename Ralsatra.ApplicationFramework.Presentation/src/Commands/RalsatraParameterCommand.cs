@@ -318,17 +318,17 @@ namespace Ralsatra.ApplicationFramework.Presentation.Commands
                     return;
                 }
 
+                // Pending binding values are flushed before the predicate is checked, so both the
+                // check and the execute method see the latest user input.
+                if (this.viewModel != null)
+                {
+                    this.viewModel.FlushDataBinding();
+                }
+
                 // The predicate is checked again here because Execute can be called directly,
                 // without a prior CanExecute from the UI.
                 if (this.CanExecute(parameter))
                 {
-                    // Pending binding values are flushed before the predicate's result is acted
-                    // on, in both branches, so the view model holds the latest user input.
-                    if (this.viewModel != null)
-                    {
-                        this.viewModel.FlushDataBinding();
-                    }
-
                     RalsatraMessageBase message = new RalsatraMessage(MessageKeys.ExecutingCommandLogMessage, this.executeMethod.Method.Name, this.GetExecuteTargetTypeName());
                     Log(RalsatraLogLevel.Trace, message);
 
@@ -337,11 +337,6 @@ namespace Ralsatra.ApplicationFramework.Presentation.Commands
                 }
                 else
                 {
-                    if (this.viewModel != null)
-                    {
-                        this.viewModel.FlushDataBinding();
-                    }
-
                     RalsatraMessageBase message = new RalsatraMessage(MessageKeys.CommandNotExecutedLogMessage, this.executeMethod.Method.Name, this.GetExecuteTargetTypeName());
                     Log(RalsatraLogLevel.Information, message);
                 }

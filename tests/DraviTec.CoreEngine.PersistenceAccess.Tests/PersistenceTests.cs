@@ -184,6 +184,29 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Tests
         }
 
         [Fact]
+        public void UpdatingThePlateXYCalibrationsOfAPipettorHeadReturnsTheCalibratedInstrumentId()
+        {
+            using (var database = new EngineDatabase())
+            {
+                ConnectedInstrument connected;
+                CalibratedInstrument calibrated = Labware.AddCalibratedInstrument(database, out connected);
+                var repository = new CalibrationDataRepository(database.SessionFactory);
+
+                using (IUnitOfWork unitOfWork = database.UnitOfWork())
+                {
+                    using (IGenericTransaction transaction = unitOfWork.StartTransaction())
+                    {
+                        calibrated.UserId = connected.used_instrument_type;
+                        database.SessionFactory.GetCurrentSession().Update(calibrated);
+                        transaction.Commit();
+                    }
+
+                    Assert.Equal(calibrated.Id, repository.UpdatePlateXYCalibrationPipettorheads(connected, "PD1"));
+                }
+            }
+        }
+
+        [Fact]
         public void CalibrationDataRepositorySchedulesServiceTasksAndKeepsTheCounters()
         {
             var monitoredInstrument = new ConnectedInstrument { SerialNumber = "SN1", InstrumentType = InstrumentType.InstrumentN8 };

@@ -32,15 +32,16 @@ namespace DraviTec.CoreEngine.PersistenceAccess.Repositories
         public int UpdatePlateXYCalibrationPipettorheads(Instrument instrument, string socketId)
         {
             int calibratedInstrumentId = GetCalibratedInstrumentId(instrument);
-            // The query is built only for a positive id. The id is returned either way, so zero or
-            // less reaches the caller unchanged.
+            // The query is built and run only for a positive id. The id is returned either way, so
+            // zero or less reaches the caller unchanged.
             if (calibratedInstrumentId > 0)
             {
                 var hql =
-                    @"from com in typeof(the root entity) 
-                where com.Socket.Id is := socketId  and com.CalibratedInstrument.Id is := calibratedInstrumentId";
+                    @"from PlateXYCalibration com 
+                where com.Socket.Name = :socketId  and com.CalibratedInstrument.Id = :calibratedInstrumentId";
 
-                Session.CreateQuery(hql);
+                Session.CreateQuery(hql).SetParameter("socketId", socketId)
+                    .SetParameter("calibratedInstrumentId", calibratedInstrumentId).List();
             }
             return calibratedInstrumentId;
         }

@@ -255,19 +255,17 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.Maintenance.SubDi
                 this.ServiceTaskInfo.IsCompletedSuccessfully = this.IsTaskCompleted;
                 var proxy = this.Container.Resolve<ICoreEngineMaintenanceProxy>();
 
-                // The audit entry is written before the save and outside the try block. A
-                // connection failure during the save still leaves the entry, and an exception
-                // raised here is not handled by the catches below.
-                this.LogAcknowledgeAuditTrailMsg();
-
                 try
                 {
                     using (new WaitCursorBlock())
                     {
                         proxy.SaveAcknowledge(this.ServiceTaskInfo);
                         // Closes only after SaveAcknowledge returns. On a caught connection
-                        // failure the dialog stays open, so the user can retry or cancel.
+                        // failure of the save the dialog stays open, so the user can retry or cancel.
                         base.Close();
+                        // The audit entry is written only once the save has returned. A failure
+                        // here still runs the finally below, which releases the proxy.
+                        this.LogAcknowledgeAuditTrailMsg();
                     }
                 }
                 catch (EndpointNotFoundException endPointException)

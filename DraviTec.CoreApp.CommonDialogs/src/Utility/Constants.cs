@@ -5,17 +5,17 @@ namespace DraviTec.CoreApp.CommonDialogs.Utility
         #region Public Fields
 
         /// <summary>
-        /// Being static readonly, these can be assigned only in a static constructor of this class.
+        /// Being static readonly, these are assigned only here, when the class is first used.
         /// </summary>
-        public static readonly string Off;
+        public static readonly string Off = "Off";
 
-        public static readonly string On;
+        public static readonly string On = "On";
 
-        public static readonly string Unknown;
+        public static readonly string Unknown = "Unknown";
 
-        public static readonly string Open;
+        public static readonly string Open = "Open";
 
-        public static readonly string Closed;
+        public static readonly string Closed = "Closed";
 
         /// <summary>The application setting that names the instrument type.</summary>
         public const string InstrumentTypeKey = "InstrumentType";

@@ -50,7 +50,7 @@ namespace DraviTec.CoreApp.Dialogs
       //Add all common Help Entries
       foreach (System.Collections.Generic.KeyValuePair<HelpMenuEntry, RalsatraCommand> pair in LocalViewModel.HelpFileCommands)
       {
-        MenuItem itmEntry = new MenuItem() { Header = Labels.Menu_Help, Command = pair.Value };
+        MenuItem itmEntry = new MenuItem() { Header = pair.Key.DisplayName, Command = pair.Value };
         itmHelp.Items.Add ( itmEntry );
       }
 

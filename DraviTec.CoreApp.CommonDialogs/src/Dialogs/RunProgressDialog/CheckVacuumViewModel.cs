@@ -825,6 +825,12 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
         /// <param name="args">The args<see cref="ShowCloggingWellDialogCallbackEventArgs"/></param>
         private void OnShowCloggingWellDialogCallbackEvent(ShowCloggingWellDialogCallbackEventArgs args)
         {
+            // The new blocker is kept so that the next command releases the wait that raised this
+            // callback, not a blocker that was already set. The new transfer object is kept before
+            // the wells and buttons are rebuilt from it.
+            _showCloggingWellDialogCallbackEventArgs.Blocker = args.Blocker;
+            _showCloggingWellDialogCallbackEventArgs.CloggingWellDialogTO = args.CloggingWellDialogTO;
+
             PopulateCoreEngineData();
 
             SetControlVisibility();
@@ -835,11 +841,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog
             IsEnabledPositionsTable = true;
 
             ReevaluateCommandsCanExecute();
-
-            // The new blocker is kept so that the next command releases the wait that raised this
-            // callback, not a blocker that was already set.
-            _showCloggingWellDialogCallbackEventArgs.Blocker = args.Blocker;
-            _showCloggingWellDialogCallbackEventArgs.CloggingWellDialogTO = args.CloggingWellDialogTO;
         }
 
 

@@ -23,7 +23,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
 		public DataTemplate InstrumentNotConnectedTemplate { get; set; }
 		public DataTemplate LidOpenErrorTemplate { get; set; }
 		/// <summary>
-		/// No state maps to this template, so SelectTemplate never returns it.
+		/// The prompt shown for the LidOpen state.
 		/// </summary>
 		public DataTemplate PleaseTemplate { get; set; }
 		public DataTemplate ConnectionFailureTemplate { get; set; }
@@ -57,6 +57,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp
 					return InstrumentNotConnectedTemplate;
 				case UVLampState.Error:
 					return ErrorTemplate;
+				case UVLampState.LidOpen:
+					return PleaseTemplate;
 				case UVLampState.LidOpenError:
 					return LidOpenErrorTemplate;
 				case UVLampState.ConnectionFailure:

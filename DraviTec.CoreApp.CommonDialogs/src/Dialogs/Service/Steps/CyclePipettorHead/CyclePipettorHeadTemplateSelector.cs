@@ -38,6 +38,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead
                     return EmptyWorktableTemplate;
                 case CyclePipettorHeadState.CyclingPipettorHead:
                     return CyclingTemplate;
+                case CyclePipettorHeadState.CloseLid:
                 case CyclePipettorHeadState.LidOpen:
                     return CloseLidTemplate;
                 case CyclePipettorHeadState.Finished:

@@ -378,15 +378,15 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
 
             RunInformation.StartTime = DateTime.Now;
             RunInformation.OverallProgressValue = runProgressDialog.OverallProgressValue;
-            // Every entry in taskDetailsForReport needs a task in TaskList whose
-            // progress value equals its ServiceId. Otherwise FirstOrDefault gives null and the
+            // Every entry in taskDetailsForReport needs a task of the same name in TaskList;
+            // both are built from the same run tasks. Otherwise FirstOrDefault gives null and the
             // Service access throws.
             taskDetailsForReport.ForEach(
                 t1 =>
                     {
                         t1.Progress =
                             runProgressDialog.TaskList.Where(
-                                t2 => t2.Service.ProgressBarObj.CurrentValue == t1.ServiceId)
+                                t2 => t2.Name == t1.Name)
                                 .FirstOrDefault()
                                 .Service.ProgressBarObj.CurrentValue;
                     });

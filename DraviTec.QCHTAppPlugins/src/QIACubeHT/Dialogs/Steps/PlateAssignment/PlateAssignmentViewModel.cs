@@ -538,9 +538,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
                         wellControlTO.IsSelected = true;
                     }
                 }
-                // Wells labelled F3, compared after trimming and upper-casing with the invariant
-                // culture, are never added to the rendered list.
-                if (wellControlTO.WellPosition.Label.Trim().ToUpper(CultureInfo.InvariantCulture) != "F3")
+                // The "SOL B1" position, compared after trimming and upper-casing with the
+                // invariant culture, is left out of the rendered list, as on the worktable's input
+                // plate.
+                if (wellControlTO.WellPosition.Label.Trim().ToUpper(CultureInfo.InvariantCulture) != "SOL B1")
                 {
                     this.InputSampleList.WellControlSummary.Add(wellControlTO);
                 }

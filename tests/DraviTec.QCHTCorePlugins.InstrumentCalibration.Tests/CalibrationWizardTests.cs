@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
+using System.ServiceModel;
 using System.Threading;
 using CommonServiceLocator;
 using DraviTec.Common.Infrastructure;
@@ -15,6 +16,7 @@ using DraviTec.CoreApp.Infrastructure.Interfaces;
 using DraviTec.CoreApp.Infrastructure.Services;
 using DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs;
 using Microsoft.Practices.Composite.Events;
+using Microsoft.Practices.Composite.Presentation.Events;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -119,6 +121,37 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Tests
         [Fact]
         public void TipRackCalibrationCalibratesAndSavesTheSelectedRack()
         {
+            var tipRacks = CalibrateAndSaveTheFirstRack();
+
+            Assert.Equal(new[] { "A1" }, calibration.Arguments("MoveToSocket"));
+            Assert.Equal("TR50", calibration.Arguments("SaveOrUpdateTipRackCalibration", 1).Single());
+            Assert.True(tipRacks.Worktable.Sockets[0].IsLoaded);
+        }
+
+        /// <summary>
+        /// A save the engine cannot be reached for stores nothing: the rack is not calibrated and
+        /// its pickup cannot be tested. (The error dialog, which names WPF's MessageBoxResult, is
+        /// not shown here.)
+        /// </summary>
+        [Fact]
+        public void ASaveTheEngineCannotBeReachedForLeavesTheRackUncalibrated()
+        {
+            calibration.Answers["SaveOrUpdateTipRackCalibration"] = () => { throw new CommunicationException(); };
+
+            var tipRacks = CalibrateAndSaveTheFirstRack();
+
+            Assert.False(tipRacks.Worktable.Sockets[0].IsLoaded);
+            Assert.False(tipRacks.TestTipPickupCommand.CanExecute(EmptyCommandArgument.Empty));
+        }
+
+        /// <summary>
+        /// Perform Calibration and Save on the first rack, in the configuration environment; returns
+        /// once both have ended (each closes the busy dialog).
+        /// </summary>
+        private TipRacksForQIACubeViewModel CalibrateAndSaveTheFirstRack()
+        {
+            int ended = 0;
+            events.GetEvent<ShowBusyDialogEvent>().Subscribe(args => Interlocked.Increment(ref ended), ThreadOption.PublisherThread, true, null);
             var wizard = container.Resolve<CalibrationWizardViewModel>();
             wizard.Prepare(null);
             var tipRacks = (TipRacksForQIACubeViewModel)container.Resolve<ITipRacksForQIACubeViewModel>();
@@ -136,13 +169,10 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Tests
             tipRacks.ViewLoaded();
 
             events.GetEvent<PerformCalibrationClickEvent>().Publish(new PerformCalibrationClickEventArgs());
-            Assert.True(SpinWait.SpinUntil(() => calibration.Arguments("MoveToSocket").Any(), 5000));
+            Assert.True(SpinWait.SpinUntil(() => ended == 1, 5000));
             tipRacks.SaveXYPositionCommand.Execute(EmptyCommandArgument.Empty);
-            Assert.True(SpinWait.SpinUntil(() => calibration.Arguments("SaveOrUpdateTipRackCalibration").Any(), 5000));
-
-            Assert.Equal(new[] { "A1" }, calibration.Arguments("MoveToSocket"));
-            Assert.Equal("TR50", calibration.Arguments("SaveOrUpdateTipRackCalibration", 1).Single());
-            Assert.True(tipRacks.Worktable.Sockets[0].IsLoaded);
+            Assert.True(SpinWait.SpinUntil(() => ended == 2, 5000));
+            return tipRacks;
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
+using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
@@ -959,6 +960,17 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                     // values.
                     coreEngineInstrumentConfigurationProxy.SaveOrUpdateTipRackCalibration(selectedSocketName,
                         TipRackInformation.TipRackId, userName);
+                    // Only a stored position counts the socket as loaded for page validation and
+                    // offers Test Tip Pickup; after a failed save, Save and Cancel stay offered.
+                    // The page is updated on the UI thread.
+                    Container.Resolve<IDispatcher>().Invoke(new Action(() =>
+                    {
+                        Worktable.SelectedSocket.IsLoaded = true;
+                        IsSaveXYPositionEnabled = false;
+                        IsCancelEnable = false;
+                        IsTestTipPickupEnable = true;
+                        ReevaluateCommandsCanExecute();
+                    }));
                 }
                 catch (EndpointNotFoundException endpointNotFoundException)
                 {
@@ -982,15 +994,6 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
                     eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
             });
-
-            // These run on the calling thread right after the task is queued and do not depend on
-            // its outcome. The socket counts as loaded for page validation even if the save call
-            // throws.
-            Worktable.SelectedSocket.IsLoaded = true;
-            IsSaveXYPositionEnabled = false;
-            IsCancelEnable = false;
-            IsTestTipPickupEnable = true;
-            ReevaluateCommandsCanExecute();
         }
 
         /// <summary>

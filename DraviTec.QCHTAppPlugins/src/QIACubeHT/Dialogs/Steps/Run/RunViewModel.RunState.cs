@@ -172,10 +172,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.Run
             RunInformation.OverallProgressValue = RunProgressViewModel.OverallProgressValue;
             taskDetailsForReport.ForEach(t1 =>
             {
-                // Each task is expected to have an entry with the same Service in the progress
-                // view's task list. The progress copied is that entry's current bar value at the
-                // moment of failure.
-                t1.Progress =RunProgressViewModel.TaskList.Where(t2 => t2.Service == t1.Service).FirstOrDefault().Service.ProgressBarObj.CurrentValue;
+                // Each task is expected to have an entry of the same name in the progress view's
+                // task list. The progress copied is that entry's current bar value at the moment
+                // of failure.
+                t1.Progress =RunProgressViewModel.TaskList.Where(t2 => t2.Name == t1.Name).FirstOrDefault().Service.ProgressBarObj.CurrentValue;
             });
             // Clearing first makes RunInformation hold only this snapshot of TaskList instead of
             // appending to an earlier one.

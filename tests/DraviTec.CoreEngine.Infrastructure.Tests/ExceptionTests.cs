@@ -26,6 +26,16 @@ namespace DraviTec.CoreEngine.Infrastructure.Tests
         }
 
         [Fact]
+        public void InvalidAxisPositionReadingGivesItsOwnHelpAndCaption()
+        {
+            StatusMessage message = new InvalidAxisPositionReadingException().GetStatusMessage();
+
+            Assert.Equal(ErrorMessageKeys.CoreEngine_InvalidAxisPositionReading.Id, message.Message.MessageId);
+            Assert.Equal(ErrorMessageKeys.CoreEngine_InvalidAxisPositionReading_Help.Id, message.HelpMessage.MessageId);
+            Assert.Equal(ErrorMessageKeys.CoreEngine_InvalidAxisPositionReading_Caption.Id, message.CaptionMessage.MessageId);
+        }
+
+        [Fact]
         public void OfferManualInteractionAndStopOnlyInDetectionMode()
         {
             Engine.Start(InstrumentType.Talritro, InstrumentState.Running);

@@ -61,11 +61,8 @@ namespace DraviTec.CoreEngine.Infrastructure.Exceptions
 
             // since we don't know, which axis this may fail, we print the messages with the axis specific parameters.
             statusMessage.Message = new DraviTecMessage(MessageKeys.CoreEngine_InvalidAxisPositionReading.Id, MessageParameters);
-            // Help and caption reuse the main message key instead of separate help and caption
-            // keys, so all three texts come from the same resource entry, each filled with its own
-            // parameter list.
-            statusMessage.HelpMessage = new DraviTecMessage(MessageKeys.CoreEngine_InvalidAxisPositionReading.Id, HelpParameters);
-            statusMessage.CaptionMessage = new DraviTecMessage(MessageKeys.CoreEngine_InvalidAxisPositionReading.Id, CaptionParameters);
+            statusMessage.HelpMessage = new DraviTecMessage(MessageKeys.CoreEngine_InvalidAxisPositionReading_Help.Id, HelpParameters);
+            statusMessage.CaptionMessage = new DraviTecMessage(MessageKeys.CoreEngine_InvalidAxisPositionReading_Caption.Id, CaptionParameters);
 
             return statusMessage;
 

@@ -356,7 +356,7 @@ namespace DraviTec.CoreEngine.RobotControl
                      true);
                     // restore the parameters to slave's previous value
                     SerialCommunication.SendParameters(Axis.ZAxis, RobotState.SlaveAxisParameters[Axis.ZAxis].MinStepPeriod,
-                        RobotState.SlaveAxisParameters[Axis.ZAxis].MinStepPeriod,
+                        RobotState.SlaveAxisParameters[Axis.ZAxis].MaxStepPeriod,
                         RobotState.SlaveAxisParameters[Axis.ZAxis].DelayRamp, RobotState.SlaveAxisParameters[Axis.ZAxis].HoldingPower);
                     // restore the default speed
                     SetAxisSpeed(GlobalAxis.ZAxis, AxisSpeed.MediumSpeed);

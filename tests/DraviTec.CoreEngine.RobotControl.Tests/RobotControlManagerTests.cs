@@ -188,6 +188,21 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
         }
 
         [Fact]
+        public void MoveToSafetyPositionOfAnSP96RestoresTheZAxisStepPeriods()
+        {
+            this.Connect();
+            this.instrument.InstrumentType = InstrumentType.SP96;
+            var sent = new List<object[]>();
+            this.container.RegisterInstance<ISerialCommunication>("RobotSimulator", new Fake<ISerialCommunication>().With("SendParameters", (Func<object[], object>)(a => { sent.Add(a); return null; })).Object);
+
+            new RobotControlManager(this.container).MoveToSafetyPosition();
+
+            RobotParameters z = RobotState.SlaveAxisParameters[Axis.ZAxis];
+            // Z gets the fast speed, then the extended parameters for its move, then its own back.
+            Assert.Equal(new object[] { Axis.ZAxis, z.MinStepPeriod, z.MaxStepPeriod, z.DelayRamp, z.HoldingPower }, sent.FindAll(a => (Axis)a[0] == Axis.ZAxis)[2]);
+        }
+
+        [Fact]
         public void AStoppedVacuumWaitSwitchesTheLidOpenCheckBackOn()
         {
             this.Connect();

@@ -82,6 +82,13 @@ namespace DraviTec.CoreApp.Controls.PlateControls
             // With no assignment the plate keeps its base drawing and its size is left unchanged.
             if (this.WellOutputAssignment != null)
             {
+                if (this.IsScalingEnabled)
+                {
+                    // Scaling runs before the wells are marked, because ScaleCanvas rebuilds the
+                    // base grid, which would reset those marks.
+                    this.ScaleCanvas();
+                }
+
                 for (var well = 0; well < this.WellOutputAssignment.WellTargetSummary.Count; well++)
                 {
                     // Summary labels carry a prefix that the grid's well names lack, so it is
@@ -98,13 +105,6 @@ namespace DraviTec.CoreApp.Controls.PlateControls
                         wellPositionControl.IsSelected = this.WellOutputAssignment.WellTargetSummary[well].IsSelected;
                         wellPositionControl.IsReadOnlyWell = this.WellOutputAssignment.WellTargetSummary[well].IsWellReadOnly;
                     }
-                }
-
-                if (this.IsScalingEnabled)
-                {
-                    // Scaling runs after the wells are marked; ScaleCanvas rebuilds the base grid,
-                    // which may reset those marks.
-                    this.ScaleCanvas();
                 }
 
                 // The control adopts the rectangle size computed by the base drawing, after any

@@ -96,11 +96,14 @@ namespace ConfigurationInstaller
                 newPlate.PlateLayout = newplateLayout;
 
                 // A layout counts as already present when both Name and
-                // GenericLabellingDescription match. In that case the target Id is reused and no
-                // positions are copied.
+                // GenericLabellingDescription match. In that case the target Id is reused, no
+                // positions are copied, and the plate points to the target position of that layout
+                // with the calibration position's name.
                 if (lLPlateLayoutList.Where(layout => layout.Name == newplateLayout.Name && layout.GenericLabellingDescription == newplateLayout.GenericLabellingDescription).Any())
                 {
                     newPlate.PlateLayout.Id = lLPlateLayoutList.Where(layout => layout.Name == newplateLayout.Name && layout.GenericLabellingDescription == newplateLayout.GenericLabellingDescription).FirstOrDefault().Id;
+                    if (newXYCalibrationPositionId != null)
+                        newPlate.XYCalibrationPositionId = lLPlatePositionList.Where(pos => pos.PlateLayout.Id == newPlate.PlateLayout.Id && pos.Name == newXYCalibrationPositionId.Name).FirstOrDefault();
                 }
                 else
                 {

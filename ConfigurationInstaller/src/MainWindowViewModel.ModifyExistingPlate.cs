@@ -43,6 +43,11 @@ namespace ConfigurationInstaller
           {
             Func<PlateLayout, bool> predicate3 = layout => layout.Name == plPlateLayout.Name && layout.GenericLabellingDescription == plPlateLayout.GenericLabellingDescription;
             lLplate.PlateLayout = Enumerable.FirstOrDefault<PlateLayout>(Enumerable.Where<PlateLayout>(this.lLPlateLayoutList, predicate3));
+            // The plate then points to the installed position of that layout with the incoming
+            // calibration position's name.
+            Func<PlatePosition, bool> reusedCalibrationPredicate = pos => pos.PlateLayout.Id == lLplate.PlateLayout.Id && pos.Name == pLEplate.XYCalibrationPositionId.Name;
+            if (pLEplate.XYCalibrationPositionId != null)
+              lLplate.XYCalibrationPositionId = Enumerable.FirstOrDefault<PlatePosition>(Enumerable.Where<PlatePosition>(this.lLPlatePositionList, reusedCalibrationPredicate));
           }
           else
           {
@@ -70,9 +75,9 @@ namespace ConfigurationInstaller
               // The installed position list is fetched again here, after the inserts above, so
               // that the newly added positions and their Ids are included.
               IList<PlatePosition> nestedPositionPlaneList = container.Resolve<IPlateRepositoryProxy>().FillLLPlatePositionList();
-              // The calibration position is matched by position name and layout name. If nothing
-              // matches, calibrationPosition is null and the next line throws into the catch.
-              Func<PlatePosition, bool> calibrationPredicate = pos => pos.Name == xyCalibrationPositionId.Name && pos.PlateLayout.Name == xyCalibrationPositionId.PlateLayout.Name;
+              // The calibration position is matched by position name in the plate's new layout. If
+              // nothing matches, calibrationPosition is null and the next line throws into the catch.
+              Func<PlatePosition, bool> calibrationPredicate = pos => pos.Name == xyCalibrationPositionId.Name && pos.PlateLayout.Id == lLplate.PlateLayout.Id;
               PlatePosition calibrationPosition = Enumerable.FirstOrDefault<PlatePosition>(Enumerable.Where<PlatePosition>(nestedPositionPlaneList, calibrationPredicate));
               lLplate.XYCalibrationPositionId.Id = calibrationPosition.Id;
             }

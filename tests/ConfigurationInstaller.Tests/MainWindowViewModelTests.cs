@@ -69,5 +69,65 @@ namespace ConfigurationInstaller.Tests
                 Assert.Equal(plates.FillPlates().Select(p => p.PlateId), plates.FillLLPlates().Select(p => p.PlateId));
             }
         }
+
+        [Fact]
+        public void AddedPlateOnAnInstalledLayoutPointsToThatLayoutsCalibrationPosition()
+        {
+            using (var databases = new LabwareDatabases())
+            {
+                var plates = databases.Container.Resolve<IPlateRepositoryProxy>();
+                Plate plate = plates.FillPlates().Single(p => p.PlateId == "P384");
+                // The library without the plate, its layout's positions there under other Ids.
+                foreach (string table in new[] { "SocketPlateMapping", "SegmentPlateMapping", "AvailablePlate" })
+                {
+                    databases.Execute(LabwareDatabases.Library, "DELETE FROM " + table + " WHERE PlateId IN (SELECT Id FROM Plate WHERE PlateId = @id)", plate.PlateId);
+                }
+
+                databases.Execute(LabwareDatabases.Library, "DELETE FROM Plate WHERE PlateId = @id", plate.PlateId);
+                databases.Execute(LabwareDatabases.Library, "UPDATE PlatePosition SET Id = Id + 1000 WHERE PlateLayoutId = @id", plate.PlateLayout.Id);
+
+                databases.Call("UpdateLabwareLibraryDb");
+
+                PlatePosition calibration = plates.FillLLPlates().Single(p => p.PlateId == plate.PlateId).XYCalibrationPositionId;
+                Assert.Equal(plate.XYCalibrationPositionId.Id + 1000, calibration.Id);
+                Assert.Equal(plate.XYCalibrationPositionId.Name, calibration.Name);
+            }
+        }
+
+        [Fact]
+        public void UpdatedPlateMovedToAnInstalledLayoutPointsToThatLayoutsCalibrationPosition()
+        {
+            using (var databases = new LabwareDatabases())
+            {
+                var plates = databases.Container.Resolve<IPlateRepositoryProxy>();
+                Plate plate = plates.FillPlates().Single(p => p.PlateId == "P96");
+                // The library as an older bundle left it: the plate on the other layout, calibrated at its first position.
+                databases.Execute(LabwareDatabases.Library, "UPDATE Plate SET PlateLayoutId = 2, XYCalibrationPositionId = 97 WHERE PlateId = @id", plate.PlateId);
+
+                databases.Call("UpdateLabwareLibraryDb");
+
+                Assert.Equal(plate.XYCalibrationPositionId.Id, plates.FillLLPlates().Single(p => p.PlateId == plate.PlateId).XYCalibrationPositionId.Id);
+            }
+        }
+
+        [Fact]
+        public void UpdatedPlateMovedToANewLayoutPointsToThatLayoutsCalibrationPosition()
+        {
+            using (var databases = new LabwareDatabases())
+            {
+                var plates = databases.Container.Resolve<IPlateRepositoryProxy>();
+                Plate plate = plates.FillPlates().Single(p => p.PlateId == "P384");
+                // The library as an older bundle left it: the plate on the other layout, its own layout not installed.
+                databases.Execute(LabwareDatabases.Library, "UPDATE Plate SET PlateLayoutId = 1, XYCalibrationPositionId = 1 WHERE PlateId = @id", plate.PlateId);
+                databases.Execute(LabwareDatabases.Library, "DELETE FROM PlatePosition WHERE PlateLayoutId = @id", plate.PlateLayout.Id);
+                databases.Execute(LabwareDatabases.Library, "DELETE FROM PlateLayout WHERE Id = @id", plate.PlateLayout.Id);
+
+                databases.Call("UpdateLabwareLibraryDb");
+
+                PlatePosition calibration = plates.FillLLPlates().Single(p => p.PlateId == plate.PlateId).XYCalibrationPositionId;
+                Assert.Equal(plate.XYCalibrationPositionId.Name, calibration.Name);
+                Assert.Equal(plate.PlateLayout.Name, calibration.PlateLayout.Name);
+            }
+        }
     }
 }

@@ -84,9 +84,9 @@ namespace ConfigurationInstaller
         {
             // Reads the Custom log configuration
             var logConfiguration = (NameValueCollection)ConfigurationManager.GetSection("LogConfiguration");
-            // A missing LogConfiguration section makes logConfiguration null and this indexer
-            // throws; when the key is absent, the default sinks stay unchanged.
-            if (logConfiguration["MainLogLevel"] != null)
+            // When the LogConfiguration section or its key is absent, the default sinks stay
+            // unchanged.
+            if (logConfiguration != null && logConfiguration["MainLogLevel"] != null)
             {
                 var mainLogLevel = logConfiguration["MainLogLevel"].ToString();
                 RalsatraLogLevel configuredLogLevel;

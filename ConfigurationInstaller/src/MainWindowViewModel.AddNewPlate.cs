@@ -52,32 +52,6 @@ namespace ConfigurationInstaller
                 var volumeProfileBaseList = container.Resolve<IPlateRepositoryProxy>().GetVolumeProfileBaseList(pLEplate.LiquidContainerSpec.Id);
                 var listOfPlatePosition = pLEPlatePositionList.Where(pos => pos.PlateLayout.Id == pLEplate.PlateLayout.Id).ToList();
 
-                if (pLEAccessoryPlateMapping.Where(ap => ap.Plate.PlateId == pLEplate.PlateId).Any())
-                {
-                    var accessory = pLEAccessoryPlateMapping.Where(ap => ap.Plate.PlateId == pLEplate.PlateId).FirstOrDefault().Accessory;
-                    // Accessories are matched by AccessoryId, not by Id. When there is no match,
-                    // the accessory is added first so the mapping can refer to its new Id.
-                    if (lLAccessoryList.Where(acc => acc.AccessoryId == accessory.AccessoryId).Count() < 1)
-                    {
-                        if (pLEAccessoryPlateMapping.Where(map => map.Plate.PlateId == newPlate.PlateId).Count() > 0)
-                        {
-                            accessory.Id = AddNewAccessory(accessory);
-                            AccessoryPlateMapping aPlateMapping = new AccessoryPlateMapping();
-                            aPlateMapping.Accessory = accessory;
-                            aPlateMapping.Plate = newPlate;
-                            container.Resolve<IPlateRepositoryProxy>().SaveAccessoryPlateMapping(aPlateMapping);
-                        }
-                    }
-                    else
-                    {
-                        AccessoryPlateMapping aPlateMapping = new AccessoryPlateMapping();
-                        // An existing target accessory is reused instead of being inserted again.
-                        aPlateMapping.Accessory = lLAccessoryList.Where(acc => acc.AccessoryId == accessory.AccessoryId).FirstOrDefault();
-                        aPlateMapping.Plate = newPlate;
-                        container.Resolve<IPlateRepositoryProxy>().SaveAccessoryPlateMapping(aPlateMapping);
-                    }
-                }
-
                 // Each helper returns the target Id for the related entry, and that Id is written
                 // back onto the plate's object.
                 newPlate.Manufacturer.Id = AddNewManufacturerId(newManufacturer);
@@ -154,8 +128,34 @@ namespace ConfigurationInstaller
 
                 container.Resolve<ITubeRepositoryProxy>().SaveVolumeProfileBaseList(volumeProfileBaseList);
 
-                // The plate is saved before the socket mappings, which refer to it.
+                // The plate is saved before the accessory and socket mappings, which refer to it.
                 container.Resolve<IPlateRepositoryProxy>().SavePlate(newPlate);
+                if (pLEAccessoryPlateMapping.Where(ap => ap.Plate.PlateId == pLEplate.PlateId).Any())
+                {
+                    var accessory = pLEAccessoryPlateMapping.Where(ap => ap.Plate.PlateId == pLEplate.PlateId).FirstOrDefault().Accessory;
+                    // Accessories are matched by AccessoryId, not by Id. When there is no match,
+                    // the accessory is added first so the mapping can refer to its new Id.
+                    if (lLAccessoryList.Where(acc => acc.AccessoryId == accessory.AccessoryId).Count() < 1)
+                    {
+                        if (pLEAccessoryPlateMapping.Where(map => map.Plate.PlateId == newPlate.PlateId).Count() > 0)
+                        {
+                            accessory.Id = AddNewAccessory(accessory);
+                            AccessoryPlateMapping aPlateMapping = new AccessoryPlateMapping();
+                            aPlateMapping.Accessory = accessory;
+                            aPlateMapping.Plate = newPlate;
+                            container.Resolve<IPlateRepositoryProxy>().SaveAccessoryPlateMapping(aPlateMapping);
+                        }
+                    }
+                    else
+                    {
+                        AccessoryPlateMapping aPlateMapping = new AccessoryPlateMapping();
+                        // An existing target accessory is reused instead of being inserted again.
+                        aPlateMapping.Accessory = lLAccessoryList.Where(acc => acc.AccessoryId == accessory.AccessoryId).FirstOrDefault();
+                        aPlateMapping.Plate = newPlate;
+                        container.Resolve<IPlateRepositoryProxy>().SaveAccessoryPlateMapping(aPlateMapping);
+                    }
+                }
+
                 if (pLESockectPlateMapping.Where(map => map.Plate.PlateId == newPlate.PlateId).Count() > 0)
                 {
                     foreach (var item in pLESockectPlateMapping.Where(map => map.Plate.PlateId == newPlate.PlateId).ToList())

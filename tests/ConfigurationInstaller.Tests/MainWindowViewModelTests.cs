@@ -95,6 +95,30 @@ namespace ConfigurationInstaller.Tests
         }
 
         [Fact]
+        public void AddedPlateKeepsItsAccessory()
+        {
+            using (var databases = new LabwareDatabases())
+            {
+                var plates = databases.Container.Resolve<IPlateRepositoryProxy>();
+                Plate plate = plates.FillPlates().Single(p => p.PlateId == "P384");
+                // A bundle that links the plate to an accessory, and a library without the plate.
+                databases.Execute(LabwareDatabases.Bundled, "INSERT INTO Accessory VALUES (1, 'LID', 'Lid', '1', 1, 1, 'Lid', @id)", 5.0);
+                databases.Execute(LabwareDatabases.Bundled, "INSERT INTO AccessoryPlateMapping (AccessoryId, PlateId) VALUES (1, @id)", plate.Id);
+                databases.Execute(LabwareDatabases.Library, "INSERT INTO Accessory VALUES (1, 'LID', 'Lid', '1', 1, 1, 'Lid', @id)", 5.0);
+                foreach (string table in new[] { "SocketPlateMapping", "SegmentPlateMapping", "AvailablePlate" })
+                {
+                    databases.Execute(LabwareDatabases.Library, "DELETE FROM " + table + " WHERE PlateId IN (SELECT Id FROM Plate WHERE PlateId = @id)", plate.PlateId);
+                }
+
+                databases.Execute(LabwareDatabases.Library, "DELETE FROM Plate WHERE PlateId = @id", plate.PlateId);
+
+                databases.Call("UpdateLabwareLibraryDb");
+
+                Assert.Equal("LID", plates.FillLLAccessoryPlateMapping().Single(m => m.Plate.PlateId == plate.PlateId).Accessory.AccessoryId);
+            }
+        }
+
+        [Fact]
         public void UpdatedPlateMovedToAnInstalledLayoutPointsToThatLayoutsCalibrationPosition()
         {
             using (var databases = new LabwareDatabases())

@@ -58,11 +58,10 @@ namespace ConfigurationInstaller
                 newPlate.InstrumentImage.Id = AddNewInstrumentImage(newInstrumentImage);
                 newPlate.Category.Id = AddNewCategory(newCategory);
                 newPlate.Shape.Id = AddNewShapeId(newShape);
-                var tempShapeContainer = lLShapeList.Where(shape => shape.Id == newliquidContainerSpec.Shape.Id).FirstOrDefault();
+                var tempShapeContainer = newliquidContainerSpec.Shape;
 
-                // The container spec takes the target shape with the same Id. If no target shape
-                // matches, FirstOrDefault gives null, the next line throws, and the error dialog
-                // follows.
+                // The container spec keeps its source shape, and AddNewShapeId gives it the target
+                // Id of the shape with its name, adding the shape when the target has none.
                 newPlate.LiquidContainerSpec.Shape = tempShapeContainer;
                 newPlate.LiquidContainerSpec.Shape.Id = AddNewShapeId(tempShapeContainer);
                 var plateLayoutList = container.Resolve<IPlateRepositoryProxy>().FillPlePlateLayouts();

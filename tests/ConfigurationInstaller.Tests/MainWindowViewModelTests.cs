@@ -119,6 +119,29 @@ namespace ConfigurationInstaller.Tests
         }
 
         [Fact]
+        public void AddedPlateKeepsItsContainerShape()
+        {
+            using (var databases = new LabwareDatabases())
+            {
+                var plates = databases.Container.Resolve<IPlateRepositoryProxy>();
+                Plate plate = plates.FillPlates().Single(p => p.PlateId == "P384");
+                // A bundle whose plate wells have a shape the library lacks, and a library without the plate.
+                databases.Execute(LabwareDatabases.Bundled, "INSERT INTO Shape VALUES (3, @id)", "Conical");
+                databases.Execute(LabwareDatabases.Bundled, "UPDATE LiquidContainerSpec SET ShapeId = 3 WHERE Id = @id", plate.LiquidContainerSpec.Id);
+                foreach (string table in new[] { "SocketPlateMapping", "SegmentPlateMapping", "AvailablePlate" })
+                {
+                    databases.Execute(LabwareDatabases.Library, "DELETE FROM " + table + " WHERE PlateId IN (SELECT Id FROM Plate WHERE PlateId = @id)", plate.PlateId);
+                }
+
+                databases.Execute(LabwareDatabases.Library, "DELETE FROM Plate WHERE PlateId = @id", plate.PlateId);
+
+                databases.Call("UpdateLabwareLibraryDb");
+
+                Assert.Equal("Conical", plates.FillLLPlates().Single(p => p.PlateId == plate.PlateId).LiquidContainerSpec.Shape.Name);
+            }
+        }
+
+        [Fact]
         public void UpdatedPlateMovedToAnInstalledLayoutPointsToThatLayoutsCalibrationPosition()
         {
             using (var databases = new LabwareDatabases())

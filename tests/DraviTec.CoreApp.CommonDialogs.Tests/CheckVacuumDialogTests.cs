@@ -28,5 +28,19 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             IEnumerable<MethodDefinition> handlers = Reached(constructor).Where(i => i.OpCode.Code == Code.Ldftn).Select(i => i.Operand).OfType<MethodDefinition>();
             Assert.Equal(3, handlers.Count(handler => handler.Body.Instructions.Any(i => (i.Operand as MethodReference)?.Name == "Set" && (i.Previous.Operand as MethodReference)?.Name == "get_Blocker")));
         }
+
+        [Fact]
+        public void ARepeatedCallbackRebuildsWellsAndButtonsFromItsOwnTransferObject()
+        {
+            // After a redo vacuum the engine calls back with new wells and options; they are
+            // stored before the wells and buttons are rebuilt from them.
+            TypeDefinition dialog = Type("DraviTec.CoreApp.CommonDialogs", "DraviTec.CoreApp.CommonDialogs.Dialogs.RunProgressDialog.CheckVacuumViewModel");
+            List<string> calls = Method(dialog, "OnShowCloggingWellDialogCallbackEvent").Body.Instructions
+                .Select(i => i.Operand as MethodReference).Where(m => m != null).Select(m => m.DeclaringType.Name + "." + m.Name).ToList();
+
+            int stored = calls.IndexOf("ShowCloggingWellDialogCallbackEventArgs.set_CloggingWellDialogTO");
+            Assert.InRange(stored, 0, calls.IndexOf("CheckVacuumViewModel.PopulateCoreEngineData"));
+            Assert.InRange(stored, 0, calls.IndexOf("CheckVacuumViewModel.SetControlVisibility"));
+        }
     }
 }

@@ -2,16 +2,17 @@ using System.Linq;
 using Mono.Cecil;
 using Mono.Cecil.Cil;
 using Xunit;
+using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.CyclePipettorHead;
 using DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps.UVLamp;
 using static DraviTec.CoreApp.CommonDialogs.Tests.CompiledCode;
 
 namespace DraviTec.CoreApp.CommonDialogs.Tests
 {
     /// <summary>
-    /// The UV lamp step's template selector, followed through its compiled code (a
+    /// The service steps' template selectors, followed through their compiled code (a
     /// DataTemplateSelector is WPF).
     /// </summary>
-    public class UVLampTemplateSelectorTests
+    public class TemplateSelectorTests
     {
         [Fact]
         public void AnOpenLidIsShownWithThePleaseCloseTheLidPrompt()
@@ -20,8 +21,16 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             Assert.Equal("LidOpenErrorTemplate", TemplateFor("UVLamp.UVLampTemplateSelector", (int)UVLampState.LidOpenError));
         }
 
+        [Fact]
+        public void TheCloseLidStepIsShownWithTheCloseLidView()
+        {
+            Assert.Equal("CloseLidTemplate", TemplateFor("CyclePipettorHead.CyclePipettorHeadTemplateSelector", (int)CyclePipettorHeadState.CloseLid));
+            Assert.Equal("CloseLidTemplate", TemplateFor("CyclePipettorHead.CyclePipettorHeadTemplateSelector", (int)CyclePipettorHeadState.LidOpen));
+            Assert.Equal("MoreStepsAheadTemplate", TemplateFor("CyclePipettorHead.CyclePipettorHeadTemplateSelector", (int)CyclePipettorHeadState.MoreStatesAhead));
+        }
+
         /// <summary>The template property SelectTemplate returns for a state's value (its switch starts at 0).</summary>
-        internal static string TemplateFor(string selector, int state)
+        private static string TemplateFor(string selector, int state)
         {
             TypeDefinition type = Type("DraviTec.CoreApp.CommonDialogs", "DraviTec.CoreApp.CommonDialogs.Dialogs.Service.Steps." + selector);
             Instruction select = Method(type, "SelectTemplate").Body.Instructions.Single(i => i.OpCode.Code == Code.Switch);

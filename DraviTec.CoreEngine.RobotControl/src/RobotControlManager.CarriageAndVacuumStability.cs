@@ -385,6 +385,8 @@ namespace DraviTec.CoreEngine.RobotControl
             {
                 if (RobotState.IsStopTestRequested)
                 {
+                    this.SwitchVacuum(false, 0, false);
+                    RobotState.EnableLidOpenCheck = RobotState.GetIsEnableLidOpenCheck();
                     return false;
                 }
 

@@ -215,6 +215,26 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
         }
 
         [Fact]
+        public void AVacuumStableTestStoppedInItsStartDelaySwitchesTheVacuumOffAndTheLidOpenCheckBackOn()
+        {
+            this.Connect();
+            double maxPumpPower, minPumpPower, averagePumpEffort;
+            RobotState.IsStopTestRequested = true;
+
+            try
+            {
+                Assert.False(this.Manager.VacuumStableTest(40, 40, 5, 100, 5, 50, 1000, out maxPumpPower, out minPumpPower, out averagePumpEffort));
+            }
+            finally
+            {
+                RobotState.IsStopTestRequested = false;
+            }
+
+            Assert.False(RobotState.VacuumOn);
+            Assert.True(RobotState.EnableLidOpenCheck);
+        }
+
+        [Fact]
         public void SilentInitializeRobotOfAnotherInstrumentTypeLeavesTheLidOpenCheckOn()
         {
             var manager = new RobotControlManager(this.container);

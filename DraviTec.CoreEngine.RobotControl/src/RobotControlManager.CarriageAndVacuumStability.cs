@@ -513,6 +513,7 @@ namespace DraviTec.CoreEngine.RobotControl
                 {
                     if (RobotState.IsStopTestRequested)
                     {
+                        RobotState.EnableLidOpenCheck = RobotState.GetIsEnableLidOpenCheck();
                         return errorResult;
                     }
 

@@ -235,6 +235,28 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
         }
 
         [Fact]
+        public void AStableVacuumWaitStoppedWhileMeasuringSwitchesTheLidOpenCheckBackOn()
+        {
+            this.Connect();
+            double maximumPressure, minimumPressure, averagePumpPower, maximumPumpPower, minimumPumpPower;
+            RobotState.RobotConstants.Vacuum.StableTestCheckInterval = 10;
+            this.Manager.SwitchVacuum(true, 40, true);
+            RobotState.EnableLidOpenCheck = false;
+            RobotState.IsStopTestRequested = true;
+
+            try
+            {
+                Assert.Equal(-1, this.Manager.WaitForStableVacuumOverDuration(40, 5, 50, 1000, out maximumPressure, out minimumPressure, out averagePumpPower, out maximumPumpPower, out minimumPumpPower));
+            }
+            finally
+            {
+                RobotState.IsStopTestRequested = false;
+            }
+
+            Assert.True(RobotState.EnableLidOpenCheck);
+        }
+
+        [Fact]
         public void SilentInitializeRobotOfAnotherInstrumentTypeLeavesTheLidOpenCheckOn()
         {
             var manager = new RobotControlManager(this.container);

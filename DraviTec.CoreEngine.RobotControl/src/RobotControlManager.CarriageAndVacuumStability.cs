@@ -481,12 +481,13 @@ namespace DraviTec.CoreEngine.RobotControl
             maximumPumpPower = 0;
             minimumPumpPower = 0;
 
-            // When the required duration cannot fit within the timeout, this returns 0 at once,
-            // not -1, and every output stays 0.
+            // When the required duration cannot fit within the timeout, this returns -1 at once,
+            // and every output stays 0.
             if (stableDuration > timeout)
             {
                 this.MonitoringManager.Log(RalsatraLogLevel.Diagnostic, CoreEngineLogCategory.CoreEngine, new RalsatraMessage(LogMessages.MessageKeys.RobotControl_VacuumStable_Wait, stableDuration, timeout));
-                return valveStableFlag;
+                RobotState.EnableLidOpenCheck = RobotState.GetIsEnableLidOpenCheck();
+                return errorResult;
             }
             else
             {

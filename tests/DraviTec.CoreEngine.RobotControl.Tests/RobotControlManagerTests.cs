@@ -257,6 +257,18 @@ namespace DraviTec.CoreEngine.RobotControl.Tests
         }
 
         [Fact]
+        public void AStableDurationLongerThanTheTimeoutFailsTheStableVacuumWaitAndSwitchesTheLidOpenCheckBackOn()
+        {
+            this.Connect();
+            double maximumPressure, minimumPressure, averagePumpPower, maximumPumpPower, minimumPumpPower;
+            this.Manager.SwitchVacuum(true, 40, true);
+            RobotState.EnableLidOpenCheck = false;
+
+            Assert.Equal(-1, this.Manager.WaitForStableVacuumOverDuration(40, 5, 2000, 1000, out maximumPressure, out minimumPressure, out averagePumpPower, out maximumPumpPower, out minimumPumpPower));
+            Assert.True(RobotState.EnableLidOpenCheck);
+        }
+
+        [Fact]
         public void SilentInitializeRobotOfAnotherInstrumentTypeLeavesTheLidOpenCheckOn()
         {
             var manager = new RobotControlManager(this.container);

@@ -232,10 +232,11 @@ namespace DraviTec.CoreEngine.RunPlanning
                 return this.AssignPositionsForFixedTubeType(nodePlus, combination);
             }
 
-            // Without a fixed tube type the smallest available tube is used first. If no free
-            // position exists the loop drops that tube and tries the next larger one, which again
-            // finds no free position, so the result is false.
-            var orderedtubeList = tubeList.Where(curTube => curTube.IsCurrentlyAvailable).OrderBy(curTube => curTube.LiquidContainerSpec.Capacity).ToList();
+            // Without a fixed tube type the smallest available tube that holds the remainder
+            // besides its dead volume is used first. If no free position exists the loop drops
+            // that tube and tries the next larger one, which again finds no free position, so the
+            // result is false.
+            var orderedtubeList = tubeList.Where(curTube => curTube.IsCurrentlyAvailable && nodePlus.RemainingVolumeToBeAssigned <= curTube.LiquidContainerSpec.Capacity - curTube.DeadVolume).OrderBy(curTube => curTube.LiquidContainerSpec.Capacity).ToList();
 
             if (orderedtubeList.Count > 0)
             {
@@ -262,8 +263,7 @@ namespace DraviTec.CoreEngine.RunPlanning
 
                         nodePlus.Node.Liquid.Volume += tube.DeadVolume;
 
-                        // The one tube holds the whole remainder plus its dead volume, regardless
-                        // of tube capacity.
+                        // The one tube holds the whole remainder plus its dead volume.
                         position.Volume = nodePlus.RemainingVolumeToBeAssigned + position.DeadVolume;
                         nodePlus.RemainingVolumeToBeAssigned = 0;
 
@@ -283,8 +283,8 @@ namespace DraviTec.CoreEngine.RunPlanning
                 return false;
             }
 
-            // This point is reached only when no tube in the list is currently available. A liquid
-            // that is fed by upstream transfers is not spread over tubes.
+            // This point is reached only when no available tube holds the whole remainder. A
+            // liquid that is fed by upstream transfers is not spread over tubes.
             if (nodePlus.Node.InboundEdges.Count > 0)
             {
                 this.monitoringManager.Log(RalsatraLogLevel.Debug, CoreEngineLogCategory.Miscellaneous, new RalsatraMessage(Resources.LogMessages.MessageKeys.RunPlanning_LiquidCannotBeSplit, nodePlus.Node.Liquid.LiquidID));

@@ -22,9 +22,17 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
     {
         public static void Register(IUnityContainer container)
         {
-            var tube = new Tube { TubeId = "T1500", Name = "Tube 1.5 ml", LiquidContainerSpec = new LiquidContainerSpec { Capacity = 1500, DeadVolume = 50 } };
-            tube.AvailableTubeList.Add(new AvailableTube { IsAvailable = true, IsCurrentlyAvailable = true, Tube = tube });
-            var blocks = new Dictionary<string, Adapter> { { "MixShaker", Block("MB", tube) }, { "ReagentBlockPosition", Block("RB", tube) } };
+            Register(container, new[] { Tube("T1500", 1500, 50) });
+        }
+
+        /// <summary>
+        /// The same labware with blocks whose positions take the given tubes; the database knows
+        /// these tubes and the further ones, and no other.
+        /// </summary>
+        public static void Register(IUnityContainer container, Tube[] blockTubes, params Tube[] furtherTubes)
+        {
+            Tube tube = blockTubes[0];
+            var blocks = new Dictionary<string, Adapter> { { "MixShaker", Block("MB", blockTubes) }, { "ReagentBlockPosition", Block("RB", blockTubes) } };
             var plate = new Plate { PlateId = "P96", Name = "Plate 96", LiquidContainerSpec = new LiquidContainerSpec { Capacity = 200, DeadVolume = 0 } };
             plate.AvailablePlateList.Add(new AvailablePlate { IsAvailable = true, IsCurrentlyAvailable = true, Plate = plate });
             foreach (string socket in new[] { "C1", "C2" })
@@ -40,7 +48,8 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             container.RegisterInstance(new Fake<IAdapterRepository>()
                 .With("GetAdapterFromDB", (Func<object[], object>)(a => blocks.Values.FirstOrDefault(b => b.AdapterId == (string)a[0])))
                 .With("GetLiquidContainerSpec", tube.LiquidContainerSpec).Object);
-            container.RegisterInstance(new Fake<ITubeRepository>().With("GetTubeFromDB", tube).Object);
+            container.RegisterInstance(new Fake<ITubeRepository>()
+                .With("GetTubeFromDB", (Func<object[], object>)(a => blockTubes.Concat(furtherTubes).FirstOrDefault(t => t.TubeId == (string)a[0]))).Object);
             container.RegisterInstance(new Fake<IPlateRepository>()
                 .With("GetPlateFromDB", plate)
                 .With("GetLiquidContainerSpec", plate.LiquidContainerSpec)
@@ -107,12 +116,26 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             return plate;
         }
 
-        private static Adapter Block(string adapterId, Tube tube)
+        /// <summary>
+        /// A tube of the library, currently available.
+        /// </summary>
+        public static Tube Tube(string tubeId, double capacity, double deadVolume)
+        {
+            var tube = new Tube { TubeId = tubeId, Name = "Tube " + capacity + " µl", LiquidContainerSpec = new LiquidContainerSpec { Capacity = capacity, DeadVolume = deadVolume } };
+            tube.AvailableTubeList.Add(new AvailableTube { IsAvailable = true, IsCurrentlyAvailable = true, Tube = tube });
+            return tube;
+        }
+
+        private static Adapter Block(string adapterId, Tube[] tubes)
         {
             var adapter = new Adapter { AdapterId = adapterId, Name = adapterId, InstrumentImage = new InstrumentImage { Image = new byte[0] } };
             adapter.AvailableAdapterList.Add(new AvailableAdapter { IsAvailable = true, IsCurrentlyAvailable = true, Adapter = adapter });
             var segment = new Segment { Adapter = adapter };
-            segment.SegmentTubeMappingList.Add(new SegmentTubeMapping { Segment = segment, Tube = tube, TargetVolumeInSegment = 1000 });
+            foreach (Tube tube in tubes)
+            {
+                segment.SegmentTubeMappingList.Add(new SegmentTubeMapping { Segment = segment, Tube = tube, TargetVolumeInSegment = 1000 });
+            }
+
             foreach (string label in new[] { "A1", "A2", "A3", "A4" })
             {
                 segment.AdapterPositionList.Add(new AdapterPosition { Label = label, Name = label, Segment = segment });

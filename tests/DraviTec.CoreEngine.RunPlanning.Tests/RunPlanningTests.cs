@@ -8,6 +8,7 @@ using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.InventoryManagement;
+using LabwareTube = DraviTec.CoreEngine.ObjectModel.Worktable.Tube;
 using DraviTec.CoreEngine.RunProcessing.Tests;
 using Unity;
 using Xunit;
@@ -53,6 +54,17 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
         }
 
         /// <summary>
+        /// The planner on blocks whose positions take the given tubes, with the further tubes known
+        /// to the database as well.
+        /// </summary>
+        private IWorktablePlanningAlgorithm Planner(LabwareTube[] blockTubes, params LabwareTube[] furtherTubes)
+        {
+            new InventoryManagementModule(this.engine.Container).Initialize();
+            PlanningLabware.Register(this.engine.Container, blockTubes, furtherTubes);
+            return this.engine.Container.Resolve<IWorktablePlanningAlgorithm>();
+        }
+
+        /// <summary>
         /// The run configuration as the engine receives it from the application over WCF.
         /// </summary>
         private static RunConfiguration AsReceived(RunConfiguration runConfiguration)
@@ -64,6 +76,11 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
                 stream.Position = 0;
                 return (RunConfiguration)serializer.ReadObject(stream);
             }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Tube> TubesOf(WorktableSocket socket)
+        {
+            return ((Adapter)socket.SocketContent).Tubes;
         }
 
         private IRunPlanningManager Manager
@@ -114,6 +131,25 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
         public void PlanWorktableRefusesAVolumeThatNoBlockHolds()
         {
             Assert.Throws<NoSuitableAdapterCombinationAvailableException>(() => this.Planner().PlanWorktable(PlanningLabware.Run(5000)));
+        }
+
+        [Fact]
+        public void PlanWorktablePutsEachLiquidIntoTheSmallestTubeThatHoldsIt()
+        {
+            // The master mix (210 µl, 50 µl dead volume) is too much for the 250 µl tube that
+            // holds the reagents.
+            RunConfiguration planned = this.Planner(new[] { PlanningLabware.Tube("T1500", 1500, 50), PlanningLabware.Tube("T250", 250, 50) }).PlanWorktable(PlanningLabware.Run(100));
+
+            Assert.Equal(new[] { "MM:T1500", "BUF:T250", "ENZ:T250" }, TubesOf(planned.WorktableSetup.SocketM1).Select(t => t.Liquid.LiquidID + ":" + t.TubeId));
+        }
+
+        [Fact]
+        public void PlanWorktableSpreadsAReagentThatNoTubeHoldsOverSeveralTubes()
+        {
+            // BUF needs 140 µl, a 185 µl tube gives 135 besides its dead volume.
+            RunConfiguration planned = this.Planner(new[] { PlanningLabware.Tube("T185", 185, 50) }).PlanWorktable(PlanningLabware.Run(60));
+
+            Assert.Equal(new[] { "A1:MM:0", "A2:BUF:185", "A3:BUF:185", "A4:ENZ:100" }, TubesOf(planned.WorktableSetup.SocketM1).Select(t => t.Position.Label + ":" + t.Liquid.LiquidID + ":" + t.Liquid.Volume.Value));
         }
 
         [Fact]

@@ -347,6 +347,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 return false;
             }
 
+            nodePlus.IsAssigned = true;
             return true;
         }
         #endregion

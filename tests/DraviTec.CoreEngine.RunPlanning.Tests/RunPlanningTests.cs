@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
+using DraviTec.CoreEngine.Infrastructure.GozintoGraph;
 using DraviTec.CoreEngine.Infrastructure.Interfaces;
 using DraviTec.CoreEngine.InventoryManagement;
 using LabwareTube = DraviTec.CoreEngine.ObjectModel.Worktable.Tube;
@@ -76,6 +78,26 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
                 stream.Position = 0;
                 return (RunConfiguration)serializer.ReadObject(stream);
             }
+        }
+
+        /// <summary>
+        /// The planner itself, not behind its service proxy, so that the graph it planned can be
+        /// read.
+        /// </summary>
+        private WorktablePlanningAlgorithm UnwrappedPlanner(LabwareTube[] blockTubes, params LabwareTube[] furtherTubes)
+        {
+            this.Planner(blockTubes, furtherTubes);
+            return this.engine.Container.Resolve<WorktablePlanningAlgorithm>();
+        }
+
+        /// <summary>
+        /// The node of a liquid in the graph of the adapter combination that the planner chose.
+        /// </summary>
+        private static GozintoGraphNodePlus PlannedNode(WorktablePlanningAlgorithm planner, string liquidId)
+        {
+            object adapterGraph = typeof(WorktablePlanningAlgorithm).GetField("adapterGraph", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(planner);
+            var graph = (GozintoGraphPlus)adapterGraph.GetType().GetProperty("Value").GetValue(adapterGraph);
+            return graph.GozintoGraphNodePlusList.Single(node => node.Node.Liquid.LiquidID == liquidId);
         }
 
         private static System.Collections.Generic.IEnumerable<Tube> TubesOf(WorktableSocket socket)
@@ -150,6 +172,18 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             RunConfiguration planned = this.Planner(new[] { PlanningLabware.Tube("T185", 185, 50) }).PlanWorktable(PlanningLabware.Run(60));
 
             Assert.Equal(new[] { "A1:MM:0", "A2:BUF:185", "A3:BUF:185", "A4:ENZ:100" }, TubesOf(planned.WorktableSetup.SocketM1).Select(t => t.Position.Label + ":" + t.Liquid.LiquidID + ":" + t.Liquid.Volume.Value));
+        }
+
+        [Fact]
+        public void PlanWorktableMarksAReagentSpreadOverSeveralTubesAssigned()
+        {
+            WorktablePlanningAlgorithm planner = this.UnwrappedPlanner(new[] { PlanningLabware.Tube("T185", 185, 50) });
+
+            planner.PlanWorktable(PlanningLabware.Run(60));
+
+            GozintoGraphNodePlus reagent = PlannedNode(planner, "BUF");
+            Assert.Equal(2, reagent.PositionPlusList.Count);
+            Assert.True(reagent.IsAssigned);
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                 var selectedTube = this.inventoryManagement.GetTubeFromDB(nodePlus.TubeId, string.Empty);
 
                 if (this.runConfiguration.TubeTypePreferences.Any(tubeType => tubeType.Value.TubeId == nodePlus.TubeId)
-                    || (selectedTube != null
+                    && (selectedTube != null
                     && selectedTube.IsCurrentlyAvailable))
                 {
                     var selectedTubeType =

@@ -175,6 +175,15 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
         }
 
         [Fact]
+        public void PlanWorktableRefusesAPreferredTubeThatTheLabwareDoesNotKnow()
+        {
+            RunConfiguration run = PlanningLabware.Run(20);
+            run.TubeTypePreferences.Add("BUF", new TubePreferences { TubeId = "T2000" });
+
+            Assert.Throws<NoSuitableAdapterCombinationAvailableException>(() => this.Planner().PlanWorktable(run));
+        }
+
+        [Fact]
         public void PlanWorktableMarksAReagentSpreadOverSeveralTubesAssigned()
         {
             WorktablePlanningAlgorithm planner = this.UnwrappedPlanner(new[] { PlanningLabware.Tube("T185", 185, 50) });

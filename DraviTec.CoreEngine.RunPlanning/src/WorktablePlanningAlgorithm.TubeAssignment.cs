@@ -115,7 +115,7 @@ namespace DraviTec.CoreEngine.RunPlanning
                                 // only the remainder plus its dead volume and marks the node as
                                 // assigned. In the example the tubes receive 900, 900 and 700
                                 // usable volume.
-                                if (nodePlus.RemainingVolumeToBeAssigned >= positionRequired[positionIndex].UsableVolume)
+                                if (nodePlus.RemainingVolumeToBeAssigned > positionRequired[positionIndex].UsableVolume)
                                 {
                                     positionRequired[positionIndex].Volume = tubeVolumetoBeUsed;
                                     nodePlus.RemainingVolumeToBeAssigned -= positionRequired[positionIndex].UsableVolume;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using DraviTec.Common.Infrastructure;
 using DraviTec.Common.ObjectModel.DataModel.Monitoring;
+using DraviTec.Common.ObjectModel.DataTypes;
 using DraviTec.Common.ObjectModel.Worktable;
 using DraviTec.CoreEngine.Infrastructure;
 using DraviTec.CoreEngine.Infrastructure.Exceptions;
@@ -181,6 +182,21 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             run.TubeTypePreferences.Add("BUF", new TubePreferences { TubeId = "T2000" });
 
             Assert.Throws<NoSuitableAdapterCombinationAvailableException>(() => this.Planner().PlanWorktable(run));
+        }
+
+        [Fact]
+        public void PlanWorktableMarksAReagentThatFillsItsPreferredTubesExactlyAssigned()
+        {
+            // BUF needs 80 µl; filled with 90 µl, a tube of 50 µl dead volume gives 40.
+            WorktablePlanningAlgorithm planner = this.UnwrappedPlanner(new[] { PlanningLabware.Tube("T1500", 1500, 50) }, PlanningLabware.Tube("T100", 100, 50));
+            RunConfiguration run = PlanningLabware.Run(20);
+            run.TubeTypePreferences.Add("BUF", new TubePreferences { TubeId = "T100", VolumeInTube = (QGVolume)90 });
+
+            planner.PlanWorktable(run);
+
+            GozintoGraphNodePlus reagent = PlannedNode(planner, "BUF");
+            Assert.Equal(new[] { "T100:90", "T100:90" }, reagent.PositionPlusList.Select(p => p.TubeId + ":" + p.Volume.Value));
+            Assert.True(reagent.IsAssigned);
         }
 
         [Fact]

@@ -56,8 +56,8 @@ namespace DraviTec.CoreEngine.RunPlanning
                     // preferences, so this line depends on the tube type being preferred.
                     QGVolume tubeVolumetoBeUsed = selectedTubeType.Value.VolumeInTube;
                     // A zero volume on the preference falls back to the capacity of the first
-                    // known tube of the liquid's container class. If no such tube exists it stays
-                    // zero, and the usable volume below becomes negative.
+                    // known tube of the liquid's container class. If no such tube exists the
+                    // volume is unknown and the liquid cannot be placed.
                     if (tubeVolumetoBeUsed == 0)
                     {
                         if (this.tubes.Where(tube => tube.LiquidContainerSpec.ContainerClassID ==
@@ -65,6 +65,10 @@ namespace DraviTec.CoreEngine.RunPlanning
                         {
                             tubeVolumetoBeUsed = this.tubes.Where(tube => tube.LiquidContainerSpec.ContainerClassID ==
                             nodePlus.Node.Liquid.ContainerClassId).FirstOrDefault().LiquidContainerSpec.Capacity;
+                        }
+                        else
+                        {
+                            return false;
                         }
                     }
 

@@ -185,6 +185,16 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
         }
 
         [Fact]
+        public void PlanWorktableRefusesAPreferredTubeWithoutVolumeWhenNoTubeOfTheLiquidsClassIsKnown()
+        {
+            RunConfiguration run = PlanningLabware.Run(20);
+            run.Gozintograph.Nodes.Single(node => node.Liquid.LiquidID == "BUF").Liquid.ContainerClassId = "Tube 2 ml";
+            run.TubeTypePreferences.Add("BUF", new TubePreferences { TubeId = "T100" });
+
+            Assert.Throws<NoSuitableAdapterCombinationAvailableException>(() => this.Planner(new[] { PlanningLabware.Tube("T1500", 1500, 50) }, PlanningLabware.Tube("T100", 100, 50)).PlanWorktable(run));
+        }
+
+        [Fact]
         public void PlanWorktableMarksAReagentThatFillsItsPreferredTubesExactlyAssigned()
         {
             // BUF needs 80 µl; filled with 90 µl, a tube of 50 µl dead volume gives 40.

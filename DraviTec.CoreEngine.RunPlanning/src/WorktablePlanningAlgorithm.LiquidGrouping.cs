@@ -49,7 +49,7 @@ namespace DraviTec.CoreEngine.RunPlanning
         liquidList = liquidGroup.Liquids;
 
         HashSet<string> liquidIdsList = new HashSet<string>(liquidList.Select(x => x.LiquidID));
-        var filterdPosition = this.adapterGraph.Key.PositionPlusList.Where(x => x.Liquid != null && liquidIdsList.Contains(x.Liquid.LiquidID)).ToList();
+        var filterdPosition = this.adapterGraph.Key.PositionPlusList.Where(x => liquidIdsList.Contains(x.LiquidID)).ToList();
 
         List<PositionPlus> sortedPositionListBasedOnLiquidListOrder = this.SortPositionListBasedOnLiquidListOrder(filterdPosition.Where(x => !x.IsProcessed).ToList(), liquidList);
 
@@ -195,8 +195,8 @@ namespace DraviTec.CoreEngine.RunPlanning
       {
         // After the groups are placed, every remaining unprocessed position that still holds a
         // liquid is placed in a final pass with order index 101.
-        var tipWasteList = this.adapterGraph.Key.PositionPlusList.Where(x => !x.IsProcessed && x.Liquid != null).ToList();
-        isSuccess = this.CheckAndAssignPositionOnAdapter(null, false, tipWasteList, new HashSet<string>(tipWasteList.Select(y => y.Liquid.LiquidID)), true, 101, true, ref isSuccessFullForMandatoryConstraints);
+        var tipWasteList = this.adapterGraph.Key.PositionPlusList.Where(x => !x.IsProcessed && !string.IsNullOrEmpty(x.LiquidID)).ToList();
+        isSuccess = this.CheckAndAssignPositionOnAdapter(null, false, tipWasteList, new HashSet<string>(tipWasteList.Select(y => y.LiquidID)), true, 101, true, ref isSuccessFullForMandatoryConstraints);
       }
 
       if (isSuccess)
@@ -227,7 +227,7 @@ namespace DraviTec.CoreEngine.RunPlanning
       {
         // Takes the first unprocessed position holding this liquid and marks it as processed
         // before placement, so a liquid listed twice uses two different positions.
-        var availablePostionsOfLiquid = this.adapterGraph.Key.PositionPlusList.Where(x => x.Liquid != null && x.Liquid.LiquidID == liquid.LiquidID).ToList();
+        var availablePostionsOfLiquid = this.adapterGraph.Key.PositionPlusList.Where(x => x.LiquidID == liquid.LiquidID).ToList();
         position = availablePostionsOfLiquid.FirstOrDefault(k => k.IsProcessed == false);
         if (position == null)
         {
@@ -280,7 +280,7 @@ namespace DraviTec.CoreEngine.RunPlanning
       // success.
       liquids = liquids.Distinct().ToList();
       HashSet<string> liquidList = new HashSet<string>(liquids.Select(x => x.LiquidID));
-      var liquidPositions = this.adapterGraph.Key.PositionPlusList.Where(x => x.Liquid != null && liquidList.Contains(x.Liquid.LiquidID)).ToList();
+      var liquidPositions = this.adapterGraph.Key.PositionPlusList.Where(x => liquidList.Contains(x.LiquidID)).ToList();
       var tmpLiquidPositions = liquidPositions;
       if (tmpLiquidPositions.GroupBy(i => i.Segment.Id).Count() > 1)
       {

@@ -146,7 +146,7 @@ namespace DraviTec.CoreEngine.RunPlanning
     /// </summary>
     protected void StartLiquidGrouping(List<LiquidGroup> liquidGroups)
     {
-      bool isSuccess = false;
+      bool isSuccess = true;
       bool isLiquidNotFoundInList = false;
       bool isSuccessFullForMandatoryConstraints = true;
 

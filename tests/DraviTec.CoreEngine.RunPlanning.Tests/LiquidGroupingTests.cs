@@ -87,5 +87,18 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             Assert.Equal("A1:BUF:130,A2:ENZ:80", Tubes(planned.WorktableSetup.SocketM1));
             Assert.Equal("A1:MM:0", Tubes(planned.WorktableSetup.SocketR1));
         }
+
+        [Fact]
+        public void AGroupWhoseFirstConstraintIsNotSameAdapterIsRegroupedAsWell()
+        {
+            RunConfiguration planned = this.PlanWithReagentsGrouped(
+                new Constraint { ConstraintType = ConstraintType.WithSameTubeType, WeightFactor = WeightFactor.ConstraintIsMandatory },
+                new Constraint { ConstraintType = ConstraintType.SameAdapter, WeightFactor = WeightFactor.ConstraintIsMandatory },
+                new Constraint { ConstraintType = ConstraintType.SameSegment, WeightFactor = WeightFactor.ConstraintIsOptional });
+
+            Assert.Contains("RunPlanning_LiquidGroupingSuccess", this.logged);
+            Assert.Equal("A1:BUF:130,A2:ENZ:80", Tubes(planned.WorktableSetup.SocketM1));
+            Assert.Equal("A1:MM:0", Tubes(planned.WorktableSetup.SocketR1));
+        }
     }
 }

@@ -48,20 +48,20 @@ namespace DraviTec.CoreEngine.RunPlanning
 
             // Each query is evaluated twice: once to test for a match, then again to take a deep
             // clone. Planning then works on the clones while the live sockets are reset below.
-            // Only the first Input or Inout socket that holds a Plate is taken, so a second input
-            // plate is ignored.
-            var inputPlate = runConfiguration.WorktableSetup.GetAllSockets().Where(Item => (Item.SocketContent as Plate) != null && (Item.SocketType == SocketType.Input || Item.SocketType == SocketType.Inout)).FirstOrDefault() == null
+            // Only the first Input or Inout socket that holds labware (a plate, an adapter or an
+            // accessory) is taken, so a second input plate is ignored.
+            var inputPlate = runConfiguration.WorktableSetup.GetAllSockets().Where(Item => Item.SocketContent != null && (Item.SocketType == SocketType.Input || Item.SocketType == SocketType.Inout)).FirstOrDefault() == null
                 ? null
-                : runConfiguration.WorktableSetup.GetAllSockets().Where(Item => (Item.SocketContent as Plate) != null && (Item.SocketType == SocketType.Input || Item.SocketType == SocketType.Inout)).FirstOrDefault().DeepClone();
-            // An extension here means a plate that sits in the C1 extension position with
+                : runConfiguration.WorktableSetup.GetAllSockets().Where(Item => Item.SocketContent != null && (Item.SocketType == SocketType.Input || Item.SocketType == SocketType.Inout)).FirstOrDefault().DeepClone();
+            // An extension here means labware that sits in the C1 extension position with
             // IsExtended set. It is cloned the same way so that its data survives the ResetSocket
             // call further down.
-            var inputPlateExtensionInC1 = runConfiguration.WorktableSetup.GetAllSockets().Where(Item => (Item.SocketContent as Plate) != null && Item.SocketPositionName == WorktableSetup.SocketC1ExtensionName && Item.IsExtended == true).FirstOrDefault() == null
+            var inputPlateExtensionInC1 = runConfiguration.WorktableSetup.GetAllSockets().Where(Item => Item.SocketContent != null && Item.SocketPositionName == WorktableSetup.SocketC1ExtensionName && Item.IsExtended == true).FirstOrDefault() == null
                 ? null
-                : runConfiguration.WorktableSetup.GetAllSockets().Where(Item => (Item.SocketContent as Plate) != null && Item.SocketPositionName == WorktableSetup.SocketC1ExtensionName && Item.IsExtended == true).FirstOrDefault().DeepClone();
-            var inputPlateExtensionInC2 = runConfiguration.WorktableSetup.GetAllSockets().Where(Item => (Item.SocketContent as Plate) != null && Item.SocketPositionName == WorktableSetup.SocketC2ExtensionName && Item.IsExtended == true).FirstOrDefault() == null
+                : runConfiguration.WorktableSetup.GetAllSockets().Where(Item => Item.SocketContent != null && Item.SocketPositionName == WorktableSetup.SocketC1ExtensionName && Item.IsExtended == true).FirstOrDefault().DeepClone();
+            var inputPlateExtensionInC2 = runConfiguration.WorktableSetup.GetAllSockets().Where(Item => Item.SocketContent != null && Item.SocketPositionName == WorktableSetup.SocketC2ExtensionName && Item.IsExtended == true).FirstOrDefault() == null
                 ? null
-                : runConfiguration.WorktableSetup.GetAllSockets().Where(Item => (Item.SocketContent as Plate) != null && Item.SocketPositionName == WorktableSetup.SocketC2ExtensionName && Item.IsExtended == true).FirstOrDefault().DeepClone();
+                : runConfiguration.WorktableSetup.GetAllSockets().Where(Item => Item.SocketContent != null && Item.SocketPositionName == WorktableSetup.SocketC2ExtensionName && Item.IsExtended == true).FirstOrDefault().DeepClone();
 
             //Input to C1 , and Input extension too if it exists
             var allInputOutputPlates = new List<WorktableSocket>();

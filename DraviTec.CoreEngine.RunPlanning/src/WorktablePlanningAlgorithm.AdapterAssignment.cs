@@ -90,8 +90,10 @@ namespace DraviTec.CoreEngine.RunPlanning
                     if (socketPlateMapping.Socket.Instrument.InstrumentType == (int)monitoringManager.Instrument.InstrumentType)
                     {
                         WorktableSocket suitableSocket = runConfiguration.WorktableSetup.GetAllSockets().Where(socket => socket.SocketName == socketPlateMapping.Socket.SocketName).FirstOrDefault();
-                        // M2 and R2 are never chosen here.
-                        if (suitableSocket != null && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.ObjectModel.Worktable.SocketName.M2.ToString().ToUpperInvariant() && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.ObjectModel.Worktable.SocketName.R2.ToString().ToUpperInvariant())
+                        // M2 and R2 are never chosen here, nor a socket that holds labware or is
+                        // taken by an extension.
+                        if (suitableSocket != null && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.ObjectModel.Worktable.SocketName.M2.ToString().ToUpperInvariant() && suitableSocket.SocketName.ToUpperInvariant() != DraviTec.Common.ObjectModel.Worktable.SocketName.R2.ToString().ToUpperInvariant()
+                            && suitableSocket.SocketContent == null && !suitableSocket.IsExtended)
                         {
                             // An adapter wider than one socket also takes the neighbour on the X
                             // side, or else on the Y side. When both extensions are set, only the

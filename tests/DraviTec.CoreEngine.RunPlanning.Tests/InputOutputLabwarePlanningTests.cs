@@ -6,7 +6,12 @@ using DraviTec.CoreEngine.InventoryManagement;
 using DraviTec.CoreEngine.RunProcessing.Tests;
 using Unity;
 using Xunit;
+using EOAdapter = DraviTec.CoreEngine.ObjectModel.Worktable.Adapter;
+using EOAvailableAdapter = DraviTec.CoreEngine.ObjectModel.Worktable.AvailableAdapter;
+using EOInstrument = DraviTec.CoreEngine.ObjectModel.Worktable.Instrument;
 using EOPlate = DraviTec.CoreEngine.ObjectModel.Worktable.Plate;
+using EOSocket = DraviTec.CoreEngine.ObjectModel.Worktable.Socket;
+using EOSocketAdapterMapping = DraviTec.CoreEngine.ObjectModel.Worktable.SocketAdapterMapping;
 
 namespace DraviTec.CoreEngine.RunPlanning.Tests
 {
@@ -53,6 +58,33 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
             Assert.Equal(new[] { "S1", "S2" }, plate.Wells.Select(w => w.Liquid.LiquidID));
             // The output plate stays on C2.
             Assert.Equal(new[] { "P1", "P2" }, ((Plate)planned.WorktableSetup.SocketC2.SocketContent).Wells.Select(w => w.Liquid.LiquidID));
+        }
+
+        [Fact]
+        public void AnInputPlateAdapterThatAlsoFitsTheOutputSocketLeavesTheOutputPlateInPlace()
+        {
+            // The plate adapter PA, which the library maps to C1 and C2 like the plate.
+            IAdapterRepository adapters = this.engine.Container.Resolve<IAdapterRepository>();
+            var plateAdapter = new EOAdapter { AdapterId = "PA", Name = "Plate adapter" };
+            plateAdapter.AvailableAdapterList.Add(new EOAvailableAdapter { IsAvailable = true, IsCurrentlyAvailable = true, Adapter = plateAdapter });
+            foreach (string socket in new[] { "C1", "C2" })
+            {
+                plateAdapter.SocketAdapterMappingList.Add(new EOSocketAdapterMapping { Adapter = plateAdapter, Socket = new EOSocket { SocketId = socket, SocketName = socket, Name = socket, Instrument = new EOInstrument { InstrumentType = (int)DraviTec.Common.Infrastructure.InstrumentType.QIAcubeHT } } });
+            }
+
+            this.engine.Container.RegisterInstance(new Fake<IAdapterRepository>()
+                .With("GetAdapterFromDB", (System.Func<object[], object>)(a => (string)a[0] == "PA" ? plateAdapter : adapters.GetAdapterFromDB((string)a[0])))
+                .With("GetLiquidContainerSpec", (System.Func<object[], object>)(a => adapters.GetLiquidContainerSpec((string)a[0]))).Object);
+
+            RunConfiguration run = PlanningLabware.Run(20);
+            run.WorktableSetup.SocketC1.SocketContent = new Adapter { AdapterId = "PA", Name = "Plate adapter", Plate = run.WorktableSetup.SocketC1.SocketContent };
+
+            RunConfiguration planned = this.engine.Container.Resolve<IWorktablePlanningAlgorithm>().PlanWorktable(run);
+
+            Assert.Equal(new[] { "P1", "P2" }, ((Plate)planned.WorktableSetup.SocketC2.SocketContent).Wells.Select(w => w.Liquid.LiquidID));
+            var adapter = (Adapter)planned.WorktableSetup.SocketC1.SocketContent;
+            Assert.Equal(new[] { "S1", "S2" }, ((Plate)adapter.Plate).Wells.Select(w => w.Liquid.LiquidID));
+            Assert.Equal(SocketType.Input, planned.WorktableSetup.SocketC1.SocketType);
         }
     }
 }

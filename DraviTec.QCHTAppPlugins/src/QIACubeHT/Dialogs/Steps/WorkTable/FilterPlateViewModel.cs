@@ -62,8 +62,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.WorkTable
                 }
                 else if (this.SelectedSocket.AdapterTO.Tubes.Count > 0)
                 {
-                    this.OriginXInput = (from p in this.SelectedSocket.AdapterTO.PlateTO select p.OriginX).FirstOrDefault();
-                    this.OriginYInput = (from p in this.SelectedSocket.AdapterTO.PlateTO select p.OriginY).FirstOrDefault();
+                    // An adapter holding only tubes has no plate to take an origin from, so its
+                    // own origin is used too.
+                    this.OriginXInput = this.SelectedSocket.AdapterTO.OriginX;
+                    this.OriginYInput = this.SelectedSocket.AdapterTO.OriginY;
                 }
             }
         }

@@ -123,8 +123,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
 					efd.AdapterCombination = new AdapterCombination();
 					efd.AdapterCombination.Positions.AddRange(finalcombination.Positions);
 
-					efd.AdapterCombination.Positions.ForEach(pos => pos.SupportedTrough.RemoveAllLiquidIDs());
+					// All reagents share these positions: the reagent's liquid is cleared from every
+					// trough and set on the trough planned for it, so each trough keeps its own liquid.
 					efd.AdapterCombination.Positions.ForEach(pos => pos.SupportedTrough.RemoveLiquidID(efd.LiquidID));
+					efd.Position.SupportedTrough.LiquidID = efd.LiquidID;
 
 				}
 				AddReagentSockets(PlannedSockets, AllLiquids);

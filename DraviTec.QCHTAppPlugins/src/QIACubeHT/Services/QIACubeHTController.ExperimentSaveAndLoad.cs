@@ -195,9 +195,10 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Services
                 }
                 catch (Exception ex)
                 {
-                    // The CrashLogs folder under the current directory must already exist, as it
-                    // is not created here. Names have one-second resolution, so two failures in
-                    // the same second write to the same file.
+                    // The CrashLogs folder under the current directory is created when missing.
+                    // Names have one-second resolution, so two failures in the same second write
+                    // to the same file.
+                    Directory.CreateDirectory(Environment.CurrentDirectory + @"\CrashLogs\");
                     string errorDir = Environment.CurrentDirectory + @"\CrashLogs\" + "CrashLog" + DateTime.Now.ToString("_yyyyMMdd_HHmmss") + ".txt";
                     using (StreamWriter sw = new StreamWriter(errorDir))
                     {

@@ -88,8 +88,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
         /// <returns>True if command can be executed, otherwise false</returns>
         public static bool OnContextMenuUniqueCommandCanExecute(EmptyCommandArgument args)
         {
-            // This is always enabled. The handler itself throws on an empty input selection,
-            // because First has nothing to return.
+            // This is always enabled. With an empty input selection the handler names nothing.
             return true;
         }
 
@@ -101,7 +100,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
         {
             // Empty names take the first selected sample's name, and every selected sample gets a
             // running suffix. For example, selected names A, empty and B become and B-3.
-            string tempName = this.InputPlateAssignmentTO.SelectedCells.First().Name;
+            string tempName = this.InputPlateAssignmentTO.SelectedCells.Select(s => s.Name).FirstOrDefault();
             int count = 1;
             foreach (SampleTO sample in this.InputPlateAssignmentTO.SelectedCells)
             {

@@ -350,7 +350,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
             bool isEnabled = false;
             // Enabled when at least one selected column has a name on every selected sample in it.
             // For example, column 1 fully named and column 2 with one blank still enables it. An
-            // empty selection leaves it disabled. A null Name throws.
+            // empty selection leaves it disabled. A null Name counts as blank.
             IEnumerable<int> selectedColumns = this.InputPlateAssignmentTO.SelectedCells.Select(x => x.WellPosition.Column).Distinct();
             foreach (int column in selectedColumns)
             {
@@ -358,7 +358,7 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateAssignment
                 bool nameComplete = true;
                 foreach (SampleTO input in selectedInputwells)
                 {
-                    if (input.Name.Length < 1)
+                    if (string.IsNullOrEmpty(input.Name))
                     {
                         nameComplete = false;
                     }

@@ -94,6 +94,11 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                     // runs second and its selection wins.
                     if (labware.SelectedTube != null && labware.SelectedAdapter != null)
                     {
+                        // As for the output: an entry of the same adapter with another tube is
+                        // taken out first, so the adapter is listed again with the tube now chosen.
+                        LabwareTO listedWithOtherTube = PlateSelectionTO.InputPlate.FirstOrDefault(p => p.LabwareName == labware.SelectedAdapter.Name && p.SelectedTube != null && p.SelectedTube.TubeId != labware.SelectedTube.TubeId);
+                        this.PlateSelectionTO.InputPlate.Remove(listedWithOtherTube);
+                        this.addedInputLabwares.Remove(listedWithOtherTube);
                         if (!PlateSelectionTO.InputPlate.Any(p => p.LabwareName == labware.SelectedAdapter.Name))
                         {
                             LabwareTO labwareTO;
@@ -198,8 +203,9 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
             labwareTO = GetLabwareAdapter(labware);
             labwareTO.LabwareNeedsAdapterForTube = true;
 
-            // LabwareName is the adapter name only, so the same adapter with another tube counts
-            // as already listed and that entry is selected.
+            // LabwareName is the adapter name only, so an entry of the same adapter with another
+            // tube is taken out first and the adapter is listed again with the tube now chosen.
+            this.PlateSelectionTO.OutputPlate.Remove(this.PlateSelectionTO.OutputPlate.FirstOrDefault(p => p.LabwareName == labwareTO.LabwareName && p.SelectedTube != null && p.SelectedTube.TubeId != labwareTO.SelectedTube.TubeId));
             if (!this.PlateSelectionTO.OutputPlate.Any(p => p.LabwareName == labwareTO.LabwareName))
             {
                 this.PlateSelectionTO.OutputPlate.Insert(PlateSelectionTO.OutputPlate.Count - 1, labwareTO);

@@ -183,9 +183,13 @@ namespace DraviTec.QCHTAppPlugins.QIACubeHT.Dialogs.Steps.PlateSelection
                         this.PlateSelectionTO.OutputPlate.Insert(PlateSelectionTO.OutputPlate.Count - 1, this.addingPlateOutput);
                     }
 
-                    // Unlike the input path, this restores the most recent record (Count - 1); an
-                    // empty history makes the index -1 and the lookup throws.
-                    this.PlateSelectionTO.SelectedOutputPlate = this.PlateSelectionTO.OutputPlate.Where(p => p.LabwareName == this.PlateSelectionTO.PreviousSelectedOutputPlates[this.PlateSelectionTO.PreviousSelectedOutputPlates.Count - 1].LabwareName).First();
+                    // Unlike the input path, this restores the most recent record (Count - 1). No
+                    // output selection is recorded in the history, so while it is empty the
+                    // current selection is left unchanged.
+                    if (this.PlateSelectionTO.PreviousSelectedOutputPlates.Count > 0)
+                    {
+                        this.PlateSelectionTO.SelectedOutputPlate = this.PlateSelectionTO.OutputPlate.Where(p => p.LabwareName == this.PlateSelectionTO.PreviousSelectedOutputPlates[this.PlateSelectionTO.PreviousSelectedOutputPlates.Count - 1].LabwareName).First();
+                    }
                 }
             }
         }

@@ -10,13 +10,15 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
 {
     /// <summary>
     /// An engine proxy as the tests answer it: it records the names of the calls it gets and
-    /// answers each with the value set for its name (else the default of its return type).
+    /// answers each with the value set for its name (else the default of its return type), or
+    /// throws the exception set for its name.
     /// </summary>
     internal class RecordingProxy<T> : RealProxy
     {
         public readonly List<string> Calls = new List<string>();
         public readonly List<object[]> Arguments = new List<object[]>();
         public readonly Dictionary<string, object> Answers = new Dictionary<string, object>();
+        public readonly Dictionary<string, Exception> Throws = new Dictionary<string, Exception>();
 
         public RecordingProxy()
             : base(typeof(T))
@@ -35,6 +37,12 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             {
                 this.Calls.Add(call.MethodName);
                 this.Arguments.Add(call.Args);
+            }
+
+            Exception thrown;
+            if (this.Throws.TryGetValue(call.MethodName, out thrown))
+            {
+                return new ReturnMessage(thrown, call);
             }
 
             object answer;

@@ -12,6 +12,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     using Unity; using Unity.Lifetime; using Unity.Resolution;
     using Ralsatra.ApplicationFramework.Foundation.Composite.Security;
+    using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
     using Ralsatra.ApplicationFramework.Internationalization;
@@ -814,6 +815,19 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                     // This needs TipRackInformation to be set, which happens only after
                     // GetTipRackDetails has succeeded for this socket.
                     coreEngineInstrumentConfigurationProxy.SaveOrUpdateTipRackCalibration(this.tipRackSocketName, this.TipRackInformation.TipRackId, userName);
+
+                    // Only a stored position shows the socket as loaded and offers Test Tip
+                    // Pickup; after a failed save, Save and Cancel stay offered. The page is
+                    // updated on the UI thread.
+                    this.Container.Resolve<IDispatcher>().Invoke(new Action(() =>
+                    {
+                        this.Worktable.SelectedSocket.IsLoaded = true;
+                        this.IsSaveXYPositionEnabled = false;
+                        this.IsCancelEnable = false;
+                        this.IsTestTipPickupEnable = true;
+
+                        this.ReevaluateCommandsCanExecute();
+                    }));
                 }
                 catch (EndpointNotFoundException ex)
                 {
@@ -834,15 +848,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
                     this.eventAggregator.GetEvent<ShowBusyDialogEvent>().Publish(new ShowBusyDialogEventArgs());
                 }
             });
-
-            // These lines run as soon as the task is queued and do not wait for the save. The
-            // socket shows as loaded and Save and Cancel turn off whatever the call's outcome.
-            this.Worktable.SelectedSocket.IsLoaded = true;
-            this.IsSaveXYPositionEnabled = false;
-            this.IsCancelEnable = false;
-            this.IsTestTipPickupEnable = true;
-
-            this.ReevaluateCommandsCanExecute();
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Reflection;
+using System.ServiceModel;
 using System.Threading;
 using CommonServiceLocator;
 using DraviTec.Common.Infrastructure;
@@ -11,6 +13,7 @@ using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.TestSupport.Mocks;
 using Unity;
 using Xunit;
@@ -45,7 +48,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             container.RegisterInstance<ICoreEngineRobotAccessProxy>(robot.Proxy);
             ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
 
-            new ApplicationCloseBehavior().ApplicationCloseOfUVLamp();
+            CloseBehavior(container).ApplicationCloseOfUVLamp();
 
             // As the engine's safe shutdown reports its end (RobotControlManager.DoWork).
             var shutdownComplete = new StatusMessage(MessageClass.Information, false, MessageKeys.CoreEngine_ShutdownComplete.Id);
@@ -58,6 +61,48 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             new CoreEngineCallback(events).ReportNonContinuationMessage(shutdownComplete);
             Assert.NotNull(close);
             Assert.Equal(MessageKeys.CoreEngine_ShutdownComplete.Id, close.Message.Message.MessageId);
+        }
+
+        /// <summary>
+        /// When the engine's monitoring cannot be subscribed for its shutdown message (a
+        /// communication failure), the UV lamp's close does not wait for it: it closes the
+        /// application at once, as File > Exit does on the same failure.
+        /// </summary>
+        [Fact]
+        public void TheUVLampsCloseClosesAtOnceWhenTheShutdownMessageCannotBeSubscribed()
+        {
+            var monitoring = new RecordingProxy<ICoreEngineMonitoringProxy>();
+            monitoring.Throws["Subscribe"] = new CommunicationException();
+            var robot = new RecordingProxy<ICoreEngineRobotAccessProxy>();
+            var applicationManager = new RecordingProxy<IApplicationManager>();
+            IUnityContainer container = new UnityContainer();
+            container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
+            var dispatcher = new RecordingProxy<IDispatcher>();
+            dispatcher.Answers["get_Thread"] = Thread.CurrentThread;
+            container.RegisterInstance<IDispatcher>(dispatcher.Proxy);
+            container.RegisterInstance<ICoreEngineStatusCheckService>(new EngineStatus { IsCoreEngineRunning = true });
+            container.RegisterInstance<IBusyDialogViewModel>(new RecordingProxy<IBusyDialogViewModel>().Proxy);
+            container.RegisterInstance<ICoreEngineMonitoringProxy>(monitoring.Proxy);
+            container.RegisterInstance<ICoreEngineRobotAccessProxy>(robot.Proxy);
+            container.RegisterInstance<IApplicationManager>(applicationManager.Proxy);
+            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
+
+            CloseBehavior(container).ApplicationCloseOfUVLamp();
+
+            Assert.Contains("Subscribe", monitoring.Calls);
+            Assert.DoesNotContain("DoSafeShutdown", robot.Calls);
+            Assert.Equal(new[] { "CloseApplication" }, applicationManager.Calls);
+        }
+
+        /// <summary>
+        /// The close behaviour on the test's container (the class keeps the container of its first
+        /// instance for all later ones).
+        /// </summary>
+        private static ApplicationCloseBehavior CloseBehavior(IUnityContainer container)
+        {
+            typeof(ApplicationCloseBehavior).GetField("_container", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, container);
+            return new ApplicationCloseBehavior();
         }
     }
 }

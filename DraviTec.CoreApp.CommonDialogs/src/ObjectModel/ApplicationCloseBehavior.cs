@@ -594,9 +594,6 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
             _isCloseApplicationClicked = true;
             var engineProxy = Container.Resolve<ICoreEngineMonitoringProxy>();
             var coreEngineRobotAccessProxy = Container.Resolve<ICoreEngineRobotAccessProxy>();
-            // Subscription happens before the try. Its own failures are logged inside
-            // SubscribeNeededEvents and do not reach these catch blocks.
-            this.SubscribeNeededEvents(engineProxy);
             try
             {
                 var coreEngineShutdownMessage = new RalsatraMessage(
@@ -606,7 +603,11 @@ namespace DraviTec.CoreApp.CommonDialogs.ObjectModel
                 // this call. Here CloseApplicationMessage is whatever the subscribers leave in it.
                 this._experimentValidEventArgs = new ExperimentValidEventArgs();
                 this._eventAggregator.GetEvent<ExperimentValidEvent>().Publish(this._experimentValidEventArgs);
-                
+
+                // Handlers are subscribed before DoSafeShutdown, as on the confirmed close. A
+                // communication failure of the subscription closes the application in the catch
+                // blocks below.
+                this.SubscribeNeededEvents(engineProxy);
                 this._busyDialogViewModel.Show(coreEngineShutdownMessage.ToString());
                 coreEngineRobotAccessProxy.DoSafeShutdown();
             }

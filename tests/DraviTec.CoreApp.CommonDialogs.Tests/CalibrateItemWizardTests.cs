@@ -8,6 +8,7 @@ using DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube;
 using DraviTec.CoreApp.CommonDialogs.Resources;
 using DraviTec.CoreApp.Controls;
 using Microsoft.Practices.Composite.Events;
+using Mono.Cecil;
 using Ralsatra.ApplicationFramework.Foundation.Composite.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
@@ -61,6 +62,25 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             Assert.Contains("GetXYCalibrationPosition", labware.Calls);
             Assert.False(page.SaveXYPositionCommand.CanExecute(EmptyCommandArgument.Empty));
             Assert.False(page.GetNewTipCommand.CanExecute(EmptyCommandArgument.Empty) || page.CancelCommand.CanExecute(EmptyCommandArgument.Empty));
+        }
+
+        /// <summary>
+        /// The XY page's custom plate control of a plate (a trough, striped or circular plate) is
+        /// drawn from the plate's wells at the plate's origin, so a plate placed without an adapter
+        /// has one too. (Its wells, CustomPlateTO, hold a WPF colour: followed through the compiled
+        /// code.)
+        /// </summary>
+        [Fact]
+        public void TheXYPagesCustomPlateControlOfAPlateIsDrawnFromThePlatesWells()
+        {
+            TypeDefinition page = CompiledCode.Type("DraviTec.CoreApp.CommonDialogs", "DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs.SocketLabwareCalibrationViewModel");
+            List<string> calls = CompiledCode.Method(page, "CretaeDummyDataForCustomForPlate").Body.Instructions
+                .Select(i => i.Operand as MethodReference).Where(m => m != null).Select(m => m.DeclaringType.Name + "." + m.Name).ToList();
+
+            Assert.Contains("Plate.get_Wells", calls);
+            Assert.Contains("Plate.get_OriginX", calls);
+            Assert.Contains("Plate.get_OriginY", calls);
+            Assert.DoesNotContain("SocketLabwareCalibrationViewModel.get_AdapterInformation", calls);
         }
 
         private static CalibrateItemWizardViewModel Wizard(RecordingProxy<ICoreEngineLabwareManagementProxy> labware, RalsatraObservableList<CalibrationWorkTableTO> workList)

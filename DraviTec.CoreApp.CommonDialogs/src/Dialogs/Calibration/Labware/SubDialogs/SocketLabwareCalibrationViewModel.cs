@@ -1404,8 +1404,8 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
                 else if (this.PlateInformation.Shape.ToString() == "TROUGH")
                 {
                     this.CustomTubeControl = true;
-                    // The custom plate builders take their positions from
-                    // AdapterInformation.Tubes, not from the plate wells.
+                    // The custom plate builder takes its positions and origin from the plate's
+                    // wells.
                     this.CretaeDummyDataForCustomForPlate();
                 }
                 else if (this.PlateInformation.Shape.ToString() == "STRIPED")
@@ -1526,16 +1526,16 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.Labware.SubDialogs
         {
             this.GetCalibratedWells();
             this.customPlateList = new CustomPlateSummaryTO();
-            this.OriginX = this.AdapterInformation.OriginX;
-            this.OriginY = this.AdapterInformation.OriginY;
-            foreach (var tube in this.AdapterInformation.Tubes)
+            this.OriginX = this.PlateInformation.OriginX;
+            this.OriginY = this.PlateInformation.OriginY;
+            foreach (var well in this.PlateInformation.Wells)
             {
                 CustomPlateTO customPlateTO = new CustomPlateTO()
                 {
-                    Label = tube.Position.Label,
-                    WellDiameter = tube.Diameter,
+                    Label = well.Position.Label,
+                    WellDiameter = well.Diameter,
                     Legend = OrderType.WaterAutoAdded_G1,
-                    WellPosition = new DraviTec.Common.ObjectModel.Worktable.Position() { Label = tube.Position.Label, PosX = tube.Position.PosX, PosY = tube.Position.PosY }
+                    WellPosition = new DraviTec.Common.ObjectModel.Worktable.Position() { Label = well.Position.Label, PosX = well.Position.PosX, PosY = well.Position.PosY }
                 };
                 this.SetCalibratedWellsForCustom(customPlateTO);
                 this.customPlateList.CustomPlateWellList.Add(customPlateTO);

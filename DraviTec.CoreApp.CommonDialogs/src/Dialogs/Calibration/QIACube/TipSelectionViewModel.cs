@@ -506,8 +506,13 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                     }
                 }
 
-                // Validate runs on the first rack only, once for each grid row.
-                this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+                // Validate runs on the first rack only, once for each grid row. A socket without
+                // racks has none to validate.
+                if (this.SelectedSocket.TipRackTO.Count > 0)
+                {
+                    this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+                }
+
                 this.OnPropertyChanged("TipsList");
             }
         }
@@ -575,13 +580,18 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
                 }
             }
 
-            // Validate runs on the first rack only, whatever number of racks the socket holds.
-            this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+            // Validate runs on the first rack only, whatever number of racks the socket holds. A
+            // socket without racks has none to validate or to flag.
+            if (this.SelectedSocket.TipRackTO.Count > 0)
+            {
+                this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+            }
+
             this.OnPropertyChanged("TipsList");
 
             // A rack is flagged unloaded once its available tips fall below the required count.
             // Nothing in this class sets IsLoaded back to true.
-            if (this.SelectedSocket.TipRackTO[0].AvailableTipCount < this.SelectedSocket.TipRackTO[0].RequiredTipCount)
+            if (this.SelectedSocket.TipRackTO.Count > 0 && this.SelectedSocket.TipRackTO[0].AvailableTipCount < this.SelectedSocket.TipRackTO[0].RequiredTipCount)
             {
                 this.SelectedSocket.TipRackTO[0].IsLoaded = false;
             }
@@ -653,7 +663,11 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
             // Must run after the loops have cleared the selections, so the selected-state flag
             // matches the grid.
             this.CheckPositionSelection();
-            this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+            if (this.SelectedSocket.TipRackTO.Count > 0)
+            {
+                this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+            }
+
             this.OnPropertyChanged("TipsList");
         }
 
@@ -750,13 +764,17 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.Calibration.QIACube
 
             // Validate runs before the selection check and the refresh, so the view sees the
             // validated rack.
-            this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+            if (this.SelectedSocket.TipRackTO.Count > 0)
+            {
+                this.SelectedSocket.TipRackTO.FirstOrDefault().Validate();
+            }
+
             this.CheckPositionSelection();
             this.OnPropertyChanged("TipsList");
 
             // Same loaded check as the all-unavailable command. It runs after Validate and the
             // refresh, so those see the rack still loaded.
-            if (this.SelectedSocket.TipRackTO[0].AvailableTipCount < this.SelectedSocket.TipRackTO[0].RequiredTipCount)
+            if (this.SelectedSocket.TipRackTO.Count > 0 && this.SelectedSocket.TipRackTO[0].AvailableTipCount < this.SelectedSocket.TipRackTO[0].RequiredTipCount)
             {
                 this.SelectedSocket.TipRackTO[0].IsLoaded = false;
             }

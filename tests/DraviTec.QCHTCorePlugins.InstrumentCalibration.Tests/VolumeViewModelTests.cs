@@ -74,5 +74,23 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Tests
             Assert.True(page.IsPageValid);
             Assert.True(page.IsPipettorIdReadOnly);
         }
+
+        [Fact]
+        public void VolumePageSavesANewHeadIdWhenNoCalibrationIsStored()
+        {
+            calibration.Answers["GetCurrentVolumeCalibration"] = () => null;
+            calibration.Answers["SaveOrUpdateVolumeCalibration"] = () => null;
+            var page = container.Resolve<VolumeViewModel>();
+            page.Prepare(null);
+
+            page.VolumeTO.PipettorHeadId = "AX01311234";
+            Assert.True(page.SaveValuesCommand.CanExecute(EmptyCommandArgument.Empty));
+            page.SaveValuesCommand.Execute(EmptyCommandArgument.Empty);
+
+            Assert.Contains("SaveOrUpdateVolumeCalibration", calibration.Calls);
+            Assert.Equal("AX01311234", page.Volume.PipettorHeadId);
+            Assert.Equal(0, page.Volume.Id);
+            Assert.True(page.IsPageValid);
+        }
     }
 }

@@ -611,13 +611,17 @@ namespace DraviTec.QCHTCorePlugins.InstrumentCalibration.Dialogs
             try
             {
                 // The edited values are copied into the object that is sent to the service. The id
-                // and instrument id are taken from the loaded calibration so the save refers to
-                // the same stored record.
+                // and instrument id are taken from the loaded calibration, when there is one, so
+                // the save refers to the same stored record; without one, Id 0 saves a new record.
                 this.Volume.VolumeCalibrationValues.Clear();
                 this.Volume.VolumeCalibrationValues.AddRange(this.VolumeTO.VolumeCalibrationValues);
-                this.Volume.CalibratedInstrumentId = this.currentProvider.CalibratedInstrumentId;
+                if (this.currentProvider != null)
+                {
+                    this.Volume.CalibratedInstrumentId = this.currentProvider.CalibratedInstrumentId;
+                }
+
                 this.Volume.PipettorHeadId = this.VolumeTO.PipettorHeadId;
-                this.Volume.Id = this.currentProvider.Id;
+                this.Volume.Id = this.currentProvider != null ? this.currentProvider.Id : 0;
                 coreEngineCalibrationProxy.SaveOrUpdateVolumeCalibration(this.Volume, userName);
                 this.AreButtonsEnabled = false;
                 // Once saved, the head id is locked, and the page lets the wizard move on.

@@ -124,6 +124,27 @@ namespace DraviTec.CoreApp.Tests
             Assert.InRange(call("EndSession").Offset, ifSessionActive.Offset, ((Instruction)ifSessionActive.Operand).Offset);
         }
 
+        /// <summary>
+        /// An engine message that comes before the database-not-found one leaves the main region
+        /// listening for it: the handler stops listening only in the branch that shows that error,
+        /// and deactivation stops it too (read from the IL: the handler names WPF's MessageBoxResult).
+        /// </summary>
+        [Fact]
+        public void TheMainRegionListensForTheDatabaseNotFoundMessageUntilItComes()
+        {
+            TypeDefinition main = ServiceEnvironmentTests.Type("DraviTec.CoreApp.exe", "DraviTec.CoreApp.Dialogs.MainRegionViewModel");
+            Collection<Instruction> handler = main.Methods.Single(method => method.Name == "ShowMessageForAsynchronous").Body.Instructions;
+            Instruction ifDatabaseNotFound = handler.First(instruction => (instruction.Operand as MethodReference)?.Name == "get_CoreEngine_Database_NotFound");
+            while (ifDatabaseNotFound.OpCode.FlowControl != FlowControl.Cond_Branch)
+            {
+                ifDatabaseNotFound = ifDatabaseNotFound.Next;
+            }
+
+            Instruction unsubscribe = handler.Single(instruction => (instruction.Operand as MethodReference)?.Name == "Unsubscribe");
+            Assert.InRange(unsubscribe.Offset, ifDatabaseNotFound.Offset, ((Instruction)ifDatabaseNotFound.Operand).Offset);
+            Assert.Contains(main.Methods.Single(method => method.Name == "OnDeactivate").Body.Instructions, instruction => (instruction.Operand as MethodReference)?.Name == "ShowMessageForAsynchronous");
+        }
+
         /// <summary>Whether a view's BAML holds the text, as it keeps an attribute's value: length-prefixed.</summary>
         private static bool Holds(string assembly, string view, string text)
         {

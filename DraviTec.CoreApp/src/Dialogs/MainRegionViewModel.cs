@@ -372,8 +372,8 @@ namespace DraviTec.CoreApp.Dialogs
 
 			this.SendSettings();
 
-			// Each subscription made here is paired with an unsubscribe in OnDeactivate, except
-			// the asynchronous message one, which removes itself.
+			// Each subscription made here is paired with an unsubscribe in OnDeactivate; the
+			// asynchronous message one also removes itself once it shows the database error.
 			this.eventAggregator.GetEvent<RunRogressCheckEvent>().Subscribe(this.CheckRunRogress);
 
 			//// Subscribe instrument state change to display it.
@@ -462,15 +462,13 @@ namespace DraviTec.CoreApp.Dialogs
 
         private void ShowMessageForAsynchronous(CoreEngineAsynchronousMessageEventArguments args)
         {
-            // The handler unsubscribes itself on the first asynchronous message, whatever its id,
-            // so only that first message is ever checked for the database-not-found case.
-            this.eventAggregator.GetEvent<CoreEngineAsynchronousMessageEvent>().Unsubscribe(this.ShowMessageForAsynchronous);
-
             // The execute flag lets the error dialog appear at most once, even if the handler is
-            // entered again before the unsubscribe takes effect.
+            // entered again before the unsubscribe takes effect. Other messages leave the handler
+            // subscribed, so a database-not-found message after them is still shown.
             if (execute && args.Message.Message.MessageId == DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_Database_NotFound.Id)
             {
                 execute = false;
+                this.eventAggregator.GetEvent<CoreEngineAsynchronousMessageEvent>().Unsubscribe(this.ShowMessageForAsynchronous);
                 var errorDialog = Container.Resolve<IErrorDialogViewModel>();
                 if (
                     errorDialog.ShowError(new RalsatraMessage(DraviTec.Common.ObjectModel.Resources.Messages.MessageKeys.CoreEngine_Database_NotFound), Resources.Messages.Error) ==
@@ -534,6 +532,7 @@ namespace DraviTec.CoreApp.Dialogs
 
 			this.eventAggregator.GetEvent<InstrumentStatusEvent>().Unsubscribe(this.OnInstrumentStateChange);
             this.eventAggregator.GetEvent<CoreEngineStatusCheckEvent>().Unsubscribe(this.OnCoreEngineStatusCheckEvent);
+            this.eventAggregator.GetEvent<CoreEngineAsynchronousMessageEvent>().Unsubscribe(this.ShowMessageForAsynchronous);
 			// Basic dialogs, cycler icons and main dialogs are disposed before the heartbeat
 			// stops.
 			DisposeBasicDialogs();

@@ -19,6 +19,17 @@ namespace Ralsatra.ApplicationFramework.Foundation.Tests
     }
 
     [Serializable]
+    public class SampleRack : ObjectModelBase
+    {
+        public SampleRack()
+        {
+            this.Contents = new Dictionary<string, string>();
+        }
+
+        public Dictionary<string, string> Contents { get; set; }
+    }
+
+    [Serializable]
     [HasSelfValidation]
     public class SampleModel : ObjectModelBase
     {
@@ -91,6 +102,24 @@ namespace Ralsatra.ApplicationFramework.Foundation.Tests
             var otherVolumes = CreateSample();
             otherVolumes.Volumes[1] = 150;
             Assert.False(sample.DeepEquals(otherVolumes));
+        }
+
+        [Fact]
+        public void DeepEqualsComparesTheValuesOfDictionariesWithTheSameKeys()
+        {
+            var rack = new SampleRack();
+            rack.Contents["A1"] = "tube";
+            var same = new SampleRack();
+            same.Contents["A1"] = "tube";
+            var other = new SampleRack();
+            other.Contents["A1"] = "plate";
+            var empty = new SampleRack();
+            empty.Contents["A1"] = null;
+
+            Assert.True(rack.DeepEquals(same));
+            Assert.False(rack.DeepEquals(other));
+            Assert.False(rack.DeepEquals(empty));
+            Assert.False(empty.DeepEquals(rack));
         }
 
         [Fact]

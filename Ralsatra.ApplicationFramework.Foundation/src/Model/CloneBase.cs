@@ -610,7 +610,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
                 return true;
             }
 
-            if (obj1 == null && obj2 != null)
+            if (obj1 == null || obj2 == null)
             {
                 return false;
             }
@@ -712,11 +712,10 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
                 IDictionary dict1 = (IDictionary)collection1;
                 IDictionary dict2 = (IDictionary)collection2;
 
-                // Dictionaries are compared only by key set. Together with equal counts, the same
-                // keys with different values compare equal.
+                // Dictionaries are compared by key, and each key's values by the item rules.
                 foreach (object key in dict1.Keys)
                 {
-                    if (!dict2.Contains(key))
+                    if (!dict2.Contains(key) || !CompareCollectionItems(dict1[key], dict2[key]))
                     {
                         return false;
                     }

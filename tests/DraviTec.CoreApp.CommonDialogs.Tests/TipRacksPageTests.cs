@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using CommonServiceLocator;
@@ -63,8 +62,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
 
         /// <summary>
         /// Save on the page with a moved position (Save offered) of socket PeSocket1; returns once
-        /// the save has ended (it closes the busy dialog). The page's commands are made as its
-        /// CreateLocalCommands makes them, and its worktable is handed to it.
+        /// the save has ended (it closes the busy dialog). Its worktable is handed to it.
         /// </summary>
         private static TipRacksViewModel SaveThePositionOfTheSelectedSocket(RecordingProxy<ICoreEngineCalibrationProxy> calibration)
         {
@@ -81,7 +79,6 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             container.RegisterInstance(calibration.Proxy);
             ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
             var page = container.Resolve<TipRacksViewModel>();
-            typeof(TipRacksViewModel).GetMethod("CreateLocalCommands", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
             var socket = new SocketTO { IsAvailable = true };
             socket.SocketName.Add(SocketName.PeSocket1);
             page.Worktable = new WorkTableTO(new RalsatraObservableList<SocketTO> { socket }) { SelectedSocket = socket };

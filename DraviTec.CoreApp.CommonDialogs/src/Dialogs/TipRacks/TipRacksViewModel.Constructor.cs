@@ -47,6 +47,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Dialogs.TipRacks
             this._sockets = new RalsatraObservableList<SocketTO>();
             this.busyDialogViewModel = container.Resolve<IBusyDialogViewModel>();
             this.socketPipettorViewModelMap = new Dictionary<SocketName, IPipettorPositionViewModel>();
+            this.CreateLocalCommands();
         }
     }
 }

@@ -36,16 +36,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
         {
             var monitoring = new RecordingProxy<ICoreEngineMonitoringProxy>();
             var robot = new RecordingProxy<ICoreEngineRobotAccessProxy>();
-            IUnityContainer container = new UnityContainer();
-            container.RegisterInstance<IEventAggregator>(new EventAggregator());
-            container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
-            var dispatcher = new RecordingProxy<IDispatcher>();
-            dispatcher.Answers["get_Thread"] = Thread.CurrentThread;
-            container.RegisterInstance<IDispatcher>(dispatcher.Proxy);
-            container.RegisterInstance<ICoreEngineStatusCheckService>(new EngineStatus { IsCoreEngineRunning = true });
-            container.RegisterInstance<IBusyDialogViewModel>(new RecordingProxy<IBusyDialogViewModel>().Proxy);
-            container.RegisterInstance<ICoreEngineMonitoringProxy>(monitoring.Proxy);
-            container.RegisterInstance<ICoreEngineRobotAccessProxy>(robot.Proxy);
+            IUnityContainer container = EngineRunning(monitoring, robot);
             ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
 
             CloseBehavior(container).ApplicationCloseOfUVLamp();
@@ -75,6 +66,22 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             monitoring.Throws["Subscribe"] = new CommunicationException();
             var robot = new RecordingProxy<ICoreEngineRobotAccessProxy>();
             var applicationManager = new RecordingProxy<IApplicationManager>();
+            IUnityContainer container = EngineRunning(monitoring, robot);
+            container.RegisterInstance<IApplicationManager>(applicationManager.Proxy);
+            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
+
+            CloseBehavior(container).ApplicationCloseOfUVLamp();
+
+            Assert.Contains("Subscribe", monitoring.Calls);
+            Assert.DoesNotContain("DoSafeShutdown", robot.Calls);
+            Assert.Equal(new[] { "CloseApplication" }, applicationManager.Calls);
+        }
+
+        /// <summary>
+        /// A container with the engine running and the test's proxies of its monitoring and robot.
+        /// </summary>
+        private static IUnityContainer EngineRunning(RecordingProxy<ICoreEngineMonitoringProxy> monitoring, RecordingProxy<ICoreEngineRobotAccessProxy> robot)
+        {
             IUnityContainer container = new UnityContainer();
             container.RegisterInstance<IEventAggregator>(new EventAggregator());
             container.RegisterInstance<IRalsatraLoggerFacade>(new NullLogger());
@@ -85,14 +92,7 @@ namespace DraviTec.CoreApp.CommonDialogs.Tests
             container.RegisterInstance<IBusyDialogViewModel>(new RecordingProxy<IBusyDialogViewModel>().Proxy);
             container.RegisterInstance<ICoreEngineMonitoringProxy>(monitoring.Proxy);
             container.RegisterInstance<ICoreEngineRobotAccessProxy>(robot.Proxy);
-            container.RegisterInstance<IApplicationManager>(applicationManager.Proxy);
-            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
-
-            CloseBehavior(container).ApplicationCloseOfUVLamp();
-
-            Assert.Contains("Subscribe", monitoring.Calls);
-            Assert.DoesNotContain("DoSafeShutdown", robot.Calls);
-            Assert.Equal(new[] { "CloseApplication" }, applicationManager.Calls);
+            return container;
         }
 
         /// <summary>

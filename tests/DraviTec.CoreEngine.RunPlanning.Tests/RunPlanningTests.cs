@@ -167,12 +167,17 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
         }
 
         [Fact]
-        public void PlanWorktableSpreadsAReagentThatNoTubeHoldsOverSeveralTubes()
+        public void PlanWorktableSpreadsAReagentThatNoTubeHoldsOverSeveralTubesAndMarksItAssigned()
         {
             // BUF needs 140 µl, a 185 µl tube gives 135 besides its dead volume.
-            RunConfiguration planned = this.Planner(new[] { PlanningLabware.Tube("T185", 185, 50) }).PlanWorktable(PlanningLabware.Run(60));
+            WorktablePlanningAlgorithm planner = this.UnwrappedPlanner(new[] { PlanningLabware.Tube("T185", 185, 50) });
+
+            RunConfiguration planned = planner.PlanWorktable(PlanningLabware.Run(60));
 
             Assert.Equal(new[] { "A1:MM:0", "A2:BUF:185", "A3:BUF:185", "A4:ENZ:100" }, TubesOf(planned.WorktableSetup.SocketM1).Select(t => t.Position.Label + ":" + t.Liquid.LiquidID + ":" + t.Liquid.Volume.Value));
+            GozintoGraphNodePlus reagent = PlannedNode(planner, "BUF");
+            Assert.Equal(2, reagent.PositionPlusList.Count);
+            Assert.True(reagent.IsAssigned);
         }
 
         [Fact]
@@ -206,18 +211,6 @@ namespace DraviTec.CoreEngine.RunPlanning.Tests
 
             GozintoGraphNodePlus reagent = PlannedNode(planner, "BUF");
             Assert.Equal(new[] { "T100:90", "T100:90" }, reagent.PositionPlusList.Select(p => p.TubeId + ":" + p.Volume.Value));
-            Assert.True(reagent.IsAssigned);
-        }
-
-        [Fact]
-        public void PlanWorktableMarksAReagentSpreadOverSeveralTubesAssigned()
-        {
-            WorktablePlanningAlgorithm planner = this.UnwrappedPlanner(new[] { PlanningLabware.Tube("T185", 185, 50) });
-
-            planner.PlanWorktable(PlanningLabware.Run(60));
-
-            GozintoGraphNodePlus reagent = PlannedNode(planner, "BUF");
-            Assert.Equal(2, reagent.PositionPlusList.Count);
             Assert.True(reagent.IsAssigned);
         }
 
